@@ -1,0 +1,7 @@
+/// <summary>
+/// Declares a runnable action whose Execute call takes no arguments and returns no result.
+/// </summary>
+interface IExecutable
+{
+	void Execute();
+}

@@ -1,0 +1,27 @@
+namespace CydaZo.Systems
+{
+    class DefaultSystem : BlockSystem
+    {
+        /// <summary>
+        /// Only sets the global gravity flag; the drawing and layout overrides below do nothing, so
+        /// a wall using this system draws no blocks.
+        /// </summary>
+        public DefaultSystem(Section analysis)
+        {
+            GlobalVar.Gravity = true;
+        }
+
+        public override void DrawWallBlocks(Section section, double textHt, bool drawAll)
+        {
+        }
+
+        public override void DrawWallArea()
+        {
+
+        }
+
+        public override void SystemLayout( TCalcMode calc)
+        {
+        }
+    }
+}

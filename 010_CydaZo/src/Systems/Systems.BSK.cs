@@ -1,0 +1,18 @@
+#define _MODIFIED2
+
+
+using Codeidea.UltraGraphics;
+using CydaZo.Design.GRAVITY_DESIGN.NCMA_97;
+
+namespace CydaZo.Systems
+{
+    /// <summary>
+    /// Holds one tag counter for the BSK system.
+    /// </summary>
+    public struct BSKTagRecord
+    {
+        public int F00;
+    }
+
+    public delegate long DrawBSKStackedBlock(PointD point, double rotation, string bname, string lname, float lineweight, int hash);
+}
