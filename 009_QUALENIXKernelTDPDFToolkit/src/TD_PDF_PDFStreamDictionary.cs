@@ -1,0 +1,84 @@
+namespace QUALENIX.Kernel.TD_PDFToolkit {
+
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps the native dictionary that describes a stream.
+/// </summary>
+public class TD_PDF_PDFStreamDictionary : TD_PDF_PDFDictionary {
+  private HandleRef swigCPtr;
+  private object locker = new object();
+
+  [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+  public TD_PDF_PDFStreamDictionary(IntPtr cPtr, bool cMemoryOwn) : base(TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_SWIGUpcast(cPtr), cMemoryOwn) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
+  public static HandleRef getCPtr(TD_PDF_PDFStreamDictionary obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      if(swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          TD_PDFToolkit_GlobalsPINVOKE.delete_TD_PDF_PDFStreamDictionary(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+      base.Dispose(disposing);
+    }
+  }
+
+  public override bool isKindOf(TD_PDF_PDFTypeId objType) {
+    bool ret = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_isKindOf(swigCPtr, (int)objType);
+    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public override TD_PDF_PDFTypeId type() {
+    int ret = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_type(swigCPtr);
+    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
+    return (TD_PDF_PDFTypeId)ret;
+  }
+
+  public static new TD_PDF_PDFStreamDictionary createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
+    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
+    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_createObject__SWIG_0(TD_PDF_PDFDocument.getCPtr(pDoc), isIndirect);
+    TD_PDF_PDFStreamDictionary ret = null;
+    if (transaction != null) {
+      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true));
+      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, false);
+    } else {
+      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true);
+    }
+    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public static new TD_PDF_PDFStreamDictionary createObject(TD_PDF_PDFDocument pDoc) {
+    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
+    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_createObject__SWIG_1(TD_PDF_PDFDocument.getCPtr(pDoc));
+    TD_PDF_PDFStreamDictionary ret = null;
+    if (transaction != null) {
+      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true));
+      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, false);
+    } else {
+      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true);
+    }
+    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  protected static new string getRealClassName(IntPtr ptr) {
+    string ret = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_getRealClassName(ptr);
+    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+}
+
+}

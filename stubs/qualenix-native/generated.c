@@ -1,0 +1,3401 @@
+/* Stand-in for the native SDK behind the QUALENIX wrappers (006-009), generated part: the class table
+   and the entry points that only create, release, upcast or ask an object its type. The rest are
+   written by hand in pdf.c, root.c and the others. Generated from the gaps tsv. */
+#include "qn.h"
+
+const QClass qn_classes[] = {
+  {"TD_PDF_PDFBaseObject", -1, 0, K_OTHER},
+  {"TD_PDF_PDFObject", 0, 1, K_OTHER},
+  {"TD_PDF_PDF3dActivationDictionary", 46, 2, K_DICT},
+  {"TD_PDF_PDF3dAnimationStyleDictionary", 46, 3, K_DICT},
+  {"TD_PDF_PDF3dAnnotationDictionary", 13, 4, K_DICT},
+  {"TD_PDF_PDF3dBackgroundDictionary", 46, 5, K_DICT},
+  {"TD_PDF_PDF3dLightingSchemeDictionary", 46, 6, K_DICT},
+  {"TD_PDF_PDF3dNodeDictionary", 46, 7, K_DICT},
+  {"TD_PDF_PDF3dRenderModeDictionary", 46, 8, K_DICT},
+  {"TD_PDF_PDF3dStream", 120, 9, K_STREAM},
+  {"TD_PDF_PDF3dStreamDictionary", 121, 10, K_DICT},
+  {"TD_PDF_PDF3dViewDictionary", 46, 11, K_DICT},
+  {"TD_PDF_PDFActionDictionary", 46, 12, K_DICT},
+  {"TD_PDF_PDFAnnotationDictionary", 46, 13, K_DICT},
+  {"TD_PDF_PDFAnnotationFlags", 85, 14, K_INT},
+  {"TD_PDF_PDFAppearanceCharacteristicsDictionary", 46, 15, K_DICT},
+  {"TD_PDF_PDFAppearanceDictionary", 46, 16, K_DICT},
+  {"TD_PDF_PDFArray", 1, 17, K_ARR},
+  {"TD_PDF_PDFBaseString", 1, 18, K_STR},
+  {"TD_PDF_PDFBoolean", 1, 19, K_BOOL},
+  {"TD_PDF_PDFBorderStyleDictionary", 46, 20, K_DICT},
+  {"TD_PDF_PDFCCITTFaxDecodeParameters", 44, 21, K_DICT},
+  {"TD_PDF_PDFCIDFont", 46, 22, K_DICT},
+  {"TD_PDF_PDFCIDFont0", 22, 23, K_DICT},
+  {"TD_PDF_PDFCIDFont2", 22, 24, K_DICT},
+  {"TD_PDF_PDFCIDFontWidthsArray", 17, 25, K_ARR},
+  {"TD_PDF_PDFCIDSystemInfo", 46, 26, K_DICT},
+  {"TD_PDF_PDFCMap", 120, 27, K_STREAM},
+  {"TD_PDF_PDFCMapDictionary", 121, 28, K_DICT},
+  {"TD_PDF_PDFCatalogDictionary", 46, 29, K_DICT},
+  {"TD_PDF_PDFCharProcDictionary", 46, 30, K_DICT},
+  {"TD_PDF_PDFCollectionColorsDictionary", 46, 31, K_DICT},
+  {"TD_PDF_PDFCollectionDictionary", 46, 32, K_DICT},
+  {"TD_PDF_PDFCollectionFieldDictionary", 46, 33, K_DICT},
+  {"TD_PDF_PDFCollectionFoldersDictionary", 46, 34, K_DICT},
+  {"TD_PDF_PDFCollectionSchemaDictionary", 122, 35, K_DICT},
+  {"TD_PDF_PDFCollectionSortDictionary", 46, 36, K_DICT},
+  {"TD_PDF_PDFCollectionSplitDictionary", 46, 37, K_DICT},
+  {"TD_PDF_PDFColorKeyMaskArray", 17, 38, K_ARR},
+  {"TD_PDF_PDFColorSpaceSubDictionary", 122, 39, K_DICT},
+  {"TD_PDF_PDFContentStream", 120, 40, K_STREAM},
+  {"TD_PDF_PDFContentStream4Type3", 40, 41, K_STREAM},
+  {"TD_PDF_PDFDCTDecodeParameters", 44, 42, K_DICT},
+  {"TD_PDF_PDFDate", 1, 43, K_DATE},
+  {"TD_PDF_PDFDecodeParametersDictionary", 46, 44, K_DICT},
+  {"TD_PDF_PDFDeviceGrayColorSpace", 1, 45, K_GRAY},
+  {"TD_PDF_PDFDictionary", 1, 46, K_DICT},
+  {"TD_PDF_PDFDifferencesArray", 17, 47, K_ARR},
+  {"TD_PDF_PDFDocument", -1, 48, K_OTHER},
+  {"TD_PDF_PDFDocumentInformation", 46, 49, K_DICT},
+  {"TD_PDF_PDFEmbeddedFileParamsDictionary", 46, 50, K_DICT},
+  {"TD_PDF_PDFEmbeddedFileStream", 120, 51, K_STREAM},
+  {"TD_PDF_PDFEmbeddedFileStreamDictionary", 121, 52, K_DICT},
+  {"TD_PDF_PDFEmbeddedFontStreamDictionary", 121, 53, K_DICT},
+  {"TD_PDF_PDFEncodingDictionary", 46, 54, K_DICT},
+  {"TD_PDF_PDFExtGStateSubDictionary", 122, 55, K_DICT},
+  {"TD_PDF_PDFFieldBtnDictionary", 60, 56, K_DICT},
+  {"TD_PDF_PDFFieldCheckBoxDictionary", 60, 57, K_DICT},
+  {"TD_PDF_PDFFieldChoiceDictionary", 60, 58, K_DICT},
+  {"TD_PDF_PDFFieldComboBoxDictionary", 58, 59, K_DICT},
+  {"TD_PDF_PDFFieldDictionary", 46, 60, K_DICT},
+  {"TD_PDF_PDFFieldFlags", 85, 61, K_INT},
+  {"TD_PDF_PDFFieldListBoxDictionary", 58, 62, K_DICT},
+  {"TD_PDF_PDFFieldRadioBtnDictionary", 60, 63, K_DICT},
+  {"TD_PDF_PDFFieldSignDictionary", 60, 64, K_DICT},
+  {"TD_PDF_PDFFieldTextDictionary", 60, 65, K_DICT},
+  {"TD_PDF_PDFFileSpecificationDictionary", 46, 66, K_DICT},
+  {"TD_PDF_PDFFixedPrintDictionary", 46, 67, K_DICT},
+  {"TD_PDF_PDFFlateDecodeParameters", 44, 68, K_DICT},
+  {"TD_PDF_PDFFont", 46, 69, K_DICT},
+  {"TD_PDF_PDFFontDescriptor", 46, 70, K_DICT},
+  {"TD_PDF_PDFFontDescriptor4CIDFont", 70, 71, K_DICT},
+  {"TD_PDF_PDFFontDescriptorFlags", 85, 72, K_INT},
+  {"TD_PDF_PDFFontFileStream", 120, 73, K_STREAM},
+  {"TD_PDF_PDFFontMatrix", 17, 74, K_ARR},
+  {"TD_PDF_PDFFontSubDictionary", 122, 75, K_DICT},
+  {"TD_PDF_PDFFontWidthsArray", 17, 76, K_ARR},
+  {"TD_PDF_PDFGoTo3DViewActionDictionary", 12, 77, K_DICT},
+  {"TD_PDF_PDFGoToActionDictionary", 12, 78, K_DICT},
+  {"TD_PDF_PDFICCBasedStream", 120, 79, K_STREAM},
+  {"TD_PDF_PDFICCBasedStreamDictionary", 121, 80, K_DICT},
+  {"TD_PDF_PDFIStream", 0, 81, K_ISTREAM},
+  {"TD_PDF_PDFImageDictionary", 138, 82, K_DICT},
+  {"TD_PDF_PDFIndexedColorSpace", 17, 83, K_ARR},
+  {"TD_PDF_PDFIndexedRGBColorSpace", 83, 84, K_ARR},
+  {"TD_PDF_PDFInteger", 1, 85, K_INT},
+  {"TD_PDF_PDFInteractiveFormDictionary", 46, 86, K_DICT},
+  {"TD_PDF_PDFJavaScriptActionDictionary", 12, 87, K_DICT},
+  {"TD_PDF_PDFLinkAnnotationDictionary", 13, 88, K_DICT},
+  {"TD_PDF_PDFLiteralString", 18, 89, K_STR},
+  {"TD_PDF_PDFMarkupAnnotationDictionary", 13, 90, K_DICT},
+  {"TD_PDF_PDFMeasureDictionary", 46, 91, K_DICT},
+  {"TD_PDF_PDFMemoryStream", 81, 92, K_ISTREAM},
+  {"TD_PDF_PDFMetadataStreamDictionary", 121, 93, K_DICT},
+  {"TD_PDF_PDFName", 18, 94, K_NAME},
+  {"TD_PDF_PDFNameTreeNodeDictionary", 46, 95, K_DICT},
+  {"TD_PDF_PDFNameTreeNodeNamesElement", 1, 96, K_NTE},
+  {"TD_PDF_PDFNamesDictionary", 46, 97, K_DICT},
+  {"TD_PDF_PDFNullObject", 1, 98, K_NULL},
+  {"TD_PDF_PDFNumber", 1, 99, K_NUM},
+  {"TD_PDF_PDFNumberFormatDictionary", 46, 100, K_DICT},
+  {"TD_PDF_PDFNumberTreeNodeDictionary", 46, 101, K_DICT},
+  {"TD_PDF_PDFOCGroupDictionary", 46, 102, K_DICT},
+  {"TD_PDF_PDFOCPropertiesDictionary", 46, 103, K_DICT},
+  {"TD_PDF_PDFOutlineDictionary", 105, 104, K_DICT},
+  {"TD_PDF_PDFOutlineItemDictionary", 46, 105, K_DICT},
+  {"TD_PDF_PDFOutputIntentsDictionary", 46, 106, K_DICT},
+  {"TD_PDF_PDFPageDictionary", 46, 107, K_DICT},
+  {"TD_PDF_PDFPageLabelDictionary", 46, 108, K_DICT},
+  {"TD_PDF_PDFPageNodeDictionary", 46, 109, K_DICT},
+  {"TD_PDF_PDFPopupAnnotationDictionary", 13, 110, K_DICT},
+  {"TD_PDF_PDFProjectionDictionary", 46, 111, K_DICT},
+  {"TD_PDF_PDFPropertiesSubDictionary", 122, 112, K_DICT},
+  {"TD_PDF_PDFRGBStream", 120, 113, K_STREAM},
+  {"TD_PDF_PDFResourceDictionary", 46, 114, K_DICT},
+  {"TD_PDF_PDFShadingDictionary", 121, 115, K_DICT},
+  {"TD_PDF_PDFShadingPattern", 46, 116, K_DICT},
+  {"TD_PDF_PDFShadingSubDictionary", 122, 117, K_DICT},
+  {"TD_PDF_PDFSquareAnnotationDictionary", 90, 118, K_DICT},
+  {"TD_PDF_PDFStateAppearanceSubDictionary", 122, 119, K_DICT},
+  {"TD_PDF_PDFStream", 1, 120, K_STREAM},
+  {"TD_PDF_PDFStreamDictionary", 46, 121, K_DICT},
+  {"TD_PDF_PDFSubDictionary", 46, 122, K_DICT},
+  {"TD_PDF_PDFTempFileStream", 92, 123, K_ISTREAM},
+  {"TD_PDF_PDFTextAnnotationDictionary", 90, 124, K_DICT},
+  {"TD_PDF_PDFTextString", 18, 125, K_STR},
+  {"TD_PDF_PDFTilingPattern", 40, 126, K_STREAM},
+  {"TD_PDF_PDFTilingPatternDictionary", 121, 127, K_DICT},
+  {"TD_PDF_PDFToUnicodeCMap", 27, 128, K_STREAM},
+  {"TD_PDF_PDFTriggerEventsDictionary", 46, 129, K_DICT},
+  {"TD_PDF_PDFType0Font", 69, 130, K_DICT},
+  {"TD_PDF_PDFType3Font", 69, 131, K_DICT},
+  {"TD_PDF_PDFURIActionDictionary", 12, 132, K_DICT},
+  {"TD_PDF_PDFUnicodeTextStream", 120, 133, K_STREAM},
+  {"TD_PDF_PDFViewportDictionary", 46, 134, K_DICT},
+  {"TD_PDF_PDFWatermarkAnnotationDictionary", 13, 135, K_DICT},
+  {"TD_PDF_PDFWidgetAnnotationDictionary", 13, 136, K_DICT},
+  {"TD_PDF_PDFXObject", 120, 137, K_STREAM},
+  {"TD_PDF_PDFXObjectDictionary", 121, 138, K_DICT},
+  {"TD_PDF_PDFXObjectForm", 40, 139, K_STREAM},
+  {"TD_PDF_PDFXObjectFormDictionary", 138, 140, K_DICT},
+  {"TD_PDF_PdfExtGState", 46, 141, K_DICT},
+  {"TD_PDF_PDFDocument", -1, 48, K_OTHER},
+  {"tm", -1, -1, K_TM},
+  {"OdTimeStamp", -1, -1, K_STAMP},
+  {"OdError", -1, -1, K_ERROR},
+  {"OdEdEmptyInput", -1, -1, K_ERROR},
+  {"OdEdOtherInput", -1, -1, K_ERROR},
+  {"OdUInt16Array", -1, -1, K_IARR},
+  {"OdInt16Array", -1, -1, K_IARR},
+  {"TD_DWF_IMPORT_OdDwfImport", -1, -1, K_OTHER},
+};
+const int qn_nclasses = 151;
+
+void CSharp_RcsFileServices_delete_tm(void* p0) {
+  qn_release(p0);
+}
+void* CSharp_RcsFileServices_new_tm(void) {
+  return qn_create(CLS_tm, 0, 0);
+}
+int CSharp_RcsFileServices_tm_tm_hour_get(void* p0) {
+  return (int)qn_get_f(p0, 2);
+}
+void CSharp_RcsFileServices_tm_tm_hour_set(void* p0, int p1) {
+  qn_set_f(p0, 2, p1);
+}
+int CSharp_RcsFileServices_tm_tm_isdst_get(void* p0) {
+  return (int)qn_get_f(p0, 8);
+}
+void CSharp_RcsFileServices_tm_tm_isdst_set(void* p0, int p1) {
+  qn_set_f(p0, 8, p1);
+}
+int CSharp_RcsFileServices_tm_tm_mday_get(void* p0) {
+  return (int)qn_get_f(p0, 3);
+}
+void CSharp_RcsFileServices_tm_tm_mday_set(void* p0, int p1) {
+  qn_set_f(p0, 3, p1);
+}
+int CSharp_RcsFileServices_tm_tm_min_get(void* p0) {
+  return (int)qn_get_f(p0, 1);
+}
+void CSharp_RcsFileServices_tm_tm_min_set(void* p0, int p1) {
+  qn_set_f(p0, 1, p1);
+}
+int CSharp_RcsFileServices_tm_tm_mon_get(void* p0) {
+  return (int)qn_get_f(p0, 4);
+}
+void CSharp_RcsFileServices_tm_tm_mon_set(void* p0, int p1) {
+  qn_set_f(p0, 4, p1);
+}
+int CSharp_RcsFileServices_tm_tm_sec_get(void* p0) {
+  return (int)qn_get_f(p0, 0);
+}
+void CSharp_RcsFileServices_tm_tm_sec_set(void* p0, int p1) {
+  qn_set_f(p0, 0, p1);
+}
+int CSharp_RcsFileServices_tm_tm_wday_get(void* p0) {
+  return (int)qn_get_f(p0, 6);
+}
+void CSharp_RcsFileServices_tm_tm_wday_set(void* p0, int p1) {
+  qn_set_f(p0, 6, p1);
+}
+int CSharp_RcsFileServices_tm_tm_yday_get(void* p0) {
+  return (int)qn_get_f(p0, 7);
+}
+void CSharp_RcsFileServices_tm_tm_yday_set(void* p0, int p1) {
+  qn_set_f(p0, 7, p1);
+}
+int CSharp_RcsFileServices_tm_tm_year_get(void* p0) {
+  return (int)qn_get_f(p0, 5);
+}
+void CSharp_RcsFileServices_tm_tm_year_set(void* p0, int p1) {
+  qn_set_f(p0, 5, p1);
+}
+void CSharp_TD_BrepBuilderFiller_delete_tm(void* p0) {
+  qn_release(p0);
+}
+void* CSharp_TD_BrepBuilderFiller_new_tm(void) {
+  return qn_create(CLS_tm, 0, 0);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_hour_get(void* p0) {
+  return (int)qn_get_f(p0, 2);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_hour_set(void* p0, int p1) {
+  qn_set_f(p0, 2, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_isdst_get(void* p0) {
+  return (int)qn_get_f(p0, 8);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_isdst_set(void* p0, int p1) {
+  qn_set_f(p0, 8, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_mday_get(void* p0) {
+  return (int)qn_get_f(p0, 3);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_mday_set(void* p0, int p1) {
+  qn_set_f(p0, 3, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_min_get(void* p0) {
+  return (int)qn_get_f(p0, 1);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_min_set(void* p0, int p1) {
+  qn_set_f(p0, 1, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_mon_get(void* p0) {
+  return (int)qn_get_f(p0, 4);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_mon_set(void* p0, int p1) {
+  qn_set_f(p0, 4, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_sec_get(void* p0) {
+  return (int)qn_get_f(p0, 0);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_sec_set(void* p0, int p1) {
+  qn_set_f(p0, 0, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_wday_get(void* p0) {
+  return (int)qn_get_f(p0, 6);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_wday_set(void* p0, int p1) {
+  qn_set_f(p0, 6, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_yday_get(void* p0) {
+  return (int)qn_get_f(p0, 7);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_yday_set(void* p0, int p1) {
+  qn_set_f(p0, 7, p1);
+}
+int CSharp_TD_BrepBuilderFiller_tm_tm_year_get(void* p0) {
+  return (int)qn_get_f(p0, 5);
+}
+void CSharp_TD_BrepBuilderFiller_tm_tm_year_set(void* p0, int p1) {
+  qn_set_f(p0, 5, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dActivationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dActivationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dActivationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dAnimationStyleDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dAnimationStyleDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnimationStyleDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dBackgroundDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dBackgroundDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dBackgroundDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dLightingSchemeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dLightingSchemeDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dLightingSchemeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dNodeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dNodeDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dNodeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dRenderModeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dRenderModeDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dRenderModeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dStreamDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dStream, p0, 0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_getData(void* p0, const char* p1, unsigned p2) {
+  return qn_getData(p0, p1, p2);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_getDictionary(void* p0) {
+  return qn_stream_dict(p0, CLS_TD_PDF_PDF3dStreamDictionary);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_putData(void* p0, const char* p1, unsigned p2) {
+  qn_putData(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dStream_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDF3dViewDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDF3dViewDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDF3dViewDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFActionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFActionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFActionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFAnnotationFlags, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFAnnotationFlags, p0, 0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_getBit(void* p0, int p1) {
+  return qn_get_bit(p0, p1);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_setBit(void* p0, int p1, int p2) {
+  qn_set_bit(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAnnotationFlags_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFAppearanceCharacteristicsDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFAppearanceCharacteristicsDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceCharacteristicsDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFAppearanceDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFAppearanceDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFAppearanceDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFArray_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFArray_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFArray_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFArray, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFArray_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFArray, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFArray_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFArray_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFArray_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBaseString_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBaseString_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFBaseString_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBaseString_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBaseString_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFBoolean, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFBoolean, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_createObject__SWIG_2(void* p0, int p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFBoolean, p0, p2);
+  if (h) qn_obj(h)->i = p1;
+  return h;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBoolean_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFBorderStyleDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFBorderStyleDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFBorderStyleDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCCITTFaxDecodeParameters, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCCITTFaxDecodeParameters, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCCITTFaxDecodeParameters_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFont0, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFont0, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_truncateFont__SWIG_0(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_truncateFont__SWIG_1(void* p0, unsigned short p1, unsigned short p2, void* p3) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont0_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFont2, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFont2, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_truncateFont__SWIG_0(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_truncateFont__SWIG_1(void* p0, unsigned short p1, unsigned short p2, void* p3, int p4) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_truncateFont__SWIG_2(void* p0, unsigned short p1, unsigned short p2, void* p3) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont2_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFontWidthsArray, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDFontWidthsArray, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFontWidthsArray_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont_truncateFont(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDFont_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDSystemInfo, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCIDSystemInfo, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCIDSystemInfo_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCMapDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCMapDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCMapDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCMap, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCMap, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCMap_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCatalogDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCatalogDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCatalogDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCharProcDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCharProcDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCharProcDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionColorsDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionColorsDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionColorsDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionFieldDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionFieldDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFieldDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionFoldersDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionFoldersDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionFoldersDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSchemaDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSchemaDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "Field" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSchemaDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSortDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSortDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSortDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSplitDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFCollectionSplitDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFCollectionSplitDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFColorKeyMaskArray, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFColorKeyMaskArray, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFColorKeyMaskArray_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFColorSpaceSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFColorSpaceSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "CS" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFColorSpaceSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDCTDecodeParameters, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDCTDecodeParameters, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDCTDecodeParameters_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDate_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDate_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDate_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDate, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDate_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDate, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDate_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDate_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDate_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDecodeParametersDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDecodeParametersDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDecodeParametersDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDecodeParametersDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDeviceGrayColorSpace, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDeviceGrayColorSpace, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDeviceGrayColorSpace_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDifferencesArray, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDifferencesArray, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDifferencesArray_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDocumentInformation, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDocumentInformation, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDocumentInformation_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileParamsDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileParamsDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileParamsDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileStreamDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFileStream, p0, 0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_getData(void* p0, const char* p1, unsigned p2) {
+  return qn_getData(p0, p1, p2);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_getDictionary(void* p0) {
+  return qn_stream_dict(p0, CLS_TD_PDF_PDFEmbeddedFileStreamDictionary);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_putData(void* p0, const char* p1, unsigned p2) {
+  qn_putData(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFileStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFontStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFEmbeddedFontStreamDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEmbeddedFontStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFEncodingDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFEncodingDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFEncodingDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFExtGStateSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFExtGStateSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "GS" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFExtGStateSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldBtnDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldBtnDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldBtnDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldBtnDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldCheckBoxDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldCheckBoxDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldCheckBoxDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldCheckBoxDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldChoiceDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldChoiceDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldChoiceDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldChoiceDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldComboBoxDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldComboBoxDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldComboBoxDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldComboBoxDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFieldFlags, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFieldFlags, p0, 0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_getBit(void* p0, int p1) {
+  return qn_get_bit(p0, p1);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_setBit(void* p0, int p1, int p2) {
+  qn_set_bit(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldFlags_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldListBoxDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldListBoxDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldListBoxDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldListBoxDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldRadioBtnDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldRadioBtnDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldRadioBtnDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldRadioBtnDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldSignDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldSignDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldSignDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldSignDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldTextDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFieldTextDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldTextDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFieldTextDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFileSpecificationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFileSpecificationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFileSpecificationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFixedPrintDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFixedPrintDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFixedPrintDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFlateDecodeParameters, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFlateDecodeParameters, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFlateDecodeParameters_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptor4CIDFont, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptor4CIDFont, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_truncateFont(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor4CIDFont_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptorFlags, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptorFlags, p0, 0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_getBit(void* p0, int p1) {
+  return qn_get_bit(p0, p1);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_setBit(void* p0, int p1, int p2) {
+  qn_set_bit(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptorFlags_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptor, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontDescriptor, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontDescriptor_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontFileStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontFileStream, p0, 0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_getData(void* p0, const char* p1, unsigned p2) {
+  return qn_getData(p0, p1, p2);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_putData(void* p0, const char* p1, unsigned p2) {
+  qn_putData(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontFileStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontMatrix, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontMatrix, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontMatrix_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFFontWidthsArray, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFFontWidthsArray, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFontWidthsArray_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFGoTo3DViewActionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFGoTo3DViewActionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFGoTo3DViewActionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFGoToActionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFGoToActionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFGoToActionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFICCBasedStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFICCBasedStreamDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFICCBasedStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFICCBasedStream, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_getDictionary(void* p0) {
+  return qn_stream_dict(p0, CLS_TD_PDF_PDFICCBasedStreamDictionary);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFICCBasedStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFImageDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFImageDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFImageDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFIndexedRGBColorSpace, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFIndexedRGBColorSpace, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedRGBColorSpace_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFInteger, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFInteger, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_createObject__SWIG_2(void* p0, int p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFInteger, p0, p2);
+  if (h) qn_obj(h)->i = p1;
+  return h;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_createObject__SWIG_3(void* p0, int p1) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFInteger, p0, 0);
+  if (h) qn_obj(h)->i = p1;
+  return h;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFInteger_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFInteractiveFormDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFInteractiveFormDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFInteractiveFormDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFJavaScriptActionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFJavaScriptActionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFJavaScriptActionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFLinkAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFLinkAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFLinkAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFLiteralString, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFLiteralString, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_createObject__SWIG_2(void* p0, const char* p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFLiteralString, p0, p2);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_createObject__SWIG_3(void* p0, const char* p1) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFLiteralString, p0, 0);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFLiteralString_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFMarkupAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFMarkupAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMarkupAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFMeasureDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFMeasureDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMeasureDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMemoryStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFMemoryStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMemoryStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMemoryStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFMetadataStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFMetadataStreamDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFMetadataStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNameTreeNodeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNameTreeNodeDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNameTreeNodeNamesElement, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNameTreeNodeNamesElement, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNameTreeNodeNamesElement_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFName_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFName_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFName_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFName, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFName_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFName, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFName_createObject__SWIG_2(void* p0, const char* p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFName, p0, p2);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFName_createObject__SWIG_3(void* p0, const char* p1) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFName, p0, 0);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFName_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFName_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFName_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNamesDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNamesDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNamesDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNullObject, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNullObject, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNullObject_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNumberFormatDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNumberFormatDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumberFormatDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNumberTreeNodeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNumberTreeNodeDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumberTreeNodeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFNumber, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFNumber, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_createObject__SWIG_2(void* p0, double p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFNumber, p0, p2);
+  if (h) qn_obj(h)->d = p1;
+  return h;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_createObject__SWIG_3(void* p0, double p1) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFNumber, p0, 0);
+  if (h) qn_obj(h)->d = p1;
+  return h;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFNumber_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFOCGroupDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFOCGroupDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOCGroupDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFOCPropertiesDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFOCPropertiesDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOCPropertiesDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFOutlineDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFOutlineDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFOutlineItemDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFOutlineItemDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutlineItemDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFOutputIntentsDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFOutputIntentsDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFOutputIntentsDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFPageDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFPageDictionary, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_getParent(void* p0) {
+  return qn_getParent(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_setParent(void* p0, void* p1) {
+  qn_setParent(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFPageLabelDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFPageLabelDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageLabelDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFPageNodeDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFPageNodeDictionary, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_getParent(void* p0) {
+  return qn_getParent(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_setParent(void* p0, void* p1) {
+  qn_setParent(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPageNodeDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFPopupAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFPopupAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPopupAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFProjectionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFProjectionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFProjectionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFPropertiesSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFPropertiesSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "Prop" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFPropertiesSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFRGBStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFRGBStream, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFRGBStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFResourceDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFResourceDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFResourceDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFShadingPattern, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFShadingPattern, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingPattern_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFShadingSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFShadingSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "Sh" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFShadingSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFSquareAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFSquareAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFSquareAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFStateAppearanceSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFStateAppearanceSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStateAppearanceSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFSubDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFSubDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_getDefBase(void* p0) {
+  return qn_strdup(qn_get(p0) ? "Obj" : NULL);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFSubDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_createObject(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTempFileStream, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_putByte(void* p0, unsigned char p1) {
+  qn_putByte(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_putBytes(void* p0, void* p1, unsigned p2) {
+  qn_putBytes(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTempFileStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFTextAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTextAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTextAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFTilingPatternDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTilingPatternDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPatternDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFTilingPattern, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTilingPattern, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_dictionary(void* p0) {
+  return qn_stream_dict(p0, CLS_TD_PDF_PDFTilingPatternDictionary);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_expandMaxLw(void* p0, double p1) {
+  qn_expandMaxLw(p0, p1);
+}
+double CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_getMaxLw(void* p0) {
+  return qn_getMaxLw(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_setTraits(void* p0, double p1, unsigned p2, unsigned p3, unsigned short p4, unsigned short p5, int p6, int p7) {
+  qn_setTraits(p0, p1, p2, p3, p4, p5, p6, p7);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_type(void* p0) {
+  return qn_type(p0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFTilingPattern_w(void* p0, double p1) {
+  qn_w(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFToUnicodeCMap, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFToUnicodeCMap, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFToUnicodeCMap_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFTriggerEventsDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTriggerEventsDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTriggerEventsDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFType0Font, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFType0Font, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_truncateFont__SWIG_0(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_truncateFont__SWIG_1(void* p0, unsigned short p1, unsigned short p2, void* p3, int p4) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_truncateFont__SWIG_2(void* p0, unsigned short p1, unsigned short p2, void* p3) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType0Font_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFType3Font, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFType3Font, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFType3Font_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFURIActionDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFURIActionDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFURIActionDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFUnicodeTextStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFUnicodeTextStream, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFUnicodeTextStream_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFViewportDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFViewportDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFViewportDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFWatermarkAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFWatermarkAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFWatermarkAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFWidgetAnnotationDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFWidgetAnnotationDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFWidgetAnnotationDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFXObjectFormDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFXObjectFormDictionary, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectFormDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFXObjectForm, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFXObjectForm, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_dictionary(void* p0) {
+  return qn_stream_dict(p0, CLS_TD_PDF_PDFXObjectFormDictionary);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_expandMaxLw(void* p0, double p1) {
+  qn_expandMaxLw(p0, p1);
+}
+double CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_getMaxLw(void* p0) {
+  return qn_getMaxLw(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_setTraits(void* p0, double p1, unsigned p2, unsigned p3, unsigned short p4, unsigned short p5, int p6, int p7) {
+  qn_setTraits(p0, p1, p2, p3, p4, p5, p6, p7);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_type(void* p0) {
+  return qn_type(p0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFXObjectForm_w(void* p0, double p1) {
+  qn_w(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFXObject_SWIGUpcast(void* p0) {
+  return p0;
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFXObject_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObject_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFXObject_type(void* p0) {
+  return qn_type(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PdfExtGState, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PdfExtGState, p0, 0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PdfExtGState_type(void* p0) {
+  return qn_type(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dActivationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dAnimationStyleDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dBackgroundDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dLightingSchemeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dNodeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dRenderModeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDF3dViewDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFActionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFAnnotationFlags(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFAppearanceCharacteristicsDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFAppearanceDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFArray(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFBaseObject(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFBaseString(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFBoolean(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFBorderStyleDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCCITTFaxDecodeParameters(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCIDFont(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCIDFont0(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCIDFont2(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCIDFontWidthsArray(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCIDSystemInfo(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCMap(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCMapDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCatalogDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCharProcDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionColorsDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionFieldDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionFoldersDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionSchemaDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionSortDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFCollectionSplitDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFColorKeyMaskArray(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFColorSpaceSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDCTDecodeParameters(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDate(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDecodeParametersDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDeviceGrayColorSpace(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDifferencesArray(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDocumentInformation(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFEmbeddedFileParamsDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFEmbeddedFileStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFEmbeddedFileStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFEmbeddedFontStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFEncodingDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFExtGStateSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldBtnDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldCheckBoxDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldChoiceDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldComboBoxDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldFlags(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldListBoxDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldRadioBtnDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldSignDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFieldTextDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFileSpecificationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFixedPrintDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFlateDecodeParameters(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontDescriptor(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontDescriptor4CIDFont(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontDescriptorFlags(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontFileStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontMatrix(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFontWidthsArray(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFGoTo3DViewActionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFGoToActionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFICCBasedStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFICCBasedStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFImageDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFIndexedRGBColorSpace(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFInteger(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFInteractiveFormDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFJavaScriptActionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFLinkAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFLiteralString(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFMarkupAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFMeasureDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFMemoryStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFMetadataStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFName(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNameTreeNodeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNameTreeNodeNamesElement(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNamesDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNullObject(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNumber(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNumberFormatDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFNumberTreeNodeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFOCGroupDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFOCPropertiesDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFOutlineDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFOutlineItemDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFOutputIntentsDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFPageDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFPageLabelDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFPageNodeDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFPopupAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFProjectionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFPropertiesSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFRGBStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFResourceDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFShadingDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFShadingPattern(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFShadingSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFSquareAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStateAppearanceSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFSubDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTempFileStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTextAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTilingPattern(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTilingPatternDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFToUnicodeCMap(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTriggerEventsDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFType0Font(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFType3Font(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFURIActionDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFUnicodeTextStream(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFViewportDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFWatermarkAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFWidgetAnnotationDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFXObject(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFXObjectDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFXObjectForm(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFXObjectFormDictionary(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PdfExtGState(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFObject(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFObject_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFObject_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFObject_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFObject_Export(void* p0, void* p1, void* p2) {
+  return qn_export(p0, p1);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDictionary(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFDictionary, p0, 0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStreamDictionary(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFStreamDictionary, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFStreamDictionary, p0, 0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStream(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFContentStream(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream_SWIGUpcast(void* p0) {
+  return p0;
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFContentStream4Type3(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFContentStream4Type3, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFContentStream4Type3, p0, 0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFont(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFont_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFont_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFFont_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFFont_SWIGUpcast(void* p0) {
+  return p0;
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFont_truncateFont__SWIG_0(void* p0, unsigned short p1, unsigned short p2) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFont_truncateFont__SWIG_1(void* p0, unsigned short p1, unsigned short p2, void* p3, int p4) {
+  return qn_truncate_font(p0, p1, p2);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFFont_truncateFont__SWIG_2(void* p0, unsigned short p1, unsigned short p2, void* p3) {
+  return qn_truncate_font(p0, p1, p2);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFIndexedColorSpace(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedColorSpace_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedColorSpace_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedColorSpace_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFIndexedColorSpace_SWIGUpcast(void* p0) {
+  return p0;
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFTextString(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_SWIGUpcast(void* p0) {
+  return p0;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFTextString, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFTextString, p0, 0);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_2(void* p0, const char* p1, int p2) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFTextString, p0, p2);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_3(void* p0, const char* p1) {
+  void *h = qn_create_in(CLS_TD_PDF_PDFTextString, p0, 0);
+  if (h) qn_set_str(qn_obj(h), p1);
+  return h;
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFIStream(void* p0) {
+  qn_release(p0);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIStream_isKindOf(void* p0, int p1) {
+  return qn_is_kind_of(p0, p1);
+}
+int CSharp_TD_PDFToolkit_TD_PDF_PDFIStream_type(void* p0) {
+  return qn_type(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFIStream_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFIStream_putBytes(void* p0, void* p1, unsigned p2) {
+  qn_putBytes(p0, p1, p2);
+}
+void CSharp_TD_PDFToolkit_TD_PDF_PDFIStream_putByte(void* p0, unsigned char p1) {
+  qn_putByte(p0, p1);
+}
+void* CSharp_TD_PDFToolkit_new_TD_PDF_PDFDocument(void) {
+  return qn_create(CLS_TD_PDF_PDFDocument, 0, 0);
+}
+void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDocument(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_Dwf7Import_delete_TD_DWF_IMPORT_OdDwfImport(void* p0) {
+  qn_release(p0);
+}
+char* CSharp_TD_Dwf7Import_TD_DWF_IMPORT_OdDwfImport_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
+void CSharp_TD_RootIntegrated_delete_OdError(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_RootIntegrated_delete_OdEdEmptyInput(void* p0) {
+  qn_release(p0);
+}
+void* CSharp_TD_RootIntegrated_OdEdEmptyInput_SWIGUpcast(void* p0) {
+  return p0;
+}
+void CSharp_TD_RootIntegrated_delete_OdEdOtherInput(void* p0) {
+  qn_release(p0);
+}
+void* CSharp_TD_RootIntegrated_OdEdOtherInput_SWIGUpcast(void* p0) {
+  return p0;
+}
+void CSharp_TD_RootIntegrated_delete_OdTimeStamp(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_RootIntegrated_delete_OdUInt16Array(void* p0) {
+  qn_release(p0);
+}
+void CSharp_TD_RootIntegrated_delete_OdInt16Array(void* p0) {
+  qn_release(p0);
+}
+char* CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_getRealClassName(void* p0) {
+  return qn_class_name(p0);
+}
