@@ -41,10 +41,6 @@ public class OdUInt16Array : IDisposable {
       }
     }
   }
-
-  public void Add(ushort value) {
-    TD_RootIntegrated_GlobalsPINVOKE.OdUInt16Array_Add(swigCPtr, value);
-  }
 }
 
 /// <summary>Wraps a native array of signed 16-bit values; the PDF font calls read it on the native side.</summary>
@@ -83,10 +79,6 @@ public class OdInt16Array : IDisposable {
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
     }
-  }
-
-  public void Add(short value) {
-    TD_RootIntegrated_GlobalsPINVOKE.OdInt16Array_Add(swigCPtr, value);
   }
 }
 

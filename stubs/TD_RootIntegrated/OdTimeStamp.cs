@@ -43,18 +43,22 @@ public class OdTimeStamp : IDisposable {
 
   public void setDate(short month, short day, short year) {
     TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_setDate(swigCPtr, month, day, year);
+    if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void getDate(out short month, out short day, out short year) {
     TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_getDate(swigCPtr, out month, out day, out year);
+    if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void setTime(short hour, short minute, short second, short millisecond) {
     TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_setTime(swigCPtr, hour, minute, second, millisecond);
+    if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
   }
 
   public void getTime(out short hour, out short minute, out short second, out short millisecond) {
     TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_getTime(swigCPtr, out hour, out minute, out second, out millisecond);
+    if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
   }
 }
 

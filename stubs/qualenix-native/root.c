@@ -37,11 +37,9 @@ void ROOT(OdTimeStamp_getTime)(void *p0, short *hour, short *minute, short *seco
   *hour = (short)qn_get_f(p0, 3); *minute = (short)qn_get_f(p0, 4); *second = (short)qn_get_f(p0, 5); *ms = (short)qn_get_f(p0, 6);
 }
 
-/* ---- 16-bit arrays: the values as stream bytes */
+/* ---- 16-bit arrays: the values as stream bytes (the managed side makes them empty) */
 void *ROOT(new_OdUInt16Array)(void) { return qn_create(CLS_OdUInt16Array, NULL, 0); }
 void *ROOT(new_OdInt16Array)(void) { return qn_create(CLS_OdInt16Array, NULL, 0); }
-void ROOT(OdUInt16Array_Add)(void *p0, unsigned short p1) { QObj *o = qn_get(p0); if (o) qn_write(o, &p1, sizeof p1); }
-void ROOT(OdInt16Array_Add)(void *p0, short p1) { QObj *o = qn_get(p0); if (o) qn_write(o, &p1, sizeof p1); }
 
 /* ---- DWF import globals */
 unsigned DWF(UINT_MAX_get)(void) { return UINT_MAX; }
