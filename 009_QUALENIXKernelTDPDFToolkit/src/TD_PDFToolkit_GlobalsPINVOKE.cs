@@ -3142,6 +3142,12 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName")]
   public static extern string TD_PDF_PDFStream_getRealClassName(IntPtr jarg1);
 
+  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_0")]
+  public static extern IntPtr TD_PDF_PDFStream_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
+
+  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_1")]
+  public static extern IntPtr TD_PDF_PDFStream_createObject__SWIG_1(HandleRef jarg1);
+
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFStream_SWIGUpcast(IntPtr jarg1);
 
@@ -3279,9 +3285,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_delete_TD_PDF_PDFDocument")]
   public static extern void delete_TD_PDF_PDFDocument(HandleRef jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_getRealClassName")]
-  public static extern string TD_PDF_PDFBaseObject_getRealClassName(IntPtr jarg1);
 }
 
 }

@@ -45,7 +45,7 @@ public class TD_PDF_PDFTextString : TD_PDF_PDFBaseString {
     return (TD_PDF_PDFTypeId)ret;
   }
 
-  public static new TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
+  public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
     QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
     IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_0(TD_PDF_PDFDocument.getCPtr(pDoc), isIndirect);
     TD_PDF_PDFTextString ret = null;
@@ -59,7 +59,7 @@ public class TD_PDF_PDFTextString : TD_PDF_PDFBaseString {
     return ret;
   }
 
-  public static new TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc) {
+  public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc) {
     QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
     IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_1(TD_PDF_PDFDocument.getCPtr(pDoc));
     TD_PDF_PDFTextString ret = null;

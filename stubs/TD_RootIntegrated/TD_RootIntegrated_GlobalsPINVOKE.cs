@@ -64,17 +64,11 @@ internal class TD_RootIntegrated_GlobalsPINVOKE {
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdUInt16Array")]
   public static extern void delete_OdUInt16Array(HandleRef jarg1);
 
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_OdUInt16Array_Add")]
-  public static extern void OdUInt16Array_Add(HandleRef jarg1, ushort jarg2);
-
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_new_OdInt16Array")]
   public static extern IntPtr new_OdInt16Array();
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdInt16Array")]
   public static extern void delete_OdInt16Array(HandleRef jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_OdInt16Array_Add")]
-  public static extern void OdInt16Array_Add(HandleRef jarg1, short jarg2);
 }
 
 }

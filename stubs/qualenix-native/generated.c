@@ -3232,6 +3232,12 @@ int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_type(void* p0) {
 char* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName(void* p0) {
   return qn_class_name(p0);
 }
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_0(void* p0, int p1) {
+  return qn_create_in(CLS_TD_PDF_PDFStream, p0, p1);
+}
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_1(void* p0) {
+  return qn_create_in(CLS_TD_PDF_PDFStream, p0, 0);
+}
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast(void* p0) {
   return p0;
 }
@@ -3394,7 +3400,4 @@ void CSharp_TD_RootIntegrated_delete_OdUInt16Array(void* p0) {
 }
 void CSharp_TD_RootIntegrated_delete_OdInt16Array(void* p0) {
   qn_release(p0);
-}
-char* CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_getRealClassName(void* p0) {
-  return qn_class_name(p0);
 }

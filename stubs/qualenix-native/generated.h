@@ -1252,6 +1252,8 @@ void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStream(void* p0);
 int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_isKindOf(void* p0, int p1);
 int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_type(void* p0);
 char* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName(void* p0);
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_0(void* p0, int p1);
+void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_1(void* p0);
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast(void* p0);
 void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFContentStream(void* p0);
 int CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream_isKindOf(void* p0, int p1);
@@ -1316,9 +1318,6 @@ void CSharp_TD_RootIntegrated_OdTimeStamp_setTime(void* p0, short p1, short p2, 
 void CSharp_TD_RootIntegrated_OdTimeStamp_getTime(void* p0, short* p1, short* p2, short* p3, short* p4);
 void* CSharp_TD_RootIntegrated_new_OdUInt16Array(void);
 void CSharp_TD_RootIntegrated_delete_OdUInt16Array(void* p0);
-void CSharp_TD_RootIntegrated_OdUInt16Array_Add(void* p0, unsigned short p1);
 void* CSharp_TD_RootIntegrated_new_OdInt16Array(void);
 void CSharp_TD_RootIntegrated_delete_OdInt16Array(void* p0);
-void CSharp_TD_RootIntegrated_OdInt16Array_Add(void* p0, short p1);
-char* CSharp_TD_PDFToolkit_TD_PDF_PDFBaseObject_getRealClassName(void* p0);
 #endif
