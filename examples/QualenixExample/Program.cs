@@ -28,16 +28,22 @@ static class Program {
       TD_PDF_PDFLiteralString text = TD_PDF_PDFLiteralString.createObject(doc, "string");
       TD_PDF_PDFArray list = TD_PDF_PDFArray.createObject(doc);
       list.push_int(1); list.push_int(2); list.push_int(3);
+      TD_PDF_PDFNullObject nothing = TD_PDF_PDFNullObject.createObject(doc);
       TD_PDF_PDFDate date = TD_PDF_PDFDate.createObject(doc);
       using (OdTimeStamp stamp = new OdTimeStamp()) {
         stamp.setDate(3, 5, 2024);
         stamp.setTime(14, 7, 9, 0);
         date.set(stamp, 2, 30);
       }
-      foreach (TD_PDF_PDFObject obj in new TD_PDF_PDFObject[] { flag, count, width, name, text, list, date })
+      foreach (TD_PDF_PDFObject obj in new TD_PDF_PDFObject[] { flag, count, width, name, text, list, nothing, date })
         Console.WriteLine("{0,-12} {1}", obj.type(), Text(obj));
       Console.WriteLine("values: {0} {1} {2} {3} {4} {5}", flag.getBool(), count.getInt32(), width.getDouble(), name.str(), text.str(), date.toString());
       manager.StopTransaction(transaction);
+      try {
+        count.getInt32();
+      } catch (ArgumentNullException e) {
+        Console.WriteLine("after the transaction: {0}", e.Message);
+      }
     }
 
     using (QUALENIX.PointCloud.RcsFileServices.BrokenDownTime scan = new QUALENIX.PointCloud.RcsFileServices.BrokenDownTime())
