@@ -1,6 +1,6 @@
-// Glue between the QUALENIX.Kernel.TD_RootIntegrated wrappers and the native library: the native entry points (imported from
+// Stand-in for the native SDK's managed root module. Glue between the QUALENIX.Kernel.TD_RootIntegrated wrappers and the native library: the native entry points (imported from
 // the stand-in libqualenix_native.so, see stubs/qualenix-native), the pending-exception holder the
-// wrappers check after each call, and the upcasts. Generated from shared/gaps/006-009-pinvoke-signatures.tsv.
+// wrappers check after each call, and the upcasts. Generated together with the glue classes of 006-009.
 namespace QUALENIX.Kernel.TD_RootIntegrated {
 
 using System;
