@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using CydaZo.Systems;
 
@@ -27,15 +28,25 @@ namespace CydaZo
             GlobalVar.Preferences = new Preferences();
             GlobalVar.Preferences.ReadDefaults(GlobalVar.Preferences);
 
-            // 3. The project: cSaveItems file, older BinaryFormatter file (its stream starts with a
-            // zero byte), or one section from the defaults when no existing file is given.
+            // 3. The project: cSaveItems binary file, cSaveItems text file (first line
+            // "BRARIVO_Wall ..."), older BinaryFormatter file (its stream starts with a zero byte),
+            // or one section from the defaults when no existing file is given.
             string file = args.Length > 0 ? args[0] : null;
-            bool oldFormat = false;
+            bool oldFormat = false, textFormat = false;
             var project = new ProjectObjectToSerialize { Preferences = GlobalVar.Preferences, Project = GlobalVar.Project };
             if (file != null && File.Exists(file))
             {
-                oldFormat = File.ReadAllBytes(file).FirstOrDefault() == 0;
-                if (oldFormat)
+                byte[] bytes = File.ReadAllBytes(file);
+                oldFormat = bytes.FirstOrDefault() == 0;
+                textFormat = Encoding.ASCII.GetString(bytes, 0, Math.Min(12, bytes.Length)) == "BRARIVO_Wall";
+                if (textFormat)
+                {
+                    var items = new cSaveItems();
+                    if (!items.LoadTextFile(file))
+                        return;
+                    project.LoadObjectData(items);
+                }
+                else if (oldFormat)
                 {
                     string error = "";
                     ObjectToSerialize old = new Serializer().DeSerializeObject(file, ref error);
@@ -98,7 +109,13 @@ namespace CydaZo
             // 6. Back to the file it came from, in the format it came in.
             if (file == null)
                 return;
-            if (oldFormat)
+            if (textFormat)
+            {
+                var items = new cSaveItems();
+                project.SaveObjectData(items);
+                items.SaveTextFile(file);
+            }
+            else if (oldFormat)
                 new Serializer().SerializeObject(file, new ObjectToSerialize { Preferences = project.Preferences, Project = project.Project, Sections = project.Sections });
             else
                 new P1_Serializer().SerializeObject(file, project);
