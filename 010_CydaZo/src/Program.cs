@@ -67,6 +67,8 @@ namespace CydaZo
             }
             else
             {
+                // A new project file named *.txt is written in the text form, so it can be edited.
+                textFormat = file != null && file.EndsWith(".txt", StringComparison.OrdinalIgnoreCase);
                 var section = new Section("1");
                 section.ReadDefaults(section);
                 project.Sections.Add(section);
