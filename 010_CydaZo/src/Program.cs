@@ -247,10 +247,21 @@ namespace CydaZo
             if (ws.Seismic.SeismicOn)
                 Safety("Seismic", ws.seisOFoS);
             Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            Pressure("External", ws.ExternalEP);
+            if (!GlobalVar.Gravity)
+                Pressure("Internal", ws.InternalEP);
             foreach (Reinforcing r in ws.Reinforcing)
                 Console.WriteLine("  Grid " + r.Name + " at " + F(r.ReinOrigin.Y) + Util.tLen + ", length " + F(r.Lngth) + Util.tLen
                     + ", Tmax " + F(r.Tmax) + Util.tPpf + ", LTDS " + F(r.Ltds) + Util.tPpf
                     + ", connection " + F(r.Conn) + Util.tPpf + ", pullout " + F(r.Pullout) + Util.tPpf);
+        }
+
+        static void Pressure(string zone, EarthPressure ep)
+        {
+            Console.WriteLine("  " + zone + " earth pressure: Ka " + ep.FKa.ToString("F3", CultureInfo.InvariantCulture)
+                + (ep.FKaTrialWedge ? " (trial wedge)" : " (closed form)") + ", Pa " + F(ep.FPa) + Util.tPpf
+                + ", live load " + F(ep.FPqLL) + Util.tPpf + ", dead load " + F(ep.FPqDL) + Util.tPpf
+                + ", seismic Kae " + ep.FKae.ToString("F3", CultureInfo.InvariantCulture) + ", Pae " + F(ep.FPae) + Util.tPpf);
         }
 
         static void Safety(string load, FactorsOfSafety fos)
