@@ -5,7 +5,7 @@ using System.Drawing.Design;
 
 using devDept.Graphics;
 using devDept.Geometry;
-using devDept.Eyeshot.Labels;
+using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
 using System.Windows.Forms;
 
@@ -13,12 +13,12 @@ namespace devDept.CustomControls
 {
     public class BlockListView : ListView
     {
-        private Eyeshot.Environment _environment;
+        private Eyeshot.Control.Design _environment;
         private HashSet<string> _usedBlocksName;
 
         [Browsable(false)]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public Eyeshot.Environment Environment
+        public Eyeshot.Control.Design Environment
         {
             get { return _environment; }
             set

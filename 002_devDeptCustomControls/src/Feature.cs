@@ -1,7 +1,6 @@
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
-using devDept.Serialization;
 using devDept.Eyeshot.Translators;
 using System;
 using System.Collections.Generic;

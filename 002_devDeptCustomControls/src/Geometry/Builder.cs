@@ -8,7 +8,6 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Geometry.ConstraintSolver;
-using devDept.Eyeshot.Triangulation;
 
 namespace devDept.CustomControls.Geometry
 {

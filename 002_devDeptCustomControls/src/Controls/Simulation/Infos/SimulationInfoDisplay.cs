@@ -1,4 +1,3 @@
-using devDept.Eyeshot.Nodes;
 using System;
 using System.Collections.Generic;
 using System.Linq;

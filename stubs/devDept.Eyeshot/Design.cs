@@ -1,0 +1,157 @@
+// Stand-in for the CAD library's Design control and its Manufacture and Simulation kinds. The scene is
+// kept (entities, blocks, labels, selection); rendering is not rebuilt: the screen mapping is a plain top
+// view (world X right, Y up, 1 unit = 1 pixel, origin at the control's centre).
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.Eyeshot.Entities;
+using devDept.Eyeshot.Control.Labels;
+using devDept.Geometry;
+using devDept.Graphics;
+
+namespace devDept.Eyeshot.Control
+{
+    public class Design : Workspace, IWorkspaceInternal
+    {
+        public Design() { Viewports.Add(new Viewport()); }
+
+        public EntityList Entities => Document.Entities;
+        public EntityList TempEntities { get; } = new EntityList();
+        public LabelList Labels => ActiveViewport.Labels;
+        public MaterialCollection Materials => Document.Materials;
+        public LayerKeyedCollection Layers => Document.Layers;
+        public actionType ActionMode { get; set; }
+        public selectionFilterType SelectionFilterMode { get; set; } = selectionFilterType.Entity;
+        public waitCursorType WaitCursorMode { get; set; }
+        public Camera Camera => ActiveViewport.Camera;
+        public Grid Grid => ActiveViewport.Grids[0];
+        public OriginSymbol OriginSymbol => ActiveViewport.OriginSymbols[0];
+        public ToolBar ToolBar => ActiveViewport.ToolBars[0];
+        public BoundingBox BoundingBox { get; } = new BoundingBox();
+        public RenderContextBase RenderContext { get; } = new RenderContextBase();
+        public int PickBoxSize { get; set; } = 8;
+        public bool MultipleSelection { get; set; } = true;
+        public SketchEntity CurrentSketch { get; set; }
+        public Block CurrentBlock { get; private set; }
+        public BlockReference CurrentBlockReference { get; private set; }
+        public Transformation CurrentTransformation { get; private set; } = new Identity();
+        public BlockReference[] Parents { get; private set; } = new BlockReference[0];
+        public Block RootBlock => Blocks.Contains(Blocks.RootBlockName) ? Blocks[Blocks.RootBlockName] : null;
+
+        public event SelectionChangedEventHandler SelectionChanged;
+        protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) => SelectionChanged?.Invoke(this, e);
+
+        public bool IsDesignMode() => DesignMode || (Site?.DesignMode ?? false);
+        public void LoadDocument(DesignDocument doc) { Document = doc; }
+        public virtual void Clear() { Entities.Clear(); TempEntities.Clear(); Labels.Clear(); CurrentSketch = null; }
+
+        // Rendering is not rebuilt: these keep the control's state and repaint the background.
+        protected virtual void DrawOverlay(DrawSceneParams data) { }
+        protected override void OnPaint(PaintEventArgs e) { base.OnPaint(e); DrawOverlay(new DrawSceneParams()); }
+        public void PaintBackBuffer() { }
+        public void SwapBuffers() { }
+        public void SetView(viewType view) { }
+        public void ZoomFit() { }
+        public void ZoomFit(int margin) { }
+        public void UpdateVisibleSelection() { }
+        public double GetVisualRefinement() => 0.1;
+        public void SetCursor(Cursor c) { Cursor = c; }
+
+        public void UpdateBoundingBox()
+        {
+            Entities.UpdateBoundingBox();
+            if (!BoundingBox.OverrideSceneExtents) { BoundingBox.Min = Entities.BoxMin; BoundingBox.Max = Entities.BoxMax; }
+        }
+
+        /// <summary>Makes the block reference current (the scene shows its block), or the root when null.</summary>
+        public void SetCurrent(BlockReference br, bool keepSelection = false)
+        {
+            CurrentBlockReference = br;
+            CurrentBlock = br == null ? null : Blocks[br.BlockName];
+            CurrentTransformation = br == null ? new Identity() : (Transformation)br.Transformation.Clone();
+            Parents = br == null ? new BlockReference[0] : new[] { br };
+        }
+
+        public Point3D WorldToScreen(Point3D p) => new Point3D(Width / 2.0 + p.X, Height / 2.0 - p.Y, 0);
+        public Point3D[] WorldToScreen(Point3D[] pts) => pts.Select(WorldToScreen).ToArray();
+        public Point3D WorldToScreen(double x, double y, double z) => WorldToScreen(new Point3D(x, y, z));
+
+        /// <summary>Intersects the view ray through the screen point (a top view: along -Z) with the plane.</summary>
+        public bool ScreenToPlane(System.Drawing.Point screen, Plane plane, out Point3D world)
+        {
+            double x = screen.X - Width / 2.0, y = Height / 2.0 - screen.Y;
+            var n = plane.AxisZ;
+            world = null;
+            if (Math.Abs(n.Z) < 1e-12) return false;
+            var z = plane.Origin.Z - (n.X * (x - plane.Origin.X) + n.Y * (y - plane.Origin.Y)) / n.Z;
+            world = new Point3D(x, y, z);
+            return true;
+        }
+
+        double ScreenDistance(Entity e, System.Drawing.Point p)
+        {
+            e.Regen(0.1);
+            var pts = WorldToScreen(e.Vertices.Length > 0 ? e.Vertices : new Point3D[0]);
+            if (pts.Length == 0) return double.MaxValue;
+            if (pts.Length == 1) return pts[0].DistanceTo(new Point3D(p.X, p.Y, 0));
+            double best = double.MaxValue;
+            for (int i = 1; i < pts.Length; i++)
+                best = Math.Min(best, new Segment2D(pts[i - 1], pts[i]).ClosestPointTo(new Point2D(p.X, p.Y)).DistanceTo(new Point2D(p.X, p.Y)));
+            return best;
+        }
+
+        /// <summary>The nearest visible, selectable entity within the pick box.</summary>
+        public SelectedItem GetItemUnderMouseCursor(System.Drawing.Point p, bool firstOnly = false)
+        {
+            var hit = Entities.Concat(TempEntities).Where(e => e.Visible && e.Selectable)
+                .Select(e => (e, d: ScreenDistance(e, p))).Where(x => x.d <= PickBoxSize / 2.0).OrderBy(x => x.d).FirstOrDefault();
+            return hit.e == null ? null : new SelectedItem(hit.e);
+        }
+
+        /// <summary>Indices of the entities crossing the screen rectangle.</summary>
+        public int[] GetCrossingEntities(Rectangle r, bool firstOnly = false)
+        {
+            var res = new List<int>();
+            for (int i = 0; i < Entities.Count; i++)
+            {
+                var e = Entities[i]; e.Regen(0.1);
+                if (e.Visible && WorldToScreen(e.Vertices).Any(s => r.Contains((int)s.X, (int)s.Y))) res.Add(i);
+            }
+            return res.ToArray();
+        }
+
+        /// <summary>Index of the label at the screen point, -1 when none.</summary>
+        public int GetLabelUnderMouseCursor(System.Drawing.Point p, bool selectable = false)
+        {
+            for (int i = 0; i < Labels.Count; i++)
+            {
+                var l = Labels[i];
+                if (l.Visible && l.Position != null && WorldToScreen(l.Position).DistanceTo(new Point3D(p.X, p.Y, 0)) <= PickBoxSize) return i;
+            }
+            return -1;
+        }
+
+        protected override void OnHandleCreated(EventArgs e) => base.OnHandleCreated(e);
+
+        // Designer side (used by the workspace visual editor).
+        public void InitializeViewports() { if (Viewports.Count == 0) Viewports.Add(new Viewport()); }
+        public void UpdateDesignModeScene() => Invalidate();
+        public void UpdateUserInterfaceElements() => Invalidate();
+        public void UpdateViewportsSizeAndLocation()
+        {
+            for (int i = 0; i < Viewports.Count; i++)
+            {
+                var w = LayoutMode == viewportLayoutType.SingleViewport || Viewports.Count == 1 ? Width : Width / 2;
+                var h = Viewports.Count > 2 ? Height / 2 : Height;
+                Viewports[i].Size = new System.Drawing.Size(w, h);
+                Viewports[i].Location = new System.Drawing.Point(i % 2 * w, i / 2 * h);
+            }
+        }
+        protected virtual viewportLayoutType GetDefaultLayoutMode() => viewportLayoutType.SingleViewport;
+        bool _suspended;
+        public void SuspendUpdate(bool value) => _suspended = value;
+    }
+}

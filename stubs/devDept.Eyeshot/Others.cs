@@ -1,0 +1,85 @@
+// Stand-in for the rest of the CAD library the controls call: simulation and manufacturing workspaces,
+// FEM mesh and solver, milling tool and stock, labels, render context, file helpers, utilities and the
+// licence/edition answers (always the trial edition). FEM solving and meshing are not rebuilt: the mesher
+// keeps the input body, the solver leaves results at zero.
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Control;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+
+namespace devDept
+{
+    /// <summary>Edition of the library: the stand-in is always the trial edition (tier 2).</summary>
+    public static class LicenseManager
+    {
+        public static licenseType ProductEdition => licenseType.TrialVersion;
+    }
+
+    public class NotAvailableException : Exception
+    {
+        public NotAvailableException() : base("This feature is not available in the current edition.") { }
+    }
+}
+
+namespace devDept.Diagnostic
+{
+    public class Logger
+    {
+        public static Logger Instance { get; } = new Logger();
+        public readonly ConcurrentStack<string> stack = new ConcurrentStack<string>();
+        public void Error(string message, Exception exception, object[] args) => Console.Error.WriteLine(message);
+    }
+}
+
+namespace devDept.Eyeshot
+{
+    /// <summary>Editions; the numbers order them, TrialVersion being tier 2.</summary>
+    public enum licenseType { Professional = 0, Ultimate = 1, TrialVersion = 2, Advanced = 3, CoreAPI = 4, Maintenance = 5, MeshOnly = 6, Shaded = 7, EyeshotUltimate2024 = 8 }
+
+    public abstract class WorkUnit
+    {
+        public bool Cancelled;
+        public abstract void DoWork();
+    }
+}
+
+namespace devDept.Eyeshot.Translators
+{
+    public class WriteFileParams
+    {
+        public Entity[] Entities;
+        public WriteFileParams(Entity[] entities) { Entities = entities; }
+    }
+
+    /// <summary>Writes the entities' type names and points as plain text (the library's own format is not rebuilt).</summary>
+    public class WriteFile : WorkUnit
+    {
+        readonly WriteFileParams _params; readonly string _fileName;
+        public WriteFile(WriteFileParams data, string fileName, object contentSerializer) { _params = data; _fileName = fileName; }
+        public override void DoWork()
+        {
+            using (var w = new StreamWriter(_fileName))
+                foreach (var e in _params.Entities)
+                    w.WriteLine(e.GetType().Name + " " + string.Join(";", e.Vertices.Select(v => v.ToString())));
+        }
+    }
+
+    public static class ImportExportHelper
+    {
+        public static bool ShowOpenDialog(out string fileName, bool all = false) => Show(new OpenFileDialog(), out fileName);
+        public static bool ShowSaveDialog(Workspace ws, object a, object b, bool all, bool c) => Show(new SaveFileDialog(), out _);
+        public static bool ShowImportDialog(importFormats f, out string fileName, out object reader, out object data) { reader = null; data = null; return Show(new OpenFileDialog(), out fileName); }
+        public static bool ShowExportDialog(Workspace ws, exportFormats f) => Show(new SaveFileDialog(), out _);
+        static bool Show(FileDialog d, out string fileName)
+        {
+            using (d) { var ok = d.ShowDialog() == DialogResult.OK; fileName = ok ? d.FileName : null; return ok; }
+        }
+    }
+}

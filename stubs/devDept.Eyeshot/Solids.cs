@@ -1,0 +1,204 @@
+// Stand-in for the solid, mesh, surface, block and dimension entities of devDept.Eyeshot.Entities.
+// Kernel work (Brep booleans, extrusion, revolution, meshing) is not rebuilt: a Brep keeps the profile
+// it was made from, and boolean calls keep the body as it was.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using devDept.Geometry;
+
+namespace devDept.Eyeshot
+{
+    using devDept.Eyeshot.Entities;
+    public class Block
+    {
+        public string Name;
+        public EntityList Entities = new EntityList();
+        public object CustomData;
+        public linearUnitsType Units = linearUnitsType.Millimeters;
+        public Point3D BasePoint = Point3D.Origin;
+        public Block(string name) { Name = name; }
+    }
+
+}
+
+namespace devDept.Eyeshot.Entities
+{
+    public enum skipActionType { ThrowException, Skip, SkipToTheEnd, KeepDragged, UserInput, refreshRegen }
+    public enum regenType { RegenOnly, SolveConstrainsAndSynchSketchEntity, CompileOnly }
+
+    /// <summary>A planar region bounded by closed curves.</summary>
+    public class Region : Entity
+    {
+        public Plane Plane;
+        public List<ICurve> ContourList;
+        public Region(params ICurve[] contours) : this(contours, null) { }
+        public Region(ICurve contour, Plane plane) : this(new[] { contour }, plane) { }
+        public Region(IList<ICurve> contours, Plane plane)
+        {
+            ContourList = contours.ToList();
+            Plane = plane ?? PlaneOf(contours);
+            Vertices = contours.OfType<Entity>().SelectMany(c => { c.Regen(0.1); return c.Vertices; }).ToArray();
+        }
+        static Plane PlaneOf(IList<ICurve> contours)
+        {
+            var c = contours.FirstOrDefault();
+            if (c is Arc a) return (Plane)a.Plane.Clone();
+            if (c is EllipticalArc e) return (Plane)e.Plane.Clone();
+            var pts = contours.OfType<CurveBase>().SelectMany(x => x.Sample(8)).ToArray();
+            for (int i = 2; i < pts.Length; i++)
+            {
+                var n = Vector3D.Cross(new Vector3D(pts[0], pts[1]), new Vector3D(pts[0], pts[i]));
+                if (n.Length > 1e-9) return new Plane(pts[0], n);
+            }
+            return Plane.XY;
+        }
+        public static Region CreateCircle(Plane plane, Point2D center, double radius) => new Region(new Circle(plane, center, radius), plane);
+        public static Region CreateRectangle(Plane plane, double x, double y, double width, double height)
+            => new Region(new LinearPath(plane, new Point2D(x, y), new Point2D(x + width, y), new Point2D(x + width, y + height), new Point2D(x, y + height), new Point2D(x, y)), plane);
+        public override void TransformBy(Transformation t) { base.TransformBy(t); Plane.TransformBy(t); foreach (var c in ContourList.OfType<Entity>()) c.TransformBy(t); }
+        public Brep ExtrudeAsBrep(double amount, double draftAngle = 0, double tolerance = 0) => new Brep(this);
+        public override object Clone() { var r = new Region(ContourList.Select(c => (ICurve)((Entity)c).Clone()).ToList(), (Plane)Plane.Clone()); return r; }
+    }
+
+    /// <summary>A boundary representation solid. The stand-in keeps the entities it was made from.</summary>
+    public class Brep : Entity
+    {
+        public class Vertex { public Point3D Position; }
+        public class Edge
+        {
+            public ICurve Curve;
+            public int StartPointIndex, EndPointIndex;
+        }
+        public class Segment { public int CurveIndex; }
+        public class Loop { public Segment[] Segments = new Segment[0]; }
+        public class Face
+        {
+            public Color Color;
+            public Loop[] Loops = new Loop[0];
+            public int[] Triangles = new int[0];
+            public Surface[] Parametric = new Surface[0];
+            public Plane SketchPlane;
+            public Mesh Tessellation = new Mesh(new Point3D[0], new IndexTriangle[0]);
+            public Plane GetSketchPlane() => SketchPlane == null ? null : (Plane)SketchPlane.Clone();
+        }
+        public Face[] Faces = new Face[0];
+        public Edge[] Edges = new Edge[0];
+        public IndexTriangle[] Triangles = new IndexTriangle[0];
+        public regenType RegenMode;
+        public Entity Source;
+
+        public Brep(Entity source)
+        {
+            Source = source;
+            if (source is Region r)
+            {
+                Faces = new[] { new Face { SketchPlane = (Plane)r.Plane.Clone() } };
+                Edges = r.ContourList.Select(c => new Edge { Curve = c }).ToArray();
+            }
+            source.Regen(0.1);
+            Vertices = source.Vertices.ToArray();
+        }
+        protected Brep() { }
+
+        // Solid modelling is kernel work: each call keeps the body as it is and reports success.
+        public bool ExtrudeAdd(Region region, double amount) => true;
+        public bool ExtrudeAdd(Entity profile, double amount) => true;
+        public bool ExtrudeAdd(Entity profile, Interval amount) => true;
+        public bool ExtrudeRemove(Region region, double amount) => true;
+        public bool ExtrudeRemove(Entity profile, double amount) => true;
+        public bool ExtrudeRemove(Entity profile, Interval amount) => true;
+        public bool ExtrudeIntersect(Entity profile, double amount) => true;
+        public bool ExtrudeIntersect(Entity profile, Interval amount) => true;
+        public bool RevolveAdd(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
+        public bool RevolveRemove(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
+        public bool RevolveIntersect(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
+        public void SubdivideBy(Plane plane) { }
+        public void SubdivideBy(int faceIndex, ICurve[] curves) { }
+        public int GetPlanarFaceIndex(Plane plane)
+        {
+            for (int i = 0; i < Faces.Length; i++)
+            {
+                var sp = Faces[i].SketchPlane;
+                if (sp != null && Vector3D.AreParallel(sp.AxisZ, plane.AxisZ) && Math.Abs(plane.DistanceTo(sp.Origin)) < 1e-9) return i;
+            }
+            return -1;
+        }
+        public void FixTopology() { }
+        public void Rebuild(double tolerance, bool keepFaces) { }
+        public Mesh ConvertToMesh(double tol = 0, double angle = 0, Mesh.natureType nature = Mesh.natureType.Plain, bool weld = false)
+            => new Mesh(Vertices.ToArray(), new IndexTriangle[0]);
+        /// <summary>Volume of the stored points' bounding box (the stand-in has no real solid).</summary>
+        public double GetVolume(out Point3D centroid)
+        {
+            centroid = Vertices.Length == 0 ? Point3D.Origin : Point3D.MidPoint(BoxMin, BoxMax);
+            if (Vertices.Length == 0) return 0;
+            var s = BoxSize; return s.X * s.Y * s.Z;
+        }
+        public double GetMass(Material material, linearUnitsType lu, massUnitsType mu, out double volume)
+        {
+            volume = GetVolume(out _);
+            return volume * (material?.Density ?? 0);
+        }
+        public static Brep MergeAndKeepFaces(IList<Brep> breps, MaterialCollection materials) => breps.FirstOrDefault();
+        public override object Clone()
+        {
+            var b = (Brep)base.Clone();
+            b.Faces = Faces.ToArray(); b.Edges = Edges.ToArray();
+            return b;
+        }
+    }
+
+    public class Mesh : Entity
+    {
+        public enum natureType { Plain, Smooth, RichPlain, RichSmooth, ColorPlain, MulticolorPlain }
+        public enum edgeStyleType { None, Free, Sharp }
+        public IndexTriangle[] Triangles;
+        public int[][] Faces = new int[0][];
+        public natureType MeshNature;
+        public edgeStyleType EdgeStyle;
+        public Mesh(Point3D[] vertices, IndexTriangle[] triangles) { Vertices = vertices; Triangles = triangles; }
+        public Mesh(IList<Point3D> vertices, IList<IndexTriangle> triangles) : this(vertices.ToArray(), triangles.ToArray()) { }
+        public Mesh() : this(new Point3D[0], new IndexTriangle[0]) { }
+        public override object Clone() { var m = (Mesh)base.Clone(); m.Triangles = Triangles.ToArray(); return m; }
+        /// <summary>An arrow as a plain mesh: shaft line and head tip points along the direction.</summary>
+        public static Mesh CreateArrow(Point3D start, Vector3D dir, double stemRadius, double stemLength, double headRadius, double headLength, int slices, natureType nature, edgeStyleType style = edgeStyleType.None)
+        {
+            var d = (Vector3D)dir.Clone(); d.Normalize();
+            var p1 = start + d * stemLength; var p2 = start + d * (stemLength + headLength);
+            return new Mesh(new[] { start, p1, p2 }, new IndexTriangle[0]) { MeshNature = nature, EdgeStyle = style };
+        }
+    }
+
+    public abstract class Surface : Entity
+    {
+    }
+
+    public class PlanarSurf : Surface
+    {
+        public Plane Plane;
+        public PlanarSurf(Plane plane) { Plane = plane; }
+    }
+
+    public class TabulatedSurf : Surface
+    {
+        public ICurve Directrix;
+        public Vector3D Generatrix;
+        public TabulatedSurf(ICurve directrix, Vector3D generatrix) { Directrix = directrix; Generatrix = generatrix; }
+    }
+
+    public class BlockReference : Entity
+    {
+        public string BlockName;
+        public Transformation Transformation = new Identity();
+        public Transformation AccumulatedParentsTransform = new Identity();
+        public BlockReference(string blockName) { BlockName = blockName; }
+        public BlockReference(Transformation t, string blockName) { BlockName = blockName; Transformation = t; }
+    }
+
+    public class Text : Entity
+    {
+        public string TextString;
+        public Text(Point3D insertion, string text, double height) { TextString = text; Vertices = new[] { insertion }; }
+    }
+}
