@@ -22,6 +22,8 @@ namespace devDept.Eyeshot
     public enum projectionType { Perspective, Parallel }
     public enum viewportLayoutType { SingleViewport, TwoViewportsVertical, TwoViewportsHorizontal, ThreeViewports, FourViewports, Stacked }
     public enum importFormats { All }
+    public interface IWorkspaceInternal { void SuspendUpdate(bool value); }
+    public class EyeshotCollection<T> : List<T> { }
     public enum exportFormats { All }
 
     /// <summary>Entities of a scene or block, in insertion order.</summary>
@@ -237,8 +239,6 @@ namespace devDept.Eyeshot.Control
         public Viewport this[int index] { get => (Viewport)List[index]; set => List[index] = value; }
         public int Add(Viewport v) => List.Add(v);
     }
-
-    public interface IWorkspaceInternal { void SuspendUpdate(bool value); }
 
     /// <summary>Base of the library's workspace controls.</summary>
     public class Workspace : UserControl
