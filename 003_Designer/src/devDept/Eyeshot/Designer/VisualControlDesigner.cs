@@ -17,6 +17,7 @@ using ViewCubeIcon = devDept.Eyeshot.Control.ViewCubeIcon;
 using ProgressBar = devDept.Eyeshot.Control.ProgressBar;
 using Label = devDept.Eyeshot.Control.Labels.Label;
 using TreeView = System.Windows.Forms.TreeView;
+using Point = System.Drawing.Point;
 
 namespace devDept.Eyeshot.Designer
 {
