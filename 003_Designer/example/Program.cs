@@ -4,6 +4,7 @@ using System.ComponentModel.Design;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Designer;
@@ -32,21 +33,28 @@ namespace DesignerExample
             return design;
         }
 
-        /// <summary>Runs the designer verb; onShown gets the editor once it is on screen.</summary>
+        /// <summary>
+        /// Runs the designer verb; onShown gets the editor once it is on screen, then the editor
+        /// closes. What onShown throws is thrown again once the verb has returned.
+        /// </summary>
         public static void RunVerb(DesignSurface surface, Design design, Action<VisualControlDesigner> onShown)
         {
             var host = (IDesignerHost)surface.GetService(typeof(IDesignerHost));
+            ExceptionDispatchInfo failure = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
                 var editor = Application.OpenForms.OfType<VisualControlDesigner>().FirstOrDefault();
                 if (editor == null || !editor.Visible) return;
                 timer.Stop();
-                onShown(editor);
+                try { onShown(editor); }
+                catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
+                finally { editor.DialogResult = DialogResult.Cancel; }
             };
             timer.Start();
             host.GetDesigner(design).Verbs[0].Invoke();
             timer.Dispose();
+            failure?.Throw();
         }
 
         public static TreeNode Node(Form editor, string path)
@@ -132,7 +140,6 @@ namespace DesignerExample
                 ((Button)editor.Controls.Find("okButton", true)[0]).PerformClick();
             });
             Console.WriteLine("design1: " + design.Viewports.Count + " viewports");
-            editor.DialogResult = DialogResult.Cancel;
         }
 
         [STAThread]
@@ -141,7 +148,10 @@ namespace DesignerExample
             using (var surface = new DesignSurface())
             {
                 var design = HostDesign(surface);
-                RunVerb(surface, design, editor => { if (args.Length > 0) RunJobs(editor, design, args[0]); });
+                if (args.Length == 0)
+                    ((IDesignerHost)surface.GetService(typeof(IDesignerHost))).GetDesigner(design).Verbs[0].Invoke();
+                else
+                    RunVerb(surface, design, editor => RunJobs(editor, design, args[0]));
             }
         }
     }
