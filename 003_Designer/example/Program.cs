@@ -128,10 +128,12 @@ namespace DesignerExample
             Job("save with viewports", () => ((Button)editor.Controls.Find("okButton", true)[0]).PerformClick());
             Console.WriteLine("preview: " + editor.Design.Viewports.Count + " viewports, layout " + editor.Design.LayoutMode);
             Application.DoEvents();
-            using (var bitmap = new Bitmap(editor.Width, editor.Height))
+            // The part of the editor that is on the screen.
+            var shown = Rectangle.Intersect(editor.Bounds, Screen.PrimaryScreen.Bounds);
+            using (var bitmap = new Bitmap(shown.Width, shown.Height))
             {
                 using (var graphics = Graphics.FromImage(bitmap))
-                    graphics.CopyFromScreen(editor.Location, Point.Empty, editor.Size);
+                    graphics.CopyFromScreen(shown.Location, Point.Empty, shown.Size);
                 bitmap.Save(picture, ImageFormat.Png);
             }
             Job("save without viewports", () =>

@@ -33,38 +33,19 @@ namespace devDept.Eyeshot.Designer
             vp.OriginSymbols = InsertInArray(vp.OriginSymbols, symbol, "Symbol", IconCatalog.GetOriginSymbolImage(), 4, EditOriginSymbol, DeleteOriginSymbol);
         }
 
-        /// <summary>The viewport of the selected item node, two levels up.</summary>
-        private Viewport GetSelectedItemViewport()
+        /// <summary>Removes the selected item from its viewport (two levels up) and refreshes the preview.</summary>
+        private void DeleteSelectedItem(Action<Viewport> delete)
         {
-            return visibleControl.GetViewports()[GetIndexFromNodeText(treeView1.SelectedNode.Parent.Parent.Text)];
-        }
-
-        private void DeleteTBar(object sender, EventArgs e)
-        {
-            Viewport vp = GetSelectedItemViewport();
-            vp.ToolBars = DeleteFromArray(vp.ToolBars, "Tool bar");
+            delete(visibleControl.GetViewports()[GetIndexFromNodeText(treeView1.SelectedNode.Parent.Parent.Text)]);
             RefreshVisibleControl();
         }
 
-        private void DeleteOriginSymbol(object sender, EventArgs e)
-        {
-            Viewport vp = GetSelectedItemViewport();
-            vp.OriginSymbols = DeleteFromArray(vp.OriginSymbols, "Symbol");
-            RefreshVisibleControl();
-        }
+        private void DeleteTBar(object sender, EventArgs e) => DeleteSelectedItem(vp => vp.ToolBars = DeleteFromArray(vp.ToolBars, "Tool bar"));
 
-        private void DeleteGridHandler(object sender, EventArgs e)
-        {
-            Viewport vp = GetSelectedItemViewport();
-            vp.Grids = DeleteFromArray(vp.Grids, "Grid");
-            RefreshVisibleControl();
-        }
+        private void DeleteOriginSymbol(object sender, EventArgs e) => DeleteSelectedItem(vp => vp.OriginSymbols = DeleteFromArray(vp.OriginSymbols, "Symbol"));
 
-        private void DeleteLegend(object sender, EventArgs e)
-        {
-            Viewport vp = GetSelectedItemViewport();
-            vp.Legends = DeleteFromArray(vp.Legends, "Legend");
-            RefreshVisibleControl();
-        }
+        private void DeleteGridHandler(object sender, EventArgs e) => DeleteSelectedItem(vp => vp.Grids = DeleteFromArray(vp.Grids, "Grid"));
+
+        private void DeleteLegend(object sender, EventArgs e) => DeleteSelectedItem(vp => vp.Legends = DeleteFromArray(vp.Legends, "Legend"));
     }
 }
