@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using CydaZo.Routines;
 
 namespace CydaZo {
-    public class GravityDesign:WallDesign {
+    public partial class GravityDesign:WallDesign {
 
         /// <summary>
         /// Calculate number of Blocks above specified height

@@ -1,11 +1,7 @@
 using System;
 using System.Linq;
 
-using CydaZo.Data;
 using CydaZo.Routines;
-using CYVALIX.BlockLibrary.Data;
-using Codeidea.RE.Common;
-using CYVALIX;
 using CydaZo;
 
 namespace CydaZo

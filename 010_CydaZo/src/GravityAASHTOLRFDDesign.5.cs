@@ -3,7 +3,7 @@ using System;
 
 namespace CydaZo
 {
-  public class GravityAASHTOLRFDDesign : GravityAASHTO96
+  public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
   {
     public override void SumMoments()
     {

@@ -1,6 +1,6 @@
 namespace CydaZo
 {
-    public class GravityAASHTOLRFDDesign : GravityAASHTO96
+    public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
     {
         /// <summary>
         /// Fills the strength (S1a, S1b), service and, when seismic is on, extreme-event moment

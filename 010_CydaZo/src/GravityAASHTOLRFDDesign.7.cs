@@ -1,9 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using CydaZo.Infrastructr;
 using CydaZo.Routines;
-using CydaZo.Materials;
-using CydaZo.Structures;
 
 namespace CydaZo
 {

@@ -6,7 +6,7 @@ namespace CydaZo;
 /// <summary>
 /// Provides LRFD routines for a gravity retaining wall designed to AASHTO 2001 LRFD methodology.
 /// </summary>
-public class GravityAASHTOLRFDDesign : GravityAASHTO96
+public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
 {
     /// <summary>
     /// Calculates earth forces, weights, lengths and moments
@@ -274,7 +274,7 @@ public class GravityAASHTOLRFDDesign : GravityAASHTO96
 
             // Calc virtual wall OFoS Eccentricity
             // We can 'not' add shear key calculation results to result data list
-            if (WallStructureRef.LevelingPad == TLevelingPad.No || WallStructureRef.Geometry.LpThickness < GlobalVar.Preferences.LvlPadLimit)
+            if (WallStructureRef.LevelingPad == LevelingPdTypes.lpGravel || WallStructureRef.Geometry.LpThickness < GlobalVar.Preferences.LvlPadLimit)
             {
                 // No check for zero is made here, so a zero vertical sum gives infinity or NaN.
                 WallStructureRef.OFoS.EccentricityNoSurcharge = (rslts.SumMomReCLRFD_S1a - rslts.SumMomDrCLRFD_S1a) / rslts.SumVFndnLRFD_S1AEcc;

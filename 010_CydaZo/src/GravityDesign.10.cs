@@ -6,7 +6,7 @@ using CydaZo.Routines;
 
 namespace CydaZo
 {
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
         /// <summary>
         /// Adds the courses above the first one. Each course gets its own WallStructure, which is a

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using CydaZo.Routines;
-using Codeidea.UltraGraphics;
 
 namespace CydaZo
 {
@@ -10,7 +9,7 @@ namespace CydaZo
     /// Gravity wall variant of WallDesign. Apart from the GlobalVar.Gravity branches, its geometry
     /// rules read the same fields as the MSE case.
     /// </summary>
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
 
         /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CydaZo.Routines;
-using Section = CydaZo.GlobalVar.Section;
 
 namespace CydaZo
 {
@@ -10,7 +9,7 @@ namespace CydaZo
 	/// Weight and surcharge calculations for a stacked-block gravity wall. Results are written into
 	/// the Weight slots of the results object and into the wall rows.
 	/// </summary>
-	public class GravityDesign: WallDesign
+	public partial class GravityDesign: WallDesign
 	{
 		/// <summary>
 		/// Returns the X from which uniform loads start. The HeightAtFace preference picks the

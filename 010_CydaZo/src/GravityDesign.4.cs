@@ -1,8 +1,6 @@
-using CydaZo.Interfaces;
 using CydaZo.Routines;
 using System;
 using System.Drawing;
-using TD;
 
 namespace CydaZo
 {
@@ -10,7 +8,7 @@ namespace CydaZo
     /// Gravity-wall calculations on the shared WallStructureRef. The centre-of-mass methods fill
     /// the points that CalcLengths copies into LenX/LenY 0–2, so run them before CalcLengths.
     /// </summary>
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
         /// <summary>
         /// Averages the tilt-adjusted x of each block row, weighted by row weight. The loop

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CydaZo.Routines;
-using CydaZo.AnalysisProper;
 using System.Windows.Forms;
 
 namespace CydaZo

@@ -1,7 +1,6 @@
 namespace CydaZo
 {
   using System;
-  using Geotechnical.Soil;
   using CydaZo.Routines;
 
   public partial class GravityDesign : WallDesign

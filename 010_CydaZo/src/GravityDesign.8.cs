@@ -3,15 +3,10 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using CydaZo;
-using CydaZo.Data;
 using CydaZo.Routines;
 using static CydaZo.Routines.Routines;
-using CydaZo.BlocksRows;
 using System.Data.Common;
-using CydaZo.Library_Global;
-using CydaZo.Properties;
 using System.Runtime.Remoting.Channels;
-using static CydaZo.RowType;
 
 
 namespace CydaZo
@@ -21,7 +16,7 @@ namespace CydaZo
     /// into OFoS and seisOFoS, compares them with the required minimums in IFoS and seisIFoS, and
     /// returns false when a required factor is not met.
     /// </summary>
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
         /// <summary>
         /// Overturning factor is resisting moment over driving moment, capped at 100. When the
@@ -326,7 +321,7 @@ namespace CydaZo
 
             // The foundation soil angle is used for pads thinner than 0.25 ft, but the interaction
             // coefficient call below overwrites de1 in every case.
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.25))
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.25))
             {
                 de1 = WallStructureRef.FoundationSoil.Phi;
             }
@@ -339,7 +334,7 @@ namespace CydaZo
             WallStructureRef.LevelingPadSoil.InteractionCoef = ret.Item3;
             // At a tilt of 2 degrees or more, the interaction coefficient is forced to 1, which
             // replaces the value just read.
-            if (WallStructureRef.Geometry.Tilt >= Routines.Util.Radians(2))
+            if (WallStructureRef.Geometry.Tilt >= Util.Radians(2))
             {
                 WallStructureRef.LevelingPadSoil.InteractionCoef = 1;
             }
@@ -457,7 +452,7 @@ namespace CydaZo
 
             // The foundation factor counts only for pads thinner than 0.5 ft or concrete pads.
             // Thicker granular pads get 100 so they never govern.
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 WallStructureRef.seisOFoS.SlidingFndn = results.SumForcesReSFndn / results.SumForcesDrS;
             }
@@ -488,7 +483,7 @@ namespace CydaZo
             if (WallStructureRef.LevelingPad == LevelingPdTypes.lpGravel)
             {
 
-                if (WallStructureRef.Geometry.Tilt > Routines.Util.Radians(2))
+                if (WallStructureRef.Geometry.Tilt > Util.Radians(2))
                 {
                     // atan(tan(phi)) returns phi for angles within the arctangent range.
                     de2 = Math.Atan(Math.Tan(WallStructureRef.LevelingPadSoil.Phi));
@@ -541,7 +536,7 @@ namespace CydaZo
             //Put result in both OFoS and LvlPadOFoS
             WallStructureRef.seisOFoS.Sliding = WallStructureRef.seisOFoS.SlidingBase;
 
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 // The smaller of the pad and foundation resistances governs the foundation factor.
                 WallStructureRef.seisOFoS.SlidingFndn = Math.Min(results.SumForcesReS, results.SumForcesReSFndn) / results.SumForcesDrS;
@@ -561,7 +556,7 @@ namespace CydaZo
             results.SumForcesReSFndn += results.Horiz[24]; // results.Horiz[24] Gives a poistive number when water behind
             results.SumForcesReSFndn -= results.Horiz[23];//Seepage
 
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 WallStructureRef.seisOFoS.SlidingFndn = Math.Min(results.SumForcesReS, results.SumForcesReSFndn) / results.SumForcesDrS;
             }

@@ -1,16 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CydaZo.CommonControls;
-using CydaZo.CommonVariables;
-using CydaZo.Components;
-using CydaZo.Controls;
-using CydaZo.Forms;
-using CydaZo.Inputs;
 using CydaZo.Routines;
-using CydaZo.VariableClasses;
-using CydaZo.VariableClasses.BackgroundMeasurements;
-using Globalization = CydaZo.VariableClasses.Globalization;
 
 namespace CydaZo;
 

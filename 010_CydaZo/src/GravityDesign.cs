@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Codeidea.UltraGraphics;
 
 namespace CydaZo
 {
     /// <summary>
     /// Summary description for GravityDesign.
     /// </summary>
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
         //********************************************************
         #region GravityDesign()

@@ -2,12 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
-using GarreRio.Grids;
-using VallaNex;
-using CydaZo.BaseClasses;
 using CydaZo.Routines;
-using CydaZo.Utility;
-using CydaZo.Interfaces;
 
 namespace CydaZo
 {

@@ -8,11 +8,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Drawing.Printing;
-using CydaZo.Properties;
 using CydaZo.Routines;
-using CydaZo.Wall;
-using CapBlocks=CydaZo.Wall.CapBlocks;
-using WallBlocks=CydaZo.Wall.WallBlocks;
 
 #endregion
 // CydaZo.ReinDesignAASHTOLRFD analyzes one wall profile at a time for all design
@@ -22,10 +18,7 @@ using WallBlocks=CydaZo.Wall.WallBlocks;
 using System;
 using System.Windows.Forms;
 using CydaZo;
-using CydaZo.Properties;
 using CydaZo.Routines;
-using CydaZo.Wall;
-using Reinforcing=CydaZo.Wall.Reinforcing;
 
 namespace CydaZo
 {

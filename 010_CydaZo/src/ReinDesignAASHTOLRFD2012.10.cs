@@ -17,47 +17,47 @@ namespace CydaZo
 			// GdEv on the soil and slope components.
 			if (GlobalVar.Preferences.NhiDesign)
 			{
-				WallStructureRef.Reinforcing[idx].Tmax_Pa *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Service];
-				WallStructureRef.Reinforcing[idx].Tmax_Pqslp *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pa *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfService];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqslp *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfService];
 			}
 			else		
 			{
-				WallStructureRef.Reinforcing[idx].Tmax_Pa *= WallStructureRef.Factors.GdEh[(int) TDesignLoadCase.Service];
-				WallStructureRef.Reinforcing[idx].Tmax_Pqslp *= WallStructureRef.Factors.GdEh[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pa *= WallStructureRef.Factors.GdEh[(int) TLFTypes.lfService];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqslp *= WallStructureRef.Factors.GdEh[(int) TLFTypes.lfService];
 			}
 			// Water components are factored only when water is on and the back water elevation is
 			// above zero; otherwise they keep their earlier values.
 			if (WallStructureRef.Geometry.Water && (WallStructureRef.GeoPts.W_ElevBack.Y > 0))
 			{
-				WallStructureRef.Reinforcing[idx].Tmax_Paw1 *= WallStructureRef.Factors.GdEh[(int) TDesignLoadCase.Service];
-				WallStructureRef.Reinforcing[idx].Tmax_Paw2 *= WallStructureRef.Factors.GdEh[(int) TDesignLoadCase.Service];
-				WallStructureRef.Reinforcing[idx].Tmax_Paw3 *= WallStructureRef.Factors.GdEh[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Paw1 *= WallStructureRef.Factors.GdEh[(int) TLFTypes.lfService];
+				WallStructureRef.Reinforcing[idx].Tmax_Paw2 *= WallStructureRef.Factors.GdEh[(int) TLFTypes.lfService];
+				WallStructureRef.Reinforcing[idx].Tmax_Paw3 *= WallStructureRef.Factors.GdEh[(int) TLFTypes.lfService];
 			}
 			if (GlobalVar.Preferences.NhiDesign)
 			{
-				WallStructureRef.Reinforcing[idx].Tmax_Pqll *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqll *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfService];
 				// The connection copies (TmaxCn_*) are taken after factoring, so they hold
 				// factored values that are later subtracted in the seismic connection tension.
 				WallStructureRef.Reinforcing[idx].TmaxCn_Pqll = WallStructureRef.Reinforcing[idx].Tmax_Pqll;
-				WallStructureRef.Reinforcing[idx].Tmax_Pqll2 *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqll2 *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfService];
 				WallStructureRef.Reinforcing[idx].TmaxCn_Pqll2 = WallStructureRef.Reinforcing[idx].Tmax_Pqll2;
 			}
 			else					
 			{
-				WallStructureRef.Reinforcing[idx].Tmax_Pqll *= WallStructureRef.Factors.GdLl[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqll *= WallStructureRef.Factors.GdLl[(int) TLFTypes.lfService];
 				WallStructureRef.Reinforcing[idx].TmaxCn_Pqll = WallStructureRef.Reinforcing[idx].Tmax_Pqll;
-				WallStructureRef.Reinforcing[idx].Tmax_Pqll2 *= WallStructureRef.Factors.GdLl[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[idx].Tmax_Pqll2 *= WallStructureRef.Factors.GdLl[(int) TLFTypes.lfService];
 				WallStructureRef.Reinforcing[idx].TmaxCn_Pqll2 = WallStructureRef.Reinforcing[idx].Tmax_Pqll2;
 			}
 
-			WallStructureRef.Reinforcing[idx].Tmax_Pqdl *= WallStructureRef.Factors.GdEs[(int) TDesignLoadCase.Service];
+			WallStructureRef.Reinforcing[idx].Tmax_Pqdl *= WallStructureRef.Factors.GdEs[(int) TLFTypes.lfService];
 			WallStructureRef.Reinforcing[idx].TmaxCn_Pqdl = WallStructureRef.Reinforcing[idx].Tmax_Pqdl;
 
-			WallStructureRef.Reinforcing[idx].Tmax_Pqdl2 *= WallStructureRef.Factors.GdEs[(int) TDesignLoadCase.Service];
+			WallStructureRef.Reinforcing[idx].Tmax_Pqdl2 *= WallStructureRef.Factors.GdEs[(int) TLFTypes.lfService];
 			WallStructureRef.Reinforcing[idx].TmaxCn_Pqdl2 = WallStructureRef.Reinforcing[idx].Tmax_Pqdl2;
 
 			// The non-uniform dead load always uses GdEv, whichever preference is set.
-			WallStructureRef.Reinforcing[idx].Tmax_PqUnformdl *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Service];
+			WallStructureRef.Reinforcing[idx].Tmax_PqUnformdl *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfService];
 			WallStructureRef.Reinforcing[idx].TmaxCn_PqUnformdl = WallStructureRef.Reinforcing[idx].Tmax_PqUnformdl;
 
 			if (Routines.Routines.CheckForWaterAboveBase(WallStructureRef))
@@ -120,13 +120,13 @@ namespace CydaZo
 			// the Service-factored Tmax_ values.
 			if (GlobalVar.Preferences.NhiDesign)
 			{
-				WallStructureRef.Reinforcing[idx].Tult_Pqll *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Maximum];
-				WallStructureRef.Reinforcing[idx].Tult_Pqll2 *= WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Maximum];
+				WallStructureRef.Reinforcing[idx].Tult_Pqll *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfStrMax];
+				WallStructureRef.Reinforcing[idx].Tult_Pqll2 *= WallStructureRef.Factors.GdEv[(int) TLFTypes.lfStrMax];
 			}
 			else	
 			{
-				WallStructureRef.Reinforcing[idx].Tult_Pqll *= WallStructureRef.Factors.GdLl[(int) TDesignLoadCase.Maximum];
-				WallStructureRef.Reinforcing[idx].Tult_Pqll2 *= WallStructureRef.Factors.GdLl[(int) TDesignLoadCase.Maximum];
+				WallStructureRef.Reinforcing[idx].Tult_Pqll *= WallStructureRef.Factors.GdLl[(int) TLFTypes.lfStrMax];
+				WallStructureRef.Reinforcing[idx].Tult_Pqll2 *= WallStructureRef.Factors.GdLl[(int) TLFTypes.lfStrMax];
 			}
 			// Srs_tn and Srs_po always sum the dry Pa and Pqslp terms, even when water is present.
 			WallStructureRef.Reinforcing[idx].Srs_tn = WallStructureRef.Reinforcing[idx].Tmax_Pa +
@@ -319,7 +319,7 @@ namespace CydaZo
 					WallStructureRef.Reinforcing[Idx].Srs_po *= WallStructureRef.Reinforcing[Idx].RF_d *
 																WallStructureRef.Reinforcing[Idx].RF_id *
 																WallStructureRef.Reinforcing[Idx].RFcr/
-																WallStructureRef.Factors.RfPo[(int) TSoilRodStrength.Seismic];
+																WallStructureRef.Factors.RfPo[(int) TRFTypes.rfSeismic];
 					WallStructureRef.Reinforcing[Idx].Srs_po *= WallStructureRef.Reinforcing[Idx].VertSection /
 																WallStructureRef.Reinforcing[Idx].Rc;
 				}
@@ -375,14 +375,14 @@ namespace CydaZo
 				WallStructureRef.Reinforcing[Idx].Conn = GetConnection(Vol);
 				WallStructureRef.Reinforcing[Idx].Normal = Vol;
 
-				WallStructureRef.Reinforcing[Idx].Conn *= WallStructureRef.Factors.RfTen[(int) TDesignLoadCase.Service];
+				WallStructureRef.Reinforcing[Idx].Conn *= WallStructureRef.Factors.RfTen[(int) TLFTypes.lfService];
 				WallStructureRef.Reinforcing[Idx].TAllow = WallStructureRef.Reinforcing[Idx].Ltds *
-						WallStructureRef.Factors.RfTen[(int) TDesignLoadCase.Service];
+						WallStructureRef.Factors.RfTen[(int) TLFTypes.lfService];
 				if (WallStructureRef.Seismic.SeismicOn)
 				{
 					WallStructureRef.Reinforcing[Idx].STAllow = WallStructureRef.Reinforcing[Idx].Ltds * 
 														WallStructureRef.Reinforcing[Idx].RFcr *
-														WallStructureRef.Factors.RfTen[(int) TSoilRodStrength.Seismic];
+														WallStructureRef.Factors.RfTen[(int) TRFTypes.rfSeismic];
 				}
 
 				// A zero, negative or effectively unbounded allowable tension means the grid data
@@ -459,10 +459,10 @@ namespace CydaZo
 			for (int idx = 0; idx < WallStructureRef.Reinforcing.Count; idx++)
 			{
 				Section.WallStructure.Reinforcing[idx].SConn = Section.WallStructure.Reinforcing[idx].Conn *
-												Section.WallStructure.Factors.RfTen[(int) TSoilRodStrength.Seismic];
+												Section.WallStructure.Factors.RfTen[(int) TRFTypes.rfSeismic];
 				WallStructureRef.Reinforcing[idx].Tmd = (Pws + WallStructureRef.InternalEP.FPif +
 									WallStructureRef.InternalEP.FPidl) /
-									WallStructureRef.Reinforcing.Count * WallStructureRef.Factors.GdEv[(int) TDesignLoadCase.Maximum];
+									WallStructureRef.Reinforcing.Count * WallStructureRef.Factors.GdEv[(int) TLFTypes.lfStrMax];
 				Section.WallStructure.Reinforcing[idx].Srt_tn = Section.WallStructure.Reinforcing[idx].Tmd *
 													Section.WallStructure.Reinforcing[idx].RF_d *
 													Section.WallStructure.Reinforcing[idx].RF_id;
@@ -473,7 +473,7 @@ namespace CydaZo
 				// Tult_M, times ConnCreep and TLot. A zero result makes Srt_cn divide by zero.
 				double cfac = Section.WallStructure.Reinforcing[idx].SConn * Section.WallStructure.Reinforcing[idx].RF_d /
 								Section.WallStructure.Reinforcing[idx].Tult_M *
-								Section.WallStructure.Factors.RfTen[(int) TSoilRodStrength.Seismic];
+								Section.WallStructure.Factors.RfTen[(int) TRFTypes.rfSeismic];
 				double cfac2 = cfac * Section.WallStructure.Reinforcing[idx].ConnRec.ConnCreep;
 				double cfac3 = cfac2 * Section.WallStructure.Reinforcing[idx].ConnRec.TLot;
 				Section.WallStructure.Reinforcing[idx].Srt_cn = Section.WallStructure.Reinforcing[idx].Tmd *
@@ -481,7 +481,7 @@ namespace CydaZo
 						Section.WallStructure.Reinforcing[idx].RF_d /
 						(Section.WallStructure.Reinforcing[idx].Rc *
 						cfac3 *
-						WallStructureRef.Factors.RfTen[(int) TTensionRodStrength.Connection]);
+						WallStructureRef.Factors.RfTen[(int) TRFTypes.rfSeismic]);
 				if (Section.FrictionalConnection)
 				{
 					// Frictional connections divide by 0.8, which raises the required connection
@@ -497,7 +497,7 @@ namespace CydaZo
 												Section.WallStructure.Reinforcing[idx].TmaxCn_Pqll2) *
 												Section.WallStructure.Reinforcing[idx].RF_d /
 												(Section.WallStructure.Reinforcing[idx].Rc *
-												Section.WallStructure.Factors.RfTen[(int) TSoilRodStrength.Seismic]);
+												Section.WallStructure.Factors.RfTen[(int) TRFTypes.rfSeismic]);
 				if (Section.FrictionalConnection)
 				{
 					Section.WallStructure.Reinforcing[idx].Srs_cn /= 0.8;

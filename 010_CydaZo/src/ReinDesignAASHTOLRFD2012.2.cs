@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.Remoting.Metadata;
-using Codeidea.WallCAD.Resource;
-using Codeidea.WallCAD.Shared;
 using static System.Math;
 
 namespace CydaZo;

@@ -6,7 +6,7 @@ namespace CydaZo
     /// <summary>
     /// AASHTO LRFD 2012 calculation of reinforcement design
     /// </summary>
-    public class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+    public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
     {
         public override void CalcLengths()
         {

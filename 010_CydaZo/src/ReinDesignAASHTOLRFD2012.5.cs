@@ -1,6 +1,3 @@
-using CydaZo.Geotech;
-using CydaZo.Reinforcement;
-using CydaZo.Shape;
 
 namespace CydaZo
 {

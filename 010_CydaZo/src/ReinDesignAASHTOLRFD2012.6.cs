@@ -11,7 +11,7 @@ namespace CydaZo
     /// reinforcement length, connection strength and face angle. Every result is written into
     /// WallStructureRef, so callers read the stored ratios as well as the returned pass or fail.
     /// </summary>
-    public class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+    public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
     {
         /// <summary>
         /// CalcSliding is populated with figures 10-9 and 10-10 in the AASHTO code

@@ -7,7 +7,7 @@ namespace CydaZo
     /// normal-force calculation, and lengthens layers during a new calculation until pullout
     /// capacity meets demand.
     /// </summary>
-    public class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+    public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
     {
         /// <summary>
         /// Returns the factored vertical confining force on the embedded length Le of layer idx. It

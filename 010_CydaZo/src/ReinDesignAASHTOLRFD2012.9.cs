@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Resources;
-using Codeidea.UltraGraphics;
 using CydaZo.Routines;
 
 namespace CydaZo
@@ -12,7 +11,7 @@ namespace CydaZo
     /// per-layer sliding check, the grid embedment past the failure plane, and the block row
     /// layout.
     /// </summary>
-    public class ReinDesignAASHTOLRFD2012 : CydaZo.ReinDesignAASHTO2002
+    public partial class ReinDesignAASHTOLRFD2012 : CydaZo.ReinDesignAASHTO2002
     {
         /// <summary>
         /// Sliding check at each non-intermediate reinforcement layer, walking from the last layer

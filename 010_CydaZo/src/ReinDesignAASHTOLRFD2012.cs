@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
-using Codeidea.UltraGraphics;
-using CydaZo.PlotSupport;
 using CydaZo.Routines;
 
 
@@ -13,7 +11,7 @@ using CydaZo.Routines;
 
 namespace CydaZo
 {
-  public class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+  public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
   {
     public ReinDesignAASHTOLRFD2012(Section section)
       : base(section)

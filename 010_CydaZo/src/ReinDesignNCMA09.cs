@@ -1,4 +1,3 @@
-using Codeidea.System.Math;
 using CydaZo.Routines;
 using System;
 using System.Linq;

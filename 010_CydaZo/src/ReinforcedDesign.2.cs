@@ -6,7 +6,7 @@ namespace CydaZo
     /// Reinforced-wall version of the lever-arm calculation: fills LenX/LenY slots from the current
     /// GeoPts and Geometry, so the points must already be computed before this runs.
     /// </summary>
-    public class ReinforcedDesign : GravityDesign
+    public partial class ReinforcedDesign : GravityDesign
     {
         /// <summary>
         /// Each force slot gets a horizontal arm in LenX and a vertical arm in LenY. Slots not set

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace CydaZo
 {
-    public class ReinforcedDesign : GravityDesign
+    public partial class ReinforcedDesign : GravityDesign
     {
         public override void CalcLengthsCenter()
         {

@@ -1,25 +1,9 @@
-using ReinAnalysis.ReinAnalysis.ReinAnalysisDataStructures;
 using CydaZo.Routines;
 
 namespace CydaZo
 {
-    public class ReinforcedDesign : GravityDesign
+    public partial class ReinforcedDesign : GravityDesign
     {
-        public Reinforcing PrimGrid;
-        public Reinforcing SecGrid;
-        public Reinforcing ThirdGrid;
-        public Reinforcing ForthGrid;
-        public int Idx;
-        public double LayerDepth;
-        public double Upper;
-        public double Lower;
-        public double Design;
-        public double TsDesign;
-        public double Ta;
-        public double LayerSpacing;
-        public double BlockHt;
-        public bool Abort;
-        Reinforcing tmpReinforcing;
         /// <summary>
         /// Checks layer Idx and loops until the layer passes or Abort is set. It returns true when
         /// the layer is accepted, or when the primary spacing has been changed and the caller must

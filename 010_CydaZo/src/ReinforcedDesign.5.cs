@@ -5,23 +5,8 @@ namespace CydaZo
     using System.Drawing;
     using Routines;
 
-    public class ReinforcedDesign : GravityDesign
+    public partial class ReinforcedDesign : GravityDesign
     {
-        public double WMaxSpacing;
-        public Reinforcing PrimGrid;
-        public Reinforcing SecGrid;
-        public Reinforcing ThirdGrid;
-        public Reinforcing ForthGrid;
-        public Reinforcing FifthGrid;
-        public int Idx;
-        public double LayerDepth;     // depth of layer of reinforcement from top of wall
-        public double Design;
-        public double TsDesign;
-        public double LayerSpacing;  // MSE layer spacing distance
-        public double BlockHt;        // Wall full block height
-        public double TopSpacing;     // Wall top layer spacing distance
-        public bool Abort;
-        private Reinforcing tmpReinforcing;
 
         public virtual void SetGeogridLayout()
         {

@@ -1,4 +1,3 @@
-using Codeidea.UltraGraphics;
 using System;
 
 namespace CydaZo

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using CydaZo.Routines;
 
 namespace CydaZo {
-    public class ReinforcedDesign : GravityDesign {
+    public partial class ReinforcedDesign : GravityDesign {
 
         public double WMaxSpacing;
         public Reinforcing PrimGrid;

@@ -5,7 +5,7 @@ namespace CydaZo
     /// <summary>
     /// Data and methods for LRFD PSR Design
     /// </summary>
-    public class ReinforcedDesignLRFD:ReinforcedDesign
+    public partial class ReinforcedDesignLRFD:ReinforcedDesign
     {
         /// <summary>
         /// Calculates weights, 3=Ws, 4=Wr, 5=WeW, 6=WeW', 7=Wq live, 8=Wq Dead, 11=Wq Earthquake, 9=Wq Uniform

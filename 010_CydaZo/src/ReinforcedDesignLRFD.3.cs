@@ -5,7 +5,7 @@ using CydaZo.Routines;
 
 namespace CydaZo
 {
-    public class ReinforcedDesignLRFD : ReinforcedDesign
+    public partial class ReinforcedDesignLRFD : ReinforcedDesign
     {
         // -----------------------------------------------------------
         public override void CalcGridPressure(double height, bool seismic, Reinforcing reinforcing)

@@ -158,7 +158,7 @@ namespace CydaZo
                 // For every method except the coherent one, the height is capped at the hinge
                 // height, so at most the hinge height of wall is counted in the fixed-weight load
                 // cases.
-                if (this.Section.DesignMethod != TAnalysisMethod.taCoherent)
+                if (this.Section.AnalysisMethod != TAnalysisMethod.taCoherent)
                 {
                     dHeight = Math.Min(hingeHeight, h1);
                 }

@@ -7,9 +7,8 @@ using System.Linq;
 
 namespace CydaZo
 {
-    public class ReinforcedDesignLRFD : ReinforcedDesign
+    public partial class ReinforcedDesignLRFD : ReinforcedDesign
     {
-        public Reinforcing _tmpReinforcing;
         public virtual void SetGridLayout(double refHeight)
         {
             Abort = false;

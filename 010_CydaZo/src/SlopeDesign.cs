@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using ucms;
 using CydaZo;
 using CydaZo.Routines;
-using Section = ucms.Section;
 
 namespace CydaZo
 {

@@ -4,7 +4,6 @@ namespace CydaZo
 {
     using System;
     using System.Drawing;
-    using UgsLib;
     using static CydaZo.Routines.Routines;
 
     /// <summary>
@@ -70,7 +69,7 @@ namespace CydaZo
 
                 if (gravity)
                 {
-                    fAlpha = Unit.PI_2 + wallStructureRef.ExternalEP.FFaceAngle;
+                    fAlpha = (Math.PI / 2) + wallStructureRef.ExternalEP.FFaceAngle;
                 }
                 else
                 {
@@ -78,17 +77,17 @@ namespace CydaZo
                     // vertical (alpha = 90°) instead of adding the face angle.
                     if (IsAASHTOMethod(section) && wallStructureRef.Geometry.Batter < Util.Radians(10))
                     {
-                        fAlpha = Unit.PI_2;
+                        fAlpha = (Math.PI / 2);
                     }
                     else
                     {
-                        fAlpha = Unit.PI_2 + wallStructureRef.ExternalEP.FFaceAngle;
+                        fAlpha = (Math.PI / 2) + wallStructureRef.ExternalEP.FFaceAngle;
                     }
                 }
             }
             else
             {
-                fAlpha = Unit.PI_2 + wallStructureRef.InternalEP.FFaceAngle;
+                fAlpha = (Math.PI / 2) + wallStructureRef.InternalEP.FFaceAngle;
                 slopeAngle = wallStructureRef.Geometry.SlopeAngle;
             }
 
@@ -335,7 +334,7 @@ namespace CydaZo
             }
             else if (wallStructureRef.GeoPts.SlopeToe.X <= wallStructureRef.GeoPts.GradeTop.X)
             { 
-                bang = (Unit.PI_2*2) - fAlpha;
+                bang = ((Math.PI / 2)*2) - fAlpha;
             }
             else if (wallStructureRef.GeoPts.SlopeToe.X >= wallStructureRef.GeoPts.BottomBack.X)
             {
@@ -345,7 +344,7 @@ namespace CydaZo
             }
             else
             {
-                bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.SlopeToe.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.SlopeToe.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                 (wallStructureRef.GeoPts.BottomBack.X -
                                                  wallStructureRef.GeoPts.SlopeToe.X));
             }
@@ -360,10 +359,10 @@ namespace CydaZo
         /// </summary>
         private double CalcBreakAngle0(bool external)
         {
-            double result = Unit.PI_2; // If no slope, PI/2 is the break angle.
+            double result = (Math.PI / 2); // If no slope, PI/2 is the break angle.
             if (slopeAngle == 0.0)
             {
-                result = Unit.PI_2;
+                result = (Math.PI / 2);
             }
             else
             {
@@ -377,7 +376,7 @@ namespace CydaZo
                                                 wallStructureRef.GeoPts.CalcReinEndBottom.X));
                         else
                         {
-                            result = Unit.PI_2;
+                            result = (Math.PI / 2);
                         }
                     }
                     else
@@ -389,7 +388,7 @@ namespace CydaZo
                                                 wallStructureRef.GeoPts.CalcReinEndBottom.X));
                         else
                         {
-                            result = Unit.PI_2;
+                            result = (Math.PI / 2);
                         }
                     }
                 }
@@ -419,7 +418,7 @@ namespace CydaZo
             }
             else
             {
-                bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.SlopeOff.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.SlopeOff.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                 (wallStructureRef.GeoPts.BottomBack.X -
                                                  wallStructureRef.GeoPts.SlopeOff.X));
             }
@@ -429,7 +428,7 @@ namespace CydaZo
 
         private double CalcBreakAngle1(bool external)
         {
-            double bang = Unit.PI_2;
+            double bang = (Math.PI / 2);
             if (external)
                 if (wallStructureRef.GeoPts.SlopeOff.X >= wallStructureRef.GeoPts.CalcReinEndBottom.X)
                 {
@@ -439,7 +438,7 @@ namespace CydaZo
                 }
                 else
                 {
-                    bang = Unit.PI_2;
+                    bang = (Math.PI / 2);
                 }
             else
             {
@@ -468,14 +467,14 @@ namespace CydaZo
                 bang = (wallStructureRef.GeoPts.DLOffset.X >= wallStructureRef.GeoPts.BottomBack.X)
                     ? Math.Atan((wallStructureRef.GeoPts.DLOffset.Y) /
                                 (wallStructureRef.GeoPts.DLOffset.X - wallStructureRef.GeoPts.BottomBack.X))
-                    : ((Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y) /
+                    : (((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y) /
                                                 (wallStructureRef.GeoPts.BottomBack.X - wallStructureRef.GeoPts.DLOffset.X)));
             }
             else
             {
                 if (wallStructureRef.GeoPts.BottomBack.X > wallStructureRef.GeoPts.DLOffset.X)
                 {
-                    bang = ((Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                    bang = (((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                      (wallStructureRef.GeoPts.BottomBack.X -
                                                       wallStructureRef.GeoPts.DLOffset.X)));
                 }
@@ -492,7 +491,7 @@ namespace CydaZo
 
         private double CalcBreakAngleDeadLoad0(bool external)
         {
-            double result = Unit.PI_2;
+            double result = (Math.PI / 2);
 
             if (external)
             {
@@ -520,10 +519,10 @@ namespace CydaZo
         /// </summary>
         private double CalcBreakAngleDeadLoad20()
         {
-            double bang = Unit.PI_2;
+            double bang = (Math.PI / 2);
             if (wallStructureRef.GeoPts.DL2Offset.Y <= wallStructureRef.GeoPts.BottomBack.Y)
             {
-                return Unit.PI_2;
+                return (Math.PI / 2);
             }
 
             if (wallStructureRef.GeoPts.BottomBack.Y <= 0.0)
@@ -531,14 +530,14 @@ namespace CydaZo
                 bang = (wallStructureRef.GeoPts.DL2Offset.X >= wallStructureRef.GeoPts.BottomBack.X)
                     ? Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y) /
                                 (wallStructureRef.GeoPts.DL2Offset.X - wallStructureRef.GeoPts.BottomBack.X))
-                    : ((Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y) /
+                    : (((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y) /
                                                 (wallStructureRef.GeoPts.BottomBack.X - wallStructureRef.GeoPts.DL2Offset.X)));
             }
             else
             {
                 if (wallStructureRef.GeoPts.BottomBack.X > wallStructureRef.GeoPts.DL2Offset.X)
                 {
-                    bang = ((Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                    bang = (((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                      (wallStructureRef.GeoPts.BottomBack.X -
                                                       wallStructureRef.GeoPts.DL2Offset.X)));
                 }
@@ -555,7 +554,7 @@ namespace CydaZo
 
         private double CalcBreakAngleDeadLoad20(bool external)
         {
-            double result = Unit.PI_2;
+            double result = (Math.PI / 2);
 
             if (external)
             {
@@ -603,7 +602,7 @@ namespace CydaZo
                                      (wallStructureRef.GeoPts.DLWidth.X - wallStructureRef.GeoPts.BottomBack.X));
                 else
                 {
-                    bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y) /
+                    bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y) /
                                                     (wallStructureRef.GeoPts.BottomBack.X -
                                                      wallStructureRef.GeoPts.DLWidth.X));
                 } // If
@@ -615,7 +614,7 @@ namespace CydaZo
                                      (wallStructureRef.GeoPts.DLWidth.X - wallStructureRef.GeoPts.BottomBack.X));
                 else
                 {
-                    bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                    bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DLOffset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                     (wallStructureRef.GeoPts.BottomBack.X -
                                                      wallStructureRef.GeoPts.DLWidth.X));
                 } // If
@@ -627,7 +626,7 @@ namespace CydaZo
 
         private double CalcBreakAngleDeadLoad1(bool external)
         {
-            double result = Unit.PI_2;
+            double result = (Math.PI / 2);
 
             if (external)
             {
@@ -671,7 +670,7 @@ namespace CydaZo
                                      (wallStructureRef.GeoPts.DL2Width.X - wallStructureRef.GeoPts.BottomBack.X));
                 else
                 {
-                    bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y) /
+                    bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y) /
                                                     (wallStructureRef.GeoPts.BottomBack.X -
                                                      wallStructureRef.GeoPts.DL2Width.X));
                 } // If
@@ -683,7 +682,7 @@ namespace CydaZo
                                      (wallStructureRef.GeoPts.DL2Width.X - wallStructureRef.GeoPts.BottomBack.X));
                 else
                 {
-                    bang = (Unit.PI_2*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
+                    bang = ((Math.PI / 2)*2) - Math.Atan((wallStructureRef.GeoPts.DL2Offset.Y - wallStructureRef.GeoPts.BottomBack.Y) /
                                                     (wallStructureRef.GeoPts.BottomBack.X -
                                                      wallStructureRef.GeoPts.DL2Width.X));
                 } // If
@@ -696,7 +695,7 @@ namespace CydaZo
 
         private double CalcBreakAngleDeadLoad21(bool external)
         {
-            double result = Unit.PI_2;
+            double result = (Math.PI / 2);
 
             if (external)
             {
@@ -739,15 +738,15 @@ namespace CydaZo
         {
             // If the back face angle (π − alpha) is at or below the break angle, there is no
             // offset triangle.
-            if ((Unit.PI_2 * 2 - fAlpha) <= breakPoint0)
+            if (((Math.PI / 2) * 2 - fAlpha) <= breakPoint0)
             {
                 return 0;
             }
 
-            double Y1 = Unit.PI_2 - rho - (fAlpha - Unit.PI_2);
+            double Y1 = (Math.PI / 2) - rho - (fAlpha - (Math.PI / 2));
             double Y2 = rho; //External_Top
-            double Y3 = Unit.PI_2 + (fAlpha - Unit.PI_2);
-            double l = yDistance / Math.Cos(fAlpha - Unit.PI_2);
+            double Y3 = (Math.PI / 2) + (fAlpha - (Math.PI / 2));
+            double l = yDistance / Math.Cos(fAlpha - (Math.PI / 2));
             double X2 = (l * Math.Sin(Y3)) / Math.Sin(Y2);
             double X1 = l * Math.Sin(Y1);
 
@@ -767,8 +766,8 @@ namespace CydaZo
         {
             double Y1 = breakPt0 - rho;
             double Y2 = rho - slopeAngle;
-            double Y3 = Unit.PI_2 + (Unit.PI_2 - breakPt0) + slopeAngle;
-            double l = yDistance / Math.Cos(Unit.PI_2 - breakPt0);
+            double Y3 = (Math.PI / 2) + ((Math.PI / 2) - breakPt0) + slopeAngle;
+            double l = yDistance / Math.Cos((Math.PI / 2) - breakPt0);
 
             double X2 = (l * Math.Sin(Y3)) / Math.Sin(Y2);
             double X1 = l * Math.Sin(Y1);
@@ -2116,7 +2115,7 @@ namespace CydaZo
             if (GlobalVar.Preferences.Bowles)
             {
                 double bowlesPw = weight * Math.Sin(rho - Ep.FPhi) /
-                                  Math.Sin(Unit.PI_2 * 2 - fAlpha - rho + Ep.FPhi + Ep.FDelta);
+                                  Math.Sin((Math.PI / 2) * 2 - fAlpha - rho + Ep.FPhi + Ep.FDelta);
                 pw = bowlesPw;
             }
             else if (GlobalVar.Preferences.Caltrans)
@@ -2142,7 +2141,7 @@ namespace CydaZo
             {
                 //call AASHTO:
                 double aaPw = weight * Math.Sin(rho - Ep.FPhi) /
-                              Math.Sin(Unit.PI_2 * 2 - fAlpha - rho + Ep.FPhi + Ep.FDelta);
+                              Math.Sin((Math.PI / 2) * 2 - fAlpha - rho + Ep.FPhi + Ep.FDelta);
                 pw = aaPw;
             }
 

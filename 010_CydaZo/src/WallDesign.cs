@@ -5,7 +5,7 @@ using UL = CydaZo.Routines.Routines;
 
 namespace CydaZo
 {
-    public class WallDesign : Design
+    public abstract class WallDesign : Design
     {
         public WallDesign() : base()
         {

@@ -1,7 +1,3 @@
-using CydaZo.Analysis;
-using CydaZo.Calc;
-using CydaZo.No_UI;
-using CydaZo.Properties;
 using System.Windows.Forms;
 
 namespace CydaZo.Routines

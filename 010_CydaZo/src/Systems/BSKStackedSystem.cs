@@ -686,8 +686,8 @@ namespace CydaZo.Systems
             BSKStackedStackCodeRecord bscr = new BSKStackedStackCodeRecord();
             double bh = Util.ConvertUnits_ft_in(GlobalVar.FaceBlockHeight);
             double bw = Util.ConvertUnits_ft_in(GlobalVar.FaceBlockWidth);
-            bscr.Inches = (GlobalVar.Preferences.DrawingUnitsUs == UnitSystem.Inches && Util.EngUnits);
-            bscr.Millimeters = (GlobalVar.Preferences.DrawingUnitsSi == DisplayUnitSystem.Millimeters && !Util.EngUnits);
+            bscr.Inches = (GlobalVar.Preferences.DrawingUnitsUs == TDrawingUnitsUS.Inches && Util.EngUnits);
+            bscr.Millimeters = (GlobalVar.Preferences.DrawingUnitsSi == TDrawingUnitsSI.Millimeter && !Util.EngUnits);
             bscr.BlockHeight = bh;
             bscr.BlockWidth = bw;
             bscr.VerticalOffset = 0;

@@ -11,13 +11,13 @@ namespace CydaZo.Systems
             GlobalVar.Gravity = true;
         }
 
-        public override void DrawWallBlocks(Section section, double textHt, bool drawAll)
+        public override string SectionStackCode(double designht)
         {
+            return "";
         }
 
-        public override void DrawWallArea()
+        public override void CreateLayoutBlocks(Section section, double textHt, bool drawAll)
         {
-
         }
 
         public override void SystemLayout( TCalcMode calc)

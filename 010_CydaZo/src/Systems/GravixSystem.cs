@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Linq;
 using CydaZo.DESIGN.GRAVITY_DESIGN;
 using CydaZo.DESIGN.GRAVITY_DESIGN.AASHTO_AWS;
-using CydaZo.DESIGN.GRAVITY_DESIGN.NCMA;
-using CydaZo.Elements;
 using CydaZo.Routines;
-using CydaZo.Util;
 
 namespace CydaZo.Systems
 {
@@ -88,14 +85,14 @@ namespace CydaZo.Systems
                     // The first field is an area in square inches (divided by 144 to get square
                     // feet). The rest are lengths in inches (divided by 12 to get feet). All of
                     // them are then converted to metric.
-                    var A_Ft2 = vars.Length >= 1 ? Util.Util.ft2_mt2(double.Parse(vars[0]) / 144.0) : 0.0;
-                    var H1_Ft = vars.Length >= 2 ? Util.Util.ft_mt(double.Parse(vars[1]) / 12.0) : 0.0;
-                    var H_Ft = vars.Length >= 3 ? Util.Util.ft_mt(double.Parse(vars[2]) / 12.0) : 0.0;
-                    var bot_Ft = vars.Length >= 4 ? Util.Util.ft_mt(double.Parse(vars[3]) / 12.0) : 0.0;
-                    var top_Ft = vars.Length >= 5 ? Util.Util.ft_mt(double.Parse(vars[4]) / 12.0) : 0.0;
+                    var A_Ft2 = vars.Length >= 1 ? Util.ft2_mt2(double.Parse(vars[0]) / 144.0) : 0.0;
+                    var H1_Ft = vars.Length >= 2 ? Util.ft_mt(double.Parse(vars[1]) / 12.0) : 0.0;
+                    var H_Ft = vars.Length >= 3 ? Util.ft_mt(double.Parse(vars[2]) / 12.0) : 0.0;
+                    var bot_Ft = vars.Length >= 4 ? Util.ft_mt(double.Parse(vars[3]) / 12.0) : 0.0;
+                    var top_Ft = vars.Length >= 5 ? Util.ft_mt(double.Parse(vars[4]) / 12.0) : 0.0;
                     // w is the depth behind the front part of height H1.
                     var w = d - H1_Ft;
-                    var blockSpacing = blk.Width_M + Util.Util.ft_mt(Util.Util.in_ft((double)GlobalVar.SpacingGap));
+                    var blockSpacing = blk.Width_M + Util.ft_mt(Util.in_ft((double)GlobalVar.SpacingGap));
                     // Multiplying by blockSpacing and then dividing by it cancels out, so fullVol
                     // is just d × height.
                     var fullVol = blockSpacing * d * height / blockSpacing;
@@ -142,13 +139,13 @@ namespace CydaZo.Systems
 
                     blocki = j;
                     var vars = blk.Custom1.Split(',');
-                    var A_Ft2 = vars.Length >= 1 ? Util.Util.ft2_mt2(double.Parse(vars[0]) / 144.0) : 0.0;
-                    var H1_Ft = vars.Length >= 2 ? Util.Util.ft_mt(double.Parse(vars[1]) / 12.0) : 0.0;
-                    var H_Ft = vars.Length >= 3 ? Util.Util.ft_mt(double.Parse(vars[2]) / 12.0) : 0.0;
-                    var bot_Ft = vars.Length >= 4 ? Util.Util.ft_mt(double.Parse(vars[3]) / 12.0) : 0.0;
-                    var top_Ft = vars.Length >= 5 ? Util.Util.ft_mt(double.Parse(vars[4]) / 12.0) : 0.0;
+                    var A_Ft2 = vars.Length >= 1 ? Util.ft2_mt2(double.Parse(vars[0]) / 144.0) : 0.0;
+                    var H1_Ft = vars.Length >= 2 ? Util.ft_mt(double.Parse(vars[1]) / 12.0) : 0.0;
+                    var H_Ft = vars.Length >= 3 ? Util.ft_mt(double.Parse(vars[2]) / 12.0) : 0.0;
+                    var bot_Ft = vars.Length >= 4 ? Util.ft_mt(double.Parse(vars[3]) / 12.0) : 0.0;
+                    var top_Ft = vars.Length >= 5 ? Util.ft_mt(double.Parse(vars[4]) / 12.0) : 0.0;
                     var w = d - H1_Ft;
-                    var blockSpacing = blk.Width_M + Util.Util.ft_mt(Util.Util.in_ft((double)GlobalVar.SpacingGap));
+                    var blockSpacing = blk.Width_M + Util.ft_mt(Util.in_ft((double)GlobalVar.SpacingGap));
                     var fullVol = blockSpacing * d * height / blockSpacing;
                     var A = A_Ft2 * height / blockSpacing;
                     var B = (bot_Ft + top_Ft) / 2.0 * H_Ft * w / blockSpacing;
@@ -715,8 +712,8 @@ namespace CydaZo.Systems
             else if (GlobalVar.BlocksAvailable[0].BlockName == "E90") gscr.TopBlock = GravixTopBlockType.E90;
             else gscr.TopBlock = GravixTopBlockType.TopLevel;
             // The cap offset is its embedded height (total height minus exposed height).
-            gscr.TopBlockOffset = Util.Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M - GlobalVar.BlocksAvailable[0].TopExpose);
-            gscr.TopBlockHeight = Util.Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M);
+            gscr.TopBlockOffset = Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M - GlobalVar.BlocksAvailable[0].TopExpose);
+            gscr.TopBlockHeight = Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M);
             gscr.First = true;
             gscr.Bottom = 0.0;
             gscr.PrevY = 0.0;
@@ -834,7 +831,7 @@ namespace CydaZo.Systems
                             // The T height is parsed from the code itself. With a user stack code,
                             // a malformed number throws here.
                             var blockheight = Convert.ToDouble(code.Substring(1));
-                            blockheight = Util.Util.ft_mt(blockheight);
+                            blockheight = Util.ft_mt(blockheight);
                             designht -= blockheight;
                             newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                             newRow.Blocks[0].Height_M = blockheight;
@@ -874,7 +871,7 @@ namespace CydaZo.Systems
                             {
                                 var area = 0.0;
                                 var blockheight = Convert.ToDouble(code.Substring(1));
-                                blockheight = Util.Util.ft_mt(blockheight);
+                                blockheight = Util.ft_mt(blockheight);
                                 designht -= blockheight;
                                 newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                                 newRow.Blocks[0].Height_M = blockheight;

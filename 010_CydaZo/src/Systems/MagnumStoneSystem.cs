@@ -1,5 +1,3 @@
-using CydaZo.Base;
-using CydaZo.Properties;
 using CydaZo.Routines;
 using System;
 using System.Collections.Generic;
@@ -18,7 +16,7 @@ namespace CydaZo.Systems
 
             GlobalVar.VendorBlockID = BlockID.MS_Stacked;
             GlobalVar.Gravity = true;
-            if (section.DesignMethod == TDesignMethod.NCMA_87_97)
+            if (section.DesignMethod == TDesignMethod.NCMA_09_3rd_Ed)
             {
                 Design = new GravityNCMA97(section);
                 return;
@@ -123,7 +121,7 @@ namespace CydaZo.Systems
             Design.Section.WallStructures[k].WallRows[k].Density_M -= Design.Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
             Design.Section.WallStructures[k].WallRows[k].Blocks.Remove(Design.Section.WallStructures[k].WallRows[k].Blocks[0]);
             Design.Section.WallStructures[k].WallRows[k].Blocks.Add(new WallBlocks(GlobalVar.BlocksAvailable[blockIndex]));
-            Design.Section.WallStructures[k].WallRows[k].Name = GlobalVar.BlocksAvailable[blockIndex].Name;
+            Design.Section.WallStructures[k].WallRows[k].BlockName = GlobalVar.BlocksAvailable[blockIndex].BlockName;
             Design.Section.WallStructures[k].WallRows[k].Length += Design.Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
             Design.Section.WallStructures[k].WallRows[k].Density_M += Design.Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
             Design.Section.WallStructures[k].WallRows[k].Blocks[0].BlockOrigin = origin;
@@ -511,13 +509,13 @@ namespace CydaZo.Systems
         /// offset. It stores the code on the design and writes it to StackCode.txt in the default
         /// path, overwriting any earlier file.
         /// </summary>
-        public override void DrawWallBlocks(Section section, double textHt, bool drawAll)
+        public override void CreateLayoutBlocks(Section section, double textHt, bool drawAll)
         {
             MagnumStoneStackCodeRecord mscr = new MagnumStoneStackCodeRecord();
             double blockHeight = Util.ConvertUnits_ft_in(GlobalVar.FaceBlockHeight);
             double blockWidth = Util.ConvertUnits_ft_in(GlobalVar.FaceBlockWidth);
-            mscr.Inches = GlobalVar.Preferences.DrawingUnitsUs == CydaZo.Base.TDrawingUnitsUs.InchFeet && Util.EngUnits == true;
-            mscr.Millimeters = GlobalVar.Preferences.DrawingUnitsSi == CydaZo.Base.TDrawingUnitsSi.Millimeters && Util.EngUnits == false;
+            mscr.Inches = GlobalVar.Preferences.DrawingUnitsUs == TDrawingUnitsUS.Inches && Util.EngUnits == true;
+            mscr.Millimeters = GlobalVar.Preferences.DrawingUnitsSi == TDrawingUnitsSI.Millimeter && Util.EngUnits == false;
             mscr.BlockHeight = blockHeight;
             mscr.BlockWidth = blockWidth;
             mscr.VerticalOffset = 0;
@@ -526,7 +524,7 @@ namespace CydaZo.Systems
 
             // The first available block decides the top style. "TC" means cap units; otherwise any
             // "TB1"/"TB2" enables half or full top blocks.
-            if (GlobalVar.BlocksAvailable[0].Name == "TC")
+            if (GlobalVar.BlocksAvailable[0].BlockName == "TC")
             {
                 mscr.TopOption = MagnumStoneTopOptionType.TopCap; // topcap;
             }
@@ -536,11 +534,11 @@ namespace CydaZo.Systems
                 foreach (var wallBlock in GlobalVar.BlocksAvailable)
                 {
 
-                    if (wallBlock.Name == "TB1") //13")
+                    if (wallBlock.BlockName == "TB1") //13")
                     {
                         mscr.TopHalf = true;
                     }
-                    if (wallBlock.Name == "TB2") // 16")
+                    if (wallBlock.BlockName == "TB2") // 16")
                     {
                         mscr.TopFull = true;
                     }
@@ -587,8 +585,12 @@ namespace CydaZo.Systems
             lines.Close();
         }
 
-        public override void DrawWallArea()
+        /// <summary>
+        /// The code is built by CreateLayoutBlocks and kept on the section.
+        /// </summary>
+        public override string SectionStackCode(double designht)
         {
+            return Design == null ? "" : Design.Section.BlockStackCode;
         }
 
         /// <summary>
@@ -797,7 +799,7 @@ namespace CydaZo.Systems
                                     foundRow.StoneIntercept_M = GlobalVar.FaceBlocks[0].StoneIntercept_M;
                                     foundRow.Density_M = density / (length * foundRow.Height_M);
                                     foundRow.Length = length;
-                                    foundRow.Name = foundRow.Blocks[0].Name;
+                                    foundRow.BlockName = foundRow.Blocks[0].BlockName;
                                     foundRow.LongName = foundRow.Blocks[0].LongName;
                                     foundRow.MetricName = foundRow.Blocks[0].MetricName;
                                     foundRow.Slope = foundRow.Blocks[0].Slope;
@@ -911,7 +913,7 @@ namespace CydaZo.Systems
                     Design.Section.WallStructures[k].WallRows[k].Density_M -= Design.Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
                     Design.Section.WallStructures[k].WallRows[k].Blocks.Remove(Design.Section.WallStructures[k].WallRows[k].Blocks[0]);
                     Design.Section.WallStructures[k].WallRows[k].Blocks.Add(new WallBlocks(GlobalVar.BlocksAvailable[blocki]));
-                    Design.Section.WallStructures[k].WallRows[k].Name = GlobalVar.BlocksAvailable[blocki].Name;
+                    Design.Section.WallStructures[k].WallRows[k].BlockName = GlobalVar.BlocksAvailable[blocki].BlockName;
                     Design.Section.WallStructures[k].WallRows[k].Length += Design.Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
                     Design.Section.WallStructures[k].WallRows[k].Density_M += Design.Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
                 }

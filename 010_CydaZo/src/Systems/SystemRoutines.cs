@@ -1,4 +1,3 @@
-using Codeidea.UltraGraphics;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -1,8 +1,6 @@
 #define _MODIFIED2
 
 
-using Codeidea.UltraGraphics;
-using CydaZo.Design.GRAVITY_DESIGN.NCMA_97;
 
 namespace CydaZo.Systems
 {

@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 
-using Codeidea.UltraGraphics;
-using CydaZo.Design.GRAVITY_DESIGN.NCMA_97;
 
 namespace CydaZo.Systems
 {
@@ -44,10 +42,6 @@ namespace CydaZo.Systems
         public int S00;
         public int SH0;
     }
-    /// <summary>
-    /// Unlike the other draw callbacks this one returns bool, not long.
-    /// </summary>
-    public delegate bool DrawPMBStackedBlock(PointD point, double rotation, string bname, string lname, float lineweight, int hash);
     /// <summary>
     /// Not a Flags enum: one top option at a time, unlike SRWStackedTopOptionType.
     /// </summary>

@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 
-using Codeidea.UltraGraphics;
-using CydaZo.Design.GRAVITY_DESIGN.NCMA_97;
 
 namespace CydaZo.Systems
 {
