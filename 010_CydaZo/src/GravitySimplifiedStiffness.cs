@@ -49,16 +49,16 @@ namespace CydaZo
         public void ReBuildWall(WallStructureSStiffness wallStructureStiffness)
         {
             SectionStiffness.WallStructuresStiffness.Clear();
-            for (int i = 0; i < wallStructureStiffness.WallBlocks.Count; i++)
+            for (int i = 0; i < wallStructureStiffness.WallRows.Count; i++)
             {
                 WallStructureSStiffness walStIt         = new WallStructureSStiffness(wallStructureStiffness);
                 // The row origin is aligned with its first block, because DesignHt below is
                 // measured from that point.
-                if (walStIt.WallBlocks[i].Blocks[0].BlockOrigin != walStIt.WallBlocks[i].BlockOrigin)
-                    walStIt.WallBlocks[i].BlockOrigin   = walStIt.WallBlocks[i].Blocks[0].BlockOrigin;
+                if (walStIt.WallRows[i].Blocks[0].BlockOrigin != walStIt.WallRows[i].BlockOrigin)
+                    walStIt.WallRows[i].BlockOrigin   = walStIt.WallRows[i].Blocks[0].BlockOrigin;
                 // The design height is the distance from the top of the wall down to this row's
                 // origin.
-                walStIt.Geometry.DesignHt               = walStIt.Geometry.Ht - wallStructureStiffness.WallBlocks[i].Blocks[0].BlockOrigin.Y;
+                walStIt.Geometry.DesignHt               = walStIt.Geometry.Ht - wallStructureStiffness.WallRows[i].Blocks[0].BlockOrigin.Y;
                 walStIt.LevelingPad               = wallStructureStiffness.LevelingPad;
                 walStIt.SelectFill                      = wallStructureStiffness.SelectFill;
                 walStIt.CrushStoneOverBlock             = wallStructureStiffness.CrushStoneOverBlock;
@@ -116,12 +116,12 @@ namespace CydaZo
             // Leveling pad checks run only for the row whose design height, rounded to two
             // decimals, reaches the full wall height, and only when the check is not limited to
             // the top of the wall. Upper rows therefore keep the default true pad results.
-            if (WallStructureStiffness.WallBlocks.Count > 0 && Routines.Routines.GTE(Math.Round(WallStructureStiffness.Geometry.DesignHt, 2), WallStructureStiffness.Geometry.Ht) && !GlobalVar.CheckTopOfWall)
+            if (WallStructureStiffness.WallRows.Count > 0 && Routines.Routines.GTE(Math.Round(WallStructureStiffness.Geometry.DesignHt, 2), WallStructureStiffness.Geometry.Ht) && !GlobalVar.CheckTopOfWall)
             {
                 // Calc_Levelpd stays true only while the pad checks run. Routines that read it
                 // switch to pad behaviour during that window.
                 GlobalVar.Calc_Levelpd              = true;
-                double lengthAtBase                 = WallStructureStiffness.WallBlocks[WallStructureStiffness.WallBlocks.Count - 1].Length;
+                double lengthAtBase                 = WallStructureStiffness.WallRows[WallStructureStiffness.WallRows.Count - 1].Length;
                 if (WallStructureStiffness.LevelingPad == LevelingPdTypes.lpGravel)
                 {
                     SetEarthPressures();
@@ -141,7 +141,7 @@ namespace CydaZo
                     {
                         // lengthAtBase is taken from the last row of the last stored structure,
                         // which is the bottom row of the deepest layout.
-                        lengthAtBase = SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallBlocks[SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallBlocks.Count - 1].Length;
+                        lengthAtBase = SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallRows[SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallRows.Count - 1].Length;
                         WallStructureStiffness.GeoPts.BottomFrontLvlPd.Y      = (float)(-WallStructureStiffness.Geometry.LpThickness);
                         WallStructureStiffness.GeoPts.BottomBackLvlPd.X      = (float)(WallStructureStiffness.GeoPts.BottomFront.X + WallStructureStiffness.Geometry.LpWidthRear + Math.Cos(WallStructureStiffness.Geometry.Tilt) * lengthAtBase);
                         // The back corner drops by sin(Tilt) times the full pad width (base length
@@ -151,7 +151,7 @@ namespace CydaZo
                     }
                     else
                     {
-                        lengthAtBase = SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallBlocks[SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallBlocks.Count - 1].Length;
+                        lengthAtBase = SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallRows[SectionStiffness.WallStructuresStiffness[SectionStiffness.WallStructuresStiffness.Count - 1].WallRows.Count - 1].Length;
                         WallStructureStiffness.ExternalEP.FFaceAngle        = SetFaceAngle("External", true);
                     }
                     if (GlobalVar.Preferences.ForcesToBaseOfConcretePad)
@@ -253,14 +253,14 @@ namespace CydaZo
                 firstRow.Density_M                      = firstRow.Blocks[0].Density_M;
             }
             firstRow.Granular_M = firstRow.Blocks[0].Granular_M;
-            WallStructureStiffness.WallBlocks.Add(firstRow);
+            WallStructureStiffness.WallRows.Add(firstRow);
             // The first stored structure becomes the current one, so every later call works on the
             // list entry rather than on the original structure.
             SectionStiffness.WallStructuresStiffness.Add(new WallStructureSStiffness(SectionStiffness, WallStructureStiffness, WallStructureStiffness.Geometry));
             WallStructureStiffness                                          = SectionStiffness.WallStructuresStiffness[0];
-            WallStructureStiffness.WallBlocks[0].Blocks[0].Vendor           = GlobalVar.AllVendors[Routines.Routines.FindVendor(GlobalVar.BlockVendor.CompanyName)];
-            WallStructureStiffness.WallBlocks[0].BlockOrigin                = firstRow.Blocks[0].BlockOrigin;
-            WallStructureStiffness.WallBlocks[0].CopyBlock(firstRow.Blocks[0]);
+            WallStructureStiffness.WallRows[0].Blocks[0].Vendor           = GlobalVar.AllVendors[Routines.Routines.FindVendor(GlobalVar.BlockVendor.CompanyName)];
+            WallStructureStiffness.WallRows[0].BlockOrigin                = firstRow.Blocks[0].BlockOrigin;
+            WallStructureStiffness.WallRows[0].CopyBlock(firstRow.Blocks[0]);
             // The top row's design height is measured from its own origin down from the wall top.
             WallStructureStiffness.Geometry.DesignHt                        = WallStructureStiffness.Geometry.Ht - firstRow.BlockOrigin.Y;
             Calculate(TCalcMode.cmNewCalc);
@@ -289,7 +289,7 @@ namespace CydaZo
                                                                     SectionStiffness.WallStructuresStiffness[i - 1].Geometry));
                 // The row list is copied so that adding a row to entry i leaves entry i-1
                 // unchanged. The Row objects themselves are shared between entries.
-                SectionStiffness.WallStructuresStiffness[i].WallBlocks                  = new List<Row>(SectionStiffness.WallStructuresStiffness[i - 1].WallBlocks);
+                SectionStiffness.WallStructuresStiffness[i].WallRows                  = new List<Row>(SectionStiffness.WallStructuresStiffness[i - 1].WallRows);
                 Row nextRow                         = new Row((WallBlocks)GlobalVar.FaceBlocks[0]);
                 nextRow.Blocks                      = new List<BlockRec>();
                 if (i == 1)
@@ -380,7 +380,7 @@ namespace CydaZo
                 {
                     // Rows after the second start from a copy of the row above, so any unit
                     // upgrade made higher up carries downward.
-                    nextRow.Blocks                              = Routines.Routines.CopyBlocks(SectionStiffness.WallStructuresStiffness[i - 1].WallBlocks[i - 1].Blocks);
+                    nextRow.Blocks                              = Routines.Routines.CopyBlocks(SectionStiffness.WallStructuresStiffness[i - 1].WallRows[i - 1].Blocks);
                     // Length is rebuilt from the block depths and set once the loop finishes.
                     nextRow.Length                              = 0;
                     pty                                         = pty - (float)nextRow.Blocks[0].Height_M;
@@ -436,7 +436,7 @@ namespace CydaZo
                     nextRow.Length                              = dpetDepth;
                 }
                 nextRow.Vendor                              = GlobalVar.AllVendors[Routines.Routines.FindVendor(GlobalVar.BlockVendor.CompanyName)];
-                nextRow.Name                                = nextRow.Blocks[0].Name;
+                nextRow.BlockName                                = nextRow.Blocks[0].BlockName;
                 nextRow.LongName                            = nextRow.Blocks[0].LongName;
                 nextRow.MetricName                          = nextRow.Blocks[0].MetricName;
                 // After the loop, height and profile values are taken from the row's first block
@@ -450,10 +450,10 @@ namespace CydaZo
                 nextRow.HollowUnit                          = nextRow.Blocks[0].HollowUnit;
                 nextRow.Blktype                             = nextRow.Blocks[0].Blktype;
                 // add next row to other wall structures
-                SectionStiffness.WallStructuresStiffness[i].WallBlocks.Add(nextRow);
+                SectionStiffness.WallStructuresStiffness[i].WallRows.Add(nextRow);
                 // The row's origin is that of its first block, and the design height of later
                 // steps is measured from it.
-                SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].BlockOrigin = nextRow.Blocks[0].BlockOrigin;
+                SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockOrigin = nextRow.Blocks[0].BlockOrigin;
                 if (GlobalVar.BlockVendor.CompanyName.Length > 11 && GlobalVar.BlockVendor.CompanyName.Substring(0, 12) == "GravityStone")
                 {
                     bool isOnlyType                         = false;
@@ -478,15 +478,15 @@ namespace CydaZo
                                 {
                                     if (blk.Blktype.Substring(0, 1) == "A")
                                     {
-                                        if (nextRow.Blocks[0].Name == "CR")
+                                        if (nextRow.Blocks[0].BlockName == "CR")
                                         {
                                             Routines.Routines.AddOrReplaceUnits(i, new List<WallStructure>(SectionStiffness.WallStructuresStiffness), SectionStiffness);
                                         }
-                                        if (nextRow.Blocks[0].Name == "EG")
+                                        if (nextRow.Blocks[0].BlockName == "EG")
                                         {
                                             Routines.Routines.AddOrReplaceUnits(i, new List<WallStructure>(SectionStiffness.WallStructuresStiffness), SectionStiffness);
                                         }
-                                        if (nextRow.Blocks[0].Name == "MNI")
+                                        if (nextRow.Blocks[0].BlockName == "MNI")
                                         {
                                             Routines.Routines.AddOrReplaceUnits(i, new List<WallStructure>(SectionStiffness.WallStructuresStiffness), SectionStiffness);
                                         }
@@ -506,7 +506,7 @@ namespace CydaZo
                 }
                 for (int j = 0; j < GlobalVar.FaceBlocks.Count; j++)
                 {
-                    if (GlobalVar.FaceBlocks[j].Blktype == SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blktype)
+                    if (GlobalVar.FaceBlocks[j].Blktype == SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blktype)
                     {
                         nextBlock = j;
                         break;
@@ -515,7 +515,7 @@ namespace CydaZo
                 // This is the height from the wall top to this row. The L/H test divides the row
                 // length by it. For example, 0.9 / 1.8 = 0.5, which is below a MinLh of 0.6, so a
                 // deeper unit is chosen.
-                double dpdRatioDefault                      = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].BlockOrigin.Y;
+                double dpdRatioDefault                      = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockOrigin.Y;
                 if ((GlobalVar.BlockVendor.CompanyName.Length > 4 && GlobalVar.BlockVendor.CompanyName.Substring(0, 5).ToUpper() == "ULTRA")
                     || (GlobalVar.BlockVendor.CompanyName.Length > 9 && GlobalVar.BlockVendor.CompanyName.Substring(0, 10).ToUpper() == "TERRABLOCK"))
                 {
@@ -524,7 +524,7 @@ namespace CydaZo
                     // that row holds a single unit.
                     if (WallStructure.Geometry.Ht > Util.ft_mt(7.4))
                     {
-                        if ((nextRow.Blocks[0].Name == "1X" || nextRow.Blocks[0].Name == "1X") && nextRow.Blocks.Count == 1 && i == 3)
+                        if ((nextRow.Blocks[0].BlockName == "1X" || nextRow.Blocks[0].BlockName == "1X") && nextRow.Blocks.Count == 1 && i == 3)
                         {
                             Routines.Routines.AddOrReplaceUnits(i, SectionStiffness.WallStructuresStiffness[i], "Full", Section);
                         }
@@ -534,7 +534,7 @@ namespace CydaZo
                 {
                     if (nextRow.Length / dpdRatioDefault < GlobalVar.Preferences.MinLh) // L/H less than semi-recommended
                     {
-                        PointF saveBlockOrigin          = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].BlockOrigin;
+                        PointF saveBlockOrigin          = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].BlockOrigin;
                         if (nextBlock < GlobalVar.FaceBlocks.Count - 1)
                         {
                             foreach (WallBlocks blkIt in GlobalVar.BlocksAvailable)
@@ -542,7 +542,7 @@ namespace CydaZo
                                 // Once a catalogue depth equal to the row length is found, the
                                 // search moves along FaceBlocks to the first entry that meets
                                 // MinLh, or to the last entry.
-                                if (blkIt.Depth_M == SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length)
+                                if (blkIt.Depth_M == SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length)
                                 {
                                     nextBlock                   = nextBlock + 1;
                                     WallBlocks nBlock           = GlobalVar.FaceBlocks[nextBlock];
@@ -557,33 +557,33 @@ namespace CydaZo
                                     break;
                                 }
                             }
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length - SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Depth_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Density_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0]);
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Name                          = GlobalVar.FaceBlocks[nextBlock].Name;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length + SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Depth_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Density_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Name                          = GlobalVar.FaceBlocks[nextBlock].BlockName;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                         }
                         else // keep last block as is
                         {
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length - SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Depth_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Density_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0]);
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length + SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Depth_M;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Density_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                         }
-                        SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].BlockOrigin         = saveBlockOrigin;
-                        if (SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks.Count == 1)
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].CopyBlock(SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0]);
+                        SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].BlockOrigin         = saveBlockOrigin;
+                        if (SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Count == 1)
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].CopyBlock(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
                         else
                         {
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].CenterOfGravity_M             = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Length / 2;
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].BlockOrigin                   = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].BlockOrigin;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].CenterOfGravity_M             = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length / 2;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockOrigin                   = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].BlockOrigin;
                         }
-                        if (SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].DesignedByUnitMass)
-                            SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Granular_V = SectionStiffness.WallStructuresStiffness[i].WallBlocks[i].Blocks[0].Granular_V;
+                        if (SectionStiffness.WallStructuresStiffness[i].WallRows[i].DesignedByUnitMass)
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Granular_V = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Granular_V;
                     }
                 }
 
@@ -642,7 +642,7 @@ namespace CydaZo
                 }
                 else
                 {
-                    PointF saveBlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].BlockOrigin;
+                    PointF saveBlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin;
                     // blocki indexes GlobalVar.FaceBlocks. Each retry moves one entry along that
                     // list. At the last entry the else branch puts the same face block back, so
                     // further retries cannot change the row.
@@ -654,46 +654,46 @@ namespace CydaZo
                         // blocks of depth 0.6 and 0.6, Length goes 1.2 to 0.6, and adding a 0.9
                         // block gives 1.5. Density_M here is a plain sum of block densities, not a
                         // weighted one.
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length - SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Depth_M;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Density_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                         // Remove takes the first block and Add appends the new one at the end. In
                         // a multi-block row, Blocks[0] afterwards is the former second block, not
                         // the new one.
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0]);
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks.Add(
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Add(
                             new WallBlocks(GlobalVar.FaceBlocks[blocki]));
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Name = GlobalVar.FaceBlocks[blocki].Name;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length + SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Depth_M;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Density_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Name = GlobalVar.FaceBlocks[blocki].BlockName;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                     }
                     else
                     {
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length - SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Depth_M;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Density_M;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0]);
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks.Add(
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Add(
                             new WallBlocks(GlobalVar.FaceBlocks[blocki]));
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length + SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Depth_M;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Density_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                     }
                     // The newly built block carries no position, so the saved origin of the old
                     // first block is put back on whatever now sits at index 0.
-                    SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].BlockOrigin = saveBlockOrigin;
+                    SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin = saveBlockOrigin;
                     // A single-block row takes all its properties from that block. A multi-block
                     // row instead gets its centre of gravity at half its total length and the
                     // origin of its first block.
-                    if (SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks.Count == 1)
+                    if (SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Count == 1)
                     {
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].CopyBlock(SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0]);
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].CopyBlock(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
                     }
                     else
                     {
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].CenterOfGravity_M = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Length / 2;
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].BlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].BlockOrigin;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].CenterOfGravity_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length / 2;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin;
                     }
                     // Granular_V is refreshed only for rows designed by unit mass.
-                    if (SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].DesignedByUnitMass)
-                        SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Granular_V = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].Granular_V;
+                    if (SectionStiffness.WallStructuresStiffness[k].WallRows[k].DesignedByUnitMass)
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Granular_V = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Granular_V;
                 }
                 j                     = j + 1;
             }
@@ -708,7 +708,7 @@ namespace CydaZo
             wallStructureStiffness.Seismic.Copy(wallStructureStiffness.Seismic);
 
             // The design height is clamped at zero when the top row's origin lies above Ht.
-            wallStructureStiffness.Geometry.DesignHt = wallStructureStiffness.Geometry.Ht - wallStructureStiffness.WallBlocks[0].BlockOrigin.Y > 0 ? wallStructureStiffness.Geometry.Ht - wallStructureStiffness.WallBlocks[0].BlockOrigin.Y : 0;
+            wallStructureStiffness.Geometry.DesignHt = wallStructureStiffness.Geometry.Ht - wallStructureStiffness.WallRows[0].BlockOrigin.Y > 0 ? wallStructureStiffness.Geometry.Ht - wallStructureStiffness.WallRows[0].BlockOrigin.Y : 0;
         }
 
         public override void CopyWallStructures(int k, int j)
@@ -723,23 +723,23 @@ namespace CydaZo
 
             // Only the last structure has its block slopes and intercepts refreshed.
             j = SectionStiffness.WallStructuresStiffness.Count - 1;
-            for (int i = 0; i < SectionStiffness.WallStructuresStiffness[j].WallBlocks.Count; i++)
+            for (int i = 0; i < SectionStiffness.WallStructuresStiffness[j].WallRows.Count; i++)
             {
                 double soilRotation = 0.0;
                 double soilIntercept = 0.0;
-                for (int jj = 0; jj < SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks.Count; jj++)
+                for (int jj = 0; jj < SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks.Count; jj++)
                 {
 
                     int blockIndex = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName,
-                       SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].LongName, GlobalVar.BlocksAvailable);
+                       SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].LongName, GlobalVar.BlocksAvailable);
                     // A unit that is missing from the available catalogue stops the design with an
                     // exception.
                     if (blockIndex < 0)
-                        throw new Exception(" " + SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].LongName + " block not found.");
-                    SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].Slope = GlobalVar.AllBlocksAvailable[blockIndex].Slope;
-                    SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].Intercept_M = GlobalVar.AllBlocksAvailable[blockIndex].Intercept_M;
-                    soilRotation += Math.Tan(SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].Slope);
-                    soilIntercept += SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].Intercept_M * SectionStiffness.WallStructuresStiffness[j].WallBlocks[i].Blocks[jj].Depth_M;
+                        throw new Exception(" " + SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].LongName + " block not found.");
+                    SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].Slope = GlobalVar.AllBlocksAvailable[blockIndex].Slope;
+                    SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].Intercept_M = GlobalVar.AllBlocksAvailable[blockIndex].Intercept_M;
+                    soilRotation += Math.Tan(SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].Slope);
+                    soilIntercept += SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].Intercept_M * SectionStiffness.WallStructuresStiffness[j].WallRows[i].Blocks[jj].Depth_M;
                 }
             }
 
@@ -747,10 +747,10 @@ namespace CydaZo
             if (k < SectionStiffness.WallStructuresStiffness.Count)
             {
                 WallStructureStiffness = SectionStiffness.WallStructuresStiffness[k];
-                SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].BlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].Blocks[0].BlockOrigin;
+                SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin;
                 // The design height also subtracts BaseBlockOffset, so it measures down to the
                 // offset base.
-                SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[k].WallBlocks[k].BlockOrigin.Y - WallStructure.Geometry.BaseBlockOffset;
+                SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin.Y - WallStructure.Geometry.BaseBlockOffset;
                 CalcGeometry(SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt);
             }
         }
@@ -845,7 +845,7 @@ namespace CydaZo
             SectionStiffness.WallStructureStiffness.OFoS.Gr_Overturning = SectionStiffness.WallStructureStiffness.OFoS.OverturningMin;
             SectionStiffness.WallStructureStiffness.OFoS.Overturning = SectionStiffness.WallStructureStiffness.OFoS.OverturningMin;
             SectionStiffness.WallStructureStiffness.HingeHeight = Section.WallStructures[Section.WallStructures.Count - 1].HingeHeight;
-            SectionStiffness.WallStructureStiffness.Geometry.BackHt = Section.WallStructures[Section.WallStructures.Count - 1].Geometry.BackHt;
+            SectionStiffness.WallStructureStiffness.Geometry.DesignHtExt = Section.WallStructures[Section.WallStructures.Count - 1].Geometry.DesignHtExt;
         }//End FinishLayout
     }
 

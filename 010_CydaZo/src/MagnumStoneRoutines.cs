@@ -292,7 +292,7 @@ namespace CydaZo
             //------------------  first concrete blocks and tops
             foreach (var aBlock in blocks)
             {
-                if (aBlock.Name == "")
+                if (aBlock.BlockName == "")
                 {
                     break;
                 }
@@ -313,7 +313,7 @@ namespace CydaZo
 
             foreach (var aBlock in blocks)
             {
-                if (aBlock.Name == "")
+                if (aBlock.BlockName == "")
                 {
                     break;
                 }

@@ -239,7 +239,7 @@ namespace CydaZo.Systems
             {
                 {
                     WallBlocks iblock = blocks[i];
-                    if (iblock.Name == "")
+                    if (iblock.BlockName == "")
                         break;
 
                     // The first three characters select which slot takes the block's list index; a

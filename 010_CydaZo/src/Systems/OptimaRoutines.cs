@@ -156,7 +156,7 @@ namespace CydaZo.Systems
 			{
 				WallBlocks b = blocks[k];
 				// A block with an empty name ends the list, so later entries are ignored.
-				if (String.IsNullOrEmpty(b.Name))
+				if (String.IsNullOrEmpty(b.BlockName))
 				{
 					break;
 				}
@@ -196,7 +196,7 @@ namespace CydaZo.Systems
 			for (int k = 0; k < blocks.Count; k++)
 			{
 				WallBlocks b = blocks[k];
-				if (String.IsNullOrEmpty(b.Name))
+				if (String.IsNullOrEmpty(b.BlockName))
 				{
 					break;
 				}
