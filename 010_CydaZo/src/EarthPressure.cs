@@ -2237,9 +2237,7 @@ namespace CydaZo
                     double l2;
                     // The NCMA methods leave out the batter term when measuring the run under the
                     // slope.
-                    if (((int)Section.DesignMethod & (int)(TDesignMethod.NCMA_SRWALLS | TDesignMethod.NCMA_FULLHT_4TH
-                                                      | TDesignMethod.NCMA_FULLHT_3RD
-                                                      | TDesignMethod.NCMA_09_3rd_Ed)) > 0)
+                    if (((int)Section.DesignMethod & (int)TDesignMethod.NCMA_09_3rd_Ed) > 0)
                         l2 = (wallStructure.GeoPts.CalcReinEndBottom.X - wallStructure.GeoPts.SlopeToe.X) *
                              Tan(wallStructure.Geometry.SlopeAngle);
                     else
@@ -2264,9 +2262,7 @@ namespace CydaZo
                 else
                 {
                     double tmp2;
-                    if (((int)Section.DesignMethod & (int)(TDesignMethod.NCMA_SRWALLS | TDesignMethod.NCMA_FULLHT_4TH
-                                                           | TDesignMethod.NCMA_FULLHT_3RD |
-                                                           TDesignMethod.NCMA_09_3rd_Ed)) > 0)
+                    if (((int)Section.DesignMethod & (int)TDesignMethod.NCMA_09_3rd_Ed) > 0)
                         tmp2 = (wallStructure.GeoPts.CalcReinEndBottom.X - wallStructure.GeoPts.SlopeToe.X) *
                                Tan(wallStructure.Geometry.SlopeAngle);
                     else

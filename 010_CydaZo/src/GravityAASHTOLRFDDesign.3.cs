@@ -12,7 +12,7 @@ namespace CydaZo
         #region 11/5/2018
         void SumForcesStatic()
         {
-            Results rzz = Routines.GetResultsData(WallStructureRef);
+            Results rzz = Routines.Routines.GetResultsData(WallStructureRef);
 
             // The sliding sum uses index 1 of GdEv, GdDc and GdEs for the gravity loads, and index
             // 0 for the earth, live and surcharge terms. Vert[7] and Vert[26] do not appear here,
@@ -27,21 +27,21 @@ namespace CydaZo
 
             // The hollow-block reduction is applied only when the factor index for Vert[0] comes
             // out as 1; otherwise fd stays at 1.0 and Vert[0] is taken in full.
-            if (Routines.GetLoadFactor(rzz.LenXC[0]) == 1)
-                fd = Routines.GetReductionFactorForHollowBlock(this.WallStructureRef);
+            if (Routines.Routines.GetLoadFactor(rzz.LenXC[0]) == 1)
+                fd = Routines.Routines.GetReductionFactorForHollowBlock(this.WallStructureRef);
 
 
             // Each term takes the factor index that GetLoadFactor returns for that load's LenXC
             // entry, so one load can switch between factor sets while its neighbours do not. The
             // hollow-block reduction fd multiplies only Vert[0].
-            rzz.SumVLRFD_S1aEcc = (rzz.Vert[0] * fd) * WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[0])];
+            rzz.SumVLRFD_S1aEcc = (rzz.Vert[0] * fd) * WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[0])];
 
-            rzz.SumVLRFD_S1aEcc += rzz.Vert[1] * WallStructureRef.Factors.GdDc[Routines.GetLoadFactor(rzz.LenXC[1])]
-                + rzz.Vert[2] * WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[2])] + rzz.Vert[5] * +WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[5])] + rzz.Vert[6] * WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[6])]
-                + rzz.Vert[8] * WallStructureRef.Factors.GdEs[Routines.GetLoadFactor(rzz.LenXC[8])] + rzz.Vert[9] * WallStructureRef.Factors.GdEh[0] + rzz.Vert[10] * WallStructureRef.Factors.GdLl[0]
+            rzz.SumVLRFD_S1aEcc += rzz.Vert[1] * WallStructureRef.Factors.GdDc[Routines.Routines.GetLoadFactor(rzz.LenXC[1])]
+                + rzz.Vert[2] * WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[2])] + rzz.Vert[5] * +WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[5])] + rzz.Vert[6] * WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[6])]
+                + rzz.Vert[8] * WallStructureRef.Factors.GdEs[Routines.Routines.GetLoadFactor(rzz.LenXC[8])] + rzz.Vert[9] * WallStructureRef.Factors.GdEh[0] + rzz.Vert[10] * WallStructureRef.Factors.GdLl[0]
                 + rzz.Vert[11] * WallStructureRef.Factors.GdEs[0] + rzz.Vert[25] * WallStructureRef.Factors.GdLl[0]
-                + rzz.Vert[19] * WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[19])] + rzz.Vert[20] * WallStructureRef.Factors.GdEv[Routines.GetLoadFactor(rzz.LenXC[20])]
-                + rzz.Vert[21] * WallStructureRef.Factors.GdDc[Routines.GetLoadFactor(rzz.LenXC[21])];
+                + rzz.Vert[19] * WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[19])] + rzz.Vert[20] * WallStructureRef.Factors.GdEv[Routines.Routines.GetLoadFactor(rzz.LenXC[20])]
+                + rzz.Vert[21] * WallStructureRef.Factors.GdDc[Routines.Routines.GetLoadFactor(rzz.LenXC[21])];
 
             rzz.SumForcesDrLRFD_S1a = rzz.Horiz[9] * WallStructureRef.Factors.GdEh[0] +
                 rzz.Horiz[10] * WallStructureRef.Factors.GdLl[0] + rzz.Horiz[25] * WallStructureRef.Factors.GdLl[0] + rzz.Horiz[11] * WallStructureRef.Factors.GdEs[0]
@@ -102,7 +102,7 @@ namespace CydaZo
                    + CalcLevelingPadLoadMinS1A() + rzz.Vert[19] * WallStructureRef.Factors.GdEv[0] + rzz.Vert[20] * WallStructureRef.Factors.GdEv[0]
                    + rzz.Vert[21] * WallStructureRef.Factors.GdDc[1];
 
-                rzz.SumVFndnLRFD_S1AEcc = rzz.Vert[0] * Routines.GetReductionFactorForHollowBlock(WallStructureRef) *
+                rzz.SumVFndnLRFD_S1AEcc = rzz.Vert[0] * Routines.Routines.GetReductionFactorForHollowBlock(WallStructureRef) *
                 WallStructureRef.Factors.GdEv[1] + rzz.Vert[1] * WallStructureRef.Factors.GdDc[1] + rzz.Vert[2] *
                 WallStructureRef.Factors.GdEv[1] + rzz.Vert[5] * WallStructureRef.Factors.GdEv[1] + rzz.Vert[6]
                 * WallStructureRef.Factors.GdEv[1] + rzz.Vert[8] * WallStructureRef.Factors.GdEs[1] + rzz.Vert[9] * WallStructureRef.Factors.GdEh[0]
@@ -185,7 +185,7 @@ namespace CydaZo
 
             // When the wall is taller than the design height, sliding is checked inside the wall.
             // Otherwise it is checked at the base block.
-            if (Routines.GT(WallStructureRef.Geometry.Ht, WallStructureRef.Geometry.DesignHt))
+            if (Routines.Routines.GT(WallStructureRef.Geometry.Ht, WallStructureRef.Geometry.DesignHt))
             {
                 // Sliding assumes soil above levelin pad
                 // Sliding is in the wall as we got a "key"
@@ -225,7 +225,7 @@ namespace CydaZo
         }
         public override bool CalcSlidingInWall()
         {
-            Results rz = Routines.GetResultsData(WallStructureRef);
+            Results rz = Routines.Routines.GetResultsData(WallStructureRef);
 
 
             bool retVal = true;
@@ -235,7 +235,7 @@ namespace CydaZo
             // ignore preference sets it to zero.
             double reinf_capacity = WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count -
                 1].Intercept_M;
-            if (Routines.CheckName(GlobalVar.BlockVendor.CompanyName, 0, 10, "ULTRABLOCK"))
+            if (Routines.Routines.CheckName(GlobalVar.BlockVendor.CompanyName, 0, 10, "ULTRABLOCK"))
             {
                 reinf_capacity = this.WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count - 1].Intercept_M * this.WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count - 1].Blocks.Count;
             }
@@ -292,8 +292,8 @@ namespace CydaZo
         public override bool CalcSlidingAtBaseBlock()
         {
             bool retVal = true;
-            Results rz = Routines.GetResultsData(WallStructureRef);
-            EarthPressure Ep = Routines.GetEarthPressureExternal(WallStructureRef);
+            Results rz = Routines.Routines.GetResultsData(WallStructureRef);
+            EarthPressure Ep = Routines.Routines.GetEarthPressureExternal(WallStructureRef);
 
             // These defaults give a plain friction coefficient of 0.6 with no friction angle or
             // cohesion, and they are used unless the pad is gravel.
@@ -390,7 +390,7 @@ namespace CydaZo
             WallStructureRef.OFoS.SlidingFndn = C1 / R;
             // The LRFD method passes at a ratio of 1.0. Other methods must reach the required
             // factor of safety stored in IFoS.Sliding.
-            if (Routines.IsLRFDMethod(base.Section))
+            if (Routines.Routines.IsLRFDMethod(base.Section))
                 return WallStructureRef.OFoS.SlidingFndn >= 1.0;
             else
                 return WallStructureRef.OFoS.SlidingFndn >= WallStructureRef.IFoS.Sliding;
@@ -413,7 +413,7 @@ namespace CydaZo
 
             // The pad and foundation seismic checks run only when the wall height equals the
             // design height.
-            if (Routines.EQ(WallStructureRef.Geometry.Ht, WallStructureRef.Geometry.DesignHt))
+            if (Routines.Routines.EQ(WallStructureRef.Geometry.Ht, WallStructureRef.Geometry.DesignHt))
             {
                 if (CalcSlidingForSeismicBlockLevelingPad() == false)
                 {
@@ -520,7 +520,7 @@ namespace CydaZo
             double C1;
             // The vendor-name branch scales the bottom row's intercept by its block count, as in
             // the static in-wall check.
-            if (Routines.CheckName(GlobalVar.BlockVendor.CompanyName, 0, 10, "ULTRABLOCK"))
+            if (Routines.Routines.CheckName(GlobalVar.BlockVendor.CompanyName, 0, 10, "ULTRABLOCK"))
             {
                 C1 = this.WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count - 1].Intercept_M * this.WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count - 1].Blocks.Count;
             }

@@ -590,7 +590,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
                     // cos(tilt)·width and the Y drop is sin(tilt)·width below the pad bottom.
                     base.WallStructureRef.GeoPts.BottomBackLvlPd.X = (float)((double)base.WallStructureRef.GeoPts.BottomFront.X + base.WallStructureRef.Geometry.LpWidthRear + Math.Cos(base.WallStructureRef.Geometry.Tilt) * pad_width);
                     base.WallStructureRef.GeoPts.BottomBackLvlPd.Y = (float)((double)base.WallStructureRef.GeoPts.BottomFrontLvlPd.Y - Math.Sin(base.WallStructureRef.Geometry.Tilt) * (pad_width + base.WallStructureRef.Geometry.LpWidthFront + base.WallStructureRef.Geometry.LpWidthRear));
-                    base.WallStructureRef.ExternalEP_lvlpad.FFaceAngle = SetFaceAngle("External", ResetLocalHeight: true);
+                    base.WallStructureRef.ExternalEP_lvlpad.FFaceAngle = SetFaceAngle("External", true);
                 }
                 else
                 {
@@ -598,7 +598,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
                     base.WallStructureRef.GeoPts.BottomFrontLvlPd.Y = (float)(0.0 - base.WallStructureRef.Geometry.LpThickness);
                     base.WallStructureRef.GeoPts.BottomBackLvlPd.X = (float)((double)base.WallStructureRef.GeoPts.BottomFront.X + Math.Cos(base.WallStructureRef.Geometry.Tilt) * pad_width);
                     base.WallStructureRef.GeoPts.BottomBackLvlPd.Y = (float)((double)base.WallStructureRef.GeoPts.BottomFrontLvlPd.Y - Math.Sin(base.WallStructureRef.Geometry.Tilt) * pad_width);
-                    base.WallStructureRef.ExternalEP.FFaceAngle = SetFaceAngle("External", ResetLocalHeight: true);
+                    base.WallStructureRef.ExternalEP.FFaceAngle = SetFaceAngle("External", true);
                 }
                 // With forces taken to the base of the concrete pad, the pad parameters are set
                 // before sliding, eccentricity and bearing are computed. Otherwise the earth
@@ -613,7 +613,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
                 else
                 {
                     base.WallStructureRef.ExternalEP.FLocalHeight = base.WallStructureRef.Geometry.Ht;
-                    base.WallStructureRef.ExternalEP.FFaceAngle = SetFaceAngle("External", ResetLocalHeight: true);
+                    base.WallStructureRef.ExternalEP.FFaceAngle = SetFaceAngle("External", true);
                     SetEarthPressures();
                     padEccentricityOk = CalEccentricityAtLevelingPad();
                     padSlidingOk = CalcSlidingAtBaseOfLevelingPad();

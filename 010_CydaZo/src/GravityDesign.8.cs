@@ -287,7 +287,7 @@ namespace CydaZo
 
             if (GlobalVar.Preferences.PassiveDepth)
             {
-                results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                results.SumForcesRe += ep.CalcPpWall(WallStructureRef, false);
             }
 
             // Seepage force reduces the resisting force. A non-positive SumForcesDr produces an
@@ -378,7 +378,7 @@ namespace CydaZo
 
             if (GlobalVar.Preferences.PassiveDepth)
             {
-                results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                results.SumForcesRe += ep.CalcPpWall(WallStructureRef, false);
             }
 
             // The same value is written to both SlidingBase and Sliding, so later reads of Sliding
@@ -424,7 +424,7 @@ namespace CydaZo
             {
                 if (GlobalVar.Preferences.PassiveDepth)
                 {
-                    results.SumForcesRe1 += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe1 += ep.CalcPpWall(WallStructureRef, true);
                 }
                 else if (GlobalVar.Preferences.SlidingOnFoundation)
                 {
@@ -598,7 +598,7 @@ namespace CydaZo
             // The intercept term is added after the friction product, as in the static in-wall
             // check.
             results.SumForcesReS = (results.SumVs - bottomBackSoil) * Math.Tan(de2) + b4; // Soil to Block
-            results.SumForcesReS += ep.CalcPpWall(WallStructureRef);
+            results.SumForcesReS += ep.CalcPpWall(WallStructureRef, false);
 
             WallStructureRef.seisOFoS.Sliding = results.SumForcesReS / results.SumForcesDrS;
 
@@ -632,7 +632,7 @@ namespace CydaZo
                         + (WallStructureRef.FoundationSoil.Coh * WallStructureRef.GeoPts.BottomBack.X)
                         + ep.FPp;
 
-                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef, true);
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 -= WallStructureRef.ResultData_LvlPd.Horiz[23];//Seepage
 
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 += ep.CalcPp(WallStructureRef);
@@ -648,7 +648,7 @@ namespace CydaZo
 
                     results.SumForcesRe -= results.Horiz[23];//Seepage
 
-                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef, true);
                     results.SumForcesRe -= results.Horiz[23];//Seepage
 
                     WallStructureRef.seisOFoS.SlidingBase = results.SumForcesRe / results.SumForcesDr;

@@ -43,7 +43,7 @@ namespace CydaZo
                 // Without a pad, or with a concrete pad thinner than the preference limit, the
                 // width is the bottom row length plus the pad thickness and uses the plain
                 // eccentricities.
-                if (WallStructureRef.LevelingPad == LevelingPdTypes.lpNone ||
+                if (WallStructureRef.LevelingPad == LevelingPdTypes.lpGravel ||
                     (WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete && 
                      WallStructureRef.Geometry.LpThickness < GlobalVar.Preferences.LvlPadLimit))
                 {

@@ -18,7 +18,7 @@ namespace CydaZo
         public GravitySimplifiedStiffness(SectionSimplifiedStiffness sectionStiffness)
             : base(sectionStiffness)
         {
-            sectionStiffness.DesignMethod       = TDesignMethod.SIMPLIFIED_STIFFNESS;
+            sectionStiffness.DesignMethod       = TDesignMethod.AASHTO_2020_STIFFNESS;
             SectionStiffness                    = sectionStiffness;
             WallStructureStiffness              = SectionStiffness.WallStructureStiffness;
         }
@@ -95,7 +95,7 @@ namespace CydaZo
             CalcInitialize(SectionStiffness, WallStructureStiffness);
             CalcGeometry(WallStructureStiffness.Geometry.DesignHt);
             Routines.Routines.AddSoilBlocks(WallStructureStiffness);
-            CalcEarthForces(WallStructure);
+            CalcEarthForces(WallStructureStiffness);
             CalcWeights();
             if (WallStructureStiffness.Seismic.SeismicOn)
                 WallStructureStiffness.ExternalEP.CalcSeismicPa();
@@ -321,8 +321,8 @@ namespace CydaZo
                     {
                         if (j == 0)
                         {
-                            nextRow.Blocks[0].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(WallStructure, pty);
-                            nextRow.Blocks[0].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructure, pty, WallStructure.Geometry.Tilt);
+                            nextRow.Blocks[0].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, pty);
+                            nextRow.Blocks[0].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, pty, WallStructureStiffness.Geometry.Tilt);
                             nextRow.BlockOrigin                     = nextRow.Blocks[0].BlockOrigin;
                             nextRow.Height_M                        = nextRow.Blocks[0].Height_M;
                             nextRow.Length                          = nextRow.Blocks[0].Depth_M;
@@ -335,7 +335,7 @@ namespace CydaZo
                             // Blocks after the first are placed behind the previous block and
                             // below its top by their own height.
                             nextRow.Blocks[j].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(nextRow.Blocks[j - 1].BlockOriginVertical, nextRow.Blocks[j].Depth_M, nextRow.Blocks[j - 1].BlockOriginVertical.Y - nextRow.Blocks[j].Height_M);
-                            nextRow.Blocks[j].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructure, nextRow.Blocks[j - 1].BlockOriginVertical, nextRow.Blocks[j].Depth_M, nextRow.Blocks[j].Depth_M, nextRow.Blocks[j - 1].BlockOriginVertical.Y - nextRow.Blocks[j].Height_M);
+                            nextRow.Blocks[j].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, nextRow.Blocks[j - 1].BlockOriginVertical, nextRow.Blocks[j].Depth_M, nextRow.Blocks[j].Depth_M, nextRow.Blocks[j - 1].BlockOriginVertical.Y - nextRow.Blocks[j].Height_M);
                             nextRow.BlockOrigin                     = nextRow.Blocks[j].BlockOrigin;
                             nextRow.Height_M                        = nextRow.Blocks[j].Height_M;
                             nextRow.Length                          = nextRow.Length + nextRow.Blocks[j].Depth_M;
@@ -390,15 +390,15 @@ namespace CydaZo
                     {
                         if (j == 0)
                         {
-                            nextRow.Blocks[0].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(WallStructure, pty);
-                            nextRow.Blocks[0].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructure, pty, WallStructure.Geometry.Tilt);
+                            nextRow.Blocks[0].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, pty);
+                            nextRow.Blocks[0].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, pty, WallStructureStiffness.Geometry.Tilt);
                         }
                         else
                         {
                             // Blocks after the first sit behind the previous block at the same
                             // pty.
                             nextRow.Blocks[j].BlockOriginVertical   = Routines.Routines.GetNewPositionVertical(nextRow.Blocks[j - 1].BlockOriginVertical, nextRow.Blocks[j - 1].Depth_M, pty);
-                            nextRow.Blocks[j].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructure, nextRow.Blocks[j - 1].BlockOrigin, nextRow.Blocks[j - 1].Depth_M, nextRow.Blocks[j].Depth_M, pty);
+                            nextRow.Blocks[j].BlockOrigin           = Routines.Routines.GetNewPositionVertical(WallStructureStiffness, nextRow.Blocks[j - 1].BlockOrigin, nextRow.Blocks[j - 1].Depth_M, nextRow.Blocks[j].Depth_M, pty);
                         }
                         nextRow.BlockOrigin                     = nextRow.Blocks[j].BlockOrigin;
                         nextRow.Height_M                        = nextRow.Blocks[j].Height_M;
@@ -515,14 +515,14 @@ namespace CydaZo
                 // This is the height from the wall top to this row. The L/H test divides the row
                 // length by it. For example, 0.9 / 1.8 = 0.5, which is below a MinLh of 0.6, so a
                 // deeper unit is chosen.
-                double dpdRatioDefault                      = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockOrigin.Y;
+                double dpdRatioDefault                      = WallStructureStiffness.Geometry.Ht - SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockOrigin.Y;
                 if ((GlobalVar.BlockVendor.CompanyName.Length > 4 && GlobalVar.BlockVendor.CompanyName.Substring(0, 5).ToUpper() == "ULTRA")
                     || (GlobalVar.BlockVendor.CompanyName.Length > 9 && GlobalVar.BlockVendor.CompanyName.Substring(0, 10).ToUpper() == "TERRABLOCK"))
                 {
                     // Util.ft_mt converts 7.4 ft to metres. For these vendors a full unit is added
                     // only on walls taller than that, at the fourth row (i == 3), and only when
                     // that row holds a single unit.
-                    if (WallStructure.Geometry.Ht > Util.ft_mt(7.4))
+                    if (WallStructureStiffness.Geometry.Ht > Util.ft_mt(7.4))
                     {
                         if ((nextRow.Blocks[0].BlockName == "1X" || nextRow.Blocks[0].BlockName == "1X") && nextRow.Blocks.Count == 1 && i == 3)
                         {
@@ -561,7 +561,7 @@ namespace CydaZo
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
-                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Name                          = GlobalVar.FaceBlocks[nextBlock].BlockName;
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockName                          = GlobalVar.FaceBlocks[nextBlock].BlockName;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                         }
@@ -662,7 +662,7 @@ namespace CydaZo
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Add(
                             new WallBlocks(GlobalVar.FaceBlocks[blocki]));
-                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Name = GlobalVar.FaceBlocks[blocki].BlockName;
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockName = GlobalVar.FaceBlocks[blocki].BlockName;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                     }
@@ -750,7 +750,7 @@ namespace CydaZo
                 SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin;
                 // The design height also subtracts BaseBlockOffset, so it measures down to the
                 // offset base.
-                SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt = WallStructure.Geometry.Ht - SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin.Y - WallStructure.Geometry.BaseBlockOffset;
+                SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt = WallStructureStiffness.Geometry.Ht - SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockOrigin.Y - WallStructureStiffness.Geometry.BaseBlockOffset;
                 CalcGeometry(SectionStiffness.WallStructuresStiffness[k].Geometry.DesignHt);
             }
         }

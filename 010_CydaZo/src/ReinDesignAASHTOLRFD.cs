@@ -1762,39 +1762,39 @@ namespace CydaZo
                 reinforcing.Tmax_Paw2 *= WallStructureRef.Factors.GdEv[0];
                 reinforcing.Tmax_Paw3 *= WallStructureRef.Factors.GdEv[0];
             }
-            reinforcing.Tmax_Pasdl *= WallStructureRef.Factors.GdEs[0];
-            reinforcing.Tmax_PasUnformdl *= WallStructureRef.Factors.GdEv[0];
+            reinforcing.Tmax_Pqdl *= WallStructureRef.Factors.GdEs[0];
+            reinforcing.Tmax_PqUnformdl *= WallStructureRef.Factors.GdEv[0];
             
             if (GlobalVar.Preferences.NhiDesign)
             {
-                reinforcing.Tmax_Pasll *= WallStructureRef.Factors.GdEv[0];
-                reinforcing.Tmax_Pasll2 *= WallStructureRef.Factors.GdEv[0];
+                reinforcing.Tmax_Pqll *= WallStructureRef.Factors.GdEv[0];
+                reinforcing.Tmax_Pqll2 *= WallStructureRef.Factors.GdEv[0];
             }
             
             else
             {
-                reinforcing.Tmax_Pasll *= WallStructureRef.Factors.GdLl[0];
-                reinforcing.Tmax_Pasll2 *= WallStructureRef.Factors.GdLl[0];
+                reinforcing.Tmax_Pqll *= WallStructureRef.Factors.GdLl[0];
+                reinforcing.Tmax_Pqll2 *= WallStructureRef.Factors.GdLl[0];
             }
             if (WallStructureRef.Geometry.Water && WallStructureRef.GeoPts.W_ElevBack.Y > 0)
             {
                 // With water present, Tmax_Paw1 and Tmax_Paw3 replace Tmax_Pa. Tmax_Paw2 is
                 // factored but not summed.
-                reinforcing.Tmax = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + reinforcing.Tmax_Pasll +
-                                   reinforcing.Tmax_Pasll2 +
-                                   reinforcing.Tmax_Pasdl + reinforcing.Tmax_PasUnformdl;
+                reinforcing.Tmax = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + reinforcing.Tmax_Pqll +
+                                   reinforcing.Tmax_Pqll2 +
+                                   reinforcing.Tmax_Pqdl + reinforcing.Tmax_PqUnformdl;
                 // Pullout demand leaves out live loads. Only earth, water, dead and uniform
                 // components are counted.
-                reinforcing.Tmax_po = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + reinforcing.Tmax_Pasdl +
-                                      reinforcing.Tmax_PasUnformdl;
+                reinforcing.Tmax_po = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + reinforcing.Tmax_Pqdl +
+                                      reinforcing.Tmax_PqUnformdl;
             }
             
             else
             {
-                reinforcing.Tmax = reinforcing.Tmax_Pa + reinforcing.Tmax_Pasll + reinforcing.Tmax_Pasll2 +
-                                   reinforcing.Tmax_Pasdl +
-                                   reinforcing.Tmax_PasUnformdl;
-                reinforcing.Tmax_po = reinforcing.Tmax_Pa + reinforcing.Tmax_Pasdl + reinforcing.Tmax_PasUnformdl;
+                reinforcing.Tmax = reinforcing.Tmax_Pa + reinforcing.Tmax_Pqll + reinforcing.Tmax_Pqll2 +
+                                   reinforcing.Tmax_Pqdl +
+                                   reinforcing.Tmax_PqUnformdl;
+                reinforcing.Tmax_po = reinforcing.Tmax_Pa + reinforcing.Tmax_Pqdl + reinforcing.Tmax_PqUnformdl;
             }
             // Static runs stop here. Only seismic runs factor the Tult live components and build
             // Srs totals.
@@ -1805,20 +1805,20 @@ namespace CydaZo
             
             if (GlobalVar.Preferences.NhiDesign)
             {
-                reinforcing.Tult_Pasll *= WallStructureRef.Factors.GdEv[2];
-                reinforcing.Tult_Pasll2 *= WallStructureRef.Factors.GdEv[2];
+                reinforcing.Tult_Pqll *= WallStructureRef.Factors.GdEv[2];
+                reinforcing.Tult_Pqll2 *= WallStructureRef.Factors.GdEv[2];
             }
             
             else
             {
-                reinforcing.Tult_Pasll *= WallStructureRef.Factors.GdLl[2];
-                reinforcing.Tult_Pasll2 *= WallStructureRef.Factors.GdLl[2];
+                reinforcing.Tult_Pqll *= WallStructureRef.Factors.GdLl[2];
+                reinforcing.Tult_Pqll2 *= WallStructureRef.Factors.GdLl[2];
             }
             // The seismic total mixes the already factored static Tmax terms with the seismic
             // live-load terms.
-            reinforcing.Srs_tn = reinforcing.Tmax_Pa + reinforcing.Tult_Pasll + reinforcing.Tult_Pasll2
-                                 + reinforcing.Tmax_Pasdl + reinforcing.Tmax_PasUnformdl;
-            reinforcing.Srs_po = reinforcing.Tmax_Pa + reinforcing.Tmax_Pasdl + reinforcing.Tmax_PasUnformdl;
+            reinforcing.Srs_tn = reinforcing.Tmax_Pa + reinforcing.Tult_Pqll + reinforcing.Tult_Pqll2
+                                 + reinforcing.Tmax_Pqdl + reinforcing.Tmax_PqUnformdl;
+            reinforcing.Srs_po = reinforcing.Tmax_Pa + reinforcing.Tmax_Pqdl + reinforcing.Tmax_PqUnformdl;
         }
 
         /// <summary>
@@ -2317,9 +2317,9 @@ namespace CydaZo
                     }
                     double EQSurC_Nhl = WallStructureRef.ExternalEP.FPae*
                                         Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEh[2];
-                    double EQSurC_LLhl = WallStructureRef.ExternalEP.FPaS*
+                    double EQSurC_LLhl = WallStructureRef.ExternalEP.FPqLL*
                                          Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdLl[2];
-                    double EQSurC_DLhl = WallStructureRef.ExternalEP.FPaSD*
+                    double EQSurC_DLhl = WallStructureRef.ExternalEP.FPqDL*
                                          Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEs[2];
                     double EQSurC_NUhl = WallStructureRef.ExternalEP.FPaSUniform*
                                          Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEv[2];
@@ -2357,9 +2357,9 @@ namespace CydaZo
                         WallStructureRef.Factors.GdEv[1];
             double dNh = WallStructureRef.ExternalEP.FPa*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
                          WallStructureRef.Factors.GdEh[0];
-            double dLl = WallStructureRef.ExternalEP.FPaS*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
+            double dLl = WallStructureRef.ExternalEP.FPqLL*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
                          WallStructureRef.Factors.GdLl[0];
-            double dDl = WallStructureRef.ExternalEP.FPaSD*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
+            double dDl = WallStructureRef.ExternalEP.FPqDL*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
                          WallStructureRef.Factors.GdEs[0];
             double dNu = WallStructureRef.ExternalEP.FPaSUniform*Math.Sin(WallStructureRef.ExternalEP.ResultAngle)*
                          WallStructureRef.Factors.GdEv[0];
@@ -2441,9 +2441,9 @@ namespace CydaZo
                         dPirExtCos = WallStructureRef.ExternalEP.FPir;
                         dPifExtCos = WallStructureRef.ExternalEP.FPif;
 
-                        dPasExtCos = WallStructureRef.ExternalEP.FPaS*
+                        dPasExtCos = WallStructureRef.ExternalEP.FPqLL*
                                      Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdLl[2];
-                        dPasdExtSin = WallStructureRef.ExternalEP.FPaSD*
+                        dPasdExtSin = WallStructureRef.ExternalEP.FPqDL*
                                       Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEs
                             [2];
                         dPacExtCos = WallStructureRef.ExternalEP.FPaC*
@@ -2491,10 +2491,10 @@ namespace CydaZo
                                 dPirExtCos = WallStructureRef.ExternalEP.FPir;
                                 dPifExtCos = WallStructureRef.ExternalEP.FPif;
 
-                                dPasExtCos = WallStructureRef.ExternalEP.FPaS*
+                                dPasExtCos = WallStructureRef.ExternalEP.FPqLL*
                                              Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                                              WallStructureRef.Factors.GdLl[2];
-                                dPasdExtSin = WallStructureRef.ExternalEP.FPaSD*
+                                dPasdExtSin = WallStructureRef.ExternalEP.FPqDL*
                                               Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                                               WallStructureRef.Factors.GdEs[2];
                                 dPacExtCos = WallStructureRef.ExternalEP.FPaC*
@@ -2520,9 +2520,9 @@ namespace CydaZo
                     double dPa, dPas, dPasd, dPac, dPauniform;
                     dPa = WallStructureRef.ExternalEP.FPa*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                           WallStructureRef.Factors.GdEh[0];
-                    dPas = WallStructureRef.ExternalEP.FPaS*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
+                    dPas = WallStructureRef.ExternalEP.FPqLL*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                            WallStructureRef.Factors.GdLl[0];
-                    dPasd = WallStructureRef.ExternalEP.FPaSD*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
+                    dPasd = WallStructureRef.ExternalEP.FPqDL*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                             WallStructureRef.Factors.GdEs[0];
                     dPac = WallStructureRef.ExternalEP.FPaC*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                            WallStructureRef.Factors.GdLl[0];
@@ -2560,9 +2560,9 @@ namespace CydaZo
                             }
                             dPa = WallStructureRef.ExternalEP.FPa*
                                   Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEh[0];
-                            dPas = WallStructureRef.ExternalEP.FPaS*
+                            dPas = WallStructureRef.ExternalEP.FPqLL*
                                    Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdLl[0];
-                            dPasd = WallStructureRef.ExternalEP.FPaSD*
+                            dPasd = WallStructureRef.ExternalEP.FPqDL*
                                     Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*WallStructureRef.Factors.GdEs
                                 [0];
                             dPac = WallStructureRef.ExternalEP.FPaC*
@@ -2582,9 +2582,9 @@ namespace CydaZo
                     dWTan += (1 - WallStructureRef.Reinforcing[i].Rc)*dF1*Math.Tan(WallStructureRef.InternalSoil.Phi);
                     dPa = WallStructureRef.ExternalEP.FPa*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                           WallStructureRef.Factors.GdEh[0];
-                    dPas = WallStructureRef.ExternalEP.FPaS*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
+                    dPas = WallStructureRef.ExternalEP.FPqLL*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                            WallStructureRef.Factors.GdLl[0];
-                    dPasd = WallStructureRef.ExternalEP.FPaSD*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
+                    dPasd = WallStructureRef.ExternalEP.FPqDL*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                             WallStructureRef.Factors.GdEs[0];
                     dPac = WallStructureRef.ExternalEP.FPaC*Math.Cos(WallStructureRef.ExternalEP.ResultAngle)*
                            WallStructureRef.Factors.GdLl[0];
@@ -2695,7 +2695,7 @@ namespace CydaZo
                 // Added code for Ultrablocks to create a block of the necessary height in
                 // order to contain a cap block
 
-                if (GlobalVar.VendorBlockID == BlockID.UltraBlock)
+                if (GlobalVar.VendorBlockID == TBlockID.UltraBlock)
                 {
                     // j is the number of full courses below the cap, rounded to the nearest
                     // integer. A leftover greater than CapOffset means one more course is needed.
@@ -2757,7 +2757,7 @@ namespace CydaZo
                 // and heights under 0.001 snap to 0.
                 dblStartH = j*dblBH;
                 var row = new Row {Blocks = new List<BlockRec>()};
-                if (GlobalVar.VendorBlockID == BlockID.UltraBlock)
+                if (GlobalVar.VendorBlockID == TBlockID.UltraBlock)
                 {
                     if (blCapRepeat)
                     {

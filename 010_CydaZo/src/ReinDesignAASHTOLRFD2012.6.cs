@@ -116,7 +116,7 @@ namespace CydaZo
             // The design method is a flag set, so any one of the three seismic methods selects
             // this branch. This branch returns directly, so the static checks below are not
             // applied in that case.
-            if (WallStructureRef.Seismic.SeismicOn && (Section.DesignMethod & (TDesignMethod.dmLRFD2012_S1eS2ab | TDesignMethod.dmLRFD2012_S1dS2ab | TDesignMethod.dmLRFD2012_S4)) > 0)
+            if (WallStructureRef.Seismic.SeismicOn && (Section.DesignMethod & TDesignMethod.AASHTO_LRFD) > 0)
             {
                 WallStructureRef.ResultData.SumForcesReSLRFD_S1a = WallStructureRef.ResultData.SumVsLRFD_S1a * Math.Tan(WallStructureRef.InternalSoil.Phi) + WallStructureRef.ResultData.FreinLength * WallStructureRef.InternalSoil.Coh;
                 WallStructureRef.ResultData.SumForcesReFndnSLRFD_S1a = WallStructureRef.ResultData.SumVsLRFD_S1a * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.ResultData.FreinLength * WallStructureRef.FoundationSoil.Coh;
@@ -159,7 +159,7 @@ namespace CydaZo
             WallStructureRef.OFoS.Eccentricity_S1b = Math.Abs(WallStructureRef.OFoS.EccLRFD_S1b) / WallStructureRef.ResultData.FreinLength;
             WallStructureRef.OFoS.Eccentricity_Service = Math.Abs(WallStructureRef.OFoS.EccLRFD_Service) / WallStructureRef.ResultData.FreinLength;
 
-            if (WallStructureRef.Seismic.SeismicOn && (Section.DesignMethod & (TDesignMethod.dmLRFD2012_S1eS2ab | TDesignMethod.dmLRFD2012_S1dS2ab | TDesignMethod.dmLRFD2012_S4)) > 0)
+            if (WallStructureRef.Seismic.SeismicOn && (Section.DesignMethod & TDesignMethod.AASHTO_LRFD) > 0)
             {
                 // Any exception in the seismic eccentricity is swallowed, and the seismic values
                 // keep whatever they held before.

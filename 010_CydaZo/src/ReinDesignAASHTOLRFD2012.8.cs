@@ -405,8 +405,7 @@ namespace CydaZo
             double returnValue, Tempa, Tempb;
             // Seismic factors apply only when seismic is on and the design method has at least one
             // of the seismic face or pullout flags set.
-            if (this.WallStructureRef.Seismic.SeismicOn && (((int)this.Section.DesignMethod & (int)(TDesignMethod.dmFaceSpecSeismic | TDesignMethod.dmFaceGPSeismic | TDesignMethod.dmPulloutSpecSeismic |
-                  TDesignMethod.dmPulloutGPSeismic)) > 0))
+            if (this.WallStructureRef.Seismic.SeismicOn && (((int)this.Section.DesignMethod & (int)TDesignMethod.AASHTO_LRFD) > 0))
             {
                 returnValue = (WallStructureRef.ResultData.Weight[2] +
                    WallStructureRef.ResultData.Weight[3] +

@@ -770,8 +770,7 @@ namespace CydaZo
         }
         else
         {
-          if (!GlobalVar.Preferences.TrialWedge && (Section.DesignMethod & (TDesignMethod.AASHTO_Std_2007 | TDesignMethod.AASHTO_LRFD_2004 | TDesignMethod.AASHTO_LRFD_2007
-            | TDesignMethod.AASHTO_LRFD_2010 | TDesignMethod.AASHTO_LRFD_2012))>0) //AASHTO method
+          if (!GlobalVar.Preferences.TrialWedge && (Section.DesignMethod & TDesignMethod.AASHTO_AASHTO)>0) //AASHTO method
           {
             // For the AASHTO methods without trial wedge, the internal plane is at 45° + phi/2
             // instead of the computed rho.

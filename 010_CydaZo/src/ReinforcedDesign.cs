@@ -183,13 +183,13 @@ namespace CydaZo {
                 //To get irregular geometry after setting NCMA min length
                 if (WallStructureRef.Reinforcing.Count > 0 && WallStructureRef.Reinforcing[0].Lngth == 0) {
                     MessageBox.Show("Reinforcing lengths zero, defaulting to minLength");
-                    foreach(var reinforcing in WallStructureRef.Reinforcing) {
+                    foreach(var rein in WallStructureRef.Reinforcing) {
                         double minLength;
                         if (GlobalVar.Preferences.O7HDepth)
                             minLength = Math.Round(WallStructureRef.Geometry.MinLh * WallStructureRef.Geometry.Ht + WallStructureRef.WallRows[WallStructureRef.WallRows.Count - 1].Length, 1);
                         else
                             minLength = WallStructureRef.Geometry.MinLh * WallStructureRef.Geometry.Ht;
-                        reinforcing.Lngth = minLength;
+                        rein.Lngth = minLength;
                     }
                 }
                 // This check comes after the zero-length fill because the last layer supplies

@@ -425,10 +425,10 @@ namespace CydaZo
             double FPaC;
 
             FPa = WallStructureRef.ExternalEP.FPa;
-            FPaS = WallStructureRef.ExternalEP.FPaS;
-            FPaS2 = WallStructureRef.ExternalEP.FPaS2;
+            FPaS = WallStructureRef.ExternalEP.FPqLL;
+            FPaS2 = WallStructureRef.ExternalEP.FPqLL2;
             FPaSUniform = WallStructureRef.ExternalEP.FPaSUniform;
-            FPaSD = WallStructureRef.ExternalEP.FPaSD;
+            FPaSD = WallStructureRef.ExternalEP.FPqDL;
             FPaC = WallStructureRef.ExternalEP.FPaC;
 
             double cosT = Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
@@ -473,10 +473,10 @@ namespace CydaZo
             double FPaC;
 
             FPa = WallStructureRef.ExternalEP.FPa;
-            FPaS = WallStructureRef.ExternalEP.FPaS;
-            FPaS2 = WallStructureRef.ExternalEP.FPaS2;
+            FPaS = WallStructureRef.ExternalEP.FPqLL;
+            FPaS2 = WallStructureRef.ExternalEP.FPqLL2;
             FPaSUniform = WallStructureRef.ExternalEP.FPaSUniform;
-            FPaSD = WallStructureRef.ExternalEP.FPaSD;
+            FPaSD = WallStructureRef.ExternalEP.FPqDL;
             FPaC = WallStructureRef.ExternalEP.FPaC;
 
             double cosT = Math.Cos(WallStructureRef.ExternalEP.ResultAngle);

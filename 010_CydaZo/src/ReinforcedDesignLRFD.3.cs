@@ -20,9 +20,9 @@ namespace CydaZo
                 double vEquivPaDl2 = 0;
                 // These divide by DesignHt as it stands on entry, before it is reset below for
                 // this layer, so they use the previous design height.
-                double vEquvPaLl = WallStructureRef.InternalEP.FPaS / WallStructureRef.Geometry.DesignHt;  // live
-                double vEquivPaLl2 = WallStructureRef.InternalEP.FPaS / WallStructureRef.Geometry.DesignHt;// live2
-                double vEquivPaDl = WallStructureRef.InternalEP.FPaSD / WallStructureRef.Geometry.DesignHt; // dead
+                double vEquvPaLl = WallStructureRef.InternalEP.FPqLL / WallStructureRef.Geometry.DesignHt;  // live
+                double vEquivPaLl2 = WallStructureRef.InternalEP.FPqLL / WallStructureRef.Geometry.DesignHt;// live2
+                double vEquivPaDl = WallStructureRef.InternalEP.FPqDL / WallStructureRef.Geometry.DesignHt; // dead
                 double vPasUniformDl = WallStructureRef.InternalEP.FPaSUniform / WallStructureRef.Geometry.DesignHt; // dead uniform
 
                 double vWaterLength = 0d;
@@ -103,12 +103,12 @@ namespace CydaZo
 
                     // In the static case the surcharge parts are stored as resultants, not as the
                     // per-height values added into Tmax.
-                    reinforcing.Tmax_Pasll = WallStructureRef.InternalEP.FPaS;
-                    reinforcing.Tmax_Pasll2 = WallStructureRef.InternalEP.FPaS2;
-                    reinforcing.Tmax_Pasdl = WallStructureRef.InternalEP.FPaSD;
-                    reinforcing.Tmax_PasUnformdl = WallStructureRef.InternalEP.FPaSUniform;
-                    reinforcing.Tult_Pasll = WallStructureRef.InternalEP.FPaS;
-                    reinforcing.Tult_Pasll2 = WallStructureRef.InternalEP.FPaS2;
+                    reinforcing.Tmax_Pqll = WallStructureRef.InternalEP.FPqLL;
+                    reinforcing.Tmax_Pqll2 = WallStructureRef.InternalEP.FPqLL2;
+                    reinforcing.Tmax_Pqdl = WallStructureRef.InternalEP.FPqDL;
+                    reinforcing.Tmax_PqUnformdl = WallStructureRef.InternalEP.FPaSUniform;
+                    reinforcing.Tult_Pqll = WallStructureRef.InternalEP.FPqLL;
+                    reinforcing.Tult_Pqll2 = WallStructureRef.InternalEP.FPqLL2;
                 }
                 else
                 {
@@ -139,12 +139,12 @@ namespace CydaZo
                         }
                     }
 
-                    reinforcing.Tmax_Pasll = vEquvPaLl;
-                    reinforcing.Tmax_Pasll2 = vEquivPaLl2;
-                    reinforcing.Tmax_Pasdl = vEquivPaDl;
-                    reinforcing.Tmax_PasUnformdl = vPasUniformDl;
-                    reinforcing.Tult_Pasll = vEquvPaLl;
-                    reinforcing.Tult_Pasll2 = vEquivPaLl2;
+                    reinforcing.Tmax_Pqll = vEquvPaLl;
+                    reinforcing.Tmax_Pqll2 = vEquivPaLl2;
+                    reinforcing.Tmax_Pqdl = vEquivPaDl;
+                    reinforcing.Tmax_PqUnformdl = vPasUniformDl;
+                    reinforcing.Tult_Pqll = vEquvPaLl;
+                    reinforcing.Tult_Pqll2 = vEquivPaLl2;
                     // In the seismic case Srs_cn carries the same total as Tmax.
                     reinforcing.Srs_cn = reinforcing.Tmax;
                 }
@@ -414,12 +414,12 @@ namespace CydaZo
                         reinforcing.Tmax = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + (vWhipLl + vWhipLl2 + vWhipDl + vWhipUniformDl) * WallStructureRef.InternalEP.FKa;
                         reinforcing.Tmax_po = reinforcing.Tmax_Paw1 + reinforcing.Tmax_Paw3 + (vWhipDl + vWhipUniformDl) * WallStructureRef.InternalEP.FKa;
                     }
-                    reinforcing.Tmax_Pasll = vWhipLl * vKa;
-                    reinforcing.Tmax_Pasll2 = vWhipLl2 * vKa;
-                    reinforcing.Tmax_Pasdl = vWhipDl * vKa;
-                    reinforcing.Tmax_PasUnformdl = vWhipUniformDl * vKa;
-                    reinforcing.Tult_Pasll = vWhipLl * vKa;
-                    reinforcing.Tult_Pasll2 = vWhipLl2 * vKa;
+                    reinforcing.Tmax_Pqll = vWhipLl * vKa;
+                    reinforcing.Tmax_Pqll2 = vWhipLl2 * vKa;
+                    reinforcing.Tmax_Pqdl = vWhipDl * vKa;
+                    reinforcing.Tmax_PqUnformdl = vWhipUniformDl * vKa;
+                    reinforcing.Tult_Pqll = vWhipLl * vKa;
+                    reinforcing.Tult_Pqll2 = vWhipLl2 * vKa;
                 }
                 else
                 {
@@ -451,12 +451,12 @@ namespace CydaZo
                         }
                     }
 
-                    reinforcing.Tmax_Pasll = vWhipLl * vKa;
-                    reinforcing.Tmax_Pasll2 = vWhipLl2 * vKa;
-                    reinforcing.Tmax_Pasdl = vWhipDl * vKa;
-                    reinforcing.Tmax_PasUnformdl = vWhipUniformDl * vKa;
-                    reinforcing.Tult_Pasll = vWhipLl * vKa;
-                    reinforcing.Tult_Pasll2 = vWhipLl2 * vKa;
+                    reinforcing.Tmax_Pqll = vWhipLl * vKa;
+                    reinforcing.Tmax_Pqll2 = vWhipLl2 * vKa;
+                    reinforcing.Tmax_Pqdl = vWhipDl * vKa;
+                    reinforcing.Tmax_PqUnformdl = vWhipUniformDl * vKa;
+                    reinforcing.Tult_Pqll = vWhipLl * vKa;
+                    reinforcing.Tult_Pqll2 = vWhipLl2 * vKa;
                     reinforcing.Srs_cn = reinforcing.Tmax;
                 }
             }
@@ -759,8 +759,8 @@ namespace CydaZo
 
                     double Pa = WallStructureRef.ExternalEP.FPa * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
                     double Pae = WallStructureRef.ExternalEP.FPae * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
-                    double PaS = WallStructureRef.ExternalEP.FPaS * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
-                    double PaSD = WallStructureRef.ExternalEP.FPaSD * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
+                    double PaS = WallStructureRef.ExternalEP.FPqLL * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
+                    double PaSD = WallStructureRef.ExternalEP.FPqDL * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
                     double PaC = WallStructureRef.ExternalEP.FPaC * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
                     
                     // Only half of the dynamic thrust Pae is added to the sliding force. Cohesion
@@ -801,8 +801,8 @@ namespace CydaZo
 
                             Pa = WallStructureRef.ExternalEP.FPa * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
                             Pae = WallStructureRef.ExternalEP.FPae * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
-                            PaS = WallStructureRef.ExternalEP.FPaS * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
-                            PaSD = WallStructureRef.ExternalEP.FPaSD * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
+                            PaS = WallStructureRef.ExternalEP.FPqLL * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
+                            PaSD = WallStructureRef.ExternalEP.FPqDL * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
                             PaC = WallStructureRef.ExternalEP.FPaC * Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
 
                             vNormalForce = Pa + Pae / 2 + PaS + PaSD - PaC;

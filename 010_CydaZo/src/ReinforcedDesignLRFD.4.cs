@@ -89,10 +89,10 @@ namespace CydaZo
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw1 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw3 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasll *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasll2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_PasUnformdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqll *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqll2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_PqUnformdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_PaC *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
 
                 if (this.WallStructureRef.Seismic.SeismicOn)

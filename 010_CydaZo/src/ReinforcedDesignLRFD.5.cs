@@ -486,9 +486,9 @@ namespace CydaZo
                 wallEPa = (WallStructureRef.ExternalEP.FPaw1 + WallStructureRef.ExternalEP.FPaw2 + WallStructureRef.ExternalEP.FPaw3) *
                           Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
             else wallEPa = WallStructureRef.ExternalEP.FPa * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPa = WallStructureRef.ExternalEP.FPaS * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPa2 = WallStructureRef.ExternalEP.FPaS2 * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPaD = WallStructureRef.ExternalEP.FPaSD * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPa = WallStructureRef.ExternalEP.FPqLL * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPa2 = WallStructureRef.ExternalEP.FPqLL2 * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPaD = WallStructureRef.ExternalEP.FPqDL * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
             surfPaUnif = WallStructureRef.ExternalEP.FPaSUniform * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
 
             // The vertical parts of the earth and surcharge thrusts are added unless the section

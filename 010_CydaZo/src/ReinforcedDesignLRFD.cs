@@ -603,7 +603,7 @@ namespace CydaZo
                 else
                 {
                     // AASHTO design (both LRFD and 02)  uses PHI + (PHI/2), NCMA uses RHO
-                    if ((this.Section.DesignMethod == TDesignMethod.AASHTO_LRFD) || (this.Section.DesignMethod == TDesignMethod.AASHTO_LRFD_2012) || (this.Section.DesignMethod == TDesignMethod.AASHTO_2002) || (this.Section.DesignMethod == TDesignMethod.CAN_CSA_S6) || (this.Section.DesignMethod == TDesignMethod.SIMPLIFIED_STIFFNESS))
+                    if ((this.Section.DesignMethod == TDesignMethod.AASHTO_LRFD) || (this.Section.DesignMethod == TDesignMethod.AASHTO_LRFD_2012) || (this.Section.DesignMethod == TDesignMethod.AASHTO_2002) || (this.Section.DesignMethod == TDesignMethod.CAN_CSA_S6) || (this.Section.DesignMethod == TDesignMethod.AASHTO_2020_STIFFNESS))
                     {
                         // The AASHTO-family methods use 45° + phi/2 instead of rho.
                         WallStructureRef.GeoPts.FPLinesInt = WallStructureRef.InternalEP.FindSlopeIntercept(WallStructureRef, (Math.PI / 4 + WallStructureRef.InternalSoil.Phi / 2), true);

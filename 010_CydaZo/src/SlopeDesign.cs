@@ -1126,7 +1126,7 @@ namespace CydaZo
             }
             else return;
 
-            var newDistance = !GlobalVar.Global ? GlobalVar.arc.Point4.X : GlobalVar.arc.Point3.X; //generic for mass movement, in case we add more modes
+            double newDistance = !GlobalVar.Global ? GlobalVar.arc.Point4.X : GlobalVar.arc.Point3.X; //generic for mass movement, in case we add more modes
             var tempIncrackX = 0.0;
             while (newDistance < GlobalVar.arc.Point1.X)
             {

@@ -213,13 +213,15 @@ namespace CydaZo
     public enum TDrawingUnitsSI
     {
         Millimeter,
-        Meter
+        Meter,
+        Centimeter
     }
     
     public enum TDrawingUnitsUS
     {
         Inches,
-        Feet
+        Feet,
+        Centimeters
     }
     
     public enum TLFTypes

@@ -189,12 +189,12 @@ namespace CydaZo.Routines
         }
 
         /// <summary>
-        /// Puts the first available unit named unitName (block name or long name) in place of the
+        /// Puts the first available unit named unitName (block or long name) in place of the
         /// units of row k, at the same origin. Returns false when there is no such unit.
         /// </summary>
         public static bool AddOrReplaceUnits(int k, WallStructure wallStructure, string unitName, Section section)
         {
-            WallBlocks found = GlobalVar.BlocksAvailable.FirstOrDefault(b => b.BlockName == unitName || (b.LongName != null && b.LongName.Contains(unitName)));
+            WallBlocks found = GlobalVar.BlocksAvailable.FirstOrDefault(b => b.BlockName == unitName || b.LongName == unitName);
             if (found == null || wallStructure.WallRows.Count <= k) return false;
             Row row = wallStructure.WallRows[k];
             WallBlocks unit = new WallBlocks(found);
@@ -204,6 +204,29 @@ namespace CydaZo.Routines
             row.Length = unit.Depth_M;
             row.Height_M = unit.Height_M;
             row.BlockName = unit.BlockName;
+            return true;
+        }
+
+        /// <summary>
+        /// Puts the first available unit named newUnit in place of every unit named oldUnit in
+        /// row k, at the same origin. Returns false when there is no such unit.
+        /// </summary>
+        public static bool AddOrReplaceUnits(int k, WallStructure wallStructure, string oldUnit, string newUnit, Section section)
+        {
+            WallBlocks found = GlobalVar.BlocksAvailable.FirstOrDefault(b => b.BlockName == newUnit || b.LongName == newUnit);
+            if (found == null || wallStructure.WallRows.Count <= k) return false;
+            Row row = wallStructure.WallRows[k];
+            for (int i = 0; i < row.Blocks.Count; i++)
+            {
+                BlockRec old = row.Blocks[i];
+                if (old.BlockName != oldUnit && old.LongName != oldUnit) continue;
+                WallBlocks unit = new WallBlocks(found);
+                unit.BlockOriginVertical = old.BlockOriginVertical;
+                unit.BlockOrigin = old.BlockOrigin;
+                row.Blocks[i] = unit;
+                row.Length += unit.Depth_M - old.Depth_M;
+            }
+            row.BlockName = row.Blocks[0].BlockName;
             return true;
         }
 

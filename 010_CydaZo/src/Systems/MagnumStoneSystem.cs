@@ -14,7 +14,7 @@ namespace CydaZo.Systems
         public MagnumStoneSystem(Section section) : base()
         {
 
-            GlobalVar.VendorBlockID = BlockID.MS_Stacked;
+            GlobalVar.VendorBlockID = TBlockID.MS_Stacked;
             GlobalVar.Gravity = true;
             if (section.DesignMethod == TDesignMethod.NCMA_09_3rd_Ed)
             {

@@ -51,6 +51,8 @@ namespace CydaZo.Systems
         TopCap,
         TopBlock24,
         TopBlock2412,
+        TopHalf,
+        TopFull,
     }
 
     /// <summary>
