@@ -16,12 +16,11 @@ namespace CydaZo
 		public abstract void CalcEarthForces(WallStructure wallStructure);
 		public abstract bool Calculate(TCalcMode calcMode, List<Reinforcing> reinforcing);
 		public abstract void Layout(TCalcMode calc);
-		/// <summary>
-		/// Section is still null here, so this constructor throws a NullReferenceException.
-		/// </summary>
 		protected Design()
 		{
+			Section = new Section();
 			Section.DesignMethod = TDesignMethod.None;
+			WallStructureRef = Section.WallStructure;
 		}
 
 		protected Design(Section section)

@@ -614,7 +614,7 @@ namespace CydaZo {
         /// point where the slope is cut at a horizontal distance of twice that point's Y. The
         /// result is in radians, and 0 for a level slope.
         /// </summary>
-        public virtual double CalcEquivalentSlopeAngle(WallStructure wallStructureRef, Boolean intZone) {
+        public override double CalcEquivalentSlopeAngle(WallStructure wallStructureRef, Boolean intZone) {
             GeometryPoints geoPts = wallStructureRef.GeoPts;
             double eqAngle;
             PointF grdTop, grdTopProj;

@@ -536,7 +536,7 @@ namespace CydaZo
             return result;
         }
 
-        public void CalcBending()
+        public override void CalcBending()
         {
             double eachRingTensForce;
             double momentEccDist;
@@ -580,7 +580,7 @@ namespace CydaZo
             }
         }
 
-        public void CalcSeismicExt()
+        public override void CalcSeismicExt()
         {
             if (WallStructureRef.FoundationSoil.Phi < WallStructureRef.InternalSoil.Phi)
                 WallStructureRef.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(WallStructureRef.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
@@ -621,7 +621,7 @@ namespace CydaZo
 
 
 
-        public void CalcSeismicInt()
+        public override void CalcSeismicInt()
         {
             Util.Square(WallStructureRef.Geometry.DesignHt);
         }

@@ -301,7 +301,7 @@ namespace CydaZo
         #endregion
 
         #region NCMA
-        public double SetMinimumReinforcementLength(WallStructure wallStructure)
+        public override double SetMinimumReinforcementLength(WallStructure wallStructure)
         {
             double result;
             if (this.Section.DesignMethod == TDesignMethod.NCMA_09_3rd_Ed)
