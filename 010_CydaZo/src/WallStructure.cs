@@ -96,9 +96,9 @@ namespace CydaZo
             SurchargeSoil = new Soils();
             ZeroSoil = new Soils(0.0, 0.0, 0.0, "ZeroSoil", 0.4, 2.68);
             Factors = new Factors();
-            OFoS = new FactorsOfSafety(false);
+            OFoS = new FactorsOfSafety();
             IFoS = new FactorsOfSafety(false);
-            seisOFoS = new FactorsOfSafety(true);
+            seisOFoS = new FactorsOfSafety();
             seisIFoS = new FactorsOfSafety(true);
             Seismic = new Seismic();
             WallRows = new List<Row>();
@@ -112,12 +112,17 @@ namespace CydaZo
         public WallStructure(WallStructure wallStructure) : this(wallStructure, TDesignMethod.None) { }
 
         /// <summary>
-        /// Copies the source wall; the earth-pressure objects are made new for this wall, of the
-        /// AASHTO kind when designMethod is one of the AASHTO methods.
+        /// Copies the source wall with copies of its rows, reinforcement and soil blocks; the
+        /// earth-pressure objects are made new for this wall, of the AASHTO kind when
+        /// designMethod is one of the AASHTO methods.
         /// </summary>
         public WallStructure(WallStructure wallStructure, TDesignMethod designMethod) : this()
         {
             Copy(wallStructure);
+            foreach (Row row in wallStructure.WallRows) WallRows.Add(new Row(row));
+            foreach (Reinforcing rein in wallStructure.Reinforcing) Reinforcing.Add(new Reinforcing(rein));
+            foreach (SoilBlock block in wallStructure.SoilBlocks) SoilBlocks.Add(new SoilBlock(block));
+            foreach (SoilBlock block in wallStructure.SoilBlocksLvlpad) SoilBlocksLvlpad.Add(new SoilBlock(block));
             NewEarthPressures(designMethod);
         }
 
@@ -157,8 +162,8 @@ namespace CydaZo
         }
 
         /// <summary>
-        /// Copies the inputs and rows of the source into this wall. Rows, reinforcement and soil
-        /// blocks are copied one by one; the results start empty.
+        /// Copies the inputs of the source (geometry, soils, factors, seismic, options) into this
+        /// wall; its own rows, reinforcement and soil blocks stay, and the results start empty.
         /// </summary>
         public virtual void Copy(WallStructure source)
         {
@@ -188,14 +193,6 @@ namespace CydaZo
             seisOFoS = new FactorsOfSafety(source.seisOFoS);
             seisIFoS = new FactorsOfSafety(source.seisIFoS);
             Seismic = new Seismic(source.Seismic);
-            WallRows = new List<Row>();
-            foreach (Row row in source.WallRows) WallRows.Add(new Row(row));
-            Reinforcing = new List<Reinforcing>();
-            foreach (Reinforcing rein in source.Reinforcing) Reinforcing.Add(new Reinforcing(rein));
-            SoilBlocks = new List<SoilBlock>();
-            foreach (SoilBlock block in source.SoilBlocks) SoilBlocks.Add(new SoilBlock(block));
-            SoilBlocksLvlpad = new List<SoilBlock>();
-            foreach (SoilBlock block in source.SoilBlocksLvlpad) SoilBlocksLvlpad.Add(new SoilBlock(block));
             NewResults();
         }
 

@@ -131,14 +131,21 @@ namespace CydaZo.Routines
             return GlobalVar.BlocksAvailable.Any(b => b.Blktype != null && b.Blktype.StartsWith("C") && !b.Blktype.StartsWith("CH"));
         }
 
+        /// <summary>Copies of the blocks, each kept at its place.</summary>
         public static List<BlockRec> CopyBlocks(List<BlockRec> blocks)
         {
             List<BlockRec> copy = new List<BlockRec>();
             foreach (BlockRec block in blocks)
-                copy.Add(block is WallBlocks ? new WallBlocks((WallBlocks)block) : new BlockRec(block));
+            {
+                BlockRec newBlock = block is WallBlocks ? new WallBlocks((WallBlocks)block) : new BlockRec(block);
+                newBlock.BlockOrigin = block.BlockOrigin;
+                newBlock.BlockOriginVertical = block.BlockOriginVertical;
+                copy.Add(newBlock);
+            }
             return copy;
         }
 
+        /// <summary>Copies of the rows, with copies of their blocks, each kept at its place.</summary>
         public static List<Row> CopyRows(List<Row> rows)
         {
             List<Row> copy = new List<Row>();
@@ -548,9 +555,13 @@ namespace CydaZo.Routines
             return GlobalVar.Calc_Levelpd;
         }
 
+        /// <summary>
+        /// The results the checks work in. The leveling-pad pass works in them too; what it keeps
+        /// apart is copied to ResultData_LvlPd by the checks themselves.
+        /// </summary>
         public static Results GetResultsData(WallStructure wallStructure)
         {
-            return GetCalcLevelingPad(wallStructure) ? wallStructure.ResultData_LvlPd : wallStructure.ResultData;
+            return wallStructure.ResultData;
         }
 
         public static EarthPressure GetEarthPressureExternal(WallStructure wallStructure)
