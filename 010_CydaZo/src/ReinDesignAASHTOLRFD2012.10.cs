@@ -375,9 +375,9 @@ namespace CydaZo
 				WallStructureRef.Reinforcing[Idx].Conn = GetConnection(Vol);
 				WallStructureRef.Reinforcing[Idx].Normal = Vol;
 
-				WallStructureRef.Reinforcing[Idx].Conn *= WallStructureRef.Factors.RfTen[(int) TLFTypes.lfService];
+				WallStructureRef.Reinforcing[Idx].Conn *= WallStructureRef.Factors.RfTen[(int) TRFTypes.rfStatic];
 				WallStructureRef.Reinforcing[Idx].TAllow = WallStructureRef.Reinforcing[Idx].Ltds *
-						WallStructureRef.Factors.RfTen[(int) TLFTypes.lfService];
+						WallStructureRef.Factors.RfTen[(int) TRFTypes.rfStatic];
 				if (WallStructureRef.Seismic.SeismicOn)
 				{
 					WallStructureRef.Reinforcing[Idx].STAllow = WallStructureRef.Reinforcing[Idx].Ltds * 

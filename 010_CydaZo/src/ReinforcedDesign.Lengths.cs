@@ -7,11 +7,13 @@ namespace CydaZo
         /// <summary>
         /// Lengthens the base reinforcement (FreinLength) by Increment until the sliding factor
         /// of safety reaches the required one (the seismic one too when seismic is on); stops
-        /// once the length passes twice the grade-top height.
+        /// once the length passes twice the grade-top height, or when a longer base no longer
+        /// raises the factor (the length found before is kept).
         /// </summary>
         public virtual void SetSlidingLength()
         {
             double length = WallStructureRef.ResultData.FreinLength;
+            double previous = double.MinValue;
             while (true)
             {
                 CalcReactions(0, length);
@@ -26,6 +28,12 @@ namespace CydaZo
                 if (WallStructureRef.Seismic.SeismicOn)
                     ok = ok && Math.Round(WallStructureRef.seisOFoS.Sliding, 2) >= WallStructureRef.seisIFoS.Sliding;
                 if (ok || WallStructureRef.Geometry.Increment <= 0) return;
+                if (!Routines.Routines.GT(WallStructureRef.OFoS.Sliding, previous))
+                {
+                    WallStructureRef.ResultData.FreinLength = length - WallStructureRef.Geometry.Increment;
+                    return;
+                }
+                previous = WallStructureRef.OFoS.Sliding;
                 length += WallStructureRef.Geometry.Increment;
                 WallStructureRef.ResultData.FreinLength = length;
                 if (length > 2 * WallStructureRef.GeoPts.GradeTop.Y) return;
@@ -34,12 +42,15 @@ namespace CydaZo
 
         /// <summary>
         /// Lengthens FreinLength by Increment until the overturning factor of safety reaches the
-        /// required one; a fixed length passes as it is. Returns whether the factor is met.
+        /// required one; a fixed length passes as it is. Returns whether the factor is met; the
+        /// search ends unmet past twice the grade-top height or when a longer base no longer
+        /// raises the factor.
         /// </summary>
         public virtual bool SetOverturningLength()
         {
             if (WallStructureRef.Geometry.FixedLen > 0) return true;
             double length = WallStructureRef.ResultData.FreinLength;
+            double previous = double.MinValue;
             while (true)
             {
                 CalcReactions(0, length);
@@ -60,6 +71,8 @@ namespace CydaZo
                     return true;
                 }
                 if (WallStructureRef.Geometry.Increment <= 0 || length > 2 * WallStructureRef.GeoPts.GradeTop.Y) return false;
+                if (!Routines.Routines.GT(WallStructureRef.OFoS.Overturning, previous)) return false;
+                previous = WallStructureRef.OFoS.Overturning;
                 length += WallStructureRef.Geometry.Increment;
             }
         }
