@@ -3,15 +3,10 @@ using System.Linq;
 using System.Security.Principal;
 using System.Windows.Forms;
 using CydaZo;
-using CydaZo.Data;
 using CydaZo.Routines;
 using static CydaZo.Routines.Routines;
-using CydaZo.BlocksRows;
 using System.Data.Common;
-using CydaZo.Library_Global;
-using CydaZo.Properties;
 using System.Runtime.Remoting.Channels;
-using static CydaZo.RowType;
 
 
 namespace CydaZo
@@ -21,7 +16,7 @@ namespace CydaZo
     /// into OFoS and seisOFoS, compares them with the required minimums in IFoS and seisIFoS, and
     /// returns false when a required factor is not met.
     /// </summary>
-    public class GravityDesign : WallDesign
+    public partial class GravityDesign : WallDesign
     {
         /// <summary>
         /// Overturning factor is resisting moment over driving moment, capped at 100. When the
@@ -292,7 +287,7 @@ namespace CydaZo
 
             if (GlobalVar.Preferences.PassiveDepth)
             {
-                results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                results.SumForcesRe += ep.CalcPpWall(WallStructureRef, false);
             }
 
             // Seepage force reduces the resisting force. A non-positive SumForcesDr produces an
@@ -326,7 +321,7 @@ namespace CydaZo
 
             // The foundation soil angle is used for pads thinner than 0.25 ft, but the interaction
             // coefficient call below overwrites de1 in every case.
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.25))
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.25))
             {
                 de1 = WallStructureRef.FoundationSoil.Phi;
             }
@@ -339,7 +334,7 @@ namespace CydaZo
             WallStructureRef.LevelingPadSoil.InteractionCoef = ret.Item3;
             // At a tilt of 2 degrees or more, the interaction coefficient is forced to 1, which
             // replaces the value just read.
-            if (WallStructureRef.Geometry.Tilt >= Routines.Util.Radians(2))
+            if (WallStructureRef.Geometry.Tilt >= Util.Radians(2))
             {
                 WallStructureRef.LevelingPadSoil.InteractionCoef = 1;
             }
@@ -383,7 +378,7 @@ namespace CydaZo
 
             if (GlobalVar.Preferences.PassiveDepth)
             {
-                results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                results.SumForcesRe += ep.CalcPpWall(WallStructureRef, false);
             }
 
             // The same value is written to both SlidingBase and Sliding, so later reads of Sliding
@@ -429,7 +424,7 @@ namespace CydaZo
             {
                 if (GlobalVar.Preferences.PassiveDepth)
                 {
-                    results.SumForcesRe1 += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe1 += ep.CalcPpWall(WallStructureRef, true);
                 }
                 else if (GlobalVar.Preferences.SlidingOnFoundation)
                 {
@@ -457,7 +452,7 @@ namespace CydaZo
 
             // The foundation factor counts only for pads thinner than 0.5 ft or concrete pads.
             // Thicker granular pads get 100 so they never govern.
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 WallStructureRef.seisOFoS.SlidingFndn = results.SumForcesReSFndn / results.SumForcesDrS;
             }
@@ -488,7 +483,7 @@ namespace CydaZo
             if (WallStructureRef.LevelingPad == LevelingPdTypes.lpGravel)
             {
 
-                if (WallStructureRef.Geometry.Tilt > Routines.Util.Radians(2))
+                if (WallStructureRef.Geometry.Tilt > Util.Radians(2))
                 {
                     // atan(tan(phi)) returns phi for angles within the arctangent range.
                     de2 = Math.Atan(Math.Tan(WallStructureRef.LevelingPadSoil.Phi));
@@ -541,7 +536,7 @@ namespace CydaZo
             //Put result in both OFoS and LvlPadOFoS
             WallStructureRef.seisOFoS.Sliding = WallStructureRef.seisOFoS.SlidingBase;
 
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 // The smaller of the pad and foundation resistances governs the foundation factor.
                 WallStructureRef.seisOFoS.SlidingFndn = Math.Min(results.SumForcesReS, results.SumForcesReSFndn) / results.SumForcesDrS;
@@ -561,7 +556,7 @@ namespace CydaZo
             results.SumForcesReSFndn += results.Horiz[24]; // results.Horiz[24] Gives a poistive number when water behind
             results.SumForcesReSFndn -= results.Horiz[23];//Seepage
 
-            if (WallStructureRef.Geometry.LpThickness < Routines.Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
+            if (WallStructureRef.Geometry.LpThickness < Util.ft_mt(0.5) || WallStructureRef.LevelingPad == LevelingPdTypes.lpConcrete)
             {
                 WallStructureRef.seisOFoS.SlidingFndn = Math.Min(results.SumForcesReS, results.SumForcesReSFndn) / results.SumForcesDrS;
             }
@@ -603,7 +598,7 @@ namespace CydaZo
             // The intercept term is added after the friction product, as in the static in-wall
             // check.
             results.SumForcesReS = (results.SumVs - bottomBackSoil) * Math.Tan(de2) + b4; // Soil to Block
-            results.SumForcesReS += ep.CalcPpWall(WallStructureRef);
+            results.SumForcesReS += ep.CalcPpWall(WallStructureRef, false);
 
             WallStructureRef.seisOFoS.Sliding = results.SumForcesReS / results.SumForcesDrS;
 
@@ -637,7 +632,7 @@ namespace CydaZo
                         + (WallStructureRef.FoundationSoil.Coh * WallStructureRef.GeoPts.BottomBack.X)
                         + ep.FPp;
 
-                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef, true);
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 -= WallStructureRef.ResultData_LvlPd.Horiz[23];//Seepage
 
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 += ep.CalcPp(WallStructureRef);
@@ -653,7 +648,7 @@ namespace CydaZo
 
                     results.SumForcesRe -= results.Horiz[23];//Seepage
 
-                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef);
+                    results.SumForcesRe += ep.CalcPpWall(WallStructureRef, true);
                     results.SumForcesRe -= results.Horiz[23];//Seepage
 
                     WallStructureRef.seisOFoS.SlidingBase = results.SumForcesRe / results.SumForcesDr;

@@ -7,7 +7,7 @@ namespace CydaZo
     /// normal-force calculation, and lengthens layers during a new calculation until pullout
     /// capacity meets demand.
     /// </summary>
-    public class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+    public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
     {
         /// <summary>
         /// Returns the factored vertical confining force on the embedded length Le of layer idx. It
@@ -405,8 +405,7 @@ namespace CydaZo
             double returnValue, Tempa, Tempb;
             // Seismic factors apply only when seismic is on and the design method has at least one
             // of the seismic face or pullout flags set.
-            if (this.WallStructureRef.Seismic.SeismicOn && (((int)this.Section.DesignMethod & (int)(TDesignMethod.dmFaceSpecSeismic | TDesignMethod.dmFaceGPSeismic | TDesignMethod.dmPulloutSpecSeismic |
-                  TDesignMethod.dmPulloutGPSeismic)) > 0))
+            if (this.WallStructureRef.Seismic.SeismicOn && (((int)this.Section.DesignMethod & (int)TDesignMethod.AASHTO_LRFD) > 0))
             {
                 returnValue = (WallStructureRef.ResultData.Weight[2] +
                    WallStructureRef.ResultData.Weight[3] +

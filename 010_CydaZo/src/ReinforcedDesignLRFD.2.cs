@@ -5,7 +5,7 @@ namespace CydaZo
     /// <summary>
     /// Data and methods for LRFD PSR Design
     /// </summary>
-    public class ReinforcedDesignLRFD:ReinforcedDesign
+    public partial class ReinforcedDesignLRFD:ReinforcedDesign
     {
         /// <summary>
         /// Calculates weights, 3=Ws, 4=Wr, 5=WeW, 6=WeW', 7=Wq live, 8=Wq Dead, 11=Wq Earthquake, 9=Wq Uniform
@@ -425,10 +425,10 @@ namespace CydaZo
             double FPaC;
 
             FPa = WallStructureRef.ExternalEP.FPa;
-            FPaS = WallStructureRef.ExternalEP.FPaS;
-            FPaS2 = WallStructureRef.ExternalEP.FPaS2;
+            FPaS = WallStructureRef.ExternalEP.FPqLL;
+            FPaS2 = WallStructureRef.ExternalEP.FPqLL2;
             FPaSUniform = WallStructureRef.ExternalEP.FPaSUniform;
-            FPaSD = WallStructureRef.ExternalEP.FPaSD;
+            FPaSD = WallStructureRef.ExternalEP.FPqDL;
             FPaC = WallStructureRef.ExternalEP.FPaC;
 
             double cosT = Math.Cos(WallStructureRef.ExternalEP.ResultAngle);
@@ -473,10 +473,10 @@ namespace CydaZo
             double FPaC;
 
             FPa = WallStructureRef.ExternalEP.FPa;
-            FPaS = WallStructureRef.ExternalEP.FPaS;
-            FPaS2 = WallStructureRef.ExternalEP.FPaS2;
+            FPaS = WallStructureRef.ExternalEP.FPqLL;
+            FPaS2 = WallStructureRef.ExternalEP.FPqLL2;
             FPaSUniform = WallStructureRef.ExternalEP.FPaSUniform;
-            FPaSD = WallStructureRef.ExternalEP.FPaSD;
+            FPaSD = WallStructureRef.ExternalEP.FPqDL;
             FPaC = WallStructureRef.ExternalEP.FPaC;
 
             double cosT = Math.Cos(WallStructureRef.ExternalEP.ResultAngle);

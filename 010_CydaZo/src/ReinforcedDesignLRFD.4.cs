@@ -89,10 +89,10 @@ namespace CydaZo
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw1 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_Paw3 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasll *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasll2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pasdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
-                this.WallStructureRef.Reinforcing[this.Idx].Tmax_PasUnformdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqll *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqll2 *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_Pqdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
+                this.WallStructureRef.Reinforcing[this.Idx].Tmax_PqUnformdl *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
                 this.WallStructureRef.Reinforcing[this.Idx].Tmax_PaC *= (this.WallStructureRef.Reinforcing[this.Idx].VertSection / this.WallStructureRef.Reinforcing[this.Idx].Rc);
 
                 if (this.WallStructureRef.Seismic.SeismicOn)
@@ -158,7 +158,7 @@ namespace CydaZo
                 // For every method except the coherent one, the height is capped at the hinge
                 // height, so at most the hinge height of wall is counted in the fixed-weight load
                 // cases.
-                if (this.Section.DesignMethod != TAnalysisMethod.taCoherent)
+                if (this.Section.AnalysisMethod != TAnalysisMethod.taCoherent)
                 {
                     dHeight = Math.Min(hingeHeight, h1);
                 }

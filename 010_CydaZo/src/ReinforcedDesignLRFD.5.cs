@@ -7,9 +7,8 @@ using System.Linq;
 
 namespace CydaZo
 {
-    public class ReinforcedDesignLRFD : ReinforcedDesign
+    public partial class ReinforcedDesignLRFD : ReinforcedDesign
     {
-        public Reinforcing _tmpReinforcing;
         public virtual void SetGridLayout(double refHeight)
         {
             Abort = false;
@@ -487,9 +486,9 @@ namespace CydaZo
                 wallEPa = (WallStructureRef.ExternalEP.FPaw1 + WallStructureRef.ExternalEP.FPaw2 + WallStructureRef.ExternalEP.FPaw3) *
                           Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
             else wallEPa = WallStructureRef.ExternalEP.FPa * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPa = WallStructureRef.ExternalEP.FPaS * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPa2 = WallStructureRef.ExternalEP.FPaS2 * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
-            surfPaD = WallStructureRef.ExternalEP.FPaSD * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPa = WallStructureRef.ExternalEP.FPqLL * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPa2 = WallStructureRef.ExternalEP.FPqLL2 * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
+            surfPaD = WallStructureRef.ExternalEP.FPqDL * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
             surfPaUnif = WallStructureRef.ExternalEP.FPaSUniform * Math.Sin(WallStructureRef.ExternalEP.ResultAngle);
 
             // The vertical parts of the earth and surcharge thrusts are added unless the section
@@ -537,7 +536,7 @@ namespace CydaZo
             return result;
         }
 
-        public void CalcBending()
+        public override void CalcBending()
         {
             double eachRingTensForce;
             double momentEccDist;
@@ -581,7 +580,7 @@ namespace CydaZo
             }
         }
 
-        public void CalcSeismicExt()
+        public override void CalcSeismicExt()
         {
             if (WallStructureRef.FoundationSoil.Phi < WallStructureRef.InternalSoil.Phi)
                 WallStructureRef.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(WallStructureRef.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
@@ -622,7 +621,7 @@ namespace CydaZo
 
 
 
-        public void CalcSeismicInt()
+        public override void CalcSeismicInt()
         {
             Util.Square(WallStructureRef.Geometry.DesignHt);
         }

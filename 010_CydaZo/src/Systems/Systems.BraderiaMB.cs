@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 
-using Codeidea.UltraGraphics;
-using CydaZo.Design.GRAVITY_DESIGN.NCMA_97;
 
 namespace CydaZo.Systems
 {
@@ -45,10 +43,6 @@ namespace CydaZo.Systems
         public int SH0;
     }
     /// <summary>
-    /// Unlike the other draw callbacks this one returns bool, not long.
-    /// </summary>
-    public delegate bool DrawPMBStackedBlock(PointD point, double rotation, string bname, string lname, float lineweight, int hash);
-    /// <summary>
     /// Not a Flags enum: one top option at a time, unlike SRWStackedTopOptionType.
     /// </summary>
     public enum PMBStackedTopOptionType
@@ -57,6 +51,8 @@ namespace CydaZo.Systems
         TopCap,
         TopBlock24,
         TopBlock2412,
+        TopHalf,
+        TopFull,
     }
 
     /// <summary>
