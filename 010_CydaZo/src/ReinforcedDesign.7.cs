@@ -69,7 +69,7 @@ namespace CydaZo
                   {
                     Section.WallStructure.Reinforcing[i].Lngth += WallStructureRef.Geometry.Increment;
                     LengthenReinforcing(i, Section.WallStructure.Geometry.Increment);
-                    if (WallStructureRef.ResultData.FreinLength > 4 * Section.WallStructure.Geometry.Ht)
+                    if (Section.WallStructure.Reinforcing[i].Lngth > 4 * Section.WallStructure.Geometry.Ht)
                     {
                       MessageBox.Show("Length exceeds 4 x height, aborting calculation");
                       return false;
