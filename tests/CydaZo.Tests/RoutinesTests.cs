@@ -157,6 +157,67 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void SoilStandsOnTheStepBehindTheRowAbove()
+        {
+            WallStructure wall = Wall();
+            wall.Geometry.Ht = 1.0;
+            wall.ExternalSoil.Gamma = 120;
+            wall.WallRows.Add(RowAt(0.2, 0.5, 1.0, 0.5));
+            wall.WallRows.Add(RowAt(0.0, 0.0, 1.5, 0.5));
+            R.AddSoilBlocks(wall);
+            Assert.Equal(0.0, wall.SoilBlocks[0].Area, 6);
+            // Back of the base row 1.5, back of the row above 1.2: 0.3 wide, 0.5 high to the grade.
+            Assert.Equal(0.15, wall.SoilBlocks[1].Area, 4);
+            Assert.Equal(1.2, wall.SoilBlocks[1].SoilWedgeOrigin.X, 4);
+            Assert.Equal(120, wall.SoilBlocks[1].Density, 6);
+        }
+
+        [Fact]
+        public void BaseToHeightAndTopOfWallRows()
+        {
+            WallStructure wall = Wall();
+            wall.Geometry.Ht = 4;
+            wall.Geometry.MinLh = 0.6;
+            for (int i = 0; i < 5; i++) wall.WallRows.Add(RowAt(0, 3.5 - 0.5 * i, i == 4 ? 2.5 : 1.0, 0.5));
+            Assert.True(R.CheckBaseToHeight(wall));
+            wall.WallRows[4].Length = 2.3;
+            Assert.False(R.CheckBaseToHeight(wall));
+            Assert.Equal(4, R.GetWallBlockCount(wall));
+            wall.Reinforcing.Add(new Reinforcing { ReinOrigin = new PointF(1f, 2f) });
+            Assert.Equal(3, R.GetWallBlockCount(wall));
+        }
+
+        [Fact]
+        public void EquivalentSlopeOverTwiceTheHeight()
+        {
+            WallStructure wall = Wall();
+            wall.Geometry.SlopeAngle = Math.Atan(0.5);
+            wall.GeoPts.GradeTop = new PointF(1f, 4f);
+            wall.GeoPts.SlopeToe = new PointF(2f, 4f);
+            wall.GeoPts.SlopeOff = new PointF(20f, 13f);
+            R.GetEquivalentSlope(wall, 4.0, false, false);
+            // 2H = 8 behind x = 1 reaches x = 9: 7 of slope at 1:2 rise 3.5.
+            Assert.Equal(Math.Atan(3.5 / 8), wall.ExternalEP.FSlopeAngle, 6);
+            Assert.Equal(Math.Atan(3.5 / 8), wall.Geometry.ExternalEquivalentSlopeAngle, 6);
+        }
+
+        [Fact]
+        public void HollowUnitsCountTheirConcreteOnly()
+        {
+            WallStructure wall = Wall();
+            Row row = RowAt(0, 0, 1, 0.5);
+            row.HollowUnit = true;
+            row.Blocks[0].Concrete_Vol = 1.0;
+            row.Blocks[0].Concrete_Density = 150;
+            row.Blocks[0].Granular_V = 0.5;
+            row.Blocks[0].Granular_M = 120;
+            wall.WallRows.Add(row);
+            Assert.Equal(150.0 / 210.0, R.GetReductionFactorForHollowBlock(wall), 6);
+            row.HollowUnit = false;
+            Assert.Equal(1.0, R.GetReductionFactorForHollowBlock(wall), 6);
+        }
+
+        [Fact]
         public void PeakConnectionFollowsTheBilinearEnvelope()
         {
             Util.EngUnits = true;
