@@ -42,6 +42,26 @@ namespace devDept.CustomControls
 
         #region Methods
 
+        public override bool Execute(T currentBody = default, skipActionType skipActionMode = skipActionType.ThrowException)
+        {
+            // The previous body (or the given one) is cut by the plane feature's plane; Flip keeps
+            // the other side. The cut body becomes the result.
+            T previousResult = currentBody == null ? GetPreviousResult() : (T)currentBody.Clone();
+            Brep brep = previousResult as Brep;
+            if (brep == null || PlaneFeature?.Plane == null)
+                return false;
+
+            Plane plane = (Plane)PlaneFeature.Plane.Clone();
+            if (Flip)
+                plane.Flip();
+
+            if (!brep.CutBy(plane))
+                return false;
+
+            Result = previousResult;
+            return true;
+        }
+
         /// <summary>
         /// Preview is only produced for Brep bodies; any other body type, or a missing previous
         /// result, yields an empty array.

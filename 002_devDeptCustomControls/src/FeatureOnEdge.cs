@@ -36,6 +36,24 @@ namespace devDept.CustomControls
 			Radius = radius;
 		}
 
+		public override bool Execute(T currentBody = default, skipActionType skipActionMode = skipActionType.ThrowException)
+		{
+			// Works on a Brep only: the edge of the previous body (or the given one) is changed in
+			// place and that body becomes the result.
+			T previousResult = currentBody == null ? GetPreviousResult() : (T)currentBody.Clone();
+			Brep body = previousResult as Brep;
+			if (body == null || body.Edges.Length <= _edgeIndex)
+				return false;
+
+			if (!ApplyOnEdge(body))
+				return false;
+
+			Result = previousResult;
+			return true;
+		}
+
+		protected abstract bool ApplyOnEdge(Brep body);
+
 		protected override Entity[] GetVisualReferenceInternal()
 		{
 			// Edge highlighting exists only for Brep results; other entity types show nothing.
@@ -103,6 +121,8 @@ namespace devDept.CustomControls
 		/// <param name="edgeIndex"></param>
 		public Fillet(FeatureBase prev, int edgeIndex, double radius) : base(prev, edgeIndex, radius) { }
 
+		protected override bool ApplyOnEdge(Brep body) => body.Fillet(new[] { _edgeIndex }, Radius);
+
 	}
 
 	public class Chamfer<T> : FeatureOnEdge<T> where T : Entity
@@ -121,6 +141,8 @@ namespace devDept.CustomControls
 		public Chamfer() : base() { }
 
 		public Chamfer(FeatureBase prev, int edgeIndex, double radius) : base(prev, edgeIndex, radius) { }
+
+		protected override bool ApplyOnEdge(Brep body) => body.Chamfer(new[] { _edgeIndex }, Radius);
 
 	}
 

@@ -2,6 +2,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Eyeshot.Translators;
 using System.Drawing;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -62,6 +63,14 @@ namespace devDept.CustomControls
 			XmlAttribute breps = doc.CreateAttribute(FILE_PATH_ATTRIBUTE);
 			breps.Value = resultSerializationFilePath;
 			import.Attributes.Append(breps);
+		}
+
+		protected override void FromXmlElementInternal(XmlElement element, string inputFolder, Dictionary<string, SketchEntity> rootSketchEntityById, Dictionary<string, Feature<T>> featureById, Dictionary<Feature<T>, SketchEntity> sketchByFeature, List<SketchEntity> sketchEntities)
+		{
+			// The body is read back from the .eye file that AsXmlElementInternal wrote beside the XML.
+			var readFile = new ReadFile(Path.Combine(inputFolder, element.GetAttribute(FILE_PATH_ATTRIBUTE)));
+			readFile.DoWork();
+			Result = readFile.Entities.OfType<T>().FirstOrDefault();
 		}
 
 	}

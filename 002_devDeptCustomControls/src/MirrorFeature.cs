@@ -37,6 +37,17 @@ namespace devDept.CustomControls {
         #endregion
 
         #region Methods
+        public override bool Execute(T currentBody = default, skipActionType skipActionMode = skipActionType.ThrowException) {
+            // The previous body (or the given one), mirrored about the plane, becomes the result.
+            T previousResult = currentBody == null ? GetPreviousResult() : (T)currentBody.Clone();
+            if (previousResult == null || this.Plane == null)
+                return false;
+
+            previousResult.TransformBy(new Mirror(this.Plane));
+            this.Result = previousResult;
+            return true;
+        }
+
         protected override Entity[] GetVisualReferenceInternal() {
             if (typeof(T) != typeof(Brep))
                 return Array.Empty<Entity>();

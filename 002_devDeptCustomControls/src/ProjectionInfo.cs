@@ -205,9 +205,9 @@ namespace devDept.CustomControls {
 	// a ProjectionInfo subtype for a projected curve as a Sketch element
 	//Warning: NOT to be used to store a real Sketch saved in the file.
 	public class ProjectionInfoSketchItem : ProjectionInfo {
-		public Geometry.ConstraintSolver.Sketch Sketch { get; private set; }
+		public devDept.Geometry.ConstraintSolver.Sketch Sketch { get; private set; }
 
-		public ProjectionInfoSketchItem(int index, Geometry.ConstraintSolver.Sketch sketch)
+		public ProjectionInfoSketchItem(int index, devDept.Geometry.ConstraintSolver.Sketch sketch)
 			: base(index) {
 			Sketch = sketch;
 		}

@@ -67,7 +67,29 @@ namespace devDept.Eyeshot.Translators
         {
             using (var w = new StreamWriter(_fileName))
                 foreach (var e in _params.Entities)
-                    w.WriteLine(e.GetType().Name + " " + string.Join(";", e.Vertices.Select(v => v.ToString())));
+                    w.WriteLine(e.GetType().Name + " " + string.Join(";", e.Vertices.Select(v => string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1},{2}", v.X, v.Y, v.Z))));
+        }
+    }
+
+    /// <summary>Reads back what WriteFile wrote: each line's points as a Brep over them (the body itself is not kept).</summary>
+    public class ReadFile : WorkUnit
+    {
+        readonly string _fileName;
+        public Entity[] Entities = new Entity[0];
+        public ReadFile(string fileName) { _fileName = fileName; }
+        public override void DoWork()
+        {
+            var inv = System.Globalization.CultureInfo.InvariantCulture;
+            Entities = File.ReadAllLines(_fileName).Where(l => l.Length > 0).Select(l =>
+            {
+                var parts = l.Split(new[] { ' ' }, 2);
+                var pts = parts.Length < 2 || parts[1].Length == 0 ? new Point3D[0] : parts[1].Split(';').Select(p =>
+                {
+                    var c = p.Split(',').Select(x => double.Parse(x, inv)).ToArray();
+                    return new Point3D(c[0], c[1], c[2]);
+                }).ToArray();
+                return (Entity)new Brep(new LinearPath(pts));
+            }).ToArray();
         }
     }
 

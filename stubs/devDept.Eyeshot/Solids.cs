@@ -113,6 +113,9 @@ namespace devDept.Eyeshot.Entities
         public bool RevolveAdd(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
         public bool RevolveRemove(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
         public bool RevolveIntersect(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
+        public bool Fillet(int[] edges, double radius) => true;
+        public bool Chamfer(int[] edges, double distance) => true;
+        public bool CutBy(Plane plane) => true;
         public void SubdivideBy(Plane plane) { }
         public void SubdivideBy(int faceIndex, ICurve[] curves) { }
         public int GetPlanarFaceIndex(Plane plane)
@@ -194,6 +197,17 @@ namespace devDept.Eyeshot.Entities
         public Transformation AccumulatedParentsTransform = new Identity();
         public BlockReference(string blockName) { BlockName = blockName; }
         public BlockReference(Transformation t, string blockName) { BlockName = blockName; Transformation = t; }
+    }
+
+    /// <summary>A planar rectangle: corner (x, y) on the plane, width along X, height along Y.</summary>
+    public class Quad : Entity
+    {
+        public Plane Plane;
+        public Quad(Plane plane, double x, double y, double width, double height)
+        {
+            Plane = plane;
+            Vertices = new[] { plane.PointAt(x, y), plane.PointAt(x + width, y), plane.PointAt(x + width, y + height), plane.PointAt(x, y + height) };
+        }
     }
 
     public class Text : Entity

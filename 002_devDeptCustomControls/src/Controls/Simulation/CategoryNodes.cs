@@ -6,6 +6,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using devDept.Eyeshot;
 using devDept.CustomControls.Controls.Simulation.Dialogs;
+using devDept.CustomControls.Forms;
 
 namespace devDept.CustomControls.Controls.Simulation
 {

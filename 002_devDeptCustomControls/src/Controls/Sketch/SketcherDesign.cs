@@ -10,6 +10,7 @@ using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
 using devDept.CustomControls.Forms;
+using devDept.CustomControls.Controls.Simulation;
 using Point = devDept.Eyeshot.Entities.Point;
 
 namespace devDept.CustomControls.Controls.Sketch
