@@ -76,6 +76,20 @@ namespace devDept.CustomControls {
             return true;
         }
 
+        /// <summary>
+        /// Builds the extruded body from the sketch's region: along Distance when it is set, otherwise over
+        /// ActualAmount along the sketch normal. T = Brep gives a solid, T = Mesh a mesh.
+        /// </summary>
+        protected T GetResult() {
+            var region = SketchEntity.ConvertToRegion();
+            Entity body;
+            if (typeof(T) == typeof(Mesh))
+                body = _distance != null ? region.ExtrudeAsMesh(_distance, MESH_TOLERANCE, MESH_NATURE) : region.ExtrudeAsMesh(ActualAmount, MESH_TOLERANCE, MESH_NATURE);
+            else
+                body = _distance != null ? region.ExtrudeAsBrep(_distance) : region.ExtrudeAsBrep(ActualAmount);
+            return body as T;
+        }
+
         protected override Entity[] GetVisualReferenceInternal() {
             var reference = new Entity[0];
             if (Result != null) {

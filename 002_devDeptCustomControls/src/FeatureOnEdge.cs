@@ -8,6 +8,7 @@ using System.Linq;
 using System.Text.Json.Serialization;
 using System.Xml;
 using Line = devDept.Eyeshot.Entities.Line;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls
 {

@@ -11,6 +11,9 @@ namespace devDept.CustomControls
     {
         private readonly List<TreeNode> _selectedNodes = new List<TreeNode>();
 
+        /// <summary>Value first proposed by the value input dialogs opened from the trees.</summary>
+        public static readonly decimal DefaultInput = 10.0M;
+
         /// <summary>The nodes in the multiple selection, in the order they were picked.</summary>
         public IReadOnlyList<TreeNode> SelectedNodes => _selectedNodes;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Drawing;
 using System.Text.Json.Serialization;
 using Point = devDept.Eyeshot.Entities.Point;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls {
 	public abstract class ProjectionInfo {

@@ -2,6 +2,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Collections.Generic;
 using System.Xml;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls {
     /// <summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using devDept.CustomControls;
 using System.Text.Json.Serialization;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls
 {

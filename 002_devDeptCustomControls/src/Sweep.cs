@@ -47,6 +47,25 @@ namespace devDept.CustomControls {
         }
 
         /// <summary>
+        /// Sweeps the sketch's region along the rail's curves joined in order; false when the rail has no
+        /// curve or the sweep gives no body. T = Brep gives a solid, T = Mesh a mesh.
+        /// </summary>
+        protected bool CreateBaseResult(out T result) {
+            result = null;
+            var railCurves = Rail?.CurveList;
+            if (railCurves == null || railCurves.Count == 0)
+                return false;
+
+            ICurve rail = railCurves.Count == 1 ? railCurves[0] : new CompositeCurve(railCurves);
+            var region = SketchEntity.ConvertToRegion();
+            Entity body = typeof(T) == typeof(Mesh)
+                ? (Entity)region.SweepAsMesh(rail, Tolerance, MESH_NATURE)
+                : region.SweepAsBrep(rail, Tolerance);
+            result = body as T;
+            return result != null;
+        }
+
+        /// <summary>
         /// Builds the swept body again for display, and only once the feature has a result.
         /// </summary>
         protected override Entity[] GetVisualReferenceInternal() {

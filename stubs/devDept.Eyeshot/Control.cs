@@ -79,6 +79,14 @@ namespace devDept.Eyeshot
         public Material(string name, Color diffuse, byte[] texture) { Name = name; Diffuse = diffuse; Texture = texture; }
         public Material(string name, Color ambient, Color diffuse, Color specular, float shininess, float reflectivity) { Name = name; Diffuse = diffuse; }
         public Material(string name) { Name = name; }
+        public Material(string name, byte[] texture) { Name = name; Texture = texture; }
+        public double YieldStrength, TextureLength;
+        public linearUnitsType LinearUnits;
+        // Common engineering values: Young's modulus and yield strength in MPa, density in kg/m3.
+        public static Material Aluminium => new Material("Aluminium", Color.Silver) { Young = 70000, Poisson = 0.33, Density = 2700, YieldStrength = 95 };
+        public static Material Copper => new Material("Copper", Color.Chocolate) { Young = 110000, Poisson = 0.34, Density = 8960, YieldStrength = 70 };
+        public static Material PolishedBronze => new Material("PolishedBronze", Color.Goldenrod) { Young = 100000, Poisson = 0.34, Density = 8800, YieldStrength = 125 };
+        public static Material Steel => new Material("Steel", Color.SlateGray) { Young = 200000, Poisson = 0.3, Density = 7850, YieldStrength = 250 };
     }
 
     public class MaterialCollection : List<Material>
@@ -136,11 +144,12 @@ namespace devDept.Eyeshot
     public class SelectedFace : SelectedSubItem { public SelectedFace(object item, int index) : base(item, index) { } }
     public class SelectedEdge : SelectedSubItem { public SelectedEdge(object item, int index) : base(item, index) { } }
     public class SelectedVertex : SelectedSubItem { public SelectedVertex(object item, int index) : base(item, index) { } }
+    public class SelectedSketchCurve : SelectedSubItem { public SelectedSketchCurve(object item, int index) : base(item, index) { } }
 
     public class SelectionChangedEventArgs : EventArgs
     {
-        public SelectedItem[] AddedItems, RemovedItems;
-        public SelectionChangedEventArgs(SelectedItem[] added, SelectedItem[] removed) { AddedItems = added; RemovedItems = removed; }
+        public List<SelectedItem> AddedItems, RemovedItems;
+        public SelectionChangedEventArgs(List<SelectedItem> added, List<SelectedItem> removed) { AddedItems = added; RemovedItems = removed; }
     }
 }
 
@@ -150,7 +159,6 @@ namespace devDept.Eyeshot.Control
 
     public class DrawSceneParams { }
 
-    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
     public interface IUserInterfaceElement { Rectangle GetBounds(Viewport viewport); }
 
@@ -171,15 +179,26 @@ namespace devDept.Eyeshot.Control
         public double Min, Max;
         public Legend() { }
     }
+    /// <summary>Values counted in bins: each bin is (low, high, count).</summary>
     public class HistogramData
     {
-        public double Min, Max; public int[] Bins;
-        public HistogramData(double min, double max, int[] bins) { Min = min; Max = max; Bins = bins; }
+        public double Min, Max; public (double, double, int)[] Bins;
+        public HistogramData(double[] values, int binCount)
+        {
+            Min = values.Length == 0 ? 0 : values.Min(); Max = values.Length == 0 ? 0 : values.Max();
+            var w = (Max - Min) / Math.Max(1, binCount);
+            Bins = Enumerable.Range(0, binCount).Select(i => (Min + i * w, Min + (i + 1) * w,
+                values.Count(v => w == 0 ? i == 0 : (v >= Min + i * w && (v < Min + (i + 1) * w || i == binCount - 1))))).ToArray();
+        }
     }
     public class Histogram : UserInterfaceBase
     {
         public HistogramData Data;
-        public string Title;
+        public string Title, ValuesFormatString;
+        public Histogram() { }
+        public Histogram(HistogramData histogram, int decimalsCount, float titleFontSize, string title, Color barsColor, Color barsOutlineColor,
+            Color minMaxLinesColor, Color limitsLinesColor, Color outboundBarsColor, bool showOutBoundsValues, bool showMinMaxValues, bool singleInterval, string valuesFormatString)
+        { Data = histogram; Title = title; ValuesFormatString = valuesFormatString; }
         public static Histogram DefaultHistogram => new Histogram { Visible = false };
     }
     public class ProgressBar : UserInterfaceBase
@@ -225,7 +244,7 @@ namespace devDept.Eyeshot.Control
         public CoordinateSystemIcon CoordinateSystemIcon = new CoordinateSystemIcon();
         public ViewCubeIcon ViewCubeIcon = new ViewCubeIcon();
         public Camera Camera = new Camera();
-        public Camera InitialView = new Camera();
+        public viewType InitialView = viewType.Trimetric;
         public System.Drawing.Size Size;
         public System.Drawing.Point Location;
         public Labels.LabelList Labels;
@@ -255,10 +274,10 @@ namespace devDept.Eyeshot.Control
 
         /// <summary>Version of the library assembly the given type comes from.</summary>
         public static System.Reflection.Assembly GetAssembly(Type t) => t.Assembly;
-        public static void GetAssembly(out string title, out string company, out string copyright, out string version)
+        public static void GetAssembly(out string title, out string company, out string copyright, out Version version)
         {
             var a = typeof(Workspace).Assembly.GetName();
-            title = a.Name; company = string.Empty; copyright = string.Empty; version = a.Version.ToString();
+            title = a.Name; company = string.Empty; copyright = string.Empty; version = a.Version;
         }
     }
 }

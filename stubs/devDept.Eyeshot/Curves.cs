@@ -12,8 +12,11 @@ namespace devDept.Eyeshot.Entities
     {
         public abstract Interval Domain { get; }
         public abstract Point3D PointAt(double t);
-        public virtual Point3D StartPoint => PointAt(Domain.Low);
-        public virtual Point3D EndPoint => PointAt(Domain.High);
+        /// <summary>Setting an end trims or extends the curve to the given point.</summary>
+        public Point3D StartPoint { get => GetStart(); set => TrimBy(value, true); }
+        public Point3D EndPoint { get => GetEnd(); set => TrimBy(value, false); }
+        protected virtual Point3D GetStart() => PointAt(Domain.Low);
+        protected virtual Point3D GetEnd() => PointAt(Domain.High);
         public Point3D MidPoint => PointAt((Domain.Low + Domain.High) / 2);
         public virtual bool IsClosed => StartPoint.DistanceTo(EndPoint) < 1e-9;
         public Vector3D StartTangent => TangentAt(Domain.Low);
@@ -65,7 +68,7 @@ namespace devDept.Eyeshot.Entities
         public abstract void Reverse();
         public virtual bool TrimBy(Point3D p, bool trimStart) => false;
         public Point3D[] IntersectWith(ICurve other, double tolerance = 0, bool extend = false) => CurveMath.Intersect(this, other);
-        public Curve GetNurbsForm() => new Curve(3, Curve.P4(Sample(16)));
+        public virtual Curve GetNurbsForm() => new Curve(3, Curve.P4(Sample(16)));
         public override void TransformBy(Transformation t) { Transform(t); if (Vertices.Length > 0) Regen(0.1); }
         protected abstract void Transform(Transformation t);
     }
@@ -112,8 +115,8 @@ namespace devDept.Eyeshot.Entities
         public Line(double x1, double y1, double z1, double x2, double y2, double z2) : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2)) { }
         public Line(Plane plane, Point2D start, Point2D end) : this(plane.PointAt(start), plane.PointAt(end)) { }
         public Line(Plane plane, double x1, double y1, double x2, double y2) : this(plane.PointAt(x1, y1), plane.PointAt(x2, y2)) { }
-        public override Point3D StartPoint => _start;
-        public override Point3D EndPoint => _end;
+        protected override Point3D GetStart() => _start;
+        protected override Point3D GetEnd() => _end;
         public override Interval Domain => new Interval(0, _start.DistanceTo(_end));
         public override Point3D PointAt(double t) { var l = Domain.High; return l == 0 ? _start : _start + new Vector3D(_start, _end) * (t / l); }
         public override Vector3D TangentAt(double t) { var v = new Vector3D(_start, _end); v.Normalize(); return v; }
@@ -129,7 +132,7 @@ namespace devDept.Eyeshot.Entities
         public override bool TrimBy(Point3D p, bool trimStart) { if (trimStart) _start = p; else _end = p; Regen(0); return true; }
         protected override void Transform(Transformation t) { _start = t * _start; _end = t * _end; Vertices = new[] { _start, _end }; }
         public override object Clone() { var l = new Line((Point3D)_start.Clone(), (Point3D)_end.Clone()); l.CopyFrom(this); l.LineTypeMethod = LineTypeMethod; l.LineTypeName = LineTypeName; return l; }
-        public lineTypeMethodType LineTypeMethod;
+        public colorMethodType LineTypeMethod;
         public string LineTypeName;
     }
 
@@ -214,6 +217,15 @@ namespace devDept.Eyeshot.Entities
         { Plane = (Plane)plane.Clone(); Plane.Origin = center; RadiusX = radiusX; RadiusY = radiusY; _start = startAngle; _end = endAngle; }
         public EllipticalArc(Plane plane, Point2D center, double radiusX, double radiusY, double startAngle, double endAngle)
             : this(plane, plane.PointAt(center), radiusX, radiusY, startAngle, endAngle) { }
+        /// <summary>From the start point to the end point, counter-clockwise (clockwise when flipped).</summary>
+        public EllipticalArc(Plane plane, Point3D center, double radiusX, double radiusY, Point3D start, Point3D end, bool flip)
+        {
+            Plane = (Plane)plane.Clone(); Plane.Origin = center; RadiusX = radiusX; RadiusY = radiusY;
+            double A(Point3D p) { var q = Plane.Project(p); var a = Math.Atan2(q.Y / (RadiusY == 0 ? 1 : RadiusY), q.X / (RadiusX == 0 ? 1 : RadiusX)); return a < 0 ? a + 2 * Math.PI : a; }
+            double a0 = A(start), a1 = A(end);
+            if (flip) (a0, a1) = (a1, a0);
+            _start = a0; _end = a1 < a0 ? a1 + 2 * Math.PI : a1;
+        }
         public Point3D Center => Plane.Origin;
         public override Interval Domain => new Interval(_start, _end);
         public override Point3D PointAt(double t) => Plane.Origin + Plane.AxisX * (RadiusX * Math.Cos(t)) + Plane.AxisY * (RadiusY * Math.Sin(t));
@@ -234,6 +246,9 @@ namespace devDept.Eyeshot.Entities
         public LinearPath(params Point3D[] points) { Vertices = points; }
         public LinearPath(IList<Point3D> points) { Vertices = points.ToArray(); }
         public LinearPath(Plane plane, params Point2D[] points) { Vertices = points.Select(plane.PointAt).ToArray(); }
+        /// <summary>Closed rectangle on XY: corner (x, y), then width and height.</summary>
+        public LinearPath(double x, double y, double width, double height)
+            : this(new Point3D(x, y), new Point3D(x + width, y), new Point3D(x + width, y + height), new Point3D(x, y + height), new Point3D(x, y)) { }
         public override Interval Domain => new Interval(0, Math.Max(0, Vertices.Length - 1));
         public override Point3D PointAt(double t)
         {
@@ -270,6 +285,9 @@ namespace devDept.Eyeshot.Entities
         public override void Reverse() { CurveList.Reverse(); foreach (var c in CurveList.OfType<CurveBase>()) c.Reverse(); }
         protected override void Transform(Transformation t) { foreach (var c in CurveList.OfType<Entity>()) c.TransformBy(t); }
         public override object Clone() { var c = new CompositeCurve(CurveList.Select(x => (ICurve)((Entity)x).Clone())); c.CopyFrom(this); return c; }
+        public static CompositeCurve CreateSlot(Plane plane, double x, double y, double length, double radius, double angle, bool construction)
+            => CreateSlot(plane, x + Math.Cos(angle) * length / 2, y + Math.Sin(angle) * length / 2, length, radius, angle);
+        /// <summary>Slot centred on (x, y), its axis at angle.</summary>
         public static CompositeCurve CreateSlot(Plane plane, double x, double y, double length, double radius, double angle = 0)
         {
             var pl = (Plane)plane.Clone(); pl.Origin = plane.PointAt(x, y); pl.Rotate(angle, pl.AxisZ, pl.Origin);
@@ -277,12 +295,12 @@ namespace devDept.Eyeshot.Entities
             return new CompositeCurve(new Line(pl, -h, -radius, h, -radius), new Arc(pl, new Point2D(h, 0), radius, -Math.PI / 2, Math.PI / 2),
                 new Line(pl, h, radius, -h, radius), new Arc(pl, new Point2D(-h, 0), radius, Math.PI / 2, 3 * Math.PI / 2));
         }
-        public static CompositeCurve CreateCircularSlot(Plane plane, Point3D center, double radius, double startAngle, double angle, double slotRadius)
+        public static CompositeCurve CreateCircularSlot(Plane plane, double cx, double cy, double startAngle, double angle, double radius, double slotRadius)
         {
+            var center = plane.PointAt(cx, cy);
             var pl = (Plane)plane.Clone(); pl.Origin = center;
             double a0 = startAngle, a1 = startAngle + angle;
             Point3D P(double a, double r) => pl.PointAt(r * Math.Cos(a), r * Math.Sin(a));
-            var endPl = (Plane)pl.Clone(); var startPl = (Plane)pl.Clone();
             return new CompositeCurve(new Arc(pl, center, radius + slotRadius, a0, a1),
                 new Arc(pl, P(a1, radius), slotRadius, a1, a1 + Math.PI),
                 new Arc(pl, center, radius - slotRadius, a0, a1),
@@ -306,6 +324,7 @@ namespace devDept.Eyeshot.Entities
         public override object Clone() { var c = new Curve(Degree, ControlPoints.Select(p => (Point4D)p.Clone()).ToList()); c.CopyFrom(this); return c; }
         public static Curve CubicSplineInterpolation(IList<Point3D> points, bool closed = false) => new Curve(3, P4(points));
         public static Curve LocalInterpolation(IList<Point3D> points, int degree = 3) => new Curve(degree, P4(points));
+        public static Curve LocalInterpolation(PointTangent[] points) => new Curve(3, P4(points));
         /// <summary>Fillet of two curves: the stand-in keeps both curves and returns no arc.</summary>
         public static bool Fillet(ICurve first, ICurve second, double radius, bool flip1, bool flip2, bool trim1, bool trim2, out Arc fillet)
         { fillet = null; return false; }
@@ -318,6 +337,8 @@ namespace devDept.Eyeshot.Entities
         public Point3D Position;
         public Point(Point3D position) { Position = position; Vertices = new[] { position }; }
         public Point(double x, double y, double z = 0) : this(new Point3D(x, y, z)) { }
+        public double Size;
+        public Point(Point3D position, double size) : this(position) { Size = size; }
         public Point(Plane plane, Point2D position) : this(plane.PointAt(position)) { }
         public override Interval Domain => new Interval(0, 0);
         public override Point3D PointAt(double t) => Position;

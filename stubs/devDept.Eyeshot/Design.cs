@@ -41,6 +41,7 @@ namespace devDept.Eyeshot.Control
         public BlockReference[] Parents { get; private set; } = new BlockReference[0];
         public Block RootBlock => Blocks.Contains(Blocks.RootBlockName) ? Blocks[Blocks.RootBlockName] : null;
 
+        public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
         public event SelectionChangedEventHandler SelectionChanged;
         protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) => SelectionChanged?.Invoke(this, e);
 
@@ -99,7 +100,7 @@ namespace devDept.Eyeshot.Control
             if (pts.Length == 1) return pts[0].DistanceTo(new Point3D(p.X, p.Y, 0));
             double best = double.MaxValue;
             for (int i = 1; i < pts.Length; i++)
-                best = Math.Min(best, new Segment2D(pts[i - 1], pts[i]).ClosestPointTo(new Point2D(p.X, p.Y)).DistanceTo(new Point2D(p.X, p.Y)));
+                { var s = new Segment2D(pts[i - 1], pts[i]); best = Math.Min(best, s.PointAt(s.ClosestPointTo(new Point2D(p.X, p.Y))).DistanceTo(new Point2D(p.X, p.Y))); }
             return best;
         }
 
@@ -111,17 +112,27 @@ namespace devDept.Eyeshot.Control
             return hit.e == null ? null : new SelectedItem(hit.e);
         }
 
-        /// <summary>Indices of the entities crossing the screen rectangle.</summary>
-        public int[] GetCrossingEntities(Rectangle r, bool firstOnly = false)
+        /// <summary>Indices of the given entities that cross the screen rectangle (a point or segment of the tessellation inside it).</summary>
+        public bool GetCrossingEntities(Rectangle r, IList<Entity> entities, bool firstOnly, out int[] indices)
         {
             var res = new List<int>();
-            for (int i = 0; i < Entities.Count; i++)
+            var box = new[] { new Point2D(r.Left, r.Top), new Point2D(r.Right, r.Top), new Point2D(r.Right, r.Bottom), new Point2D(r.Left, r.Bottom) };
+            for (int i = 0; i < entities.Count && !(firstOnly && res.Count > 0); i++)
             {
-                var e = Entities[i]; e.Regen(0.1);
-                if (e.Visible && WorldToScreen(e.Vertices).Any(s => r.Contains((int)s.X, (int)s.Y))) res.Add(i);
+                var e = entities[i]; e.Regen(0.1);
+                if (!e.Visible) continue;
+                var pts = WorldToScreen(e.Vertices);
+                bool inside = pts.Any(s => r.Contains((int)s.X, (int)s.Y));
+                for (int k = 1; k < pts.Length && !inside; k++)
+                    for (int j = 0; j < 4 && !inside; j++)
+                        inside = Segment2D.IntersectionLine(new Segment2D(pts[k - 1], pts[k]), new Segment2D(box[j], box[(j + 1) % 4]), out var x)
+                            && OnSegment(pts[k - 1], pts[k], x) && OnSegment(box[j], box[(j + 1) % 4], x);
+                if (inside) res.Add(i);
             }
-            return res.ToArray();
+            indices = res.ToArray();
+            return indices.Length > 0;
         }
+        static bool OnSegment(Point2D a, Point2D b, Point2D p) => p.X >= Math.Min(a.X, b.X) - 1e-9 && p.X <= Math.Max(a.X, b.X) + 1e-9 && p.Y >= Math.Min(a.Y, b.Y) - 1e-9 && p.Y <= Math.Max(a.Y, b.Y) + 1e-9;
 
         /// <summary>Index of the label at the screen point, -1 when none.</summary>
         public int GetLabelUnderMouseCursor(System.Drawing.Point p, bool selectable = false)

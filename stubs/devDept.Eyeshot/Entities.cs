@@ -10,8 +10,6 @@ using devDept.Graphics;
 namespace devDept.Eyeshot
 {
     public enum colorMethodType { byLayer, byEntity, byParent }
-    public enum lineWeightMethodType { byLayer, byEntity }
-    public enum lineTypeMethodType { byLayer, byEntity }
     public enum linearUnitsType { Millimeters, Centimeters, Meters, Inches, Feet }
     public enum massUnitsType { Kilograms, Grams, Pounds }
 
@@ -33,6 +31,8 @@ namespace devDept.Eyeshot.Entities
         Vector3D TangentAt(double t);
         bool ClosestPointTo(Point3D p, out double t);
         ICurve[] Offset(double amount, Vector3D planeNormal, double tolerance = 0, bool simplify = false);
+        ICurve[] Offset(double amount, Vector3D planeNormal, bool simplify);
+        Curve GetNurbsForm();
         bool IsClosed { get; }
     }
 
@@ -42,7 +42,7 @@ namespace devDept.Eyeshot.Entities
         public colorMethodType ColorMethod = colorMethodType.byLayer;
         public object EntityData;
         public float LineWeight = 1;
-        public lineWeightMethodType LineWeightMethod = lineWeightMethodType.byLayer;
+        public colorMethodType LineWeightMethod = colorMethodType.byLayer;
         public string MaterialName;
         public string LayerName;
         public bool Selectable { get; set; } = true;
@@ -53,6 +53,8 @@ namespace devDept.Eyeshot.Entities
         public Point3D BoxMax => Vertices.Length == 0 ? null : new Point3D(Vertices.Max(v => v.X), Vertices.Max(v => v.Y), Vertices.Max(v => v.Z));
         public Point3D BoxSize => Vertices.Length == 0 ? null : BoxMax - BoxMin;
         public virtual bool GetSelection() => Selected;
+        public bool GetVisibility(IList<BlockReference> parents) => Visible;
+        public void SetVisibility(bool value, IList<BlockReference> parents) => Visible = value;
         public virtual void SetSelection(bool value) => Selected = value;
         public virtual bool IsValid() => true;
         /// <summary>Tessellation: the stand-in keeps the geometry's own points.</summary>

@@ -111,6 +111,14 @@ namespace devDept.Geometry
         public static Vector3D operator *(double s, Vector3D a) => a * s;
         public static Vector3D operator /(Vector3D a, double s) => new Vector3D(a.X / s, a.Y / s, a.Z / s);
         public static Vector3D operator -(Vector3D a) => new Vector3D(-a.X, -a.Y, -a.Z);
+        public static implicit operator Vector2D(Vector3D v) => new Vector2D(v.X, v.Y);
+    }
+
+    /// <summary>A point with the curve tangent wanted there.</summary>
+    public class PointTangent : Point3D
+    {
+        public Vector3D Tangent;
+        public PointTangent(double x, double y, double z, double tx, double ty, double tz) : base(x, y, z) { Tangent = new Vector3D(tx, ty, tz); }
     }
 
     public class UnitVector3D : Vector3D
@@ -123,7 +131,11 @@ namespace devDept.Geometry
         public double Low, High;
         public Interval(double low, double high) { Low = low; High = high; }
         public double Length => High - Low;
+        public double t0 => Low;
+        public double t1 => High;
+        public double Mid => (Low + High) / 2;
         public bool Contains(double v) => v >= Low && v <= High;
+        public bool Includes(double v, bool closed = true) => closed ? v >= Low && v <= High : v > Low && v < High;
         public override string ToString() => $"[{Low}, {High}]";
     }
 
@@ -139,11 +151,11 @@ namespace devDept.Geometry
         public Point2D P0, P1;
         public Segment2D(Point2D p0, Point2D p1) { P0 = p0; P1 = p1; }
         public Point2D PointAt(double t) => new Point2D(P0.X + (P1.X - P0.X) * t, P0.Y + (P1.Y - P0.Y) * t);
-        public Point2D ClosestPointTo(Point2D p)
+        /// <summary>Parameter (0..1) of the segment point nearest to p.</summary>
+        public double ClosestPointTo(Point2D p)
         {
             double dx = P1.X - P0.X, dy = P1.Y - P0.Y, l2 = dx * dx + dy * dy;
-            var t = l2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - P0.X) * dx + (p.Y - P0.Y) * dy) / l2));
-            return PointAt(t);
+            return l2 == 0 ? 0 : Math.Max(0, Math.Min(1, ((p.X - P0.X) * dx + (p.Y - P0.Y) * dy) / l2));
         }
         /// <summary>Intersection of the two infinite lines through the segments; false when parallel.</summary>
         public static bool IntersectionLine(Segment2D a, Segment2D b, out Point2D pt)
@@ -200,7 +212,7 @@ namespace devDept.Geometry
         public double DistanceTo(Point3D p) => Vector3D.Dot(new Vector3D(Origin, p), AxisZ);
         public void Flip() { AxisZ = -AxisZ; AxisY = -AxisY; }
         public void Translate(Vector3D v) { Origin = Origin + v; }
-        public void Offset(double amount) { Origin = Origin + AxisZ * amount; }
+        public Plane Offset(double amount) { var p = (Plane)Clone(); p.Origin = Origin + AxisZ * amount; return p; }
         public void Rotate(double angle, Vector3D axis, Point3D center) => TransformBy(new Rotation(angle, axis, center));
         public void Rotate(double angle, Vector3D axis) => TransformBy(new Rotation(angle, axis));
         public void TransformBy(Transformation t)

@@ -40,8 +40,8 @@ namespace devDept.Diagnostic
 
 namespace devDept.Eyeshot
 {
-    /// <summary>Editions; the numbers order them, TrialVersion being tier 2.</summary>
-    public enum licenseType { Professional = 0, Ultimate = 1, TrialVersion = 2, Advanced = 3, CoreAPI = 4, Maintenance = 5, MeshOnly = 6, Shaded = 7, EyeshotUltimate2024 = 8 }
+    /// <summary>Editions, ordered lowest first; the trial is tier 2, above Shaded, so edition checks take their restricted branch.</summary>
+    public enum licenseType { Shaded = 0, Professional = 1, TrialVersion = 2, Advanced = 3, CoreAPI = 4, MeshOnly = 5, Maintenance = 6, EyeshotUltimate2024 = 7 }
 
     public abstract class WorkUnit
     {
@@ -77,6 +77,7 @@ namespace devDept.Eyeshot.Translators
         readonly string _fileName;
         public Entity[] Entities = new Entity[0];
         public ReadFile(string fileName) { _fileName = fileName; }
+        public void AddTo(Design design) { if (design != null) design.Entities.AddRange(Entities); }
         public override void DoWork()
         {
             var inv = System.Globalization.CultureInfo.InvariantCulture;
@@ -93,12 +94,19 @@ namespace devDept.Eyeshot.Translators
         }
     }
 
+}
+
+namespace devDept.Eyeshot.Control
+{
+    /// <summary>File dialogs that give the reader or writer for the chosen file, or null when cancelled.</summary>
     public static class ImportExportHelper
     {
-        public static bool ShowOpenDialog(out string fileName, bool all = false) => Show(new OpenFileDialog(), out fileName);
-        public static bool ShowSaveDialog(Workspace ws, object a, object b, bool all, bool c) => Show(new SaveFileDialog(), out _);
-        public static bool ShowImportDialog(importFormats f, out string fileName, out object reader, out object data) { reader = null; data = null; return Show(new OpenFileDialog(), out fileName); }
-        public static bool ShowExportDialog(Workspace ws, exportFormats f) => Show(new SaveFileDialog(), out _);
+        public static Translators.ReadFile ShowOpenDialog(out string fileName, bool all = false) => Show(new OpenFileDialog(), out fileName) ? new Translators.ReadFile(fileName) : null;
+        public static Translators.WriteFile ShowSaveDialog(Design design, object a, object b, bool all, bool c) => Writer(design);
+        public static Translators.ReadFile ShowImportDialog(importFormats f, out string fileName, out object reader, out object data)
+        { reader = null; data = null; return Show(new OpenFileDialog(), out fileName) ? new Translators.ReadFile(fileName) : null; }
+        public static Translators.WriteFile ShowExportDialog(Design design, exportFormats f) => Writer(design);
+        static Translators.WriteFile Writer(Design design) => Show(new SaveFileDialog(), out var name) ? new Translators.WriteFile(new Translators.WriteFileParams(design.Entities.ToArray()), name, null) : null;
         static bool Show(FileDialog d, out string fileName)
         {
             using (d) { var ok = d.ShowDialog() == DialogResult.OK; fileName = ok ? d.FileName : null; return ok; }

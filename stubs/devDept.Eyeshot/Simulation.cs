@@ -47,6 +47,8 @@ namespace devDept.Eyeshot.Fem
 
 namespace devDept.Eyeshot.Entities
 {
+    public class Toolpath : Entity { public bool ShowPoints; }
+
     public class CompileParams { public object Workspace; public CompileParams(object workspace) { Workspace = workspace; } }
 
     public class FemMesh : Entity
@@ -60,8 +62,8 @@ namespace devDept.Eyeshot.Entities
         public double SymbolSize = 1;
         public int NumberOfDegreesOfFreedom = 3;
         public double[] NaturalFrequencies = new double[0];
-        public double[] ElementShapeQualities = new double[0];
-        public double[] EdgeShapeQualities = new double[0];
+        public HistogramData ElementShapeQualities;
+        public HistogramData EdgeShapeQualities;
         public Vector3D Gravity;
         public readonly List<(string kind, Vector3D load, int index, Brep brep)> Loads = new List<(string, Vector3D, int, Brep)>();
         public FemMesh(Point3D[] vertices, Element[] elements, string materialName)
@@ -157,5 +159,4 @@ namespace devDept.Eyeshot.Milling
         }
     }
 
-    public class Toolpath : Entity { }
 }

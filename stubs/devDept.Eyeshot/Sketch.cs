@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Xml;
-using Formatting = devDept.Geometry.ConstraintSolver.Formatting;
 using devDept.Geometry;
 using devDept.Geometry.ConstraintSolver;
 
@@ -65,6 +64,8 @@ namespace devDept.Eyeshot.Entities
             public double Padding;
             public object Camera;
             public int ViewportIndex;
+            public Brep Brep;
+            public int FaceIndex = -1;
             public CameraSettings(bool setView, zoomFitType zoomFit, bool animate, double padding, object camera, int viewportIndex)
             { SetView = setView; ZoomFit = zoomFit; Animate = animate; Padding = padding; Camera = camera; ViewportIndex = viewportIndex; }
             public object Clone() => MemberwiseClone();
@@ -76,21 +77,26 @@ namespace devDept.Eyeshot.Entities
 
         public Plane Plane;
         public Plane DrawingPlane;
-        public Sketch Sketch = new Sketch();
+        public Sketch Sketch;
         public regenType RegenMode = regenType.SolveConstrainsAndSynchSketchEntity;
+        public List<Entity> Entities { get; } = new List<Entity>();
+        readonly List<SketchConstraint> _constraints = new List<SketchConstraint>();
+        readonly List<VisualConstraint> _visual = new List<VisualConstraint>();
         readonly HashSet<Entity> _construction = new HashSet<Entity>();
-        readonly HashSet<Entity> _hidden = new HashSet<Entity>();
-        readonly Dictionary<Entity, Point> _points = new Dictionary<Entity, Point>();
         internal Control.Design _design;
 
-        public SketchEntity(Plane plane) { Plane = (Plane)plane.Clone(); DrawingPlane = (Plane)plane.Clone(); }
-        public SketchEntity() : this(Plane.XY) { }
+        public SketchEntity(Plane plane) { Plane = (Plane)plane.Clone(); DrawingPlane = (Plane)plane.Clone(); Sketch = new Sketch(); }
+        /// <summary>A sketch entity on XY showing the solver sketch's items.</summary>
+        public SketchEntity(Sketch sketch) : this(Plane.XY)
+        {
+            Sketch = sketch;
+            foreach (var item in sketch.Entities) Entities.Add((Entity)item.GetGeometricEntity());
+        }
 
-        public List<Entity> Entities => Sketch.Entities;
         public IList<ICurve> CurveList => Entities.OfType<ICurve>().Where(c => !(c is Point)).ToList();
 
-        /// <summary>Degrees of freedom left: each entity's own freedoms less one for each constraint.</summary>
-        public int DOF => Math.Max(0, Entities.Sum(DofOf) - Sketch.Constraints.Sum(c => c.Removes));
+        /// <summary>Degrees of freedom left: each entity's own freedoms less those the constraints take.</summary>
+        public int DOF => Math.Max(0, Entities.Sum(DofOf) - _constraints.Sum(c => c.Removes));
         static int DofOf(Entity e) => e is Point ? 2 : e is Line ? 4 : e is Circle ? 3 : e is Arc ? 5 : e is Ellipse ? 5 : e is EllipticalArc ? 7 : e is Curve c ? 2 * c.ControlPoints.Length : 0;
 
         T Add<T>(T e) where T : Entity { Entities.Add(e); _design?.Entities.Add(e); return e; }
@@ -102,7 +108,9 @@ namespace devDept.Eyeshot.Entities
         public Point AddPoint(Point2D p) => Add(new Point(DrawingPlane, p));
         public Ellipse AddEllipse(Point2D center, double width, double height) => Add(new Ellipse(DrawingPlane, center, width, height));
         public EllipticalArc AddEllipticalArc(EllipticalArc a) => Add(a);
-        public Curve AddSpline(IList<Point2D> points) => Add(new Curve(3, Curve.P4(points.Select(DrawingPlane.PointAt))));
+        /// <summary>One curve for each pair of consecutive points.</summary>
+        public Curve[] AddSpline(IList<Point2D> points)
+            => Enumerable.Range(0, Math.Max(0, points.Count - 1)).Select(i => Add(new Curve(3, Curve.P4(new[] { DrawingPlane.PointAt(points[i]), DrawingPlane.PointAt(points[i + 1]) })))).ToArray();
         public Curve AddSketchSplineFromCurveEntity(Curve c) => Add(c);
         public Entity AddEntity(Entity e) => Add(e);
         public Line[] AddRectangle(double x, double y, double width, double height, double angle, bool centered)
@@ -121,28 +129,27 @@ namespace devDept.Eyeshot.Entities
             firstPoint = AddPoint(center); lastPoint = StartPoint(lines[0]);
             return lines;
         }
+        /// <summary>Slot from (x, y) along angle: [0] and [2] the side lines, [1] the end circle at the far end, [3] the one at (x, y).</summary>
         public Entity[] AddSlot(double x, double y, double length, double radius, double angle = 0)
-            => CompositeCurve.CreateSlot(DrawingPlane, x, y, length, radius, angle).Explode().Select(AddEntity).ToArray();
-        public Entity[] AddCircularSlot(Point2D center, double radius, double startAngle, double angle, double slotRadius)
-            => CompositeCurve.CreateCircularSlot(DrawingPlane, DrawingPlane.PointAt(center), radius, startAngle, angle, slotRadius).Explode().Select(AddEntity).ToArray();
+        {
+            double c = Math.Cos(angle), s = Math.Sin(angle), nx = -s * radius, ny = c * radius, ex = x + c * length, ey = y + s * length;
+            return new Entity[] {
+                AddLine(new Point2D(x - nx, y - ny), new Point2D(ex - nx, ey - ny)), AddCircle(new Circle(DrawingPlane, new Point2D(ex, ey), radius)),
+                AddLine(new Point2D(ex + nx, ey + ny), new Point2D(x + nx, y + ny)), AddCircle(new Circle(DrawingPlane, new Point2D(x, y), radius)) };
+        }
+        public Entity[] AddCircularSlot(double cx, double cy, double startAngle, double angle, double radius, double slotRadius)
+            => CompositeCurve.CreateCircularSlot(DrawingPlane, cx, cy, startAngle, angle, radius, slotRadius).Explode().Select(AddEntity).ToArray();
         public Arc AddFillet(ICurve c1, ICurve c2, bool flip1, bool flip2, double radius) { Curve.Fillet(c1, c2, radius, flip1, flip2, true, true, out var a); return a == null ? null : AddArc(a); }
         public Line AddChamfer(ICurve c1, ICurve c2, bool flip1, bool flip2, double distance) { Curve.Chamfer(c1, c2, distance, flip1, flip2, true, true, out var l); return l == null ? null : AddLine(l); }
 
-        Point PointOf(Entity curve, string which, Func<Point3D> at)
-        {
-            var key = curve;
-            var p = new Point(at()) { EntityData = which };
-            return p;
-        }
-        public Point StartPoint(Entity curve) => PointOf(curve, "start", () => ((ICurve)curve).StartPoint);
-        public Point EndPoint(Entity curve) => PointOf(curve, "end", () => ((ICurve)curve).EndPoint);
-        public Point CenterPoint(Entity curve) => PointOf(curve, "center", () => curve is Arc a ? a.Center : ((EllipticalArc)curve).Center);
+        public Point StartPoint(Entity curve) => new Point(((ICurve)curve).StartPoint) { EntityData = curve };
+        public Point EndPoint(Entity curve) => new Point(((ICurve)curve).EndPoint) { EntityData = curve };
+        public Point CenterPoint(Entity curve) => new Point(curve is Arc a ? a.Center : ((EllipticalArc)curve).Center) { EntityData = curve };
 
-        bool IsHere(Entity e) => e == null || Entities.Contains(e) || e is Point;
         SketchConstraint Record(string kind, int removes, double value, bool reference, params Entity[] entities)
         {
             var c = new SketchConstraint(kind, removes, value, reference, entities.Where(e => e != null).ToArray());
-            Sketch.Constraints.Add(c);
+            _constraints.Add(c);
             return c;
         }
         public SketchConstraint CreateJoinConstraint(Entity a, Entity b) => Record("Join", 2, 0, false, a, b);
@@ -169,7 +176,7 @@ namespace devDept.Eyeshot.Entities
         public ValueVisualConstraint CreateAngleConstraint(Arc arc, double value, bool reference, Point2D location) => Angle(value, reference, arc);
         ValueVisualConstraint Value(string kind, double value, bool reference, params Entity[] entities)
         {
-            var v = new ValueVisualConstraint(Record(kind, reference ? 0 : 1, value, reference, entities)) { };
+            var v = new ValueVisualConstraint(Record(kind, reference ? 0 : 1, value, reference, entities));
             v.ConstraintDimension.Color = reference ? DimensionsReferenceColor : DimensionsColor;
             _visual.Add(v);
             return v;
@@ -180,29 +187,27 @@ namespace devDept.Eyeshot.Entities
             _visual.Add(v);
             return v;
         }
-        readonly List<VisualConstraint> _visual = new List<VisualConstraint>();
 
         public VisualConstraint GetConstraint(Entity e) => _visual.FirstOrDefault(v => v.ConstraintDimension == e || v.Constraint.Entities.Contains(e));
         public void DeleteConstraint(Entity e)
         {
-            _visual.RemoveAll(v => v.ConstraintDimension == e);
-            Sketch.Constraints.RemoveAll(c => c.Entities.Contains(e));
+            _visual.RemoveAll(v => v.ConstraintDimension == e || v.Constraint.Entities.Contains(e));
+            _constraints.RemoveAll(c => c.Entities.Contains(e));
         }
-        public void DeleteConstraint(SketchConstraint c) { _visual.RemoveAll(v => v.Constraint == c); Sketch.Constraints.Remove(c); }
+        public void DeleteConstraint(SketchConstraint c) { _visual.RemoveAll(v => v.Constraint == c); _constraints.Remove(c); }
         public void DeleteEntity(Entity e) { DeleteConstraint(e); Entities.Remove(e); _design?.Entities.Remove(e); }
         public bool IsSketchEntity(Entity e) => Entities.Contains(e);
         public bool IsConstruction(Entity e) => e != null && _construction.Contains(e);
         public void SetConstruction(Entity e, bool value) { if (value) _construction.Add(e); else _construction.Remove(e); }
-        public bool GetVisibility(Entity e) => !_hidden.Contains(e);
-        public void SetVisibility(Entity e, bool value) { if (value) _hidden.Remove(e); else _hidden.Add(e); }
         public void DisplayConstraintEntities(SketchConstraint c) { foreach (var e in c.Entities) e.Selected = true; }
 
-        Point3D _dragFrom; Entity[] _dragged;
-        public void DragStart(Point3D from, Entity[] entities) { _dragFrom = from; _dragged = entities; }
-        public void DragTo(Point3D to)
+        Point2D _dragFrom; Entity[] _dragged;
+        public void DragStart(Point2D from, Entity[] entities) { _dragFrom = from; _dragged = entities; }
+        /// <summary>Moves the dragged entities by the mouse step on the drawing plane (no solving).</summary>
+        public void DragTo(Point2D to)
         {
             if (_dragged == null) return;
-            var t = new Translation(new Vector3D(_dragFrom, to));
+            var t = new Translation(new Vector3D(DrawingPlane.PointAt(_dragFrom), DrawingPlane.PointAt(to)));
             foreach (var e in _dragged) e.TransformBy(t);
             _dragFrom = to;
         }
@@ -210,19 +215,28 @@ namespace devDept.Eyeshot.Entities
         public void Move(Point p, Point3D to) => p.TransformBy(new Translation(new Vector3D(p.Position, to)));
         public void Move(Point p, Point2D to) => Move(p, DrawingPlane.PointAt(to));
 
-        /// <summary>Trim needs the intersections with the other curves; the stand-in removes the picked curve.</summary>
-        public bool Trim(Point3D location)
+        /// <summary>Trimming needs the curves' intersections; the stand-in removes the picked curve whole.</summary>
+        public bool Trim(System.Drawing.Point location)
         {
             var c = Pick(location);
             if (c == null) return false;
             DeleteEntity(c);
             return true;
         }
-        public bool TrimPreview(Point3D location, out ICurve toDraw) { toDraw = Pick(location) as ICurve; return toDraw != null; }
-        Entity Pick(Point3D p) => Entities.OfType<CurveBase>().OrderBy(c => c.ClosestPointTo(p).DistanceTo(p)).FirstOrDefault();
+        public bool TrimPreview(System.Drawing.Point location, out List<Entity> toDraw)
+        {
+            var c = Pick(location);
+            toDraw = c == null ? new List<Entity>() : new List<Entity> { c };
+            return c != null;
+        }
+        Entity Pick(System.Drawing.Point p)
+        {
+            if (_design == null) return null;
+            var item = _design.GetItemUnderMouseCursor(p, true)?.Item as Entity;
+            return item != null && Entities.Contains(item) && item is ICurve && !(item is Point) ? item : null;
+        }
 
         public Region ConvertToRegion() => new Region(CurveList.Where(c => !IsConstruction((Entity)c)).ToList(), (Plane)Plane.Clone());
-        public Region[] ConvertToRegions() => new[] { ConvertToRegion() };
 
         public void Edit(Control.Design design, CameraSettings settings)
         {
@@ -235,18 +249,21 @@ namespace devDept.Eyeshot.Entities
             foreach (var e in Entities) _design.Entities.Remove(e);
             _design.CurrentSketch = null; _design = null;
         }
+        /// <summary>Solving is kernel work: the geometry stays as drawn; the view is refreshed.</summary>
         public void UpdateAndInvalidate(bool regen = false) { Sketch.Solve(); _design?.Invalidate(); }
         public override void Regen(double chordalErr) { foreach (var e in Entities) e.Regen(chordalErr); Vertices = Entities.SelectMany(e => e.Vertices).ToArray(); }
         public override void TransformBy(Transformation t) { Plane.TransformBy(t); DrawingPlane.TransformBy(t); foreach (var e in Entities) e.TransformBy(t); }
         public void EnableEdgeSelection() { }
         public void DisableEdgeSelection() { }
 
-        public void Write(string fileName, Formatting formatting) => Sketch.Write(fileName, formatting, Plane);
-        public static void SynchProjectedCurve(SketchEntity sketch, Entity source, Entity projected, Transformation t = null) { }
+        /// <summary>Writes the plane and each entity's points as XML.</summary>
+        public void Write(string fileName, System.Xml.Formatting formatting) => Sketch.Write(fileName, formatting, Plane, Entities);
+        /// <summary>Projected curves follow their source when the solver runs; the stand-in keeps them as they are.</summary>
+        public static void SynchProjectedCurve(SketchEntity sketch, ICurve source, Entity projected, int patchIndex) { }
         public override object Clone()
         {
-            var s = new SketchEntity(Plane) { DrawingPlane = (Plane)DrawingPlane.Clone() };
-            s.Sketch.Entities.AddRange(Entities.Select(e => (Entity)e.Clone()));
+            var s = new SketchEntity(Plane) { DrawingPlane = (Plane)DrawingPlane.Clone(), Sketch = Sketch };
+            s.Entities.AddRange(Entities.Select(e => (Entity)e.Clone()));
             return s;
         }
     }
@@ -284,55 +301,117 @@ namespace devDept.Eyeshot.Entities
 
 namespace devDept.Geometry.ConstraintSolver
 {
-    public enum Formatting { None, Indented }
+    using System.Xml;
+    using devDept.Eyeshot.Entities;
 
-    /// <summary>The constraint solver's sketch: its entities and constraints. Solving keeps the drawn geometry.</summary>
+    /// <summary>An item of the solver sketch, in the sketch's 2D coordinates.</summary>
+    public abstract class SketchItem
+    {
+        public bool Construction;
+        public abstract ICurve GetGeometricEntity();
+    }
+    public class SketchPoint : SketchItem
+    {
+        public double X, Y;
+        public SketchPoint(double x, double y) { X = x; Y = y; }
+        public override ICurve GetGeometricEntity() => new Point(X, Y);
+    }
+    public class SketchLine : SketchItem
+    {
+        public SketchPoint Start, End;
+        public SketchLine(SketchPoint start, SketchPoint end) { Start = start; End = end; }
+        public override ICurve GetGeometricEntity() => new Line(Start.X, Start.Y, End.X, End.Y);
+    }
+    public class SketchCircle : SketchItem
+    {
+        public SketchPoint Center; public double Radius;
+        public SketchCircle(SketchPoint center, double radius) { Center = center; Radius = radius; }
+        public override ICurve GetGeometricEntity() => new Circle(Plane.XY, new Point2D(Center.X, Center.Y), Radius);
+    }
+
+    /// <summary>The constraint solver's sketch: items and constraints. Solving keeps the drawn geometry.</summary>
     public class Sketch
     {
         public enum SolveResult { Succeeded, Failed, OverConstrained }
-        public List<devDept.Eyeshot.Entities.Entity> Entities = new List<devDept.Eyeshot.Entities.Entity>();
-        public List<devDept.Eyeshot.Entities.SketchConstraint> Constraints = new List<devDept.Eyeshot.Entities.SketchConstraint>();
+        readonly List<SketchItem> _items = new List<SketchItem>();
+        public readonly List<(string kind, SketchItem[] items, double value)> Constraints = new List<(string, SketchItem[], double)>();
+        public IEnumerable<SketchItem> Entities => _items;
         public SolveResult Solve() => SolveResult.Succeeded;
 
-        /// <summary>Writes the sketch as XML: its plane, and each line, arc, circle and point.</summary>
-        public void Write(string fileName, Formatting formatting, Plane plane)
+        T Add<T>(T item) where T : SketchItem { _items.Add(item); return item; }
+        SketchPoint P(Point2D p) => Add(new SketchPoint(p.X, p.Y));
+        public SketchPoint AddOrigin() => Add(new SketchPoint(0, 0));
+        public SketchLine AddAxisX(SketchPoint origin, double length) => Add(new SketchLine(origin, new SketchPoint(origin.X + length, origin.Y)) { Construction = true });
+        public SketchLine AddAxisY(SketchPoint origin, double length) => Add(new SketchLine(origin, new SketchPoint(origin.X, origin.Y + length)) { Construction = true });
+        /// <summary>Closed polygon: line i runs from point i to point i + 1, the last back to the first.</summary>
+        public SketchLine[] AddPolygon(IList<Point2D> points)
+        {
+            var pts = points.Select(P).ToArray();
+            return Enumerable.Range(0, pts.Length).Select(i => Add(new SketchLine(pts[i], pts[(i + 1) % pts.Length]))).ToArray();
+        }
+        public SketchLine[] AddPolygon(params Point2D[] points) => AddPolygon((IList<Point2D>)points);
+        public SketchCircle AddCircle(double x, double y, double radius, bool construction = false) => Add(new SketchCircle(new SketchPoint(x, y), radius) { Construction = construction });
+        /// <summary>Slot from (x, y) along angle: [0] and [2] the side lines, [1] the far end circle, [3] the circle at (x, y).</summary>
+        public SketchItem[] AddSlot(double x, double y, double length, double radius, double angle, bool construction = false)
+        {
+            double c = Math.Cos(angle), s = Math.Sin(angle), nx = -s * radius, ny = c * radius, ex = x + c * length, ey = y + s * length;
+            return new SketchItem[] {
+                Add(new SketchLine(P(new Point2D(x - nx, y - ny)), P(new Point2D(ex - nx, ey - ny)))), AddCircle(ex, ey, radius, construction),
+                Add(new SketchLine(P(new Point2D(ex + nx, ey + ny)), P(new Point2D(x + nx, y + ny)))), AddCircle(x, y, radius, construction) };
+        }
+        void Record(string kind, double value, params SketchItem[] items) => Constraints.Add((kind, items, value));
+        public void AddConstraintHorizontal(SketchLine l) => Record("Horizontal", 0, l);
+        public void AddConstraintVertical(SketchLine l) => Record("Vertical", 0, l);
+        public void AddConstraintCollinear(SketchLine a, SketchLine b) => Record("Collinear", 0, a, b);
+        public void AddConstraintLength(SketchLine l) => Record("Length", Math.Sqrt(Math.Pow(l.End.X - l.Start.X, 2) + Math.Pow(l.End.Y - l.Start.Y, 2)), l);
+        public void AddConstraintLength(SketchLine l, double value) => Record("Length", value, l);
+        public void AddConstraintDistance(SketchItem a, SketchItem b) => Record("Distance", double.NaN, a, b);
+        public void AddConstraintDistance(SketchItem a, SketchItem b, double value) => Record("Distance", value, a, b);
+        public void AddConstraintPointOn(SketchPoint p, SketchItem on) => Record("PointOn", 0, p, on);
+        public void AddConstraintConcentric(SketchCircle a, SketchCircle b) => Record("Concentric", 0, a, b);
+        public void AddConstraintEqualRadius(SketchCircle a, SketchCircle b) => Record("EqualRadius", 0, a, b);
+
+        static string Fmt(Point3D p) => string.Join(" ", new[] { p.X, p.Y, p.Z }.Select(d => d.ToString("R", System.Globalization.CultureInfo.InvariantCulture)));
+        static Point3D Parse(string s) { var d = s.Split(' ').Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray(); return new Point3D(d[0], d[1], d[2]); }
+
+        /// <summary>Writes the plane and, for each entity, its kind and points (in plane coordinates).</summary>
+        internal void Write(string fileName, Formatting formatting, Plane plane, IList<Entity> entities)
         {
             var doc = new XmlDocument(); var root = doc.CreateElement("Sketch"); doc.AppendChild(root);
-            root.AppendChild(PlaneElement(doc, plane));
-            foreach (var e in Entities)
+            var pe = doc.CreateElement("Plane");
+            foreach (var v in new[] { plane.Origin, plane.AxisX, (Point3D)plane.AxisY }) { var c = doc.CreateElement("P"); c.InnerText = Fmt(v); pe.AppendChild(c); }
+            root.AppendChild(pe);
+            foreach (var e in entities)
             {
-                var el = doc.CreateElement(e.GetType().Name);
-                foreach (var v in e.Vertices.Length > 0 ? e.Vertices : Samples(e)) { var p = doc.CreateElement("P"); p.InnerText = Fmt(v); el.AppendChild(p); }
+                var el = doc.CreateElement(e is Circle ? "Circle" : e is Line ? "Line" : e is Point ? "Point" : "Path");
+                Point3D[] pts;
+                if (e is Circle ci) pts = new[] { ci.Center, new Point3D(ci.Radius, 0, 0) };
+                else if (e is ICurve cu && e is Line) pts = new[] { cu.StartPoint, cu.EndPoint };
+                else { e.Regen(0.1); pts = e.Vertices; }
+                foreach (var v in pts) { var p = doc.CreateElement("P"); p.InnerText = Fmt(e is Circle && v != pts[0] ? v : Local(plane, v)); el.AppendChild(p); }
                 root.AppendChild(el);
             }
             using (var w = XmlWriter.Create(fileName, new XmlWriterSettings { Indent = formatting == Formatting.Indented })) doc.Save(w);
         }
-        static Point3D[] Samples(devDept.Eyeshot.Entities.Entity e) { e.Regen(0.1); return e.Vertices; }
-        static string Fmt(Point3D p) => string.Join(" ", new[] { p.X, p.Y, p.Z }.Select(d => d.ToString("R", System.Globalization.CultureInfo.InvariantCulture)));
-        static XmlElement PlaneElement(XmlDocument doc, Plane pl)
-        {
-            var e = doc.CreateElement("Plane");
-            foreach (var (n, v) in new[] { ("O", pl.Origin), ("X", (Point3D)pl.AxisX), ("Y", (Point3D)pl.AxisY) }) { var c = doc.CreateElement(n); c.InnerText = Fmt(v); e.AppendChild(c); }
-            return e;
-        }
-        /// <summary>Reads a file Write made: the plane and the point lists back as lines, polylines and points.</summary>
-        public static Sketch Read(string fileName, out Plane plane)
+        static Point3D Local(Plane pl, Point3D p) { var q = pl.Project(p); return new Point3D(q.X, q.Y, 0); }
+
+        /// <summary>Reads a file written by SketchEntity.Write back into items: lines, circles, points, polylines as lines.</summary>
+        public void Read(string fileName)
         {
             var doc = new XmlDocument(); doc.Load(fileName);
-            var s = new Sketch(); plane = Plane.XY;
             foreach (XmlElement el in doc.DocumentElement.ChildNodes)
             {
                 var pts = el.ChildNodes.OfType<XmlElement>().Select(c => Parse(c.InnerText)).ToArray();
-                if (el.Name == "Plane") plane = new Plane(pts[0], new Vector3D(pts[1].X, pts[1].Y, pts[1].Z), new Vector3D(pts[2].X, pts[2].Y, pts[2].Z));
-                else if (el.Name == "Point") s.Entities.Add(new devDept.Eyeshot.Entities.Point(pts[0]));
-                else if (el.Name == "Line" && pts.Length == 2) s.Entities.Add(new devDept.Eyeshot.Entities.Line(pts[0], pts[1]));
-                else if (pts.Length > 0) s.Entities.Add(new devDept.Eyeshot.Entities.LinearPath(pts));
+                switch (el.Name)
+                {
+                    case "Plane": break;
+                    case "Point": P(pts[0]); break;
+                    case "Circle": AddCircle(pts[0].X, pts[0].Y, pts[1].X); break;
+                    default:
+                        for (int i = 1; i < pts.Length; i++) Add(new SketchLine(P(pts[i - 1]), P(pts[i])));
+                        break;
+                }
             }
-            return s;
         }
-        static Point3D Parse(string s) { var d = s.Split(' ').Select(x => double.Parse(x, System.Globalization.CultureInfo.InvariantCulture)).ToArray(); return new Point3D(d[0], d[1], d[2]); }
-        public void AddOrigin() { }
-        public void AddAxisX() { }
-        public void AddAxisY() { }
     }
 }

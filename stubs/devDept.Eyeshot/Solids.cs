@@ -33,6 +33,29 @@ namespace devDept.Eyeshot.Entities
         public Plane Plane;
         public List<ICurve> ContourList;
         public Region(params ICurve[] contours) : this(contours, null) { }
+        public static Region CreateCircle(double x, double y, double radius) => CreateCircle(Plane.XY, new Point2D(x, y), radius);
+        /// <summary>Extrusion keeps the region's outline at both ends (base and top) as the body's points.</summary>
+        public Brep ExtrudeAsBrep(Interval amount) => Prism(Plane.AxisZ * amount.Low, Plane.AxisZ * amount.High);
+        public Brep ExtrudeAsBrep(Vector3D distance) => Prism(new Vector3D(0, 0, 0), distance);
+        public Mesh ExtrudeAsMesh(Interval amount, double tolerance, Mesh.natureType nature) => new Mesh(ExtrudeAsBrep(amount).Vertices, new IndexTriangle[0]) { MeshNature = nature };
+        public Mesh ExtrudeAsMesh(Vector3D distance, double tolerance, Mesh.natureType nature) => new Mesh(ExtrudeAsBrep(distance).Vertices, new IndexTriangle[0]) { MeshNature = nature };
+        /// <summary>Sweeping is kernel work: the body keeps the region moved to the rail's start and to its end.</summary>
+        public Brep SweepAsBrep(ICurve rail, double tolerance) => Prism(new Vector3D(Plane.Origin, rail.StartPoint), new Vector3D(Plane.Origin, rail.EndPoint));
+        public Mesh SweepAsMesh(ICurve rail, double tolerance, Mesh.natureType nature) => new Mesh(SweepAsBrep(rail, tolerance).Vertices, new IndexTriangle[0]) { MeshNature = nature };
+        public Brep RevolveAsBrep(double startAngle, double angle, Vector3D axis, Point3D center, double tolerance)
+        {
+            var b = new Brep(this);
+            b.Vertices = Vertices.Select(v => new Rotation(startAngle, axis, center) * v).Concat(Vertices.Select(v => new Rotation(startAngle + angle, axis, center) * v)).ToArray();
+            return b;
+        }
+        public Mesh RevolveAsMesh(double startAngle, double angle, Vector3D axis, Point3D center, int slices, double tolerance, Mesh.natureType nature)
+            => new Mesh(RevolveAsBrep(startAngle, angle, axis, center, tolerance).Vertices, new IndexTriangle[0]) { MeshNature = nature };
+        Brep Prism(Vector3D low, Vector3D high)
+        {
+            var b = new Brep(this);
+            b.Vertices = Vertices.Select(v => v + low).Concat(Vertices.Select(v => v + high)).ToArray();
+            return b;
+        }
         public Region(ICurve contour, Plane plane) : this(new[] { contour }, plane) { }
         public Region(IList<ICurve> contours, Plane plane)
         {
@@ -57,7 +80,7 @@ namespace devDept.Eyeshot.Entities
         public static Region CreateRectangle(Plane plane, double x, double y, double width, double height)
             => new Region(new LinearPath(plane, new Point2D(x, y), new Point2D(x + width, y), new Point2D(x + width, y + height), new Point2D(x, y + height), new Point2D(x, y)), plane);
         public override void TransformBy(Transformation t) { base.TransformBy(t); Plane.TransformBy(t); foreach (var c in ContourList.OfType<Entity>()) c.TransformBy(t); }
-        public Brep ExtrudeAsBrep(double amount, double draftAngle = 0, double tolerance = 0) => new Brep(this);
+        public Brep ExtrudeAsBrep(double amount, double draftAngle = 0, double tolerance = 0) => ExtrudeAsBrep(new Interval(Math.Min(0, amount), Math.Max(0, amount)));
         public override object Clone() { var r = new Region(ContourList.Select(c => (ICurve)((Entity)c).Clone()).ToList(), (Plane)Plane.Clone()); return r; }
     }
 
@@ -79,6 +102,8 @@ namespace devDept.Eyeshot.Entities
             public int[] Triangles = new int[0];
             public Surface[] Parametric = new Surface[0];
             public Plane SketchPlane;
+            public Surface Surface;
+            public bool Sense = true;
             public Mesh Tessellation = new Mesh(new Point3D[0], new IndexTriangle[0]);
             public Plane GetSketchPlane() => SketchPlane == null ? null : (Plane)SketchPlane.Clone();
         }
@@ -93,7 +118,7 @@ namespace devDept.Eyeshot.Entities
             Source = source;
             if (source is Region r)
             {
-                Faces = new[] { new Face { SketchPlane = (Plane)r.Plane.Clone() } };
+                Faces = new[] { new Face { SketchPlane = (Plane)r.Plane.Clone(), Surface = new PlanarSurf((Plane)r.Plane.Clone()) } };
                 Edges = r.ContourList.Select(c => new Edge { Curve = c }).ToArray();
             }
             source.Regen(0.1);
@@ -109,6 +134,10 @@ namespace devDept.Eyeshot.Entities
         public bool ExtrudeRemove(Entity profile, double amount) => true;
         public bool ExtrudeRemove(Entity profile, Interval amount) => true;
         public bool ExtrudeIntersect(Entity profile, double amount) => true;
+        public bool ExtrudeAddPattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
+        public bool ExtrudeAddPattern(Entity profile, Interval amount, double draftAngle, Vector3D axis, Point3D center, double angle, int number) => true;
+        public bool ExtrudeRemovePattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
+        public bool ExtrudeRemovePattern(Entity profile, Interval amount, double draftAngle, Vector3D axis, Point3D center, double angle, int number) => true;
         public bool ExtrudeIntersect(Entity profile, Interval amount) => true;
         public bool RevolveAdd(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
         public bool RevolveRemove(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
@@ -141,7 +170,8 @@ namespace devDept.Eyeshot.Entities
         public double GetMass(Material material, linearUnitsType lu, massUnitsType mu, out double volume)
         {
             volume = GetVolume(out _);
-            return volume * (material?.Density ?? 0);
+            // Density is in kg/m3 and the model in millimetres: 1 mm3 = 1e-9 m3.
+            return volume * 1e-9 * (material?.Density ?? 0);
         }
         public static Brep MergeAndKeepFaces(IList<Brep> breps, MaterialCollection materials) => breps.FirstOrDefault();
         public override object Clone()
@@ -157,10 +187,12 @@ namespace devDept.Eyeshot.Entities
         public enum natureType { Plain, Smooth, RichPlain, RichSmooth, ColorPlain, MulticolorPlain }
         public enum edgeStyleType { None, Free, Sharp }
         public IndexTriangle[] Triangles;
-        public int[][] Faces = new int[0][];
+        public class Face { public int[] Triangles = new int[0]; }
+        public Face[] Faces = new Face[0];
         public natureType MeshNature;
         public edgeStyleType EdgeStyle;
         public Mesh(Point3D[] vertices, IndexTriangle[] triangles) { Vertices = vertices; Triangles = triangles; }
+        public Mesh ConvertToMesh(double tol = 0, double angle = 0, natureType nature = natureType.Plain, bool weld = false) => new Mesh(Vertices.ToArray(), Triangles.ToArray()) { MeshNature = nature };
         public Mesh(IList<Point3D> vertices, IList<IndexTriangle> triangles) : this(vertices.ToArray(), triangles.ToArray()) { }
         public Mesh() : this(new Point3D[0], new IndexTriangle[0]) { }
         public override object Clone() { var m = (Mesh)base.Clone(); m.Triangles = Triangles.ToArray(); return m; }

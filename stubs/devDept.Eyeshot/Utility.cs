@@ -14,11 +14,11 @@ using devDept.Geometry;
 
 namespace devDept.Eyeshot.Control.Labels
 {
-    public class Label
+    public class Label : ISelectableItem
     {
         public Point3D Position;
         public bool Visible { get; set; } = true;
-        public bool Selected;
+        public bool Selected { get; set; }
         public bool GetSelection() => Selected;
         public Label() { }
         public Label(Point3D position) { Position = position; }
@@ -80,7 +80,7 @@ namespace devDept.Geometry
         public static Point3D[] Intersection(ICurve a, ICurve b) => ((CurveBase)a).IntersectWith(b);
 
         /// <summary>The outer tangent lines of two coplanar circles (XY of the first circle's plane).</summary>
-        public static Line[] GetLinesTangentToTwoCircles(Circle c1, Circle c2)
+        public static Line[] GetLinesTangentToTwoCircles(Arc c1, Arc c2)
         {
             var pl = c1.Plane; var p1 = pl.Project(c1.Center); var p2 = pl.Project(c2.Center);
             double dx = p2.X - p1.X, dy = p2.Y - p1.Y, d = Math.Sqrt(dx * dx + dy * dy), r1 = c1.Radius, r2 = c2.Radius;
@@ -103,18 +103,19 @@ namespace devDept.Geometry
             using (var ms = new MemoryStream()) { image.Save(ms, System.Drawing.Imaging.ImageFormat.Png); return ms.ToArray(); }
         }
         // Previews of dimensions being placed: the stand-in builds the dimension entity and draws nothing.
-        public static LinearDim DrawLinearDimPreview(Design design, Plane plane, Line line, Point3D location, DimensionPreviewDrawParams p)
-            => new LinearDim(plane, line.StartPoint, line.EndPoint, location, 1);
-        public static LinearDim DrawLinearDimPreview(Design design, Plane plane, Line line, Point2D location, DimensionPreviewDrawParams p)
-            => DrawLinearDimPreview(design, plane, line, plane.PointAt(location), p);
-        public static AngularDim DrawAngularDimPreview(Design design, Arc arc, Point3D location, DimensionPreviewDrawParams p)
-            => new AngularDim(arc.Plane, arc.Center, arc.StartPoint, arc.EndPoint, location, 1);
-        public static AngularDim DrawAngularDimPreview(Design design, Plane plane, Line l1, Line l2, Point3D location, DimensionPreviewDrawParams p)
-            => new AngularDim(plane, l1.StartPoint, l1.EndPoint, l2.EndPoint, location, 1);
-        public static RadialDim DrawRadialDimPreview(Design design, Plane plane, Arc arc, Point3D location, DimensionPreviewDrawParams p)
-            => new RadialDim(arc, plane.Project(location), 1);
-        public static DiametricDim DrawDiametricDimPreview(Design design, Plane plane, Arc arc, Point3D location, DimensionPreviewDrawParams p)
-            => new DiametricDim(arc, plane.Project(location), 1);
+        public static LinearDim DrawLinearDimPreview(Design design, Plane plane, Line line, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new LinearDim(plane, line.StartPoint, line.EndPoint, At(design, plane, mouse), 1);
+        static Point3D At(Design d, Plane plane, System.Drawing.Point mouse) => d.ScreenToPlane(mouse, plane, out var w) ? w : plane.Origin;
+        public static LinearDim DrawLinearDimPreview(Design design, Plane plane, Point3D p1, Point3D p2, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new LinearDim(plane, p1, p2, At(design, plane, mouse), 1);
+        public static AngularDim DrawAngularDimPreview(Design design, Arc arc, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new AngularDim(arc.Plane, arc.Center, arc.StartPoint, arc.EndPoint, At(design, arc.Plane, mouse), 1);
+        public static AngularDim DrawAngularDimPreview(Design design, Plane plane, Line l1, Line l2, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new AngularDim(plane, l1.StartPoint, l1.EndPoint, l2.EndPoint, At(design, plane, mouse), 1);
+        public static RadialDim DrawRadialDimPreview(Design design, Plane plane, Arc arc, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new RadialDim(arc, plane.Project(At(design, plane, mouse)), 1);
+        public static DiametricDim DrawDiametricDimPreview(Design design, Plane plane, Arc arc, System.Drawing.Point mouse, DimensionPreviewDrawParams p)
+            => new DiametricDim(arc, plane.Project(At(design, plane, mouse)), 1);
     }
 
     /// <summary>The four sectors made by two crossing lines, found by the direction of a vector.</summary>

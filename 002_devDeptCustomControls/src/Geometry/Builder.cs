@@ -8,6 +8,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using devDept.Geometry.ConstraintSolver;
+using Region = devDept.Eyeshot.Entities.Region;
 
 namespace devDept.CustomControls.Geometry
 {

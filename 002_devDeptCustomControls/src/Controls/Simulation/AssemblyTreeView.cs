@@ -10,11 +10,8 @@ namespace devDept.CustomControls.Controls.Simulation
     /// Tree of a workspace's entities: block references show the entities of their block below them.
     /// Selecting a node selects its entity in the workspace; the context menu hides or shows it.
     /// </summary>
-    public class AssemblyTreeView : TreeView
+    public class AssemblyTreeView : MultiSelectTreeView
     {
-        /// <summary>Value first proposed by the value input dialogs.</summary>
-        public static decimal DefaultInput { get; set; }
-
         public Eyeshot.Control.Design Workspace { get; set; }
 
         /// <summary>While true, <see cref="PopulateTree"/> leaves the tree as it is.</summary>

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using devDept.CustomControls.Controls.Simulation;
 using devDept.CustomControls.Controls.Simulation.Infos;
+using devDept.CustomControls.Controls.Simulation.Dialogs;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot.Entities;
@@ -373,7 +374,7 @@ namespace devDept.CustomControls.Controls.Simulation
             // BeginUpdate and EndUpdate suppress repainting while the fixed nodes are added.
             simulationTree.BeginUpdate();
 
-            StaticAnalysisNode = new StaticCategoryNode("Static Analysis");
+            StaticAnalysisNode = new StaticCategoryNode("Static Analysis", null, null);
             // Only these category nodes carry actions. Static and modal categories share the same
             // delegates, and ConstraintAction tells them apart by the sender's type.
             StaticEntityNodes = new StaticCategoryNode("Entities", null, EntityAction);
@@ -390,7 +391,7 @@ namespace devDept.CustomControls.Controls.Simulation
             // added under them.
             StaticAnalysisNode.ExpandAll();
 
-            ModalAnalysisNode = new ModalCategoryNode("Modal Analysis");
+            ModalAnalysisNode = new ModalCategoryNode("Modal Analysis", null, null);
             ModalEntityNodes = new ModalCategoryNode("Entities", null, EntityAction);
             ModalConstraintNodes = new ModalCategoryNode("Constraints", null, ConstraintAction);
             ModalMeshNodes = new ModalCategoryNode("Meshes", null, MeshAction);
@@ -659,8 +660,8 @@ namespace devDept.CustomControls.Controls.Simulation
                 _entityNodesByOriginalEntity[hashCode] = new Tuple<EntityNode, EntityNode>(staticEnt, modalEnt);
 
                 // create and register the mesh, constraint and load subcategory nodes too
-                BaseCategoryNode staticEntityNodeSubcategoryMeshes = new BaseCategoryNode(staticEnt.Text) { SelectedImageIndex = 1, ImageIndex = 1 };
-                BaseCategoryNode modalEntityNodeSubcategoryMeshes = new BaseCategoryNode(modalEnt.Text) { SelectedImageIndex = 1, ImageIndex = 1 };
+                BaseCategoryNode staticEntityNodeSubcategoryMeshes = new BaseCategoryNode(staticEnt.Text, null, null) { SelectedImageIndex = 1, ImageIndex = 1 };
+                BaseCategoryNode modalEntityNodeSubcategoryMeshes = new BaseCategoryNode(modalEnt.Text, null, null) { SelectedImageIndex = 1, ImageIndex = 1 };
                 // Clone copies the text and image indexes of the meshes subcategory. It is taken
                 // before any child is added, so the copies start empty, and every subcategory is
                 // labelled with the entity node's text.

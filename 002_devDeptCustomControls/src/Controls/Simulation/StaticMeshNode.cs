@@ -7,6 +7,7 @@ using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Entities;
 using devDept.Eyeshot.Fem;
 using devDept.Geometry;
+using Point = System.Drawing.Point;
 
 namespace devDept.CustomControls.Controls.Simulation
 {
@@ -71,7 +72,7 @@ namespace devDept.CustomControls.Controls.Simulation
         {
             // A 1x1 bitmap is used only to get a Graphics object for measuring the text.
             Image img = new Bitmap(1, 1);
-            Graphics drawing = Graphics.FromImage(img);
+            System.Drawing.Graphics drawing = System.Drawing.Graphics.FromImage(img);
 
             //measure the string to see how big the image needs to be
             SizeF textSize = drawing.MeasureString(text, font);
@@ -81,7 +82,7 @@ namespace devDept.CustomControls.Controls.Simulation
             // The extra width holds a pointed arrow tip of half the text height. For text 100x20
             // the image is 120x24, and the tip is at (118, 12).
             img = new Bitmap((int)(textSize.Width * 1.1 + textSize.Height * 0.5), (int)(textSize.Height * 1.2));
-            drawing = Graphics.FromImage(img);
+            drawing = System.Drawing.Graphics.FromImage(img);
 
             Point[] shape = new Point[]
             {

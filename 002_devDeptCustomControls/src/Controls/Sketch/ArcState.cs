@@ -107,13 +107,13 @@ namespace devDept.CustomControls.Controls.Sketch
             var nextIndexingPoint = Clicks.Count < 3 ? Clicks.Count : (Clicks.Count - 3) % 2 + 1;
 
             if (Clicks.Count == 1 || Clicks.Count == 2)
-                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, Clicks[0].Position), 8, drawingType: false);
+                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, Clicks[0].Position), 8, screenCoords: false);
 
             // With counts 1 and 3 the preview is a rubber-band line; with count 2 it is the arc
             // through the last two clicks and the cursor.
             if (nextIndexingPoint == 1)
             {
-                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, Clicks.Last().Position, mousePlnLoc), drawingType: false);
+                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, Clicks.Last().Position, mousePlnLoc), screenCoords: false);
             }
             else
             {
@@ -122,12 +122,12 @@ namespace devDept.CustomControls.Controls.Sketch
                     var p1 = Clicks[Clicks.Count - 2].Position;
                     var p2 = Clicks[Clicks.Count - 1].Position;
 
-                    State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, p2), 8, drawingType: false);
+                    State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, p2), 8, screenCoords: false);
 
                     if (EvaluateArc(p1, p2, mousePlnLoc, out var flip))
-                        State.Design.Draw(new Arc(State.Design.CurrentSketch.DrawingPlane, p1, p2, mousePlnLoc, flip), drawingType: false);
+                        State.Design.Draw(new Arc(State.Design.CurrentSketch.DrawingPlane, p1, p2, mousePlnLoc, flip), screenCoords: false);
                     else
-                        State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, p1, mousePlnLoc), drawingType: false);
+                        State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, p1, mousePlnLoc), screenCoords: false);
                 }
                 catch
                 {

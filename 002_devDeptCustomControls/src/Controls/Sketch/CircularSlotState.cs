@@ -73,8 +73,8 @@ namespace devDept.CustomControls.Controls.Sketch
 
             if (Clicks.Count == 1)
             {
-                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, start), 8, drawingType: false);
-                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, mousePlnLoc), drawingType: false);
+                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, start), 8, screenCoords: false);
+                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, mousePlnLoc), screenCoords: false);
                 return;
             }
 
@@ -97,15 +97,15 @@ namespace devDept.CustomControls.Controls.Sketch
 
             if (Clicks.Count == 2)
             {
-                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, start), 8, drawingType: false);
+                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, start), 8, screenCoords: false);
                 State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, mousePlnLoc), .5f, System.Drawing.Color.Gray, false);
-                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, end), drawingType: false);
-                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, center), drawingType: false);
+                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, end), screenCoords: false);
+                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, start, center), screenCoords: false);
             }
 
-            State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, center), 8, drawingType: false);
-            State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, end), 8, drawingType: false);
-            State.Design.Draw(_arc, drawingType: false);
+            State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, center), 8, screenCoords: false);
+            State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, end), 8, screenCoords: false);
+            State.Design.Draw(_arc, screenCoords: false);
 
             if (Clicks.Count != 3)
                 return;
@@ -130,7 +130,7 @@ namespace devDept.CustomControls.Controls.Sketch
                 _arc.Radius,
                 _slotRad);
 
-            State.Design.Draw(slot, drawingType: false);
+            State.Design.Draw(slot, screenCoords: false);
         }
 
         private static bool ArcDistance(Arc arc, Point3D point, out double distance)

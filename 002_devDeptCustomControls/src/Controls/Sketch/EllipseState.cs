@@ -62,7 +62,7 @@ namespace devDept.CustomControls.Controls.Sketch
             var height = ellipseCenter.DistanceTo((Point2D)new Point3D(ellipseCenter.X, mousePlnLoc.Y));
 
             if (width > 0.001 && height > 0.001)
-                State.Design.Draw(new Ellipse(State.Design.CurrentSketch.DrawingPlane, ellipseCenter, width, height), drawingType: false);
+                State.Design.Draw(new Ellipse(State.Design.CurrentSketch.DrawingPlane, ellipseCenter, width, height), screenCoords: false);
         }
 
         public override void Init()

@@ -2,6 +2,7 @@ using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Windows.Forms;
+using System.Linq;
 
 namespace devDept.CustomControls.Controls.Sketch
 {

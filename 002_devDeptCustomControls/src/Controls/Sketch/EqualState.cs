@@ -1,5 +1,6 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls.Controls.Sketch
 {

@@ -4,6 +4,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls.Controls.Sketch
 {

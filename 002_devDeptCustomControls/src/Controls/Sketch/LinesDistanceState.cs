@@ -2,6 +2,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System;
 using System.Windows.Forms;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls.Controls.Sketch
 {

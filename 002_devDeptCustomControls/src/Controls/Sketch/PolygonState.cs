@@ -35,7 +35,7 @@ namespace devDept.CustomControls.Controls.Sketch
 
                 if (distance > 0.001)
                 {
-                    this.State.Design.AddPolygon(Clicks[0], Clicks[1], _numOfVertices);
+                    State.Design.AddPolygon(Clicks[0], Clicks[1], _numOfVertices);
                     Init();
                 }
             }

@@ -102,10 +102,10 @@ namespace devDept.CustomControls.Controls.Sketch
             var firstClick = Clicks.First();
             var rectCorner = firstClick.Position;
 
-            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, rectCorner.X, rectCorner.Y, mousePlnLoc.X, rectCorner.Y), drawingType: false);
-            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, mousePlnLoc.X, rectCorner.Y, mousePlnLoc.X, mousePlnLoc.Y), drawingType: false);
-            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, mousePlnLoc.X, mousePlnLoc.Y, rectCorner.X, mousePlnLoc.Y), drawingType: false);
-            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, rectCorner.X, mousePlnLoc.Y, rectCorner.X, rectCorner.Y), drawingType: false);
+            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, rectCorner.X, rectCorner.Y, mousePlnLoc.X, rectCorner.Y), screenCoords: false);
+            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, mousePlnLoc.X, rectCorner.Y, mousePlnLoc.X, mousePlnLoc.Y), screenCoords: false);
+            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, mousePlnLoc.X, mousePlnLoc.Y, rectCorner.X, mousePlnLoc.Y), screenCoords: false);
+            State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, rectCorner.X, mousePlnLoc.Y, rectCorner.X, rectCorner.Y), screenCoords: false);
         }
 
         public override void Init()

@@ -32,19 +32,19 @@ namespace devDept.CustomControls.Controls.Sketch
             //now check the current action mode and act accordingly
             if (_target == null)
             {
-                this.State.Design.Labels.ClearSelection();
-                this.State.Design.ActionMode = actionType.RectangleZoom;
-                this.State.Design.Cursor = Cursors.Default;
+                State.Design.Labels.ClearSelection();
+                State.Design.ActionMode = actionType.RectangleZoom;
+                State.Design.Cursor = Cursors.Default;
                 return;
             }
 
             if (_target is StackedLabel)
             {
-                if (this.State.Design.ActionMode != actionType.SelectByPickLabels)
+                if (State.Design.ActionMode != actionType.SelectByPickLabels)
                 {
-                    this.State.Design.Entities.ClearSelection();
-                    this.State.Design.ActionMode = actionType.SelectByPickLabels;
-                    this.State.Design.Cursor = Cursors.Default;
+                    State.Design.Entities.ClearSelection();
+                    State.Design.ActionMode = actionType.SelectByPickLabels;
+                    State.Design.Cursor = Cursors.Default;
                 }
 
                 return;
@@ -54,11 +54,11 @@ namespace devDept.CustomControls.Controls.Sketch
             if (!(_target is Entity target))
                 return;
 
-            if (this.State.Design.ActionMode != actionType.SelectVisibleByPickAdvanced)
+            if (State.Design.ActionMode != actionType.SelectVisibleByPickAdvanced)
             {
-                this.State.Design.Labels.ClearSelection();
-                this.State.Design.ActionMode = actionType.SelectVisibleByPickAdvanced;
-                this.State.Design.Cursor = Cursors.Default;
+                State.Design.Labels.ClearSelection();
+                State.Design.ActionMode = actionType.SelectVisibleByPickAdvanced;
+                State.Design.Cursor = Cursors.Default;
             }
 
             //if we have an entity select it for drag and drop
@@ -75,7 +75,7 @@ namespace devDept.CustomControls.Controls.Sketch
             }
             else
             {
-                this.State.Design.ActionMode = actionType.None;
+                State.Design.ActionMode = actionType.None;
                 State.Design.CurrentSketch.DragStart(_start, State.Design.Entities.Where(en => en.Selected).ToArray());
             }
         }

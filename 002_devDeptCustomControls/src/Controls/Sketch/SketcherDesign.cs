@@ -159,7 +159,7 @@ namespace devDept.CustomControls.Controls.Sketch
 		{
 			var oldValue = PrepareValue(valueCon);
 			if (valueCon is AngleVisualConstraint)
-				defaultInput = (decimal)Geometry.Utility.RadToDeg((double)defaultInput);
+				defaultInput = (decimal)devDept.Geometry.Utility.RadToDeg((double)defaultInput);
 			var input = new InputValue(Math.Abs(defaultInput), true, isOrientationVisible);
 			if (valueCon != null)
 				input.Reference = valueCon.Reference;
@@ -400,8 +400,8 @@ namespace devDept.CustomControls.Controls.Sketch
 
 			var arrowIndices = new[]
 			{
-				new Geometry.IndexTriangle(0, 1, 2),
-				new Geometry.IndexTriangle(0, 2, 3) };
+				new devDept.Geometry.IndexTriangle(0, 1, 2),
+				new devDept.Geometry.IndexTriangle(0, 2, 3) };
 
 			return new Mesh(arrowPoints, arrowIndices);
 		}

@@ -72,7 +72,7 @@ namespace devDept.CustomControls.Controls.Sketch
             if (Clicks.Count == 1)
             {
                 State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, Clicks[0].Position, mousePlnLoc),
-                    drawingType: false);
+                    screenCoords: false);
                 return;
             }
 
@@ -80,7 +80,7 @@ namespace devDept.CustomControls.Controls.Sketch
             if (Clicks[1].Position.DistanceTo(mousePlnLoc) > 0.0)
             {
                 var slot = ThreePointsSlot(Clicks[0].Position, Clicks[1].Position, mousePlnLoc);
-                State.Design.Draw(slot, drawingType: false);
+                State.Design.Draw(slot, screenCoords: false);
             }
         }
 

@@ -86,7 +86,7 @@ namespace devDept.CustomControls.Controls.Sketch
                 // A square of PickBoxSize pixels centred on the cursor. Only the first crossing
                 // entity is used, and only when it is a curve.
                 State.Design.GetCrossingEntities(new Rectangle((mouseloc.X - State.Design.PickBoxSize / 2), (mouseloc.Y - State.Design.PickBoxSize / 2), State.Design.PickBoxSize, State.Design.PickBoxSize),
-                    (IList<Entity>)this.State.Design.Entities, true, out var selectedIndices);
+                    (IList<Entity>)State.Design.Entities, true, out var selectedIndices);
 
                 if (selectedIndices.Length > 0 && State.Design.Entities[selectedIndices[0]] is ICurve)
                 {
@@ -138,11 +138,11 @@ namespace devDept.CustomControls.Controls.Sketch
             // Highlights the first entity under the pick box as a curve whenever one is found,
             // even when nothing is snapped.
             State.Design.GetCrossingEntities(new Rectangle((mouseloc.X - State.Design.PickBoxSize / 2), (mouseloc.Y - State.Design.PickBoxSize / 2), State.Design.PickBoxSize, State.Design.PickBoxSize),
-                    (IList<Entity>)this.State.Design.Entities, true, out var sel);
+                    (IList<Entity>)State.Design.Entities, true, out var sel);
 
             if (sel.Length > 0)
             {
-                State.Design.Draw((this.State.Design.Entities[sel[0]] as ICurve), 2f, Color.Blue, false);
+                State.Design.Draw((State.Design.Entities[sel[0]] as ICurve), 2f, Color.Blue, false);
             }
         }
 
@@ -166,10 +166,10 @@ namespace devDept.CustomControls.Controls.Sketch
         public override void OnMouseDown(MouseEventArgs mea)
         {
             Point location = mea.Location;
-            Entity entityByPosition = this.State.Design.GetEntityByPosition(location);
+            Entity entityByPosition = State.Design.GetEntityByPosition(location);
             // Ignores empty clicks, non-sketch entities, and entities a subclass rejects for the
             // next slot index.
-            if (entityByPosition == null || !this.State.Design.CurrentSketch.IsSketchEntity(entityByPosition) || !this.ValidForSelection(entityByPosition, entities.Count))
+            if (entityByPosition == null || !State.Design.CurrentSketch.IsSketchEntity(entityByPosition) || !this.ValidForSelection(entityByPosition, entities.Count))
                 return;
             this.entities.Add(entityByPosition);
             // The index passed is the new entity's position in the list, starting at 0.
@@ -191,12 +191,12 @@ namespace devDept.CustomControls.Controls.Sketch
 
         protected virtual bool ValidForSelection(Entity en, int index) => true;
 
-        public override void Stop() => this.State.Design.ActionMode = actionType.None;
+        public override void Stop() => State.Design.ActionMode = actionType.None;
 
         public override void Init()
         {
             this.entities.Clear();
-            this.State.Design.ActionMode = actionType.SelectVisibleByPick;
+            State.Design.ActionMode = actionType.SelectVisibleByPick;
         }
     }
 

@@ -118,12 +118,12 @@ namespace devDept.CustomControls.Controls.Sketch
                     ? InterpolateTwoPoints()
                     : Curve.CubicSplineInterpolation(points, false);
 
-                State.Design.Draw(curve, drawingType: false);
+                State.Design.Draw(curve, screenCoords: false);
 
                 var controlPoints = ControlPoints(curve);
 
                 foreach (var point in controlPoints)
-                    State.Design.Draw(new Point(point), 3, drawingType: false);
+                    State.Design.Draw(new Point(point), 3, screenCoords: false);
 
                 // Control points are joined in pairs (0-1, 2-3, …) as gray lines that show the
                 // polygon.
@@ -132,12 +132,12 @@ namespace devDept.CustomControls.Controls.Sketch
             }
             else if (Clicks.Count == 1)
             {
-                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, Clicks[0].Position, mousePlnLoc), drawingType: false);
+                State.Design.Draw(new Line(State.Design.CurrentSketch.DrawingPlane, Clicks[0].Position, mousePlnLoc), screenCoords: false);
             }
 
             foreach (var c in Clicks)
             {
-                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, c.Position), 8, drawingType: false);
+                State.Design.Draw(new Point(State.Design.CurrentSketch.DrawingPlane, c.Position), 8, screenCoords: false);
             }
         }
 
