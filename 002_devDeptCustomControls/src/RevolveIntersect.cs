@@ -6,7 +6,7 @@ namespace devDept.CustomControls {
     /// Keeps only the overlap of the parent body and the revolved solid.
     /// </summary>
     public class RevolveIntersect<T> : RevolveBoolean<T> where T: Entity {
-        protected override string ElementName => "RevolveRemove";
+        protected override string ElementName => "RevolveIntersect";
 
         public RevolveIntersect() : base() { }
 

@@ -6,7 +6,7 @@ namespace devDept.CustomControls {
     /// Drawn in red and keeps the previous feature; the sweep itself comes from Sweep.
     /// </summary>
     public class SweepRemove<T> : Sweep<T> where T : Entity {
-        protected override string ElementName => "SweepAdd";
+        protected override string ElementName => "SweepRemove";
         protected override Color VisualRepresentationColor => Color.Red;
 
         public SweepRemove() : base() { }
