@@ -101,7 +101,9 @@ namespace devDept.Eyeshot
         public EntityList Entities = new EntityList();
         public LayerKeyedCollection Layers = new LayerKeyedCollection { new Layer("Default", Color.Black) };
         public List<LineType> LineTypes = new List<LineType>();
-        public BlockKeyedCollection Blocks = new BlockKeyedCollection();
+        public BlockKeyedCollection Blocks;
+        /// <summary>The root block holds the document's top-level entities.</summary>
+        public DesignDocument() { Blocks = new BlockKeyedCollection { new Block("RootBlock") { Entities = Entities } }; }
         public MaterialCollection Materials = new MaterialCollection();
     }
 

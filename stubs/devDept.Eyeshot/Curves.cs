@@ -75,35 +75,34 @@ namespace devDept.Eyeshot.Entities
 
     static class CurveMath
     {
-        /// <summary>Crossings of two curves: sampled segment crossings refined by alternate projection.</summary>
+        /// <summary>
+        /// Common points of two curves: local minima of the distance from points of a to curve b that reach
+        /// zero (crossings and tangencies alike), each refined by a ternary search on a's parameter.
+        /// </summary>
         public static Point3D[] Intersect(ICurve a, ICurve b)
         {
-            var pa = Pts(a); var pb = Pts(b); var res = new List<Point3D>();
-            double scale = Math.Max(1e-9, pa.Concat(pb).Max(p => Math.Max(Math.Abs(p.X), Math.Max(Math.Abs(p.Y), Math.Abs(p.Z)))));
-            for (int i = 1; i < pa.Length; i++)
-                for (int j = 1; j < pb.Length; j++)
+            const int n = 256;
+            var d = a.Domain; var res = new List<Point3D>();
+            double Dist(double t) { var p = a.PointAt(t); b.ClosestPointTo(p, out var u); return p.DistanceTo(b.PointAt(u)); }
+            var ts = Enumerable.Range(0, n + 1).Select(i => d.Low + d.Length * i / n).ToArray();
+            var ds = ts.Select(Dist).ToArray();
+            var pts = ts.Select(a.PointAt).ToArray();
+            double scale = Math.Max(1, pts.Max(p => Math.Max(Math.Abs(p.X), Math.Max(Math.Abs(p.Y), Math.Abs(p.Z)))));
+            for (int i = 0; i <= n; i++)
+            {
+                if ((i > 0 && ds[i - 1] < ds[i]) || (i < n && ds[i + 1] < ds[i])) continue;
+                double lo = ts[Math.Max(0, i - 1)], hi = ts[Math.Min(n, i + 1)];
+                for (int k = 0; k < 100; k++)
                 {
-                    var c = SegSeg(pa[i - 1], pa[i], pb[j - 1], pb[j]);
-                    if (c == null) continue;
-                    for (int k = 0; k < 50; k++) { a.ClosestPointTo(c, out var ta); c = a.PointAt(ta); b.ClosestPointTo(c, out var tb); c = Point3D.MidPoint(c, b.PointAt(tb)); }
-                    if (!res.Any(r => r.DistanceTo(c) < 1e-6 * scale)) res.Add(c);
+                    double m1 = lo + (hi - lo) / 3, m2 = hi - (hi - lo) / 3;
+                    if (Dist(m1) < Dist(m2)) hi = m2; else lo = m1;
                 }
+                var t = (lo + hi) / 2;
+                if (Dist(t) > 1e-6 * scale) continue;
+                var p = a.PointAt(t);
+                if (!res.Any(r => r.DistanceTo(p) < 1e-6 * scale)) res.Add(p);
+            }
             return res.ToArray();
-        }
-        static Point3D[] Pts(ICurve c)
-        {
-            var d = c.Domain; const int n = 256;
-            return Enumerable.Range(0, n + 1).Select(i => c.PointAt(d.Low + d.Length * i / n)).ToArray();
-        }
-        static Point3D SegSeg(Point3D p1, Point3D p2, Point3D q1, Point3D q2)
-        {
-            var u = new Vector3D(p1, p2); var v = new Vector3D(q1, q2); var w = new Vector3D(q1, p1);
-            double a = Vector3D.Dot(u, u), b = Vector3D.Dot(u, v), c = Vector3D.Dot(v, v), d = Vector3D.Dot(u, w), e = Vector3D.Dot(v, w), den = a * c - b * b;
-            if (den < 1e-18) return null;
-            double s = (b * e - c * d) / den, t = (a * e - b * d) / den;
-            if (s < -1e-9 || s > 1 + 1e-9 || t < -1e-9 || t > 1 + 1e-9) return null;
-            Point3D x = p1 + u * s, y = q1 + v * t;
-            return x.DistanceTo(y) <= 1e-6 * Math.Max(1, Math.Sqrt(a) + Math.Sqrt(c)) ? Point3D.MidPoint(x, y) : null;
         }
     }
 
@@ -325,11 +324,55 @@ namespace devDept.Eyeshot.Entities
         public static Curve CubicSplineInterpolation(IList<Point3D> points, bool closed = false) => new Curve(3, P4(points));
         public static Curve LocalInterpolation(IList<Point3D> points, int degree = 3) => new Curve(degree, P4(points));
         public static Curve LocalInterpolation(PointTangent[] points) => new Curve(3, P4(points));
-        /// <summary>Fillet of two curves: the stand-in keeps both curves and returns no arc.</summary>
+        /// <summary>
+        /// Corner of two lines: their crossing and the directions of the kept parts. The first line runs
+        /// into the corner and the second out of it; a flip takes the other side of that line.
+        /// </summary>
+        static bool Corner(ICurve first, ICurve second, bool flip1, bool flip2, out Point3D corner, out Vector3D u1, out Vector3D u2)
+        {
+            corner = null; u1 = u2 = null;
+            if (!(first is Line l1) || !(second is Line l2)) return false;
+            Vector3D d1 = l1.Tangent, d2 = l2.Tangent, w = new Vector3D(l2.StartPoint, l1.StartPoint);
+            double b = Vector3D.Dot(d1, d2), den = 1 - b * b;
+            if (den < 1e-12) return false;
+            double s = (b * Vector3D.Dot(d2, w) - Vector3D.Dot(d1, w)) / den;
+            corner = l1.StartPoint + d1 * s;
+            u1 = flip1 ? d1 : -d1; u2 = flip2 ? -d2 : d2;
+            return true;
+        }
+        static void TrimAt(Line l, Point3D corner, Point3D p)
+        {
+            if (l.StartPoint.DistanceTo(corner) < l.EndPoint.DistanceTo(corner)) l.TrimBy(p, true); else l.TrimBy(p, false);
+        }
+        /// <summary>Fillet arc of the given radius between two lines; other curves get none (false).</summary>
         public static bool Fillet(ICurve first, ICurve second, double radius, bool flip1, bool flip2, bool trim1, bool trim2, out Arc fillet)
-        { fillet = null; return false; }
+        {
+            fillet = null;
+            if (!Corner(first, second, flip1, flip2, out var c, out var u1, out var u2)) return false;
+            double theta = Vector3D.AngleBetween(u1, u2);
+            if (theta < 1e-9 || Math.PI - theta < 1e-9) return false;
+            double t = radius / Math.Tan(theta / 2);
+            Point3D t1 = c + u1 * t, t2 = c + u2 * t;
+            var bis = u1 + u2; bis.Normalize();
+            var center = c + bis * (radius / Math.Sin(theta / 2));
+            var normal = Vector3D.Cross(new Vector3D(center, t1), new Vector3D(center, t2)); normal.Normalize();
+            var plane = new Plane(center, new Vector3D(center, t1), Vector3D.Cross(normal, new Vector3D(center, t1)));
+            fillet = new Arc(plane, center, radius, 0, Math.PI - theta);
+            if (trim1) TrimAt((Line)first, c, t1);
+            if (trim2) TrimAt((Line)second, c, t2);
+            return true;
+        }
+        /// <summary>Chamfer line cutting both lines at the given distance from their corner; other curves get none (false).</summary>
         public static bool Chamfer(ICurve first, ICurve second, double distance, bool flip1, bool flip2, bool trim1, bool trim2, out Line chamfer)
-        { chamfer = null; return false; }
+        {
+            chamfer = null;
+            if (!Corner(first, second, flip1, flip2, out var c, out var u1, out var u2)) return false;
+            Point3D t1 = c + u1 * distance, t2 = c + u2 * distance;
+            chamfer = new Line(t1, t2);
+            if (trim1) TrimAt((Line)first, c, t1);
+            if (trim2) TrimAt((Line)second, c, t2);
+            return true;
+        }
     }
 
     public class Point : CurveBase

@@ -35,7 +35,9 @@ namespace devDept.Eyeshot.Control
         public int PickBoxSize { get; set; } = 8;
         public bool MultipleSelection { get; set; } = true;
         public SketchEntity CurrentSketch { get; set; }
-        public Block CurrentBlock { get; private set; }
+        Block _currentBlock;
+        /// <summary>The block of the current block reference, the root block when there is none.</summary>
+        public Block CurrentBlock => _currentBlock ?? RootBlock;
         public BlockReference CurrentBlockReference { get; private set; }
         public Transformation CurrentTransformation { get; private set; } = new Identity();
         public BlockReference[] Parents { get; private set; } = new BlockReference[0];
@@ -71,7 +73,7 @@ namespace devDept.Eyeshot.Control
         public void SetCurrent(BlockReference br, bool keepSelection = false)
         {
             CurrentBlockReference = br;
-            CurrentBlock = br == null ? null : Blocks[br.BlockName];
+            _currentBlock = br == null ? null : Blocks[br.BlockName];
             CurrentTransformation = br == null ? new Identity() : (Transformation)br.Transformation.Clone();
             Parents = br == null ? new BlockReference[0] : new[] { br };
         }
