@@ -99,6 +99,31 @@ namespace devDept.CustomControls {
             }
         }
 
+        /// <summary>
+        /// Makes a new body, the revolved sketch, ignoring the previous result.
+        /// </summary>
+        protected override bool ExecuteInternal(T previousResult) {
+            this.Result = GetResult();
+            return this.Result != null;
+        }
+
+        /// <summary>
+        /// Revolves the sketch's region by Angle from StartAngle about the axis (a sketch line's when one is
+        /// set). T = Brep gives a solid, T = Mesh a mesh.
+        /// </summary>
+        protected T GetResult() {
+            UpdateAxisCenter();
+            var region = SketchEntity.ConvertToRegion();
+            Entity body = typeof(T) == typeof(Mesh)
+                ? (Entity)region.RevolveAsMesh(StartAngle, Angle, Axis, Center, MESH_SLICES, MESH_TOLERANCE, MESH_NATURE)
+                : region.RevolveAsBrep(StartAngle, Angle, Axis, Center, 0);
+            return body as T;
+        }
+
+        protected override Entity[] GetVisualReferenceInternal() {
+            return Result != null ? new Entity[] { GetResult() } : new Entity[0];
+        }
+
         public override void AsXmlElementInternal(XmlDocument doc, XmlElement sketches, ref XmlElement revolve, string outputFolder) {
             base.AsXmlElementInternal(doc, sketches, ref revolve, outputFolder);
 
