@@ -24,7 +24,7 @@ namespace devDept.CustomControls
 
 		public PropertyDescriptorCollection GetProperties() => GetProperties(null);
 
-		public object GetPropertyOwner(PropertyDescriptor pd) => _dictionary;
+		public object GetPropertyOwner(PropertyDescriptor pd) => this;
 
 		public AttributeCollection GetAttributes() => TypeDescriptor.GetAttributes(this, true);
 		public string GetClassName() => TypeDescriptor.GetClassName(this, true);

@@ -149,6 +149,46 @@ namespace devDept.Eyeshot.Control
 
         protected override void OnHandleCreated(EventArgs e) => base.OnHandleCreated(e);
 
+        /// <summary>
+        /// In the pick-selection modes a left click selects what is under the mouse (Ctrl toggles and keeps
+        /// the rest), clears the rest, and raises SelectionChanged. With the sketch-curve filter the pick is
+        /// a curve of a sketch entity.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button != MouseButtons.Left || !(ActionMode == actionType.SelectByPick || ActionMode == actionType.SelectVisibleByPick
+                || ActionMode == actionType.SelectVisibleByPickAdvanced || ActionMode == actionType.SelectVisibleByPickBox)) return;
+            bool ctrl = (ModifierKeys & Keys.Control) == Keys.Control;
+            SelectedItem hit = SelectionFilterMode == selectionFilterType.SketchCurve ? PickSketchCurve(e.Location) : GetItemUnderMouseCursor(e.Location);
+            var added = new List<SelectedItem>(); var removed = new List<SelectedItem>();
+            if (!ctrl)
+                foreach (var en in Entities.Where(en => en.Selected && (hit == null || en != hit.Item)).ToList())
+                { en.Selected = false; removed.Add(new SelectedItem(en)); }
+            if (hit != null)
+            {
+                var target = hit is SelectedSubItem ? null : hit.Item as Entity;
+                if (ctrl && target != null && target.Selected) { target.Selected = false; removed.Add(hit); }
+                else { hit.Select(true); added.Add(hit); }
+            }
+            if (added.Count + removed.Count > 0) OnSelectionChanged(new SelectionChangedEventArgs(added, removed));
+        }
+
+        SelectedItem PickSketchCurve(System.Drawing.Point p)
+        {
+            var best = (d: double.MaxValue, s: (SketchEntity)null, i: -1);
+            foreach (var se in Entities.OfType<SketchEntity>())
+            {
+                var curves = se.CurveList;
+                for (int i = 0; i < curves.Count; i++)
+                {
+                    var d = ScreenDistance((Entity)curves[i], p);
+                    if (d < best.d) best = (d, se, i);
+                }
+            }
+            return best.s != null && best.d <= PickBoxSize / 2.0 ? new SelectedSketchCurve(best.s, best.i) : null;
+        }
+
         // Designer side (used by the workspace visual editor).
         public void InitializeViewports() { if (Viewports.Count == 0) Viewports.Add(new Viewport()); }
         public void UpdateDesignModeScene() => Invalidate();

@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using devDept.CustomControls;
+using devDept.CustomControls.Controls.Manufacture;
+using devDept.CustomControls.Controls.Sketch;
+using devDept.Eyeshot;
+using devDept.Eyeshot.Control;
+using devDept.Eyeshot.Entities;
+using devDept.Geometry;
+using Builder = devDept.CustomControls.Geometry.Builder;
+
+namespace CustomControlsExample
+{
+    /// <summary>A sketcher whose mouse can be driven: a click is a move then a press and a release.</summary>
+    public class Sketcher : SketcherDesign
+    {
+        public void Click(int x, int y)
+        {
+            var e = new MouseEventArgs(MouseButtons.Left, 1, x, y, 0);
+            OnMouseMove(e);
+            OnMouseDown(e);
+            OnMouseUp(e);
+        }
+    }
+
+    /// <summary>
+    /// Puts each control on a form and runs its job through the control's own code; every job returns
+    /// the lines it prints.
+    /// </summary>
+    public static class Jobs
+    {
+        public static Form Host = new Form { Width = 800, Height = 600 };
+
+        static T OnHost<T>(T control, bool fill = true) where T : Control
+        {
+            if (fill) control.Dock = DockStyle.Fill;
+            Host.Controls.Add(control);
+            control.CreateControl();
+            return control;
+        }
+
+        /// <summary>Browse an IFC object's properties: one tab per property set, beside the fixed tabs.</summary>
+        public static List<string> IfcProperties(IfcObject ifc)
+        {
+            var tabs = OnHost(new PropertyGridTabs());
+            tabs.IfcObject = ifc;
+            var lines = new List<string>();
+            foreach (var page in All(tabs).OfType<TabPage>())
+            {
+                var grid = All(page).OfType<PropertyGrid>().FirstOrDefault();
+                var props = grid?.SelectedObject == null ? new string[0] :
+                    TypeDescriptor(grid.SelectedObject).Select(p => p.Name + "=" + p.GetValue(grid.SelectedObject));
+                lines.Add(page.Text + ": " + string.Join(", ", props));
+            }
+            return lines;
+        }
+
+        static IEnumerable<System.ComponentModel.PropertyDescriptor> TypeDescriptor(object o) =>
+            System.ComponentModel.TypeDescriptor.GetProperties(o, new Attribute[] { System.ComponentModel.BrowsableAttribute.Yes }).Cast<System.ComponentModel.PropertyDescriptor>();
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(All(k)));
+
+        /// <summary>A sketcher with a new sketch on XY in edit, 400 x 300 pixels (world origin at the centre).</summary>
+        public static Sketcher NewSketcher()
+        {
+            var sketcher = OnHost(new Sketcher { Width = 400, Height = 300 }, false);
+            var sketch = new SketchEntity(Plane.XY);
+            sketcher.Entities.Add(sketch);
+            sketch.Edit(sketcher, new SketchEntity.CameraSettings(false, SketchEntity.zoomFitType.None, false, 0, null, -1));
+            return sketcher;
+        }
+
+        /// <summary>Sketch a profile: draw with the line, rectangle and circle states, then constrain and select.</summary>
+        public static List<string> Sketch(Sketcher sketcher)
+        {
+            var lines = new List<string>();
+            sketcher.State = new LineState();
+            sketcher.Click(200, 150); sketcher.Click(260, 150); sketcher.Click(260, 110);
+            sketcher.State = new RectangleState();
+            sketcher.Click(100, 100); sketcher.Click(140, 60);
+            sketcher.State = new CircleState();
+            sketcher.Click(300, 200); sketcher.Click(310, 200);
+            var sketch = sketcher.CurrentSketch;
+            lines.Add("curves: " + string.Join(", ", sketch.CurveList.Select(c => c.GetType().Name + " " + Fmt(c.StartPoint) + " " + Fmt(c.EndPoint))));
+            lines.Add("DOF: " + sketcher.DOF);
+            sketcher.State = new SelectState();
+            sketcher.Click(230, 150);
+            lines.Add("selected: " + string.Join(", ", sketcher.Entities.Where(e => e.Selected).Select(e => e.GetType().Name)));
+            return lines;
+        }
+
+        static string Fmt(Point3D p) => $"({p.X:0.##}, {p.Y:0.##})";
+
+        /// <summary>Build a feature history: the bushing's revolve, planes, extrudes and revolve cut.</summary>
+        public static List<string> FeatureHistory(out FeatureTreeView tree, out Design design)
+        {
+            design = OnHost(new Design());
+            tree = OnHost(new FeatureTreeView());
+            tree.Design = design;
+            Builder.CreateBushing(design, tree, new TreeNode("Bushing"));
+            var lines = new List<string>();
+            foreach (TreeNode node in tree.Nodes)
+                Walk(node, 0, lines);
+            lines.Add("bodies: " + design.Entities.OfType<Brep>().Count());
+            return lines;
+        }
+
+        static void Walk(TreeNode node, int depth, List<string> lines)
+        {
+            lines.Add(new string(' ', 2 * depth) + node.Text);
+            foreach (TreeNode child in node.Nodes) Walk(child, depth + 1, lines);
+        }
+
+        /// <summary>Configure a milling tool: the end mill follows the dialog's numbers.</summary>
+        public static List<string> Tool()
+        {
+            var design = OnHost(new Design());
+            var tool = OnHost(new ToolConfigurator());
+            tool.Design = design;
+            var diameter = All(tool).OfType<NumericUpDown>().First(n => n.Name == "diameterNumericUpDown");
+            diameter.Value = 12;
+            var c = tool.Cutter;
+            return new List<string> { $"diameter {c.Diameter}, corner radius {c.CornerRadius}, flute {c.FluteLength}, shaft {c.ShaftLength}", "entities: " + design.Entities.Count };
+        }
+
+        /// <summary>Configure a stock: a box from the corner and height numbers.</summary>
+        public static List<string> Stock()
+        {
+            var design = OnHost(new Design());
+            var stock = OnHost(new StockConfigurator());
+            stock.Design = design;
+            var s = stock.CreateStock();
+            return new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
+        }
+
+        /// <summary>Toggle manufacturing visibility: the stock and the tool follow the switches.</summary>
+        public static List<string> Visibility()
+        {
+            var manufacture = OnHost(new devDept.Eyeshot.Control.Manufacture());
+            manufacture.SimulationStock = new devDept.Eyeshot.Milling.Stock(new LinearPath(0, 0, 10, 10), new Interval(0, 5));
+            manufacture.ToolBlockRef = new BlockReference("Tool");
+            manufacture.Entities.Add(manufacture.SimulationStock);
+            var visibility = new VisibilityControl(manufacture);
+            visibility.Refresh();
+            var before = $"stock {manufacture.SimulationStock.Visible}, tool {manufacture.ToolBlockRef.Visible}";
+            visibility.Stock.Value = true;
+            visibility.Tool.Value = false;
+            return new List<string> { "before: " + before, $"after: stock {manufacture.SimulationStock.Visible}, tool {manufacture.ToolBlockRef.Visible}" };
+        }
+
+        /// <summary>Block list: one row per block with its unit, base point and whether a reference uses it.</summary>
+        public static List<string> BlockList()
+        {
+            var design = OnHost(new Design());
+            design.Blocks.Add(new Block("Bolt"));
+            design.Blocks.Add(new Block("Nut"));
+            design.Entities.Add(new BlockReference("Bolt"));
+            var list = OnHost(new BlockListView());
+            list.Environment = design;
+            return list.Items.Cast<ListViewItem>().Select(i => string.Join(" | ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToList();
+        }
+
+        [STAThread]
+        public static void Main()
+        {
+            Host.Show();
+            Print("IFC properties", IfcProperties(SampleIfc()));
+            Print("Sketch", Sketch(NewSketcher()));
+            Print("Feature history", FeatureHistory(out _, out _));
+            Print("Milling tool", Tool());
+            Print("Stock", Stock());
+            Print("Manufacturing visibility", Visibility());
+            Print("Block list", BlockList());
+        }
+
+        public static IfcObject SampleIfc()
+        {
+            var beam = new IfcBeam { Name = "Beam 1", Description = "Main beam" };
+            beam.PropertySets["Pset_BeamCommon"] = new IfcObjectPropertySet { Name = "Pset_BeamCommon", Properties = new Dictionary<string, string> { { "Span", "6000" }, { "LoadBearing", "True" } } };
+            return beam;
+        }
+
+        static void Print(string job, List<string> lines)
+        {
+            Console.WriteLine("== " + job);
+            foreach (var l in lines) Console.WriteLine("  " + l);
+        }
+    }
+}
