@@ -106,10 +106,10 @@ namespace devDept.Eyeshot.Control
             return best;
         }
 
-        /// <summary>The nearest visible, selectable entity within the pick box.</summary>
+        /// <summary>The nearest visible, selectable entity within the pick box; the sketch in edit is picked by its curves.</summary>
         public SelectedItem GetItemUnderMouseCursor(System.Drawing.Point p, bool firstOnly = false)
         {
-            var hit = Entities.Concat(TempEntities).Where(e => e.Visible && e.Selectable)
+            var hit = Entities.Concat(TempEntities).Where(e => e.Visible && e.Selectable && e != CurrentSketch)
                 .Select(e => (e, d: ScreenDistance(e, p))).Where(x => x.d <= PickBoxSize / 2.0).OrderBy(x => x.d).FirstOrDefault();
             return hit.e == null ? null : new SelectedItem(hit.e);
         }

@@ -1,0 +1,67 @@
+using System.Linq;
+using CustomControlsExample;
+using Xunit;
+
+namespace CustomControls.Tests
+{
+    /// <summary>Each control's job, run through the example host.</summary>
+    public class JobTests
+    {
+        [Fact]
+        public void IfcPropertiesShowOneTabPerPropertySet()
+        {
+            var lines = Jobs.IfcProperties(Jobs.SampleIfc());
+            Assert.Contains("Identification: ID=, Type=IfcBeam, GUID=", lines);
+            Assert.Contains("Pset_BeamCommon: Span=6000, LoadBearing=True", lines);
+        }
+
+        [Fact]
+        public void SketchDrawsJoinedLinesRectangleAndCircleThenSelects()
+        {
+            // 400 x 300 pixels, world origin at the centre: pixel (x, y) is world (x - 200, 150 - y).
+            var lines = Jobs.Sketch(Jobs.NewSketcher());
+            Assert.Equal("curves: Line (0, 0) (60, 0), Line (60, 0) (60, 40), Line (-100, 50) (-60, 50), Line (-60, 50) (-60, 90), "
+                         + "Line (-60, 90) (-100, 90), Line (-100, 90) (-100, 50), Circle (110, -50) (110, -50)", lines[0]);
+            Assert.Equal("selected: Line", lines[2]);
+        }
+
+        [Fact]
+        public void FeatureHistoryListsTheBushingSteps()
+        {
+            var lines = Jobs.FeatureHistory(out _, out _);
+            var steps = lines.Where(l => l.StartsWith("  ") && !l.StartsWith("    ")).Select(l => l.Trim()).ToArray();
+            Assert.Equal(new[] { "Top Plane", "Front Plane", "Right Plane", "Revolve #0", "PlaneParallel #0", "ExtrudeAdd #0",
+                                 "PlaneParallel #1", "ExtrudeAdd #1", "RevolveRemove #0" }, steps);
+            Assert.Equal("bodies: 1", lines.Last());
+        }
+
+        [Fact]
+        public void ToolFollowsTheDiameter()
+        {
+            Assert.StartsWith("diameter 12,", Jobs.Tool()[0]);
+        }
+
+        [Fact]
+        public void StockIsTheDefaultBox()
+        {
+            var lines = Jobs.Stock();
+            Assert.Equal("box (-100, -50)-(100, 50)", lines[0]);
+            Assert.EndsWith("z -30..0", lines[1]);
+        }
+
+        [Fact]
+        public void VisibilitySwitchesShowAndHide()
+        {
+            var lines = Jobs.Visibility();
+            Assert.Equal("before: stock False, tool True", lines[0]);
+            Assert.Equal("after: stock True, tool False", lines[1]);
+        }
+
+        [Fact]
+        public void BlockListMarksReferencedBlocks()
+        {
+            Assert.Equal(new[] { "RootBlock | Millimeters | 0, 0, 0 | True", "Bolt | Millimeters | 0, 0, 0 | True", "Nut | Millimeters | 0, 0, 0 | False" },
+                         Jobs.BlockList());
+        }
+    }
+}
