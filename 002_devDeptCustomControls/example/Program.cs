@@ -36,6 +36,8 @@ namespace CustomControlsExample
 
         static T OnHost<T>(T control, bool fill = true) where T : Control
         {
+            // Controls get their handles (and run their handle-created set-up) on a shown form.
+            if (!Host.Visible) Host.Show();
             if (fill) control.Dock = DockStyle.Fill;
             Host.Controls.Add(control);
             control.CreateControl();
@@ -89,7 +91,38 @@ namespace CustomControlsExample
             sketcher.State = new SelectState();
             sketcher.Click(230, 150);
             lines.Add("selected: " + string.Join(", ", sketcher.Entities.Where(e => e.Selected).Select(e => e.GetType().Name)));
+            // Constrain: the horizontal/vertical tool on the second line; dimension: 80 long for the first.
+            sketcher.State = new HVState();
+            sketcher.Click(260, 130);
+            sketcher.State = new LengthState();
+            sketcher.Click(230, 150);
+            Answer<InputValue>(dialog => Confirm(dialog, "inputNumeric", 80));
+            sketcher.Click(230, 180);
+            var last = sketch.Constraints.Skip(sketch.Constraints.Count - 2).Select(c => c.Kind + (c.Value != 0 ? " " + c.Value : ""));
+            lines.Add("last constraints: " + string.Join(", ", last));
             return lines;
+        }
+
+        /// <summary>Acts on the next dialog of type T once it is on screen.</summary>
+        public static void Answer<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                timer.Dispose();
+                act(dialog);
+            };
+            timer.Start();
+        }
+
+        /// <summary>Types the value in the named number box and presses the dialog's confirm button.</summary>
+        static void Confirm(Form dialog, string numberBox, decimal value)
+        {
+            All(dialog).OfType<NumericUpDown>().First(n => n.Name == numberBox).Value = value;
+            All(dialog).OfType<Button>().First(b => b.Name == "confirmButton").PerformClick();
         }
 
         static string Fmt(Point3D p) => $"({p.X:0.##}, {p.Y:0.##})";
@@ -112,6 +145,41 @@ namespace CustomControlsExample
         {
             lines.Add(new string(' ', 2 * depth) + node.Text);
             foreach (TreeNode child in node.Nodes) Walk(child, depth + 1, lines);
+        }
+
+        /// <summary>Save the bushing's history as XML in the folder and load it into a new design.</summary>
+        public static List<string> HistorySaveLoad(string folder)
+        {
+            FeatureHistory(out var tree, out _);
+            // The tree's Save menu asks for the file name in a dialog; the example takes the tree's
+            // history and saves it under a known name instead.
+            var history = (DesignHistory)typeof(FeatureTreeView).GetField("_designHistory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tree);
+            var file = Path.Combine(folder, "bushing.xml");
+            history.Save(file);
+            var loaded = DesignHistory.Load<Brep>(file, OnHost(new Design()), out var sketches);
+            return new List<string>
+            {
+                "files: " + string.Join(", ", Directory.GetFiles(folder).Select(Path.GetFileName).Select(n => n.StartsWith("Sketch") ? "Sketch*.xml" : n).Distinct().OrderBy(n => n)),
+                "saved: " + string.Join(", ", history.Features.Select(f => f.GetLabel())),
+                "loaded: " + string.Join(", ", loaded.Features.Select(f => f.GetLabel())),
+                "sketches: " + sketches.Length
+            };
+        }
+
+        /// <summary>Input dialogs: a value (with the reference box) and a feature's amounts.</summary>
+        public static List<string> Dialogs()
+        {
+            var input = new InputValue(5, true);
+            Answer<InputValue>(dialog => Confirm(dialog, "inputNumeric", 7.5m));
+            var inputResult = input.ShowDialog(Host);
+            var feature = new FeatureForm(false, new Interval(-3, 10));
+            Answer<FeatureForm>(dialog => Confirm(dialog, "firstAmountNumericUpDown", 12));
+            var featureResult = feature.ShowDialog(Host);
+            return new List<string>
+            {
+                $"value: {inputResult} {input.InputNumber} reference {input.Reference}",
+                $"feature: {featureResult} amount {feature.Amount}, second {feature.SecondAmount}, interval {feature.AmountInterval.Low}..{feature.AmountInterval.High}"
+            };
         }
 
         /// <summary>Configure a milling tool: the end mill follows the dialog's numbers.</summary>
@@ -166,10 +234,14 @@ namespace CustomControlsExample
         [STAThread]
         public static void Main()
         {
-            Host.Show();
             Print("IFC properties", IfcProperties(SampleIfc()));
             Print("Sketch", Sketch(NewSketcher()));
             Print("Feature history", FeatureHistory(out _, out _));
+            var folder = Path.Combine(Path.GetTempPath(), "CustomControlsExample");
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            Print("History save and load", HistorySaveLoad(folder));
+            Print("Input dialogs", Dialogs());
             Print("Milling tool", Tool());
             Print("Stock", Stock());
             Print("Manufacturing visibility", Visibility());

@@ -94,6 +94,7 @@ namespace devDept.Eyeshot.Entities
         }
 
         public IList<ICurve> CurveList => Entities.OfType<ICurve>().Where(c => !(c is Point)).ToList();
+        public IReadOnlyList<SketchConstraint> Constraints => _constraints;
 
         /// <summary>Degrees of freedom left: each entity's own freedoms less those the constraints take.</summary>
         public int DOF => Math.Max(0, Entities.Sum(DofOf) - _constraints.Sum(c => c.Removes));

@@ -23,6 +23,30 @@ namespace CustomControls.Tests
             Assert.Equal("curves: Line (0, 0) (60, 0), Line (60, 0) (60, 40), Line (-100, 50) (-60, 50), Line (-60, 50) (-60, 90), "
                          + "Line (-60, 90) (-100, 90), Line (-100, 90) (-100, 50), Circle (110, -50) (110, -50)", lines[0]);
             Assert.Equal("selected: Line", lines[2]);
+            // The horizontal/vertical tool on the upright line makes it vertical; the length tool keeps the typed 80.
+            Assert.Equal("last constraints: Vertical, Length 80", lines[3]);
+        }
+
+        [Fact]
+        public void HistorySavedAsXmlLoadsTheSameSteps()
+        {
+            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CustomControls.Tests.History");
+            if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
+            System.IO.Directory.CreateDirectory(folder);
+            var lines = Jobs.HistorySaveLoad(folder);
+            Assert.Equal("files: bushing.xml, Sketch*.xml", lines[0]);
+            Assert.Equal("saved: Revolve, PlaneParallel, ExtrudeAdd, PlaneParallel, ExtrudeAdd, RevolveRemove", lines[1]);
+            Assert.Equal(lines[1].Replace("saved", "loaded"), lines[2]);
+            Assert.Equal("sketches: 4", lines[3]);
+        }
+
+        [Fact]
+        public void DialogsGiveTheTypedValues()
+        {
+            var lines = Jobs.Dialogs();
+            Assert.Equal("value: OK 7.5 reference False", lines[0]);
+            // The second amount of -3 stays on: the interval runs from it to the typed 12.
+            Assert.Equal("feature: OK amount 12, second -3, interval -3..12", lines[1]);
         }
 
         [Fact]

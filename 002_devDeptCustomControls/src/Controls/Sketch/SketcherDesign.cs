@@ -233,6 +233,8 @@ namespace devDept.CustomControls.Controls.Sketch
 		private bool IsActionModeForToolBarInteraction()
 		{
 			return ActionMode != actionType.None
+				&& ActionMode != actionType.SelectVisibleByPick
+				&& ActionMode != actionType.SelectVisibleByPickAdvanced
 				&& ActionMode != actionType.SelectVisibleByPickBox
 				&& ActionMode != actionType.SelectVisibleWindow
 				&& ActionMode != actionType.SelectVisibleWindowCrossing
