@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using devDept.CustomControls;
 using devDept.CustomControls.Controls.Manufacture;
+using devDept.CustomControls.Controls.Simulation;
+using devDept.CustomControls.LoadableSamples;
 using devDept.CustomControls.Controls.Sketch;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Control;
@@ -25,6 +27,14 @@ namespace CustomControlsExample
             OnMouseUp(e);
         }
     }
+
+    /// <summary>A sample any edition may load.</summary>
+    [EyeshotSample("Hello sample", licenseType.Shaded)]
+    public class HelloSample : SampleControl { }
+
+    /// <summary>A sample tagged with the top edition (no edition given).</summary>
+    [EyeshotSample("Top edition sample")]
+    public class TopEditionSample : SampleControl { }
 
     /// <summary>
     /// Puts each control on a form and runs its job through the control's own code; every job returns
@@ -182,6 +192,89 @@ namespace CustomControlsExample
             };
         }
 
+        /// <summary>
+        /// Simulation study: a steel bar in the study tree, meshed for a static analysis and solved; the
+        /// host registers the mesh when the mesher completes and shows the results when the solver does.
+        /// </summary>
+        public static List<string> Simulation()
+        {
+            var simulation = OnHost(new devDept.Eyeshot.Control.Simulation());
+            var panel = OnHost(new devDept.CustomControls.Controls.Simulation.SimulationPanel());
+            SimulationUtils.Simulation = simulation;
+            SimulationUtils.SimulationPanel = panel;
+            SimulationUtils.AssemblyTreeView = panel.assemblyTreeView1;
+            panel.InitializeAssemblyTree(simulation);
+            SimulationUtils.LoadDefaultMaterials();
+
+            var bar = Region.CreateRectangle(Plane.XY, 0, 0, 100, 20).ExtrudeAsBrep(new Interval(0, 10));
+            bar.MaterialName = "Steel";
+            simulation.Entities.Add(bar);
+            panel.RegisterEntity(simulation);
+            panel.RefreshAssemblyTree(simulation);
+
+            StaticMeshNode meshNode = null;
+            simulation.WorkCompleted += (s, e) =>
+            {
+                if (e.WorkUnit is devDept.Eyeshot.Meshing.VolumeMesher mesher)
+                    meshNode = (StaticMeshNode)panel.RegisterMeshNode(simulation, bar.GetHashCode(), "FEM", mesher.Result);
+                else if (e.WorkUnit is devDept.Eyeshot.Fem.Solver)
+                    meshNode.RetrieveMeshing();
+            };
+            SimulationUtils.ExecuteMeshing(true, false, 5);
+            meshNode.Solve(null, EventArgs.Empty);
+
+            var lines = new List<string>();
+            foreach (TreeNode node in All(panel).OfType<TreeView>().First(t => t.Name == "simulationTree").Nodes)
+                Walk(node, 0, lines);
+            lines.Add($"mesh nodes {meshNode.FemMesh.Vertices.Length}, material {meshNode.FemMesh.MaterialName}, solved {meshNode.FemMesh.Solved}");
+            lines.Add("assembly: " + string.Join(", ", panel.assemblyTreeView1.Nodes.Cast<TreeNode>().Select(n => n.Text)));
+            return lines;
+        }
+
+        /// <summary>
+        /// Load and run a sample: the selector lists the tagged samples, filters them by name, loads the one
+        /// picked into the target panel and titles the window; a sample above the edition is refused.
+        /// </summary>
+        public static List<string> Samples()
+        {
+            var window = new Form { Text = "Samples" };
+            var target = new Panel();
+            var list = new ListBox();
+            var search = new TextBox();
+            var description = new RichTextBox();
+            window.Controls.AddRange(new Control[] { target, list, search, description });
+            window.Show();
+            SampleSelectorUtility.Init(window, target);
+            SampleSelectorUtility.InitializeSampleList(list, search, description);
+            var lines = new List<string> { "listed: " + string.Join(", ", list.Items.Cast<object>().OrderBy(o => o.ToString())) };
+            var refused = new List<string>();
+            AnswerMessage(refused);
+            list.SelectedItem = list.Items.Cast<object>().First(o => o.ToString() == "Top edition sample");
+            lines.Add($"top edition sample: {string.Join(", ", refused)}, loaded {target.Controls.Count}");
+            list.SelectedItem = list.Items.Cast<object>().First(o => o.ToString() == "Hello sample");
+            lines.Add($"hello sample: loaded {target.Controls.Cast<Control>().Single().GetType().Name}, title {window.Text}");
+            search.Text = "hello";
+            lines.Add("filtered: " + string.Join(", ", list.Items.Cast<object>()));
+            window.Close();
+            return lines;
+        }
+
+        /// <summary>Notes the caption of the next message box and closes it.</summary>
+        static void AnswerMessage(List<string> captions)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                if (box == null) return;
+                timer.Stop();
+                timer.Dispose();
+                captions.Add(box.Text);
+                box.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+        }
+
         /// <summary>Configure a milling tool: the end mill follows the dialog's numbers.</summary>
         public static List<string> Tool()
         {
@@ -204,7 +297,7 @@ namespace CustomControlsExample
             return new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
         }
 
-        /// <summary>Toggle manufacturing visibility: the stock and the tool follow the switches.</summary>
+        /// <summary>Toggle manufacturing visibility: the panel's check boxes drive the switches, the stock and the tool follow.</summary>
         public static List<string> Visibility()
         {
             var manufacture = OnHost(new devDept.Eyeshot.Control.Manufacture());
@@ -213,9 +306,14 @@ namespace CustomControlsExample
             manufacture.Entities.Add(manufacture.SimulationStock);
             var visibility = new VisibilityControl(manufacture);
             visibility.Refresh();
+            var panel = OnHost(new ManufacturePanel());
+            panel.showStockCheckBox.Checked = visibility.Stock.Value;
+            panel.showToolCheckBox.Checked = visibility.Tool.Value;
+            panel.showStockCheckBox.CheckedChanged += (s, e) => visibility.Stock.Value = panel.showStockCheckBox.Checked;
+            panel.showToolCheckBox.CheckedChanged += (s, e) => visibility.Tool.Value = panel.showToolCheckBox.Checked;
             var before = $"stock {manufacture.SimulationStock.Visible}, tool {manufacture.ToolBlockRef.Visible}";
-            visibility.Stock.Value = true;
-            visibility.Tool.Value = false;
+            panel.showStockCheckBox.Checked = true;
+            panel.showToolCheckBox.Checked = false;
             return new List<string> { "before: " + before, $"after: stock {manufacture.SimulationStock.Visible}, tool {manufacture.ToolBlockRef.Visible}" };
         }
 
@@ -242,6 +340,8 @@ namespace CustomControlsExample
             Directory.CreateDirectory(folder);
             Print("History save and load", HistorySaveLoad(folder));
             Print("Input dialogs", Dialogs());
+            Print("Simulation study", Simulation());
+            Print("Samples", Samples());
             Print("Milling tool", Tool());
             Print("Stock", Stock());
             Print("Manufacturing visibility", Visibility());

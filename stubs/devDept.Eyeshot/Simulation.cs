@@ -90,8 +90,18 @@ namespace devDept.Eyeshot.Entities
 
 namespace devDept.Eyeshot.Meshing
 {
-    public static class VolumeMesher
+    /// <summary>Meshing work unit: meshing is not rebuilt; the FemMesh has the body's points as nodes and no elements.</summary>
+    public class VolumeMesher : WorkUnit
     {
+        public Brep Brep; public double MaxSize; public bool Quadratic;
+        public FemMesh Result { get; private set; }
+        public VolumeMesher(Brep brep, double maxSize, bool quadratic) { Brep = brep; MaxSize = maxSize; Quadratic = quadratic; }
+        public override void DoWork()
+        {
+            Result = new FemMesh(Brep.Vertices, new Element[0], Brep.MaterialName);
+            // No elements, so no shape qualities: the histogram has empty bins.
+            Result.ElementShapeQualities = new Control.HistogramData(new double[0], 10);
+        }
         /// <summary>Element size that gives about n tetrahedra in the body's bounding box.</summary>
         public static double EstimateSizeByNumber(int n, Brep brep)
         {
@@ -110,15 +120,22 @@ namespace devDept.Eyeshot.Control
         public Entity SimulationResult { get; set; }
         public Legend[] Legends => ActiveViewport.Legends;
 
-        /// <summary>Meshing is not rebuilt: gives a FemMesh over the body's points, without elements.</summary>
-        public FemMesh Mesh(Block block, BlockKeyedCollection blocks, MaterialCollection materials, double maxSize, bool quadratic)
+        /// <summary>Meshes the block's first Brep as a work unit (see <see cref="Meshing.VolumeMesher"/>); WorkCompleted gives the result.</summary>
+        public void Mesh(Block block, BlockKeyedCollection blocks, MaterialCollection materials, double maxSize, bool quadratic)
         {
             var b = block?.Entities.OfType<Brep>().FirstOrDefault() ?? Entities.OfType<Brep>().FirstOrDefault();
-            return b == null ? null : new FemMesh(b.Vertices, new Element[0], b.MaterialName);
+            if (b != null) StartWork(new Meshing.VolumeMesher(b, maxSize, quadratic));
         }
-        public void StartWork(WorkUnit work) { work.DoWork(); OnWorkCompleted(work); }
-        public event EventHandler WorkCompleted;
-        protected virtual void OnWorkCompleted(WorkUnit work) => WorkCompleted?.Invoke(this, EventArgs.Empty);
+        /// <summary>Runs the work unit (synchronously here) and raises WorkCompleted.</summary>
+        public void StartWork(WorkUnit work) { work.DoWork(); OnWorkCompleted(new WorkCompletedEventArgs(work)); }
+        public event EventHandler<WorkCompletedEventArgs> WorkCompleted;
+        protected virtual void OnWorkCompleted(WorkCompletedEventArgs e) => WorkCompleted?.Invoke(this, e);
+    }
+
+    public class WorkCompletedEventArgs : EventArgs
+    {
+        public WorkUnit WorkUnit { get; }
+        public WorkCompletedEventArgs(WorkUnit workUnit) { WorkUnit = workUnit; }
     }
 
     public class Manufacture : Design

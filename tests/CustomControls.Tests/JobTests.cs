@@ -82,6 +82,27 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void SimulationMeshesAndSolvesTheBar()
+        {
+            var lines = Jobs.Simulation();
+            // The mesh node hangs under the static analysis' Meshes/Entity #0, numbered after the one node there.
+            Assert.Equal(new[] { "Meshes", "Entity #0", "Meshing #1 [Uniform size 0.00]", "Element shape quality" },
+                         lines.SkipWhile(l => l.Trim() != "Meshes").Take(4).Select(l => l.Trim()));
+            Assert.EndsWith("material Steel, solved True", lines[lines.Count - 2]);
+            Assert.Equal("assembly: Brep [Steel]", lines.Last());
+        }
+
+        [Fact]
+        public void SamplesAboveTheTrialEditionAreRefused()
+        {
+            var lines = Jobs.Samples();
+            Assert.Equal("listed: Hello sample, Top edition sample", lines[0]);
+            Assert.Equal("top edition sample: Licensing, loaded 0", lines[1]);
+            Assert.Equal("hello sample: loaded HelloSample, title Eyeshot 0 TrialVersion Samples [Hello sample]", lines[2]);
+            Assert.Equal("filtered: Hello sample", lines[3]);
+        }
+
+        [Fact]
         public void BlockListMarksReferencedBlocks()
         {
             Assert.Equal(new[] { "RootBlock | Millimeters | 0, 0, 0 | True", "Bolt | Millimeters | 0, 0, 0 | True", "Nut | Millimeters | 0, 0, 0 | False" },
