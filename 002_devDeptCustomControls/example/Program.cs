@@ -157,6 +157,40 @@ namespace CustomControlsExample
             foreach (TreeNode child in node.Nodes) Walk(child, depth + 1, lines);
         }
 
+        /// <summary>
+        /// The other feature kinds, replayed by a design history: an imported box, mirrored, cut by a
+        /// parallel plane, filleted, chamfered, then a swept circle along a line.
+        /// </summary>
+        public static List<string> MoreFeatures()
+        {
+            var design = OnHost(new Design());
+            var history = new DesignHistory(design);
+            var box = Region.CreateRectangle(Plane.XY, 0, 0, 40, 20).ExtrudeAsBrep(new Interval(0, 10));
+            var imported = new Imported<Brep>(box);
+            var mirror = new MirrorFeature<Brep>(imported, Plane.YZ);
+            var plane = new PlaneParallel<Brep>(mirror, Plane.XY, 5);
+            var cut = new CutByPlane<Brep>(plane, plane, false);
+            var fillet = new Fillet<Brep>(cut, 0, 2);
+            var chamfer = new Chamfer<Brep>(fillet, 0, 1);
+            var profile = new SketchEntity(Plane.YZ);
+            profile.AddCircle(new Circle(Plane.YZ, new Point2D(10, 5), 2));
+            var rail = new SketchEntity(Plane.XY);
+            rail.AddLine(new Point2D(0, 10), new Point2D(-30, 10));
+            var sweep = new SweepAdd<Brep>(chamfer, profile, rail, 0.01, 0.01);
+            foreach (var feature in new FeatureBase[] { imported, mirror, plane, cut, fillet, chamfer, sweep })
+                history.AddFeature(feature);
+            var ok = history.Reload(typeof(Brep), out var wrong, null, null, false);
+            var lines = new List<string> { $"reload {ok}, wrong {wrong.Length}" };
+            foreach (var f in history.Features)
+            {
+                var result = (f as Feature<Brep>)?.Result;
+                lines.Add(f.GetLabel() + (result == null ? "" : $" {Fmt3(result.BoxMin)}-{Fmt3(result.BoxMax)}"));
+            }
+            return lines;
+        }
+
+        static string Fmt3(Point3D p) => $"({p.X:0.##}, {p.Y:0.##}, {p.Z:0.##})";
+
         /// <summary>Save the bushing's history as XML in the folder and load it into a new design.</summary>
         public static List<string> HistorySaveLoad(string folder)
         {
@@ -335,6 +369,7 @@ namespace CustomControlsExample
             Print("IFC properties", IfcProperties(SampleIfc()));
             Print("Sketch", Sketch(NewSketcher()));
             Print("Feature history", FeatureHistory(out _, out _));
+            Print("More features", MoreFeatures());
             var folder = Path.Combine(Path.GetTempPath(), "CustomControlsExample");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);

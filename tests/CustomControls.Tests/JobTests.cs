@@ -28,6 +28,18 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void OtherFeaturesReplayInOrder()
+        {
+            var lines = Jobs.MoreFeatures();
+            Assert.Equal("reload True, wrong 0", lines[0]);
+            // The 40 x 20 x 10 box mirrored about YZ runs from x = -40 to 0.
+            Assert.Equal("MirrorFeature (-40, 0, 0)-(0, 20, 10)", lines[2]);
+            Assert.Equal(new[] { "Imported", "MirrorFeature", "PlaneParallel", "CutByPlane", "Fillet", "Chamfer", "SweepAdd" },
+                         lines.Skip(1).Select(l => l.Split(' ')[0]));
+            Assert.Equal(6, lines.Count(l => l.Contains("(")));
+        }
+
+        [Fact]
         public void HistorySavedAsXmlLoadsTheSameSteps()
         {
             var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CustomControls.Tests.History");
