@@ -202,65 +202,82 @@ namespace devDept.CustomControls.Controls.Simulation.Infos {
         }
     }
 
-    /// <summary>Result page of a static analysis: plot type, amplification factor and nodal averages.</summary>
-    public class StaticMeshNodeInfo : NodeInfoBase {
-        private StaticMeshNode _staticMeshNode;
-        private Label lblSolved;
-        private ComboBox cmbPlot, cmbAverages;
-        private NumericUpDown numAmplification;
+    /// <summary>
+    /// Result page of a mesh node: plot type, amplification factor and nodal averages, written back to the
+    /// node; a solved mesh recomputes its plot.
+    /// </summary>
+    public abstract class MeshResultInfo : NodeInfoBase {
+        protected ComboBox cmbPlot, cmbAverages;
+        protected NumericUpDown numAmplification;
 
-        public StaticMeshNode StaticMeshNode {
-            get => _staticMeshNode;
-            set { _staticMeshNode = value; Fill(); }
-        }
+        protected abstract FemMesh Mesh { get; }
+        protected abstract FemMesh.plotType PlotMode { get; set; }
+        protected abstract double AmplificationFactor { get; set; }
+        protected abstract bool NodalAverages { get; set; }
 
-        protected override void InitializeComponent() {
-            base.InitializeComponent();
-            lblSolved = AddValueRow("Solved");
+        protected void AddResultRows() {
             cmbPlot = AddComboRow("Plot", Enum.GetValues(typeof(FemMesh.plotType)).Cast<object>().ToArray());
             numAmplification = AddNumberRow("Amplification factor", 0, 1000000, 1);
             cmbAverages = AddComboRow("Nodal averages");
         }
 
         protected override void InitializeEvents() {
-            cmbPlot.SelectedIndexChanged += (s, e) => {
-                if (filling || _staticMeshNode == null) return;
-                _staticMeshNode.PlotMode = (FemMesh.plotType)cmbPlot.SelectedItem;
-                Replot();
-            };
-            numAmplification.ValueChanged += (s, e) => {
-                if (filling || _staticMeshNode == null) return;
-                _staticMeshNode.AmplificationFactor = (double)numAmplification.Value;
-                Replot();
-            };
-            cmbAverages.SelectedIndexChanged += (s, e) => {
-                if (filling || _staticMeshNode == null) return;
-                _staticMeshNode.NodalAverages = GetBoolValue(cmbAverages);
-                Replot();
-            };
+            cmbPlot.SelectedIndexChanged += (s, e) => { if (filling || Mesh == null) return; PlotMode = (FemMesh.plotType)cmbPlot.SelectedItem; Replot(); };
+            numAmplification.ValueChanged += (s, e) => { if (filling || Mesh == null) return; AmplificationFactor = (double)numAmplification.Value; Replot(); };
+            cmbAverages.SelectedIndexChanged += (s, e) => { if (filling || Mesh == null) return; NodalAverages = GetBoolValue(cmbAverages); Replot(); };
         }
 
-        // A solved mesh recomputes its plot and min/max labels for the new settings.
-        private void Replot() {
-            var fm = _staticMeshNode.FemMesh;
-            if (fm.Solved) {
-                fm.ComputePlot(SimulationUtils.Simulation, SimulationUtils.Simulation.Legends[0], SimulationUtils.Simulation.ModeIndex);
-                _staticMeshNode.FindMinMax();
-            }
+        protected virtual void Replot() {
+            if (Mesh != null && Mesh.Solved)
+                Mesh.ComputePlot(SimulationUtils.Simulation, SimulationUtils.Simulation.Legends[0], SimulationUtils.Simulation.ModeIndex);
             Redraw();
+        }
+
+        protected void FillResultRows() {
+            SetCmbItem(cmbPlot, PlotMode);
+            numAmplification.Value = Clamp(numAmplification, AmplificationFactor);
+            SetCmbItem(cmbAverages, NodalAverages);
         }
 
         public void ToggleAmpFactorEnable(bool ampFactorEnable) {
             numAmplification.Enabled = ampFactorEnable;
+        }
+    }
+
+    /// <summary>Result page of a static analysis; the min/max labels follow a replot.</summary>
+    public class StaticMeshNodeInfo : MeshResultInfo {
+        private StaticMeshNode _staticMeshNode;
+        private Label lblSolved;
+
+        public StaticMeshNode StaticMeshNode {
+            get => _staticMeshNode;
+            set { _staticMeshNode = value; Fill(); }
+        }
+
+        protected override FemMesh Mesh => _staticMeshNode?.FemMesh;
+        protected override FemMesh.plotType PlotMode { get => _staticMeshNode.PlotMode; set => _staticMeshNode.PlotMode = value; }
+        protected override double AmplificationFactor { get => _staticMeshNode.AmplificationFactor; set => _staticMeshNode.AmplificationFactor = value; }
+        protected override bool NodalAverages { get => _staticMeshNode.NodalAverages; set => _staticMeshNode.NodalAverages = value; }
+
+        protected override void InitializeComponent() {
+            base.InitializeComponent();
+            lblSolved = AddValueRow("Solved");
+            AddResultRows();
+        }
+
+        protected override void Replot() {
+            if (Mesh.Solved) {
+                Mesh.ComputePlot(SimulationUtils.Simulation, SimulationUtils.Simulation.Legends[0], SimulationUtils.Simulation.ModeIndex);
+                _staticMeshNode.FindMinMax();
+            }
+            Redraw();
         }
 
         private void Fill() {
             if (_staticMeshNode == null) return;
             filling = true;
             lblSolved.Text = _staticMeshNode.FemMesh.Solved ? "Yes" : "No";
-            SetCmbItem(cmbPlot, _staticMeshNode.PlotMode);
-            numAmplification.Value = Clamp(numAmplification, _staticMeshNode.AmplificationFactor);
-            SetCmbItem(cmbAverages, _staticMeshNode.NodalAverages);
+            FillResultRows();
             filling = false;
         }
 
@@ -269,53 +286,34 @@ namespace devDept.CustomControls.Controls.Simulation.Infos {
         }
     }
 
-    /// <summary>Result page of a modal analysis: the natural frequencies (the shown mode), plot type, amplification and averages.</summary>
-    public class ModalMeshNodeInfo : NodeInfoBase {
+    /// <summary>Result page of a modal analysis: the natural frequencies (the shown mode) beside the result rows.</summary>
+    public class ModalMeshNodeInfo : MeshResultInfo {
         private ModalMeshNode _modalMeshNode;
-        private ComboBox cmbMode, cmbPlot, cmbAverages;
-        private NumericUpDown numAmplification;
+        private ComboBox cmbMode;
 
         public ModalMeshNode ModalMeshNode {
             get => _modalMeshNode;
             set { _modalMeshNode = value; Fill(); }
         }
 
+        protected override FemMesh Mesh => _modalMeshNode?.FemMesh;
+        protected override FemMesh.plotType PlotMode { get => _modalMeshNode.PlotMode; set => _modalMeshNode.PlotMode = value; }
+        protected override double AmplificationFactor { get => _modalMeshNode.AmplificationFactor; set => _modalMeshNode.AmplificationFactor = value; }
+        protected override bool NodalAverages { get => _modalMeshNode.NodalAverages; set => _modalMeshNode.NodalAverages = value; }
+
         protected override void InitializeComponent() {
             base.InitializeComponent();
             cmbMode = AddRow("Mode (frequency, Hz)", new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList });
-            cmbPlot = AddComboRow("Plot", Enum.GetValues(typeof(FemMesh.plotType)).Cast<object>().ToArray());
-            numAmplification = AddNumberRow("Amplification factor", 0, 1000000, 1);
-            cmbAverages = AddComboRow("Nodal averages");
+            AddResultRows();
         }
 
         protected override void InitializeEvents() {
+            base.InitializeEvents();
             cmbMode.SelectedIndexChanged += (s, e) => {
                 if (filling || SimulationUtils.Simulation == null || cmbMode.SelectedIndex < 0) return;
                 SimulationUtils.Simulation.ModeIndex = cmbMode.SelectedIndex;
                 Replot();
             };
-            cmbPlot.SelectedIndexChanged += (s, e) => {
-                if (filling || _modalMeshNode == null) return;
-                _modalMeshNode.PlotMode = (FemMesh.plotType)cmbPlot.SelectedItem;
-                Replot();
-            };
-            numAmplification.ValueChanged += (s, e) => {
-                if (filling || _modalMeshNode == null) return;
-                _modalMeshNode.AmplificationFactor = (double)numAmplification.Value;
-                Replot();
-            };
-            cmbAverages.SelectedIndexChanged += (s, e) => {
-                if (filling || _modalMeshNode == null) return;
-                _modalMeshNode.NodalAverages = GetBoolValue(cmbAverages);
-                Replot();
-            };
-        }
-
-        private void Replot() {
-            var fm = _modalMeshNode?.FemMesh;
-            if (fm != null && fm.Solved)
-                fm.ComputePlot(SimulationUtils.Simulation, SimulationUtils.Simulation.Legends[0], SimulationUtils.Simulation.ModeIndex);
-            Redraw();
         }
 
         /// <summary>One row per mode, numbered from 1, with its frequency; the current mode stays selected.</summary>
@@ -330,16 +328,10 @@ namespace devDept.CustomControls.Controls.Simulation.Infos {
             filling = false;
         }
 
-        public void ToggleAmpFactorEnable(bool ampFactorEnable) {
-            numAmplification.Enabled = ampFactorEnable;
-        }
-
         private void Fill() {
             if (_modalMeshNode == null) return;
             filling = true;
-            SetCmbItem(cmbPlot, _modalMeshNode.PlotMode);
-            numAmplification.Value = Clamp(numAmplification, _modalMeshNode.AmplificationFactor);
-            SetCmbItem(cmbAverages, _modalMeshNode.NodalAverages);
+            FillResultRows();
             filling = false;
         }
 
