@@ -158,6 +158,42 @@ namespace CustomControlsExample
         }
 
         /// <summary>
+        /// A feature made through the tree's menu: New Sketch (on the top plane), a rectangle drawn in the
+        /// sketcher, Exit Sketch, then Extrude / New with 15 typed in the feature dialog.
+        /// </summary>
+        public static List<string> ExtrudeFromMenu()
+        {
+            var sketcher = OnHost(new Sketcher { Width = 400, Height = 300 }, false);
+            var tree = OnHost(new FeatureTreeView());
+            tree.Design = sketcher;
+            tree.InitializeContextMenu();
+            Menu(tree, "New Sketch");
+            sketcher.State = new RectangleState();
+            sketcher.Click(100, 100); sketcher.Click(140, 60);
+            Menu(tree, "Exit Sketch");
+            tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Last();
+            Answer<FeatureForm>(dialog => Confirm(dialog, "firstAmountNumericUpDown", 15));
+            Menu(tree, "Extrude", "New");
+            var body = sketcher.Entities.OfType<Brep>().Single();
+            var lines = new List<string>();
+            foreach (TreeNode node in tree.Nodes) Walk(node, 0, lines);
+            lines.Add($"body {Fmt3(body.BoxMin)}-{Fmt3(body.BoxMax)}");
+            return lines;
+        }
+
+        /// <summary>Opens the tree's context menu and clicks the item at the given path.</summary>
+        static void Menu(FeatureTreeView tree, params string[] path)
+        {
+            var strip = tree.ContextMenuStrip;
+            strip.Show(tree, new System.Drawing.Point(10, 10));
+            var item = strip.Items.OfType<ToolStripMenuItem>().First(i => i.Text == path[0]);
+            foreach (var name in path.Skip(1))
+                item = item.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == name);
+            strip.Close();
+            item.PerformClick();
+        }
+
+        /// <summary>
         /// The other feature kinds, replayed by a design history: an imported box, mirrored, cut by a
         /// parallel plane, filleted, chamfered, then a swept circle along a line.
         /// </summary>
@@ -370,6 +406,7 @@ namespace CustomControlsExample
             Print("Sketch", Sketch(NewSketcher()));
             Print("Feature history", FeatureHistory(out _, out _));
             Print("More features", MoreFeatures());
+            Print("Extrude from the menu", ExtrudeFromMenu());
             var folder = Path.Combine(Path.GetTempPath(), "CustomControlsExample");
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);

@@ -39,7 +39,8 @@ namespace devDept.Eyeshot.Control
         /// <summary>The block of the current block reference, the root block when there is none.</summary>
         public Block CurrentBlock => _currentBlock ?? RootBlock;
         public BlockReference CurrentBlockReference { get; private set; }
-        public Transformation CurrentTransformation { get; private set; } = new Identity();
+        /// <summary>The current block reference's transformation; null at the root.</summary>
+        public Transformation CurrentTransformation { get; private set; }
         public BlockReference[] Parents { get; private set; } = new BlockReference[0];
         public Block RootBlock => Blocks.Contains(Blocks.RootBlockName) ? Blocks[Blocks.RootBlockName] : null;
 
@@ -74,7 +75,7 @@ namespace devDept.Eyeshot.Control
         {
             CurrentBlockReference = br;
             _currentBlock = br == null ? null : Blocks[br.BlockName];
-            CurrentTransformation = br == null ? new Identity() : (Transformation)br.Transformation.Clone();
+            CurrentTransformation = br == null ? null : (Transformation)br.Transformation.Clone();
             Parents = br == null ? new BlockReference[0] : new[] { br };
         }
 

@@ -28,6 +28,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void TreeMenuExtrudesTheDrawnRectangle()
+        {
+            var lines = Jobs.ExtrudeFromMenu();
+            // The sketch sits on the top plane, so the extrude is the next step with its sketch below it.
+            Assert.Equal(new[] { "Top Plane", "Front Plane", "Right Plane", "Extrude #0", "Sketch" }, lines.Skip(1).Take(5).Select(l => l.Trim()));
+            // Rectangle from pixel (100, 100) to (140, 60) is world (-100, 50) to (-60, 90); 15 deep from z = 0.
+            Assert.Equal("body (-100, 50, 0)-(-60, 90, 15)", lines.Last());
+        }
+
+        [Fact]
         public void OtherFeaturesReplayInOrder()
         {
             var lines = Jobs.MoreFeatures();
