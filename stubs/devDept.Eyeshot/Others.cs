@@ -1,7 +1,6 @@
-// Stand-in for the rest of the CAD library the controls call: simulation and manufacturing workspaces,
-// FEM mesh and solver, milling tool and stock, labels, render context, file helpers, utilities and the
-// licence/edition answers (always the trial edition). FEM solving and meshing are not rebuilt: the mesher
-// keeps the input body, the solver leaves results at zero.
+// Stand-in for the rest of the CAD library the controls and the designer call: the licence and edition
+// answers (always the trial edition, tier 2; the logger's stack stays empty), work units, a plain text
+// file writer/reader in place of the library's file format, and the file dialog helpers.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
