@@ -5,6 +5,7 @@ using System.Linq;
 using System.Drawing;
 using System.Text.Json.Serialization;
 using Point = devDept.Eyeshot.Entities.Point;
+using devDept.Eyeshot;
 
 namespace devDept.CustomControls {
 	public abstract class ProjectionInfo {
@@ -205,9 +206,9 @@ namespace devDept.CustomControls {
 	// a ProjectionInfo subtype for a projected curve as a Sketch element
 	//Warning: NOT to be used to store a real Sketch saved in the file.
 	public class ProjectionInfoSketchItem : ProjectionInfo {
-		public Geometry.ConstraintSolver.Sketch Sketch { get; private set; }
+		public devDept.Geometry.ConstraintSolver.Sketch Sketch { get; private set; }
 
-		public ProjectionInfoSketchItem(int index, Geometry.ConstraintSolver.Sketch sketch)
+		public ProjectionInfoSketchItem(int index, devDept.Geometry.ConstraintSolver.Sketch sketch)
 			: base(index) {
 			Sketch = sketch;
 		}

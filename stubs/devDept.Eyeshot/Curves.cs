@@ -12,8 +12,11 @@ namespace devDept.Eyeshot.Entities
     {
         public abstract Interval Domain { get; }
         public abstract Point3D PointAt(double t);
-        public virtual Point3D StartPoint => PointAt(Domain.Low);
-        public virtual Point3D EndPoint => PointAt(Domain.High);
+        /// <summary>Setting an end trims or extends the curve to the given point.</summary>
+        public Point3D StartPoint { get => GetStart(); set => TrimBy(value, true); }
+        public Point3D EndPoint { get => GetEnd(); set => TrimBy(value, false); }
+        protected virtual Point3D GetStart() => PointAt(Domain.Low);
+        protected virtual Point3D GetEnd() => PointAt(Domain.High);
         public Point3D MidPoint => PointAt((Domain.Low + Domain.High) / 2);
         public virtual bool IsClosed => StartPoint.DistanceTo(EndPoint) < 1e-9;
         public Vector3D StartTangent => TangentAt(Domain.Low);
@@ -65,42 +68,41 @@ namespace devDept.Eyeshot.Entities
         public abstract void Reverse();
         public virtual bool TrimBy(Point3D p, bool trimStart) => false;
         public Point3D[] IntersectWith(ICurve other, double tolerance = 0, bool extend = false) => CurveMath.Intersect(this, other);
-        public Curve GetNurbsForm() => new Curve(3, Curve.P4(Sample(16)));
+        public virtual Curve GetNurbsForm() => new Curve(3, Curve.P4(Sample(16)));
         public override void TransformBy(Transformation t) { Transform(t); if (Vertices.Length > 0) Regen(0.1); }
         protected abstract void Transform(Transformation t);
     }
 
     static class CurveMath
     {
-        /// <summary>Crossings of two curves: sampled segment crossings refined by alternate projection.</summary>
+        /// <summary>
+        /// Common points of two curves: local minima of the distance from points of a to curve b that reach
+        /// zero (crossings and tangencies alike), each refined by a ternary search on a's parameter.
+        /// </summary>
         public static Point3D[] Intersect(ICurve a, ICurve b)
         {
-            var pa = Pts(a); var pb = Pts(b); var res = new List<Point3D>();
-            double scale = Math.Max(1e-9, pa.Concat(pb).Max(p => Math.Max(Math.Abs(p.X), Math.Max(Math.Abs(p.Y), Math.Abs(p.Z)))));
-            for (int i = 1; i < pa.Length; i++)
-                for (int j = 1; j < pb.Length; j++)
+            const int n = 256;
+            var d = a.Domain; var res = new List<Point3D>();
+            double Dist(double t) { var p = a.PointAt(t); b.ClosestPointTo(p, out var u); return p.DistanceTo(b.PointAt(u)); }
+            var ts = Enumerable.Range(0, n + 1).Select(i => d.Low + d.Length * i / n).ToArray();
+            var ds = ts.Select(Dist).ToArray();
+            var pts = ts.Select(a.PointAt).ToArray();
+            double scale = Math.Max(1, pts.Max(p => Math.Max(Math.Abs(p.X), Math.Max(Math.Abs(p.Y), Math.Abs(p.Z)))));
+            for (int i = 0; i <= n; i++)
+            {
+                if ((i > 0 && ds[i - 1] < ds[i]) || (i < n && ds[i + 1] < ds[i])) continue;
+                double lo = ts[Math.Max(0, i - 1)], hi = ts[Math.Min(n, i + 1)];
+                for (int k = 0; k < 100; k++)
                 {
-                    var c = SegSeg(pa[i - 1], pa[i], pb[j - 1], pb[j]);
-                    if (c == null) continue;
-                    for (int k = 0; k < 50; k++) { a.ClosestPointTo(c, out var ta); c = a.PointAt(ta); b.ClosestPointTo(c, out var tb); c = Point3D.MidPoint(c, b.PointAt(tb)); }
-                    if (!res.Any(r => r.DistanceTo(c) < 1e-6 * scale)) res.Add(c);
+                    double m1 = lo + (hi - lo) / 3, m2 = hi - (hi - lo) / 3;
+                    if (Dist(m1) < Dist(m2)) hi = m2; else lo = m1;
                 }
+                var t = (lo + hi) / 2;
+                if (Dist(t) > 1e-6 * scale) continue;
+                var p = a.PointAt(t);
+                if (!res.Any(r => r.DistanceTo(p) < 1e-6 * scale)) res.Add(p);
+            }
             return res.ToArray();
-        }
-        static Point3D[] Pts(ICurve c)
-        {
-            var d = c.Domain; const int n = 256;
-            return Enumerable.Range(0, n + 1).Select(i => c.PointAt(d.Low + d.Length * i / n)).ToArray();
-        }
-        static Point3D SegSeg(Point3D p1, Point3D p2, Point3D q1, Point3D q2)
-        {
-            var u = new Vector3D(p1, p2); var v = new Vector3D(q1, q2); var w = new Vector3D(q1, p1);
-            double a = Vector3D.Dot(u, u), b = Vector3D.Dot(u, v), c = Vector3D.Dot(v, v), d = Vector3D.Dot(u, w), e = Vector3D.Dot(v, w), den = a * c - b * b;
-            if (den < 1e-18) return null;
-            double s = (b * e - c * d) / den, t = (a * e - b * d) / den;
-            if (s < -1e-9 || s > 1 + 1e-9 || t < -1e-9 || t > 1 + 1e-9) return null;
-            Point3D x = p1 + u * s, y = q1 + v * t;
-            return x.DistanceTo(y) <= 1e-6 * Math.Max(1, Math.Sqrt(a) + Math.Sqrt(c)) ? Point3D.MidPoint(x, y) : null;
         }
     }
 
@@ -112,8 +114,8 @@ namespace devDept.Eyeshot.Entities
         public Line(double x1, double y1, double z1, double x2, double y2, double z2) : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2)) { }
         public Line(Plane plane, Point2D start, Point2D end) : this(plane.PointAt(start), plane.PointAt(end)) { }
         public Line(Plane plane, double x1, double y1, double x2, double y2) : this(plane.PointAt(x1, y1), plane.PointAt(x2, y2)) { }
-        public override Point3D StartPoint => _start;
-        public override Point3D EndPoint => _end;
+        protected override Point3D GetStart() => _start;
+        protected override Point3D GetEnd() => _end;
         public override Interval Domain => new Interval(0, _start.DistanceTo(_end));
         public override Point3D PointAt(double t) { var l = Domain.High; return l == 0 ? _start : _start + new Vector3D(_start, _end) * (t / l); }
         public override Vector3D TangentAt(double t) { var v = new Vector3D(_start, _end); v.Normalize(); return v; }
@@ -129,7 +131,7 @@ namespace devDept.Eyeshot.Entities
         public override bool TrimBy(Point3D p, bool trimStart) { if (trimStart) _start = p; else _end = p; Regen(0); return true; }
         protected override void Transform(Transformation t) { _start = t * _start; _end = t * _end; Vertices = new[] { _start, _end }; }
         public override object Clone() { var l = new Line((Point3D)_start.Clone(), (Point3D)_end.Clone()); l.CopyFrom(this); l.LineTypeMethod = LineTypeMethod; l.LineTypeName = LineTypeName; return l; }
-        public lineTypeMethodType LineTypeMethod;
+        public colorMethodType LineTypeMethod;
         public string LineTypeName;
     }
 
@@ -214,6 +216,15 @@ namespace devDept.Eyeshot.Entities
         { Plane = (Plane)plane.Clone(); Plane.Origin = center; RadiusX = radiusX; RadiusY = radiusY; _start = startAngle; _end = endAngle; }
         public EllipticalArc(Plane plane, Point2D center, double radiusX, double radiusY, double startAngle, double endAngle)
             : this(plane, plane.PointAt(center), radiusX, radiusY, startAngle, endAngle) { }
+        /// <summary>From the start point to the end point, counter-clockwise (clockwise when flipped).</summary>
+        public EllipticalArc(Plane plane, Point3D center, double radiusX, double radiusY, Point3D start, Point3D end, bool flip)
+        {
+            Plane = (Plane)plane.Clone(); Plane.Origin = center; RadiusX = radiusX; RadiusY = radiusY;
+            double A(Point3D p) { var q = Plane.Project(p); var a = Math.Atan2(q.Y / (RadiusY == 0 ? 1 : RadiusY), q.X / (RadiusX == 0 ? 1 : RadiusX)); return a < 0 ? a + 2 * Math.PI : a; }
+            double a0 = A(start), a1 = A(end);
+            if (flip) (a0, a1) = (a1, a0);
+            _start = a0; _end = a1 < a0 ? a1 + 2 * Math.PI : a1;
+        }
         public Point3D Center => Plane.Origin;
         public override Interval Domain => new Interval(_start, _end);
         public override Point3D PointAt(double t) => Plane.Origin + Plane.AxisX * (RadiusX * Math.Cos(t)) + Plane.AxisY * (RadiusY * Math.Sin(t));
@@ -234,6 +245,9 @@ namespace devDept.Eyeshot.Entities
         public LinearPath(params Point3D[] points) { Vertices = points; }
         public LinearPath(IList<Point3D> points) { Vertices = points.ToArray(); }
         public LinearPath(Plane plane, params Point2D[] points) { Vertices = points.Select(plane.PointAt).ToArray(); }
+        /// <summary>Closed rectangle on XY: corner (x, y), then width and height.</summary>
+        public LinearPath(double x, double y, double width, double height)
+            : this(new Point3D(x, y), new Point3D(x + width, y), new Point3D(x + width, y + height), new Point3D(x, y + height), new Point3D(x, y)) { }
         public override Interval Domain => new Interval(0, Math.Max(0, Vertices.Length - 1));
         public override Point3D PointAt(double t)
         {
@@ -270,6 +284,9 @@ namespace devDept.Eyeshot.Entities
         public override void Reverse() { CurveList.Reverse(); foreach (var c in CurveList.OfType<CurveBase>()) c.Reverse(); }
         protected override void Transform(Transformation t) { foreach (var c in CurveList.OfType<Entity>()) c.TransformBy(t); }
         public override object Clone() { var c = new CompositeCurve(CurveList.Select(x => (ICurve)((Entity)x).Clone())); c.CopyFrom(this); return c; }
+        public static CompositeCurve CreateSlot(Plane plane, double x, double y, double length, double radius, double angle, bool construction)
+            => CreateSlot(plane, x + Math.Cos(angle) * length / 2, y + Math.Sin(angle) * length / 2, length, radius, angle);
+        /// <summary>Slot centred on (x, y), its axis at angle.</summary>
         public static CompositeCurve CreateSlot(Plane plane, double x, double y, double length, double radius, double angle = 0)
         {
             var pl = (Plane)plane.Clone(); pl.Origin = plane.PointAt(x, y); pl.Rotate(angle, pl.AxisZ, pl.Origin);
@@ -277,12 +294,12 @@ namespace devDept.Eyeshot.Entities
             return new CompositeCurve(new Line(pl, -h, -radius, h, -radius), new Arc(pl, new Point2D(h, 0), radius, -Math.PI / 2, Math.PI / 2),
                 new Line(pl, h, radius, -h, radius), new Arc(pl, new Point2D(-h, 0), radius, Math.PI / 2, 3 * Math.PI / 2));
         }
-        public static CompositeCurve CreateCircularSlot(Plane plane, Point3D center, double radius, double startAngle, double angle, double slotRadius)
+        public static CompositeCurve CreateCircularSlot(Plane plane, double cx, double cy, double startAngle, double angle, double radius, double slotRadius)
         {
+            var center = plane.PointAt(cx, cy);
             var pl = (Plane)plane.Clone(); pl.Origin = center;
             double a0 = startAngle, a1 = startAngle + angle;
             Point3D P(double a, double r) => pl.PointAt(r * Math.Cos(a), r * Math.Sin(a));
-            var endPl = (Plane)pl.Clone(); var startPl = (Plane)pl.Clone();
             return new CompositeCurve(new Arc(pl, center, radius + slotRadius, a0, a1),
                 new Arc(pl, P(a1, radius), slotRadius, a1, a1 + Math.PI),
                 new Arc(pl, center, radius - slotRadius, a0, a1),
@@ -306,11 +323,56 @@ namespace devDept.Eyeshot.Entities
         public override object Clone() { var c = new Curve(Degree, ControlPoints.Select(p => (Point4D)p.Clone()).ToList()); c.CopyFrom(this); return c; }
         public static Curve CubicSplineInterpolation(IList<Point3D> points, bool closed = false) => new Curve(3, P4(points));
         public static Curve LocalInterpolation(IList<Point3D> points, int degree = 3) => new Curve(degree, P4(points));
-        /// <summary>Fillet of two curves: the stand-in keeps both curves and returns no arc.</summary>
+        public static Curve LocalInterpolation(PointTangent[] points) => new Curve(3, P4(points));
+        /// <summary>
+        /// Corner of two lines: their crossing and the directions of the kept parts. The first line runs
+        /// into the corner and the second out of it; a flip takes the other side of that line.
+        /// </summary>
+        static bool Corner(ICurve first, ICurve second, bool flip1, bool flip2, out Point3D corner, out Vector3D u1, out Vector3D u2)
+        {
+            corner = null; u1 = u2 = null;
+            if (!(first is Line l1) || !(second is Line l2)) return false;
+            Vector3D d1 = l1.Tangent, d2 = l2.Tangent, w = new Vector3D(l2.StartPoint, l1.StartPoint);
+            double b = Vector3D.Dot(d1, d2), den = 1 - b * b;
+            if (den < 1e-12) return false;
+            double s = (b * Vector3D.Dot(d2, w) - Vector3D.Dot(d1, w)) / den;
+            corner = l1.StartPoint + d1 * s;
+            u1 = flip1 ? d1 : -d1; u2 = flip2 ? -d2 : d2;
+            return true;
+        }
+        static void TrimAt(Line l, Point3D corner, Point3D p)
+        {
+            if (l.StartPoint.DistanceTo(corner) < l.EndPoint.DistanceTo(corner)) l.TrimBy(p, true); else l.TrimBy(p, false);
+        }
+        /// <summary>Fillet arc of the given radius between two lines; other curves get none (false).</summary>
         public static bool Fillet(ICurve first, ICurve second, double radius, bool flip1, bool flip2, bool trim1, bool trim2, out Arc fillet)
-        { fillet = null; return false; }
+        {
+            fillet = null;
+            if (!Corner(first, second, flip1, flip2, out var c, out var u1, out var u2)) return false;
+            double theta = Vector3D.AngleBetween(u1, u2);
+            if (theta < 1e-9 || Math.PI - theta < 1e-9) return false;
+            double t = radius / Math.Tan(theta / 2);
+            Point3D t1 = c + u1 * t, t2 = c + u2 * t;
+            var bis = u1 + u2; bis.Normalize();
+            var center = c + bis * (radius / Math.Sin(theta / 2));
+            var normal = Vector3D.Cross(new Vector3D(center, t1), new Vector3D(center, t2)); normal.Normalize();
+            var plane = new Plane(center, new Vector3D(center, t1), Vector3D.Cross(normal, new Vector3D(center, t1)));
+            fillet = new Arc(plane, center, radius, 0, Math.PI - theta);
+            if (trim1) TrimAt((Line)first, c, t1);
+            if (trim2) TrimAt((Line)second, c, t2);
+            return true;
+        }
+        /// <summary>Chamfer line cutting both lines at the given distance from their corner; other curves get none (false).</summary>
         public static bool Chamfer(ICurve first, ICurve second, double distance, bool flip1, bool flip2, bool trim1, bool trim2, out Line chamfer)
-        { chamfer = null; return false; }
+        {
+            chamfer = null;
+            if (!Corner(first, second, flip1, flip2, out var c, out var u1, out var u2)) return false;
+            Point3D t1 = c + u1 * distance, t2 = c + u2 * distance;
+            chamfer = new Line(t1, t2);
+            if (trim1) TrimAt((Line)first, c, t1);
+            if (trim2) TrimAt((Line)second, c, t2);
+            return true;
+        }
     }
 
     public class Point : CurveBase
@@ -318,6 +380,8 @@ namespace devDept.Eyeshot.Entities
         public Point3D Position;
         public Point(Point3D position) { Position = position; Vertices = new[] { position }; }
         public Point(double x, double y, double z = 0) : this(new Point3D(x, y, z)) { }
+        public double Size;
+        public Point(Point3D position, double size) : this(position) { Size = size; }
         public Point(Plane plane, Point2D position) : this(plane.PointAt(position)) { }
         public override Interval Domain => new Interval(0, 0);
         public override Point3D PointAt(double t) => Position;

@@ -35,12 +35,16 @@ namespace devDept.Eyeshot.Control
         public int PickBoxSize { get; set; } = 8;
         public bool MultipleSelection { get; set; } = true;
         public SketchEntity CurrentSketch { get; set; }
-        public Block CurrentBlock { get; private set; }
+        Block _currentBlock;
+        /// <summary>The block of the current block reference, the root block when there is none.</summary>
+        public Block CurrentBlock => _currentBlock ?? RootBlock;
         public BlockReference CurrentBlockReference { get; private set; }
-        public Transformation CurrentTransformation { get; private set; } = new Identity();
+        /// <summary>The current block reference's transformation; null at the root.</summary>
+        public Transformation CurrentTransformation { get; private set; }
         public BlockReference[] Parents { get; private set; } = new BlockReference[0];
         public Block RootBlock => Blocks.Contains(Blocks.RootBlockName) ? Blocks[Blocks.RootBlockName] : null;
 
+        public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
         public event SelectionChangedEventHandler SelectionChanged;
         protected virtual void OnSelectionChanged(SelectionChangedEventArgs e) => SelectionChanged?.Invoke(this, e);
 
@@ -70,8 +74,8 @@ namespace devDept.Eyeshot.Control
         public void SetCurrent(BlockReference br, bool keepSelection = false)
         {
             CurrentBlockReference = br;
-            CurrentBlock = br == null ? null : Blocks[br.BlockName];
-            CurrentTransformation = br == null ? new Identity() : (Transformation)br.Transformation.Clone();
+            _currentBlock = br == null ? null : Blocks[br.BlockName];
+            CurrentTransformation = br == null ? null : (Transformation)br.Transformation.Clone();
             Parents = br == null ? new BlockReference[0] : new[] { br };
         }
 
@@ -99,29 +103,39 @@ namespace devDept.Eyeshot.Control
             if (pts.Length == 1) return pts[0].DistanceTo(new Point3D(p.X, p.Y, 0));
             double best = double.MaxValue;
             for (int i = 1; i < pts.Length; i++)
-                best = Math.Min(best, new Segment2D(pts[i - 1], pts[i]).ClosestPointTo(new Point2D(p.X, p.Y)).DistanceTo(new Point2D(p.X, p.Y)));
+                { var s = new Segment2D(pts[i - 1], pts[i]); best = Math.Min(best, s.PointAt(s.ClosestPointTo(new Point2D(p.X, p.Y))).DistanceTo(new Point2D(p.X, p.Y))); }
             return best;
         }
 
-        /// <summary>The nearest visible, selectable entity within the pick box.</summary>
+        /// <summary>The nearest visible, selectable entity within the pick box; the sketch in edit is picked by its curves.</summary>
         public SelectedItem GetItemUnderMouseCursor(System.Drawing.Point p, bool firstOnly = false)
         {
-            var hit = Entities.Concat(TempEntities).Where(e => e.Visible && e.Selectable)
+            var hit = Entities.Concat(TempEntities).Where(e => e.Visible && e.Selectable && e != CurrentSketch)
                 .Select(e => (e, d: ScreenDistance(e, p))).Where(x => x.d <= PickBoxSize / 2.0).OrderBy(x => x.d).FirstOrDefault();
             return hit.e == null ? null : new SelectedItem(hit.e);
         }
 
-        /// <summary>Indices of the entities crossing the screen rectangle.</summary>
-        public int[] GetCrossingEntities(Rectangle r, bool firstOnly = false)
+        /// <summary>Indices of the given entities that cross the screen rectangle (a point or segment of the tessellation inside it).</summary>
+        public bool GetCrossingEntities(Rectangle r, IList<Entity> entities, bool firstOnly, out int[] indices)
         {
             var res = new List<int>();
-            for (int i = 0; i < Entities.Count; i++)
+            var box = new[] { new Point2D(r.Left, r.Top), new Point2D(r.Right, r.Top), new Point2D(r.Right, r.Bottom), new Point2D(r.Left, r.Bottom) };
+            for (int i = 0; i < entities.Count && !(firstOnly && res.Count > 0); i++)
             {
-                var e = Entities[i]; e.Regen(0.1);
-                if (e.Visible && WorldToScreen(e.Vertices).Any(s => r.Contains((int)s.X, (int)s.Y))) res.Add(i);
+                var e = entities[i]; e.Regen(0.1);
+                if (!e.Visible) continue;
+                var pts = WorldToScreen(e.Vertices);
+                bool inside = pts.Any(s => r.Contains((int)s.X, (int)s.Y));
+                for (int k = 1; k < pts.Length && !inside; k++)
+                    for (int j = 0; j < 4 && !inside; j++)
+                        inside = Segment2D.IntersectionLine(new Segment2D(pts[k - 1], pts[k]), new Segment2D(box[j], box[(j + 1) % 4]), out var x)
+                            && OnSegment(pts[k - 1], pts[k], x) && OnSegment(box[j], box[(j + 1) % 4], x);
+                if (inside) res.Add(i);
             }
-            return res.ToArray();
+            indices = res.ToArray();
+            return indices.Length > 0;
         }
+        static bool OnSegment(Point2D a, Point2D b, Point2D p) => p.X >= Math.Min(a.X, b.X) - 1e-9 && p.X <= Math.Max(a.X, b.X) + 1e-9 && p.Y >= Math.Min(a.Y, b.Y) - 1e-9 && p.Y <= Math.Max(a.Y, b.Y) + 1e-9;
 
         /// <summary>Index of the label at the screen point, -1 when none.</summary>
         public int GetLabelUnderMouseCursor(System.Drawing.Point p, bool selectable = false)
@@ -135,6 +149,46 @@ namespace devDept.Eyeshot.Control
         }
 
         protected override void OnHandleCreated(EventArgs e) => base.OnHandleCreated(e);
+
+        /// <summary>
+        /// In the pick-selection modes a left click selects what is under the mouse (Ctrl toggles and keeps
+        /// the rest), clears the rest, and raises SelectionChanged. With the sketch-curve filter the pick is
+        /// a curve of a sketch entity.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button != MouseButtons.Left || !(ActionMode == actionType.SelectByPick || ActionMode == actionType.SelectVisibleByPick
+                || ActionMode == actionType.SelectVisibleByPickAdvanced || ActionMode == actionType.SelectVisibleByPickBox)) return;
+            bool ctrl = (ModifierKeys & Keys.Control) == Keys.Control;
+            SelectedItem hit = SelectionFilterMode == selectionFilterType.SketchCurve ? PickSketchCurve(e.Location) : GetItemUnderMouseCursor(e.Location);
+            var added = new List<SelectedItem>(); var removed = new List<SelectedItem>();
+            if (!ctrl)
+                foreach (var en in Entities.Where(en => en.Selected && (hit == null || en != hit.Item)).ToList())
+                { en.Selected = false; removed.Add(new SelectedItem(en)); }
+            if (hit != null)
+            {
+                var target = hit is SelectedSubItem ? null : hit.Item as Entity;
+                if (ctrl && target != null && target.Selected) { target.Selected = false; removed.Add(hit); }
+                else { hit.Select(true); added.Add(hit); }
+            }
+            if (added.Count + removed.Count > 0) OnSelectionChanged(new SelectionChangedEventArgs(added, removed));
+        }
+
+        SelectedItem PickSketchCurve(System.Drawing.Point p)
+        {
+            var best = (d: double.MaxValue, s: (SketchEntity)null, i: -1);
+            foreach (var se in Entities.OfType<SketchEntity>())
+            {
+                var curves = se.CurveList;
+                for (int i = 0; i < curves.Count; i++)
+                {
+                    var d = ScreenDistance((Entity)curves[i], p);
+                    if (d < best.d) best = (d, se, i);
+                }
+            }
+            return best.s != null && best.d <= PickBoxSize / 2.0 ? new SelectedSketchCurve(best.s, best.i) : null;
+        }
 
         // Designer side (used by the workspace visual editor).
         public void InitializeViewports() { if (Viewports.Count == 0) Viewports.Add(new Viewport()); }

@@ -10,6 +10,7 @@ using devDept.Eyeshot.Control.Labels;
 using devDept.Eyeshot.Control;
 using devDept.Geometry;
 using devDept.CustomControls.Forms;
+using devDept.CustomControls.Controls.Simulation;
 using Point = devDept.Eyeshot.Entities.Point;
 
 namespace devDept.CustomControls.Controls.Sketch
@@ -158,7 +159,7 @@ namespace devDept.CustomControls.Controls.Sketch
 		{
 			var oldValue = PrepareValue(valueCon);
 			if (valueCon is AngleVisualConstraint)
-				defaultInput = (decimal)Geometry.Utility.RadToDeg((double)defaultInput);
+				defaultInput = (decimal)devDept.Geometry.Utility.RadToDeg((double)defaultInput);
 			var input = new InputValue(Math.Abs(defaultInput), true, isOrientationVisible);
 			if (valueCon != null)
 				input.Reference = valueCon.Reference;
@@ -232,6 +233,8 @@ namespace devDept.CustomControls.Controls.Sketch
 		private bool IsActionModeForToolBarInteraction()
 		{
 			return ActionMode != actionType.None
+				&& ActionMode != actionType.SelectVisibleByPick
+				&& ActionMode != actionType.SelectVisibleByPickAdvanced
 				&& ActionMode != actionType.SelectVisibleByPickBox
 				&& ActionMode != actionType.SelectVisibleWindow
 				&& ActionMode != actionType.SelectVisibleWindowCrossing
@@ -399,8 +402,8 @@ namespace devDept.CustomControls.Controls.Sketch
 
 			var arrowIndices = new[]
 			{
-				new Geometry.IndexTriangle(0, 1, 2),
-				new Geometry.IndexTriangle(0, 2, 3) };
+				new devDept.Geometry.IndexTriangle(0, 1, 2),
+				new devDept.Geometry.IndexTriangle(0, 2, 3) };
 
 			return new Mesh(arrowPoints, arrowIndices);
 		}
