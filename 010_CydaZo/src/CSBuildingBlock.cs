@@ -175,6 +175,7 @@ namespace CydaZo
 			this.HollowUnit = vrec.HollowUnit;
 			this.DesignedByUnitMass = vrec.DesignedByUnitMass;
 			this.BlockModel = vrec.BlockModel;
+			this.Vendor = vrec.Vendor;
 		}
 
 		public Row( Row vrec)

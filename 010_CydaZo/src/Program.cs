@@ -18,6 +18,12 @@ namespace CydaZo
         [STAThread]
         public static void Main(string[] args)
         {
+            Run(args.Length > 0 ? args[0] : null);
+        }
+
+        /// <summary>Runs the start on one project file (or none) and returns the project it designed.</summary>
+        public static ProjectObjectToSerialize Run(string file)
+        {
             // 1. The data folder beside the program holds the defaults INI and the data files.
             GlobalVar.DefaultPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data");
 
@@ -31,7 +37,6 @@ namespace CydaZo
             // 3. The project: cSaveItems binary file, cSaveItems text file (first line
             // "BRARIVO_Wall ..."), older BinaryFormatter file (its stream starts with a zero byte),
             // or one section from the defaults when no existing file is given.
-            string file = args.Length > 0 ? args[0] : null;
             bool oldFormat = false, textFormat = false;
             var project = new ProjectObjectToSerialize { Preferences = GlobalVar.Preferences, Project = GlobalVar.Project };
             if (file != null && File.Exists(file))
@@ -43,7 +48,7 @@ namespace CydaZo
                 {
                     var items = new cSaveItems();
                     if (!items.LoadTextFile(file))
-                        return;
+                        return null;
                     project.LoadObjectData(items);
                 }
                 else if (oldFormat)
@@ -53,14 +58,14 @@ namespace CydaZo
                     if (old == null)
                     {
                         Console.WriteLine(error);
-                        return;
+                        return null;
                     }
                     project.Preferences = old.Preferences;
                     project.Project = old.Project;
                     project.Sections = old.Sections;
                 }
                 else if (!new P1_Serializer().DeSerializeObject(file, project))
-                    return;
+                    return null;
                 GlobalVar.Preferences = project.Preferences;
                 GlobalVar.Project = project.Project;
                 Util.EngUnits = GlobalVar.Project.EngUnits;
@@ -110,7 +115,7 @@ namespace CydaZo
 
             // 6. Back to the file it came from, in the format it came in.
             if (file == null)
-                return;
+                return project;
             if (textFormat)
             {
                 var items = new cSaveItems();
@@ -121,6 +126,7 @@ namespace CydaZo
                 new Serializer().SerializeObject(file, new ObjectToSerialize { Preferences = project.Preferences, Project = project.Project, Sections = project.Sections });
             else
                 new P1_Serializer().SerializeObject(file, project);
+            return project;
         }
 
         static DataObjectToSerialize LoadData(string name, string standard)
