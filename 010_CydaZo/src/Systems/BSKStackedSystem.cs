@@ -786,6 +786,7 @@ namespace CydaZo.Systems
 
             if (calc == TCalcMode.cmNewCalc)
             {
+                Design.Section.WallStructure.WallRows.Clear();
                 double baseoff = Design.Section.WallStructure.Geometry.BaseBlockOffset;
                 double height = Design.Section.WallStructure.Geometry.Ht;
                 double tanb = Math.Tan(Design.WallStructureRef.Geometry.Batter);

@@ -610,6 +610,7 @@ namespace CydaZo.Systems
             }
             if (calc == TCalcMode.cmNewCalc)
             {
+                Design.Section.WallStructure.WallRows.Clear();
                 var baseOffset = Design.Section.WallStructure.Geometry.BaseBlockOffset;
                 var ht = Design.Section.WallStructure.Geometry.Ht;
                 var batter = Math.Tan(Design.WallStructureRef.Geometry.Batter);

@@ -1023,6 +1023,7 @@ namespace CydaZo.Systems
             }
             if (calc == TCalcMode.cmNewCalc)
             {
+                Design.Section.WallStructure.WallRows.Clear();
                 double topoff = Design.Section.WallStructure.Geometry.BaseBlockOffset;
                 double height = Design.Section.WallStructure.Geometry.Ht;
                 double tanbat = Math.Tan(Design.WallStructureRef.Geometry.Batter);
