@@ -766,7 +766,6 @@ namespace CydaZo.Systems
                     Design.Section.WallStructures.Clear();
                 }
 
-                Design.Section.WallStructure.WallRows.Clear();
                 var designht = Design.Section.WallStructure.Geometry.Ht;
                 var xstkcode = Design.Section.BlockStackCode;
                 var blocks = xstkcode.Split(',');

@@ -321,8 +321,8 @@ namespace CydaZo.Systems
         public override void CreateLayoutBlocks(Section section, double textHt, bool drawAll)
         {
             OptimaStackCodeRecord bscr = new OptimaStackCodeRecord();
-            bscr.Inches = false;
-            bscr.Millimeters = false;
+            bscr.Inches = GlobalVar.Preferences.DrawingUnitsUs == TDrawingUnitsUS.Inches && Util.EngUnits;
+            bscr.Millimeters = GlobalVar.Preferences.DrawingUnitsSi == TDrawingUnitsSI.Millimeter && !Util.EngUnits;
             bscr.PanelHeightStd = Util.ConvertUnits_ft_in(OptimaSystemRoutines.GetPanelHeight("FS"));
             bscr.PanelHeightHalf = Util.ConvertUnits_ft_in(OptimaSystemRoutines.GetPanelHeight("FH"));
             bscr.PanelHeight5Q = Util.ConvertUnits_ft_in(OptimaSystemRoutines.GetPanelHeight("F5"));
@@ -372,7 +372,7 @@ namespace CydaZo.Systems
             bscr.BottomPanel = bscr.FirstPanel;
             bscr.LeftX = 0;
             bscr.RightX = bscr.PanelWidth;
-            bscr.LeftYTop = section.WallStructure.Geometry.Ht;
+            bscr.LeftYTop = Util.ConvertUnits_ft_in(section.WallStructure.Geometry.Ht);
             bscr.RightYTop = bscr.LeftYTop;
             bscr.MinBase = 0;
             bscr.DesignHeight = 0;
@@ -381,7 +381,7 @@ namespace CydaZo.Systems
             // the wall height is replaced by the height the panels actually make.
             CreateStackCode(ref bscr, null, null);
             section.BlockSystem.Design.Section.BlockStackCode = bscr.StackCode;
-            section.BlockSystem.Design.Section.WallStructure.Geometry.Ht = bscr.DesignHeight;
+            section.BlockSystem.Design.Section.WallStructure.Geometry.Ht = Util.ConvertUnits_in_ft(bscr.DesignHeight);
         }
 
         public override void SystemLayout(TCalcMode calc)
@@ -506,7 +506,7 @@ namespace CydaZo.Systems
                             double mass = 0;
                             double depth = 0;
                             //  This works in reverse because the system is built from the top down.
-                            wallht -= row.Blocks[0].Height_M;
+                            wallht -= row.Height_M;
                             row.BlockOrigin = new System.Drawing.PointF(0, (float)wallht);
                             row.Blocks[0].BlockOrigin = row.BlockOrigin;
                             row.Height_M = row.Blocks[0].Height_M;
