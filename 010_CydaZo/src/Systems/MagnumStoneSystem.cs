@@ -647,6 +647,7 @@ namespace CydaZo.Systems
                     }
                 }
 
+                if (codes[0] == "-") codes[0] = "C";
                 double h = 0;
                 // H is the height of all non-cap, non-top courses. The first block placed sits at
                 // this height.
@@ -868,6 +869,7 @@ namespace CydaZo.Systems
                     {
                         ((GravityDesign)Design).CopySoilBlocks();
                     }
+                    Design.Calculate(TCalcMode.cmReCalc);
                 }
             }
             else

@@ -574,6 +574,10 @@ namespace CydaZo.Systems
                 {
                     ((GravityDesign)Design).CopySoilBlocks();
                 }
+                Design.Section.WallStructure = Design.Section.WallStructures[n];
+                Design.WallStructureRef = Design.Section.WallStructure;
+                Design.WallStructureRef.Geometry.DesignHt = Design.WallStructureRef.Geometry.Ht;
+                Design.Calculate(TCalcMode.cmNewCalc, Design.WallStructureRef.Reinforcing);
             }
             else
             {
