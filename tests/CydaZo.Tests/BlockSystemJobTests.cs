@@ -1,0 +1,90 @@
+using System.Linq;
+using Xunit;
+
+namespace CydaZo.Tests
+{
+    /// <summary>
+    /// Each block system's layout, run from the start on the default 10 ft wall with the project's
+    /// BlockFile line naming the system's catalogue. The expected rows follow the system's own
+    /// stacking rules and the minimum length-to-height ratio (MinLh 0.35 in MiroRix.ini): a course
+    /// takes the shallowest unit of its type whose depth / (10 ft - course elevation) is at least
+    /// 0.35, never shallower than the course above, the deepest unit when none is deep enough.
+    /// </summary>
+    public class BlockSystemJobTests
+    {
+        /// <summary>Rows from the top down: unit name, elevation of the row's base and depth, in ft.</summary>
+        private static Section Layout(string blockFile, params (string name, double y, double depth)[] rows)
+        {
+            ProjectObjectToSerialize project = ProjectRun.Run(("BlockFile", blockFile));
+            Section section = project.Sections[0];
+            WallStructure wall = section.WallStructure;
+            Assert.Equal(rows.Select(r => r.name), wall.WallRows.Select(r => r.BlockName));
+            for (int i = 0; i < rows.Length; i++)
+            {
+                Assert.Equal(rows[i].y, wall.WallRows[i].BlockOrigin.Y, 2);
+                Assert.Equal(rows[i].depth, wall.WallRows[i].Length, 2);
+            }
+            // The system's design ran on the laid-out wall.
+            Assert.True(wall.OFoS.Sliding > 0 && wall.OFoS.Overturning > 0 && wall.Bearing > 0);
+            return section;
+        }
+
+        private static (string, double, double)[] Courses(string name, double top, double step, int count, double depth)
+        {
+            return Enumerable.Range(0, count).Select(i => (name, top - i * step, depth)).ToArray();
+        }
+
+        [Fact]
+        public void SrwStackedLaysFifteenEightInchCoursesUnderTheCap()
+        {
+            // 120 in / 8 in = 15 courses and the 4 in cap C00 on top at 10 ft. Depths 1.5, 2.0 and
+            // 2.5 ft: F00 while 1.5 / (10 - y) >= 0.35, i.e. y >= 5.71; F01 while y >= 4.29; then F02.
+            double c = 2.0 / 3.0;
+            var rows = new[] { ("C00", 10.0, 1.0) }
+                .Concat(Courses("F00", 14 * c, c, 6, 1.5))
+                .Concat(Courses("F01", 8 * c, c, 2, 2.0))
+                .Concat(Courses("F02", 6 * c, c, 7, 2.5)).ToArray();
+            Section section = Layout("Blocks_SRW.txt", rows);
+            Assert.Equal(15, section.BlockStackCode.Split(',').Count(s => s == "F"));
+        }
+
+        [Fact]
+        public void PmbStackedEndsOnItsBaseUnit()
+        {
+            // As SRW, but the catalogue's deepest face unit is F01 (2 ft) and the lowest course is
+            // the base unit B00.
+            double c = 2.0 / 3.0;
+            var rows = new[] { ("C00", 10.0, 1.0) }
+                .Concat(Courses("F00", 14 * c, c, 6, 1.5))
+                .Concat(Courses("F01", 8 * c, c, 8, 2.0))
+                .Concat(new[] { ("B00", 0.0, 2.0) }).ToArray();
+            Layout("Blocks_PMB.txt", rows);
+        }
+
+        [Fact]
+        public void BskStackedLaysOneBasketMoreThanTheHeightHolds()
+        {
+            // trunc(120 in / 12 in) + 1 = 11 baskets of 3 ft; no base unit, so the bottom is F00.
+            Layout("Blocks_BSK.txt", Courses("F00", 10.0, 1.0, 11, 3.0));
+        }
+
+        [Fact]
+        public void GravixTrimsTheTopUnitAndClosesWithAnExtendedUnit()
+        {
+            // 10 ft less whole 3 ft (1.5 block) steps leaves 1 ft: top unit T 1 ft high at 9 ft.
+            // 9 ft = 9 half blocks: F, F, F (2 ft each), then 3 half blocks close with X (3 ft).
+            Section section = Layout("Blocks_Gravix.txt",
+                ("T00", 9.0, 2.5), ("F00", 7.0, 2.5), ("F00", 5.0, 2.5), ("F00", 3.0, 2.5), ("X00", 0.0, 3.5));
+            Assert.Equal("T001.00,F,F,F,X", section.BlockStackCode);
+        }
+
+        [Fact]
+        public void MagnumStoneCapsSixCoursesOnItsBaseUnit()
+        {
+            // Stack code 0.00,-,F,-,F,-,F,-: seven 18 in courses, the top one becoming the cap C00.
+            // 3.5 ft F00 meets 0.35 at every course (3.5 / 10); the bottom one is the base unit B00.
+            Layout("Blocks_MagnumStone.txt",
+                new[] { ("C00", 9.0, 2.0) }.Concat(Courses("F00", 7.5, 1.5, 5, 3.5)).Concat(new[] { ("B00", 0.0, 5.0) }).ToArray());
+        }
+    }
+}
