@@ -577,6 +577,8 @@ namespace CydaZo.Systems
                 Design.Section.WallStructure = Design.Section.WallStructures[n];
                 Design.WallStructureRef = Design.Section.WallStructure;
                 Design.WallStructureRef.Geometry.DesignHt = Design.WallStructureRef.Geometry.Ht;
+                new GravityDesign(Design.Section).Calculate(TCalcMode.cmNewCalc);
+                Design.WallStructureRef.CalcMode = TCalcMode.cmNewCalc;
                 Design.Calculate(TCalcMode.cmNewCalc, Design.WallStructureRef.Reinforcing);
             }
             else
