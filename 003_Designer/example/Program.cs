@@ -103,6 +103,7 @@ namespace DesignerExample
         {
             const string vp1 = "Workspace/Viewport 1";
             Job("add viewports", () => { Button(editor, "Workspace", "addButton"); Button(editor, "Workspace", "addButton"); });
+            Job("copy viewport", () => Button(editor, vp1, "copyButton"));
             Job("edit viewport", () => Menu(editor, vp1, "Edit..."));
             Job("add tool bar", () => Button(editor, vp1 + "/ToolBars", "addButton"));
             Job("copy tool bar", () => Button(editor, vp1 + "/ToolBars/Tool bar 2", "copyButton"));

@@ -249,7 +249,7 @@ namespace devDept.Eyeshot.Control
         public viewType InitialView = viewType.Trimetric;
         public System.Drawing.Size Size;
         public System.Drawing.Point Location;
-        public Labels.LabelList Labels;
+        public Labels.LabelList Labels { get; set; }
         public Viewport() { Labels = new Labels.LabelList(this); }
         public override Rectangle GetBounds(Viewport viewport) => new Rectangle(Location, Size);
         public void ZoomFit(int margin = 0) { }

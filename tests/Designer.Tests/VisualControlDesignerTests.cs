@@ -22,6 +22,14 @@ public class VisualControlDesignerTests
                 Button(editor, "Workspace", "addButton");
                 Assert.Equal(2, editor.Design.Viewports.Count);
 
+                // Copying viewport 1 appends a third one with its own overlays and labels.
+                Button(editor, Vp1, "copyButton");
+                var (source, copy) = (editor.Design.Viewports[0], editor.Design.Viewports[2]);
+                Assert.Equal(3, editor.Design.Viewports.Count);
+                Assert.NotSame(source.ToolBars[0], copy.ToolBars[0]);
+                Assert.Same(copy, copy.Labels.Owner);
+                Assert.Equal(4, Node(editor, "Workspace").Nodes.Count);
+
                 // A new viewport has one tool bar: add makes 2, copying the second makes 3, deleting the first leaves 2.
                 Button(editor, Vp1 + "/ToolBars", "addButton");
                 Button(editor, Vp1 + "/ToolBars/Tool bar 2", "copyButton");
