@@ -101,6 +101,10 @@ namespace CustomControlsExample
             sketcher.State = new SelectState();
             sketcher.Click(230, 150);
             lines.Add("selected: " + string.Join(", ", sketcher.Entities.Where(e => e.Selected).Select(e => e.GetType().Name)));
+            // Edit: the delete tool on the circle's rim.
+            sketcher.State = new DeleteState();
+            sketcher.Click(310, 200);
+            lines.Add("after delete: " + string.Join(", ", sketch.CurveList.Select(c => c.GetType().Name).Distinct()));
             // Constrain: the horizontal/vertical tool on the second line; dimension: 80 long for the first.
             sketcher.State = new HVState();
             sketcher.Click(260, 130);
@@ -281,6 +285,10 @@ namespace CustomControlsExample
             simulation.Entities.Add(bar);
             panel.RegisterEntity(simulation);
             panel.RefreshAssemblyTree(simulation);
+            // The host hands the control's selection to the panel: the bar's bottom face is fixed and pulled down by 100.
+            panel.RegisterSelection(simulation, new List<SelectedItem> { new SelectedFace(bar, 0) }, new List<SelectedItem>());
+            panel.RegisterConstraintNode(true, true, true, true);
+            panel.RegisterLoadNode(LoadNode.loadType.Force, 0, 0, -100, true, true, true);
 
             StaticMeshNode meshNode = null;
             simulation.WorkCompleted += (s, e) =>
@@ -296,7 +304,8 @@ namespace CustomControlsExample
             var lines = new List<string>();
             foreach (TreeNode node in All(panel).OfType<TreeView>().First(t => t.Name == "simulationTree").Nodes)
                 Walk(node, 0, lines);
-            lines.Add($"mesh nodes {meshNode.FemMesh.Vertices.Length}, material {meshNode.FemMesh.MaterialName}, solved {meshNode.FemMesh.Solved}");
+            var fem = meshNode.FemMesh;
+            lines.Add($"mesh nodes {fem.Vertices.Length}, fixed {fem.Vertices.Count(n => ((devDept.Eyeshot.Fem.Node)n).Restraints != null)}, loads {string.Join(", ", fem.Loads.Select(l => l.kind + " " + l.load.Z))}, material {fem.MaterialName}, solved {fem.Solved}");
             lines.Add("assembly: " + string.Join(", ", panel.assemblyTreeView1.Nodes.Cast<TreeNode>().Select(n => n.Text)));
             return lines;
         }
@@ -354,17 +363,27 @@ namespace CustomControlsExample
             var diameter = All(tool).OfType<NumericUpDown>().First(n => n.Name == "diameterNumericUpDown");
             diameter.Value = 12;
             var c = tool.Cutter;
-            return new List<string> { $"diameter {c.Diameter}, corner radius {c.CornerRadius}, flute {c.FluteLength}, shaft {c.ShaftLength}", "entities: " + design.Entities.Count };
+            var lines = new List<string> { $"diameter {c.Diameter}, corner radius {c.CornerRadius}, flute {c.FluteLength}, shaft {c.ShaftLength}", "entities: " + design.Entities.Count };
+            // A diameter of 4 leaves no room for the 2.5 corner radius: the configurator shows the error and keeps the last tool.
+            diameter.Value = 4;
+            var error = All(tool).OfType<Label>().First(l => l.Name == "configErrorLabel");
+            lines.Add($"diameter 4: {(error.Visible ? error.Text : "no error")}, tool diameter {tool.Cutter.Diameter}");
+            return lines;
         }
 
-        /// <summary>Configure a stock: a box from the corner and height numbers.</summary>
+        /// <summary>Configure a stock: a box from the corner and height numbers, then a cylinder of radius 40.</summary>
         public static List<string> Stock()
         {
             var design = OnHost(new Design());
             var stock = OnHost(new StockConfigurator());
             stock.Design = design;
             var s = stock.CreateStock();
-            return new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
+            var lines = new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
+            All(stock).OfType<RadioButton>().First(r => r.Name == "cylRadioButton").Checked = true;
+            All(stock).OfType<NumericUpDown>().First(n => n.Name == "radiusUpDown").Value = 40;
+            var cylinder = (devDept.Eyeshot.Milling.Stock)design.Entities.Single();
+            lines.Add($"cylinder: {cylinder.Profile.GetType().Name} {Fmt(cylinder.BoxMin)}-{Fmt(cylinder.BoxMax)}, z {cylinder.Height.Low}..{cylinder.Height.High}");
+            return lines;
         }
 
         /// <summary>Toggle manufacturing visibility: the panel's check boxes drive the switches, the stock and the tool follow.</summary>

@@ -15,5 +15,10 @@ namespace devDept.CustomControls {
                 // Stores the previous feature, which the base constructor sets to null.
                 this.prevFeature = prevFeature;
         }
+
+        protected override void UseSweepResult(T parentBody, T sweepedBrep) {
+            // The parent body combined with the swept one is the result; a parent that is not a Brep gives none.
+            Result = Brep.Add(parentBody as Brep, sweepedBrep as Brep)?[0] as T;
+        }
     }
 }

@@ -16,7 +16,7 @@ using devDept.Graphics;
 namespace devDept.Eyeshot
 {
     public enum actionType { None, SelectByPick, SelectByBox, SelectVisibleByPick, SelectVisibleByPickBox, SelectVisibleWindow, SelectVisibleWindowCrossing, SelectVisibleByPickLabel, SelectByPickLabels, SelectVisibleByPickAdvanced, RectangleZoom, Zoom, Pan, Rotate }
-    public enum selectionFilterType { Default, Entity, Entities, Face, Faces, Edge, Vertex, Vertices, Curve, Curves, Point, SketchCurve }
+    public enum selectionFilterType { Default, Entity, Face, Edge, Vertex, Curve, Point, SketchCurve }
     public enum rendererType { OpenGL, Direct3D, Native }
     public enum viewType { Top, Bottom, Front, Rear, Left, Right, Isometric, Trimetric, Dimetric }
     public enum projectionType { Perspective, Parallel }

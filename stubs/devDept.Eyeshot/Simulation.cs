@@ -76,8 +76,10 @@ namespace devDept.Eyeshot.Entities
             if (legend != null) { legend.Min = 0; legend.Max = 0; }
         }
         public void PrepareAnimation(int frames, object workspace, Legend legend, int modeIndex = 0) { }
-        // Mapping Brep faces/edges/vertices to mesh nodes is meshing work: the body keeps no such map here.
-        public int[] GetNodesByFace(int faceIndex, Brep brep) => new int[0];
+        /// <summary>The nodes lying on the face's plane.</summary>
+        public int[] GetNodesByFace(int faceIndex, Brep brep)
+            => Enumerable.Range(0, Vertices.Length).Where(i => Math.Abs(brep.Faces[faceIndex].SketchPlane.DistanceTo(Vertices[i])) < 1e-9).ToArray();
+        // Mapping Brep edges/vertices to mesh nodes is meshing work: the body keeps no such map here.
         public int[] GetNodesByEdge(int edgeIndex, Brep brep) => new int[0];
         public int[] GetNodesByVertex(int vertexIndex, Brep brep) => new int[0];
         public void SetForceOnFace(Vector3D v, int index, Brep brep) => Loads.Add(("ForceOnFace", v, index, brep));
@@ -156,7 +158,11 @@ namespace devDept.Eyeshot.Milling
     {
         public double Diameter, Alpha, CornerRadius, Beta, FluteLength, ShaftLength, Offset;
         public EndMill(double diameter, double alpha, double cornerRadius, double beta, double fluteLength, double shaftLength, double offset)
-        { Diameter = diameter; Alpha = alpha; CornerRadius = cornerRadius; Beta = beta; FluteLength = fluteLength; ShaftLength = shaftLength; Offset = offset; }
+        {
+            // The one size rule the tool's outline needs: the corner fits within the radius.
+            if (cornerRadius > diameter / 2) throw new ArgumentException("Corner radius must not exceed half the diameter.");
+            Diameter = diameter; Alpha = alpha; CornerRadius = cornerRadius; Beta = beta; FluteLength = fluteLength; ShaftLength = shaftLength; Offset = offset;
+        }
         /// <summary>The tool's outline in the XZ plane: flute and shaft as a closed polyline.</summary>
         public Entity GetVisualRep()
         {

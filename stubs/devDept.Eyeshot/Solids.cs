@@ -142,6 +142,9 @@ namespace devDept.Eyeshot.Entities
         public bool RevolveAdd(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
         public bool RevolveRemove(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
         public bool RevolveIntersect(Entity profile, double startAngle, double angle, Vector3D axis, Point3D center) => true;
+        public static Brep[] Add(Brep body, Brep tool) => new[] { body };
+        public static Brep[] Difference(Brep body, Brep tool) => new[] { body };
+        public static Brep[] Intersection(Brep body, Brep tool) => new[] { body };
         public bool Fillet(int[] edges, double radius) => true;
         public bool Chamfer(int[] edges, double distance) => true;
         public bool CutBy(Plane plane) => true;

@@ -16,15 +16,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void SketchDrawsJoinedLinesRectangleAndCircleThenSelects()
+        public void SketchDrawsJoinedLinesRectangleAndCircleThenSelectsDeletesConstrainsAndDimensions()
         {
             // 400 x 300 pixels, world origin at the centre: pixel (x, y) is world (x - 200, 150 - y).
             var lines = Jobs.Sketch(Jobs.NewSketcher());
             Assert.Equal("curves: Line (0, 0) (60, 0), Line (60, 0) (60, 40), Line (-100, 50) (-60, 50), Line (-60, 50) (-60, 90), "
                          + "Line (-60, 90) (-100, 90), Line (-100, 90) (-100, 50), Circle (110, -50) (110, -50)", lines[0]);
             Assert.Equal("selected: Line", lines[2]);
+            Assert.Equal("after delete: Line", lines[3]);
             // The horizontal/vertical tool on the upright line makes it vertical; the length tool keeps the typed 80.
-            Assert.Equal("last constraints: Vertical, Length 80", lines[3]);
+            Assert.Equal("last constraints: Vertical, Length 80", lines[4]);
         }
 
         [Fact]
@@ -47,6 +48,8 @@ namespace CustomControls.Tests
             Assert.Equal(new[] { "Imported", "MirrorFeature", "PlaneParallel", "CutByPlane", "Fillet", "Chamfer", "SweepAdd" },
                          lines.Skip(1).Select(l => l.Split(' ')[0]));
             Assert.Equal(6, lines.Count(l => l.Contains("(")));
+            // The sweep joins the chamfered body, which the stand-in's union keeps as it is.
+            Assert.Equal(lines[6].Replace("Chamfer", "SweepAdd"), lines[7]);
         }
 
         [Fact]
@@ -82,17 +85,21 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void ToolFollowsTheDiameter()
+        public void ToolFollowsTheDiameterAndShowsTheErrorOfAnInvalidOne()
         {
-            Assert.StartsWith("diameter 12,", Jobs.Tool()[0]);
+            var lines = Jobs.Tool();
+            Assert.StartsWith("diameter 12,", lines[0]);
+            Assert.Equal("diameter 4: Corner radius must not exceed half the diameter., tool diameter 12", lines[2]);
         }
 
         [Fact]
-        public void StockIsTheDefaultBox()
+        public void StockIsTheDefaultBoxThenACylinder()
         {
             var lines = Jobs.Stock();
             Assert.Equal("box (-100, -50)-(100, 50)", lines[0]);
             Assert.EndsWith("z -30..0", lines[1]);
+            // Radius 40 about the origin, over the cylinder's default heights -7..3.
+            Assert.Equal("cylinder: Region (-40, -40)-(40, 40), z -7..3", lines[3]);
         }
 
         [Fact]
@@ -104,13 +111,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void SimulationMeshesAndSolvesTheBar()
+        public void SimulationConstrainsLoadsMeshesAndSolvesTheBar()
         {
             var lines = Jobs.Simulation();
+            Assert.Equal(new[] { "Fixed [Face #0]", "Loads", "Entity #0", "Load [100.0 N Force on Face #0]" },
+                         lines.SkipWhile(l => l.Trim() != "Constraints").Skip(2).Take(4).Select(l => l.Trim()));
             // The mesh node hangs under the static analysis' Meshes/Entity #0, numbered after the one node there.
             Assert.Equal(new[] { "Meshes", "Entity #0", "Meshing #1 [Uniform size 0.00]", "Element shape quality" },
                          lines.SkipWhile(l => l.Trim() != "Meshes").Take(4).Select(l => l.Trim()));
-            Assert.EndsWith("material Steel, solved True", lines[lines.Count - 2]);
+            // The bar's 10 points are its nodes; the 5 of the bottom face (z = 0) are fixed and carry the force.
+            Assert.EndsWith("mesh nodes 10, fixed 5, loads ForceOnFace -100, material Steel, solved True", lines[lines.Count - 2]);
             Assert.Equal("assembly: Brep [Steel]", lines.Last());
         }
 

@@ -108,7 +108,7 @@ namespace devDept.CustomControls.Controls.Simulation
                         selectedItemsIx[i] = svertex.Index;
                         selectedItemTypes[i] = "Vertex";
                         femOperations[i] = (fm, nodeIx) => fm.GetNodesByVertex(nodeIx, locBrep);
-                        filterTypes[i] = selectionFilterType.Vertices;
+                        filterTypes[i] = selectionFilterType.Vertex;
                         // Highlight is a point marker drawn 5 units wide at the picked vertex.
                         entitiesForSelection[i] = new Point(locBrep.Vertices[selIxs[i]], 5);
                     }
@@ -118,7 +118,7 @@ namespace devDept.CustomControls.Controls.Simulation
                         selectedItemsIx[i] = sedge.Index;
                         selectedItemTypes[i] = "Edge";
                         femOperations[i] = (fm, edgeIx) => fm.GetNodesByEdge(edgeIx, locBrep);
-                        filterTypes[i] = selectionFilterType.Curves;
+                        filterTypes[i] = selectionFilterType.Edge;
                         // The edge is converted to NURBS and given a line weight of 5 so its
                         // highlight stands out.
                         entitiesForSelection[i] = locBrep.Edges[selIxs[i]].Curve.GetNurbsForm();
@@ -132,7 +132,7 @@ namespace devDept.CustomControls.Controls.Simulation
                         selectedItemsIx[i] = sface.Index;
                         selectedItemTypes[i] = "Face";
                         femOperations[i] = (fm, faceIx) => fm.GetNodesByFace(faceIx, locBrep);
-                        filterTypes[i] = selectionFilterType.Faces;
+                        filterTypes[i] = selectionFilterType.Face;
                         // Face tessellation becomes a plain mesh for highlighting.
                         entitiesForSelection[i] = locBrep.Faces[selIxs[i]].Tessellation.ConvertToMesh(0, 0, Mesh.natureType.Plain);
                         entitiesForSelection[i].Regen(0.1);
@@ -143,7 +143,7 @@ namespace devDept.CustomControls.Controls.Simulation
                         selectedItemTypes[i] = "Entity";
                         // A null-returning operation marks a whole-entity slot.
                         femOperations[i] = (fm, faceIx) => null;
-                        filterTypes[i] = selectionFilterType.Entities;
+                        filterTypes[i] = selectionFilterType.Entity;
                         entitiesForSelection[i] = locBrep.ConvertToMesh(0,0,Mesh.natureType.Smooth,true);
                         entitiesForSelection[i].Regen(0.1);
                     }

@@ -72,14 +72,14 @@ namespace devDept.CustomControls.Controls.Simulation
             base(GetName(loadMode, selectedItemType, selectedItemIx, amountX, amountY, amountZ), null)
         {
 
-            // LoadMode must be set before the amounts, because each amount setter calls Update,
-            // which reads LoadMode.
+            // LoadMode and the selected item must be set before the amounts, because each amount
+            // setter calls Update, which reads them.
             LoadMode = loadMode;
+            _selectedItemType = selectedItemType;
+            _selectedItemIx = selectedItemIx;
             AmountX = amountX;
             AmountY = amountY;
             AmountZ = amountZ;
-            _selectedItemType = selectedItemType;
-            _selectedItemIx = selectedItemIx;
             _selectedBrep = selectedBrep;
 
             switch (loadMode)
