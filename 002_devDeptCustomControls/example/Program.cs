@@ -50,6 +50,7 @@ namespace CustomControlsExample
             if (!Host.Visible) Host.Show();
             if (fill) control.Dock = DockStyle.Fill;
             Host.Controls.Add(control);
+            control.BringToFront();
             control.CreateControl();
             return control;
         }
@@ -142,11 +143,13 @@ namespace CustomControlsExample
         static string Fmt(Point3D p) => $"({p.X:0.##}, {p.Y:0.##})";
 
         /// <summary>Build a feature history: the bushing's revolve, planes, extrudes and revolve cut.</summary>
-        public static List<string> FeatureHistory(out FeatureTreeView tree, out Design design)
+        public static List<string> FeatureHistory(out Design design)
         {
             design = OnHost(new Design());
-            tree = OnHost(new FeatureTreeView());
+            var tree = OnHost(new FeatureTreeView());
             tree.Design = design;
+            // The history lives in the current block, where the tree keeps it.
+            tree.SetHistory();
             Builder.CreateBushing(design, tree, new TreeNode("Bushing"));
             var lines = new List<string>();
             foreach (TreeNode node in tree.Nodes)
@@ -234,10 +237,10 @@ namespace CustomControlsExample
         /// <summary>Save the bushing's history as XML in the folder and load it into a new design.</summary>
         public static List<string> HistorySaveLoad(string folder)
         {
-            FeatureHistory(out var tree, out _);
-            // The tree's Save menu asks for the file name in a dialog; the example takes the tree's
-            // history and saves it under a known name instead.
-            var history = (DesignHistory)typeof(FeatureTreeView).GetField("_designHistory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tree);
+            FeatureHistory(out var design);
+            // The tree's Save menu asks for the file name in a dialog; the example saves the block's
+            // history under a known name instead.
+            var history = (DesignHistory)design.CurrentBlock.CustomData;
             var file = Path.Combine(folder, "bushing.xml");
             history.Save(file);
             var loaded = DesignHistory.Load<Brep>(file, OnHost(new Design()), out var sketches);
@@ -423,13 +426,10 @@ namespace CustomControlsExample
         {
             Print("IFC properties", IfcProperties(SampleIfc()));
             Print("Sketch", Sketch(NewSketcher()));
-            Print("Feature history", FeatureHistory(out _, out _));
+            Print("Feature history", FeatureHistory(out _));
             Print("More features", MoreFeatures());
             Print("Extrude from the menu", ExtrudeFromMenu());
-            var folder = Path.Combine(Path.GetTempPath(), "CustomControlsExample");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
-            Print("History save and load", HistorySaveLoad(folder));
+            Print("History save and load", HistorySaveLoad(NewFolder("CustomControlsExample")));
             Print("Input dialogs", Dialogs());
             Print("Simulation study", Simulation());
             Print("Samples", Samples());
@@ -437,6 +437,15 @@ namespace CustomControlsExample
             Print("Stock", Stock());
             Print("Manufacturing visibility", Visibility());
             Print("Block list", BlockList());
+        }
+
+        /// <summary>An empty folder of that name in the temporary folder.</summary>
+        public static string NewFolder(string name)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), name);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         public static IfcObject SampleIfc()

@@ -14,9 +14,7 @@ namespace CustomControls.Tests
         [Fact]
         public void BooleanFeaturesLoadBackAsTheirOwnKind()
         {
-            var folder = Path.Combine(Path.GetTempPath(), "CustomControls.Tests.Kinds");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
+            var folder = CustomControlsExample.Jobs.NewFolder("CustomControls.Tests.Kinds");
             var profile = new SketchEntity(Plane.XY);
             profile.AddLine(new Point2D(10, 0), new Point2D(20, 0));
             var rail = new SketchEntity(Plane.XY);

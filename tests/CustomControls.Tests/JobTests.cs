@@ -55,10 +55,7 @@ namespace CustomControls.Tests
         [Fact]
         public void HistorySavedAsXmlLoadsTheSameSteps()
         {
-            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CustomControls.Tests.History");
-            if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
-            System.IO.Directory.CreateDirectory(folder);
-            var lines = Jobs.HistorySaveLoad(folder);
+            var lines = Jobs.HistorySaveLoad(Jobs.NewFolder("CustomControls.Tests.History"));
             Assert.Equal("files: bushing.xml, Sketch*.xml", lines[0]);
             Assert.Equal("saved: Revolve, PlaneParallel, ExtrudeAdd, PlaneParallel, ExtrudeAdd, RevolveRemove", lines[1]);
             Assert.Equal(lines[1].Replace("saved", "loaded"), lines[2]);
@@ -77,7 +74,7 @@ namespace CustomControls.Tests
         [Fact]
         public void FeatureHistoryListsTheBushingSteps()
         {
-            var lines = Jobs.FeatureHistory(out _, out _);
+            var lines = Jobs.FeatureHistory(out _);
             var steps = lines.Where(l => l.StartsWith("  ") && !l.StartsWith("    ")).Select(l => l.Trim()).ToArray();
             Assert.Equal(new[] { "Top Plane", "Front Plane", "Right Plane", "Revolve #0", "PlaneParallel #0", "ExtrudeAdd #0",
                                  "PlaneParallel #1", "ExtrudeAdd #1", "RevolveRemove #0" }, steps);
@@ -90,6 +87,17 @@ namespace CustomControls.Tests
             var lines = Jobs.Tool();
             Assert.StartsWith("diameter 12,", lines[0]);
             Assert.Equal("diameter 4: Corner radius must not exceed half the diameter., tool diameter 12", lines[2]);
+        }
+
+        [Fact]
+        public void ShaftIsKeptAtLeastAsLongAsTheFlutes()
+        {
+            var tool = new devDept.CustomControls.Controls.Manufacture.ToolConfigurator();
+            System.Windows.Forms.NumericUpDown Box(string name) => (System.Windows.Forms.NumericUpDown)tool.Controls.Find(name, true)[0];
+            // Flutes of 20 pass the 15 shaft: the shaft follows to 20 and may grow up to 20 more.
+            Box("fluteLengthNumericUpDown").Value = 20;
+            Assert.Equal(20, Box("shaftLengthNumericUpDown").Value);
+            Assert.Equal(40, Box("shaftLengthNumericUpDown").Maximum);
         }
 
         [Fact]
