@@ -50,6 +50,7 @@ namespace CustomControlsExample
             if (!Host.Visible) Host.Show();
             if (fill) control.Dock = DockStyle.Fill;
             Host.Controls.Add(control);
+            control.BringToFront();
             control.CreateControl();
             return control;
         }
@@ -101,6 +102,10 @@ namespace CustomControlsExample
             sketcher.State = new SelectState();
             sketcher.Click(230, 150);
             lines.Add("selected: " + string.Join(", ", sketcher.Entities.Where(e => e.Selected).Select(e => e.GetType().Name)));
+            // Edit: the delete tool on the circle's rim.
+            sketcher.State = new DeleteState();
+            sketcher.Click(310, 200);
+            lines.Add("after delete: " + string.Join(", ", sketch.CurveList.Select(c => c.GetType().Name).Distinct()));
             // Constrain: the horizontal/vertical tool on the second line; dimension: 80 long for the first.
             sketcher.State = new HVState();
             sketcher.Click(260, 130);
@@ -138,11 +143,13 @@ namespace CustomControlsExample
         static string Fmt(Point3D p) => $"({p.X:0.##}, {p.Y:0.##})";
 
         /// <summary>Build a feature history: the bushing's revolve, planes, extrudes and revolve cut.</summary>
-        public static List<string> FeatureHistory(out FeatureTreeView tree, out Design design)
+        public static List<string> FeatureHistory(out Design design)
         {
             design = OnHost(new Design());
-            tree = OnHost(new FeatureTreeView());
+            var tree = OnHost(new FeatureTreeView());
             tree.Design = design;
+            // The history lives in the current block, where the tree keeps it.
+            tree.SetHistory();
             Builder.CreateBushing(design, tree, new TreeNode("Bushing"));
             var lines = new List<string>();
             foreach (TreeNode node in tree.Nodes)
@@ -230,10 +237,10 @@ namespace CustomControlsExample
         /// <summary>Save the bushing's history as XML in the folder and load it into a new design.</summary>
         public static List<string> HistorySaveLoad(string folder)
         {
-            FeatureHistory(out var tree, out _);
-            // The tree's Save menu asks for the file name in a dialog; the example takes the tree's
-            // history and saves it under a known name instead.
-            var history = (DesignHistory)typeof(FeatureTreeView).GetField("_designHistory", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tree);
+            FeatureHistory(out var design);
+            // The tree's Save menu asks for the file name in a dialog; the example saves the block's
+            // history under a known name instead.
+            var history = (DesignHistory)design.CurrentBlock.CustomData;
             var file = Path.Combine(folder, "bushing.xml");
             history.Save(file);
             var loaded = DesignHistory.Load<Brep>(file, OnHost(new Design()), out var sketches);
@@ -281,6 +288,10 @@ namespace CustomControlsExample
             simulation.Entities.Add(bar);
             panel.RegisterEntity(simulation);
             panel.RefreshAssemblyTree(simulation);
+            // The host hands the control's selection to the panel: the bar's bottom face is fixed and pulled down by 100.
+            panel.RegisterSelection(simulation, new List<SelectedItem> { new SelectedFace(bar, 0) }, new List<SelectedItem>());
+            panel.RegisterConstraintNode(true, true, true, true);
+            panel.RegisterLoadNode(LoadNode.loadType.Force, 0, 0, -100, true, true, true);
 
             StaticMeshNode meshNode = null;
             simulation.WorkCompleted += (s, e) =>
@@ -296,7 +307,8 @@ namespace CustomControlsExample
             var lines = new List<string>();
             foreach (TreeNode node in All(panel).OfType<TreeView>().First(t => t.Name == "simulationTree").Nodes)
                 Walk(node, 0, lines);
-            lines.Add($"mesh nodes {meshNode.FemMesh.Vertices.Length}, material {meshNode.FemMesh.MaterialName}, solved {meshNode.FemMesh.Solved}");
+            var fem = meshNode.FemMesh;
+            lines.Add($"mesh nodes {fem.Vertices.Length}, fixed {fem.Vertices.Count(n => ((devDept.Eyeshot.Fem.Node)n).Restraints != null)}, loads {string.Join(", ", fem.Loads.Select(l => l.kind + " " + l.load.Z))}, material {fem.MaterialName}, solved {fem.Solved}");
             lines.Add("assembly: " + string.Join(", ", panel.assemblyTreeView1.Nodes.Cast<TreeNode>().Select(n => n.Text)));
             return lines;
         }
@@ -354,17 +366,27 @@ namespace CustomControlsExample
             var diameter = All(tool).OfType<NumericUpDown>().First(n => n.Name == "diameterNumericUpDown");
             diameter.Value = 12;
             var c = tool.Cutter;
-            return new List<string> { $"diameter {c.Diameter}, corner radius {c.CornerRadius}, flute {c.FluteLength}, shaft {c.ShaftLength}", "entities: " + design.Entities.Count };
+            var lines = new List<string> { $"diameter {c.Diameter}, corner radius {c.CornerRadius}, flute {c.FluteLength}, shaft {c.ShaftLength}", "entities: " + design.Entities.Count };
+            // A diameter of 4 leaves no room for the 2.5 corner radius: the configurator shows the error and keeps the last tool.
+            diameter.Value = 4;
+            var error = All(tool).OfType<Label>().First(l => l.Name == "configErrorLabel");
+            lines.Add($"diameter 4: {(error.Visible ? error.Text : "no error")}, tool diameter {tool.Cutter.Diameter}");
+            return lines;
         }
 
-        /// <summary>Configure a stock: a box from the corner and height numbers.</summary>
+        /// <summary>Configure a stock: a box from the corner and height numbers, then a cylinder of radius 40.</summary>
         public static List<string> Stock()
         {
             var design = OnHost(new Design());
             var stock = OnHost(new StockConfigurator());
             stock.Design = design;
             var s = stock.CreateStock();
-            return new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
+            var lines = new List<string> { $"box {Fmt(stock.BoxMin)}-{Fmt(stock.BoxMax)}", $"stock points {s.Vertices.Length}, z {s.Height.Low}..{s.Height.High}", "entities: " + design.Entities.Count };
+            All(stock).OfType<RadioButton>().First(r => r.Name == "cylRadioButton").Checked = true;
+            All(stock).OfType<NumericUpDown>().First(n => n.Name == "radiusUpDown").Value = 40;
+            var cylinder = (devDept.Eyeshot.Milling.Stock)design.Entities.Single();
+            lines.Add($"cylinder: {cylinder.Profile.GetType().Name} {Fmt(cylinder.BoxMin)}-{Fmt(cylinder.BoxMax)}, z {cylinder.Height.Low}..{cylinder.Height.High}");
+            return lines;
         }
 
         /// <summary>Toggle manufacturing visibility: the panel's check boxes drive the switches, the stock and the tool follow.</summary>
@@ -404,13 +426,10 @@ namespace CustomControlsExample
         {
             Print("IFC properties", IfcProperties(SampleIfc()));
             Print("Sketch", Sketch(NewSketcher()));
-            Print("Feature history", FeatureHistory(out _, out _));
+            Print("Feature history", FeatureHistory(out _));
             Print("More features", MoreFeatures());
             Print("Extrude from the menu", ExtrudeFromMenu());
-            var folder = Path.Combine(Path.GetTempPath(), "CustomControlsExample");
-            if (Directory.Exists(folder)) Directory.Delete(folder, true);
-            Directory.CreateDirectory(folder);
-            Print("History save and load", HistorySaveLoad(folder));
+            Print("History save and load", HistorySaveLoad(NewFolder("CustomControlsExample")));
             Print("Input dialogs", Dialogs());
             Print("Simulation study", Simulation());
             Print("Samples", Samples());
@@ -418,6 +437,15 @@ namespace CustomControlsExample
             Print("Stock", Stock());
             Print("Manufacturing visibility", Visibility());
             Print("Block list", BlockList());
+        }
+
+        /// <summary>An empty folder of that name in the temporary folder.</summary>
+        public static string NewFolder(string name)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), name);
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            Directory.CreateDirectory(folder);
+            return folder;
         }
 
         public static IfcObject SampleIfc()
