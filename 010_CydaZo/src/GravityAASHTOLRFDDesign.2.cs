@@ -181,8 +181,8 @@ namespace CydaZo
         WallStructureRef.ResultData.SumForcesDrSLRFD_S1a = 1;
 
       // The Pae driving sum adds half of Horiz[12] and all of Horiz[22] and Horiz[23] without load
-      // factors. It leaves out Horiz[9].
-      WallStructureRef.ResultData.SumForcesDrS_Pae_LRFD_S1a = WallStructureRef.ResultData.Horiz[10] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[25] *
+      // factors. Horiz[16] is only the seismic increment, so the static Horiz[9] goes in too.
+      WallStructureRef.ResultData.SumForcesDrS_Pae_LRFD_S1a = WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2] + WallStructureRef.ResultData.Horiz[10] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[25] *
           WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[11] * WallStructureRef.Factors.GdEs[2] + WallStructureRef.ResultData.Horiz[16] *
           WallStructureRef.Factors.GdEh[2] + 0.5 * WallStructureRef.ResultData.Horiz[12] + WallStructureRef.ResultData.Horiz[22] +
           WallStructureRef.ResultData.Horiz[23];

@@ -62,7 +62,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
             {
                 try
                 {
-                    base.WallStructureRef.seisOFoS.EccLRFD_S1a = CalcEcc(resultData.SumMomReCSLRFD_S1a, resultData.SumMomDrCSLRFD_S1a, resultData.SumVsFndnLRFD_S1aEcc);
+                    base.WallStructureRef.seisOFoS.EccLRFD_S1a = CalcEcc(resultData.SumMomReCSLRFD_S1a, resultData.SumMomDrCSLRFD_S1a, resultData.SumVsLRFD_S1aSldng);
                     base.WallStructureRef.seisOFoS.EccLRFD_S1b = CalcEcc(resultData.SumMomReCSLRFD_S1b, resultData.SumMomDrCSLRFD_S1b, resultData.SumVsLRFD_S1b);
                     base.WallStructureRef.seisOFoS.EccLRFD_Pae_S1b = CalcEcc(resultData.SumMomReCSLRFD_Pae_S1b, resultData.SumMomDrCSLRFD_Pae_S1b, resultData.SumVsLRFD_Pae_S1bEcc);
                     base.WallStructureRef.seisOFoS.EccLRFD_Pir_S1b = CalcEcc(resultData.SumMomReCSLRFD_Pir_S1b, resultData.SumMomDrCSLRFD_Pir_S1b, resultData.SumVsLRFD_Pir_S1bEcc);

@@ -88,6 +88,7 @@ namespace CydaZo
                 if (GlobalVar.Gravity)
                 {
                     WallStructureRef.seisOFoS.Gr_Overturning = sot;
+                    WallStructureRef.seisOFoS.Overturning = sot;
 
                     // Outside the NCMA 3rd edition method, the internal minimums are used when the
                     // wall bottom sits above zero by more than 0.1. Otherwise the external

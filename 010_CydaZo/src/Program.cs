@@ -249,10 +249,15 @@ namespace CydaZo
             Console.WriteLine("  Height " + F(ws.Geometry.Ht) + Util.tLen + ", design height " + F(ws.Geometry.DesignHt) + Util.tLen);
             foreach (Row row in ws.WallRows)
                 Console.WriteLine("  Row " + row.BlockName + " at " + F(row.BlockOrigin.Y) + Util.tLen + ", depth " + F(row.Length) + Util.tLen);
-            Safety("Static", ws.OFoS);
-            if (ws.Seismic.SeismicOn)
-                Safety("Seismic", ws.seisOFoS);
-            Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            if (Routines.Routines.IsLRFDMethod(section))
+                Lrfd(ws);
+            else
+            {
+                Safety("Static", ws.OFoS);
+                if (ws.Seismic.SeismicOn)
+                    Safety("Seismic", ws.seisOFoS);
+                Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            }
             Pressure("External", ws.ExternalEP);
             if (!GlobalVar.Gravity)
                 Pressure("Internal", ws.InternalEP);
@@ -268,6 +273,17 @@ namespace CydaZo
                 + (ep.FKaTrialWedge ? " (trial wedge)" : " (closed form)") + ", Pa " + F(ep.FPa) + Util.tPpf
                 + ", live load " + F(ep.FPqLL) + Util.tPpf + ", dead load " + F(ep.FPqDL) + Util.tPpf
                 + ", seismic Kae " + ep.FKae.ToString("F3", CultureInfo.InvariantCulture) + ", Pae " + F(ep.FPae) + Util.tPpf);
+        }
+
+        /// <summary>LRFD designs store capacity/demand ratios (1.0 passes) and e/B at the base.</summary>
+        static void Lrfd(WallStructure ws)
+        {
+            Console.WriteLine("  Static CDR: sliding " + F(ws.OFoS.Sliding) + ", bearing " + F(ws.OFoS.BearingLRFD_S1b)
+                + "; e/B strength " + F(ws.OFoS.Eccentricity_S1a) + " / " + F(ws.OFoS.Eccentricity_S1b) + ", service " + F(ws.OFoS.Eccentricity_Service));
+            if (ws.Seismic.SeismicOn)
+                Console.WriteLine("  Seismic CDR: sliding Pae " + F(ws.seisOFoS.SlidingPae) + ", Pir " + F(ws.seisOFoS.SlidingPir)
+                    + ", bearing " + F(ws.seisOFoS.BearingLRFD_S1b) + "; e/B " + F(ws.seisOFoS.Eccentricity_S1a) + " / " + F(ws.seisOFoS.Eccentricity_S1b));
+            Console.WriteLine("  Factored bearing pressure " + F(ws.BearingLRFD_S1b) + Util.tPsf + ", factored resistance " + F(ws.QrS1b) + Util.tPsf);
         }
 
         static void Safety(string load, FactorsOfSafety fos)
