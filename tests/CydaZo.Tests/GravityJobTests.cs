@@ -1,0 +1,140 @@
+using System;
+using System.IO;
+using System.Linq;
+using CydaZo;
+using Xunit;
+using static System.Math;
+
+namespace CydaZo.Tests
+{
+    /// <summary>
+    /// Gravity walls of the SRW stacked system (no primary grid) designed by each method through
+    /// the program's start, checked against the code's own formulas worked from the wall's inputs.
+    /// </summary>
+    public class GravityJobTests
+    {
+        /// <summary>AASHTO LRFD load factors (strength max, min, extreme max, min, service) and resistance factors.</summary>
+        static readonly string[] LrfdFactors =
+        {
+            "0004 SA GD_dc 1.25 0.9 1.25 0.9 1", "0004 SA GD_eh 1.5 0.9 1.5 0.9 1", "0004 SA GD_ev 1.35 1 1.35 1 1",
+            "0004 SA GD_es 1.5 0.75 1.5 0.75 1", "0004 SA GD_ll 1.75 1.75 0.5 0.5 1", "0004 SA RF_gbr 0.65 1 1",
+            "0004 SA RF_gsl 1 1 1", "0004 SA RF_ps 0.5 1 1", "0004 SA RF_br 0.65 1 1"
+        };
+
+        /// <summary>
+        /// Runs the start on the default project with whole lines replaced: each line replaces the
+        /// first line of the project file with the same level, type and name.
+        /// </summary>
+        static ProjectObjectToSerialize Run(params string[] changes)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".txt");
+            Program.Run(file);
+            var lines = File.ReadAllLines(file).ToList();
+            foreach (string change in changes)
+            {
+                string key = string.Join(" ", change.Split(' ').Take(3)) + " ";
+                lines[lines.FindIndex(l => l.StartsWith(key))] = change;
+            }
+            File.WriteAllLines(file, lines);
+            return Program.Run(file);
+        }
+
+        /// <summary>Coulomb Ka as EarthPressure.CalcKa writes it, face angle psi from vertical.</summary>
+        static double Coulomb(double phi, double delta, double psi, double beta)
+        {
+            double a = PI / 2 + psi;
+            double d = 1 + Sqrt(Sin(phi + delta) * Sin(phi - beta) / (Sin(a - delta) * Sin(a + beta)));
+            return Pow(Sin(a + phi), 2) / (Pow(Sin(a), 2) * Sin(a - delta) * d * d);
+        }
+
+        [Fact]
+        public void NcmaWallSlidesAndOverturnsUnderCoulombThrust()
+        {
+            Section s = Run("0002 EN DesignMethod NCMA_09_3rd_Ed", "0004 FD Height 4").Sections[0];
+            WallStructure ws = s.WallStructure;
+            EarthPressure ep = ws.ExternalEP;
+            Assert.IsType<GravityNCMA97>(s.BlockSystem.Design);
+            // 4 ft of 8 in courses under a cap, every course the shallowest face unit.
+            Assert.Equal(Round(4 / GlobalVar.FaceBlockHeight) + 1, ws.WallRows.Count);
+
+            double phi = ws.ExternalSoil.Phi, delta = 2.0 / 3.0 * phi, psi = ws.Geometry.Batter, h = 4;
+            Assert.Equal(Coulomb(phi, delta, psi, ws.Geometry.SlopeAngle), ep.FKa, 4);
+            double pa = 0.5 * ws.ExternalSoil.Gamma * h * h * ep.FKa;
+            Assert.Equal(pa, ep.FPa, 2);
+            double ph = pa * Cos(delta - psi);
+            // Gravel pad: friction on the pad's phi; the thrust acts at a third of the height.
+            Assert.Equal(ws.ResultData.SumV * Tan(ws.LevelingPadSoil.Phi) / ph, ws.OFoS.Sliding, 3);
+            Assert.Equal(ws.ResultData.SumMomRe / (ph * h / 3), ws.OFoS.Overturning, 3);
+            Assert.InRange(ws.OFoS.Sliding, 1.5, 100);
+        }
+
+        [Fact]
+        public void Aashto2002TallWallIsLaidOutOnceAfterLoading()
+        {
+            // The 10 ft default wall, saved and loaded back: the rows of the loaded wall no longer
+            // double up and the minimum L/H walk ends.
+            Section s = ProjectRun.Run(("DesignMethod", "AASHTO_2002")).Sections[0];
+            WallStructure ws = s.WallStructure;
+            EarthPressure ep = ws.ExternalEP;
+            Assert.IsType<GravityAASHTO96>(s.BlockSystem.Design);
+            Assert.Equal(Round(ws.Geometry.Ht / GlobalVar.FaceBlockHeight) + 1, ws.WallRows.Count);
+            double ph = 0.5 * ws.ExternalSoil.Gamma * Pow(ws.Geometry.Ht, 2) * ep.FKa * Cos(ep.FDelta - ep.FFaceAngle);
+            Assert.Equal(ws.ResultData.SumMomRe / (ph * ws.Geometry.Ht / 3), ws.OFoS.Overturning, 3);
+        }
+
+        [Fact]
+        public void LrfdWallSlidingIsFactoredResistanceOverFactoredThrust()
+        {
+            Section s = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2020", "0004 FD Height 4" }).ToArray()).Sections[0];
+            WallStructure ws = s.WallStructure;
+            Assert.IsType<GravityLrfd2020Design>(s.BlockSystem.Design);
+
+            double phi = ws.ExternalSoil.Phi, delta = phi / 2, h = 4;
+            Assert.Equal(Coulomb(phi, delta, ws.Geometry.Batter, ws.Geometry.SlopeAngle), ws.ExternalEP.FKa, 4);
+            // Sliding is checked last at the base on the pad, where the thrust acts on a vertical
+            // plane (face angle 0): Strength I, EH 1.5 on that thrust, resistance factor 1.0.
+            double ka = Coulomb(phi, delta, 0, ws.Geometry.SlopeAngle);
+            Assert.Equal(ka, ws.ExternalEP_lvlpad.FKa, 4);
+            double drive = 1.5 * 0.5 * ws.ExternalSoil.Gamma * h * h * ka * Cos(delta);
+            Assert.Equal(ws.ResultData.SumForcesReLRFD_S1a / drive, ws.OFoS.Sliding, 3);
+            Assert.InRange(ws.OFoS.Sliding, 1.0, 100);
+            Assert.InRange(ws.OFoS.BearingLRFD_S1b, 1.0, 100);
+        }
+
+        [Fact]
+        public void NcmaSeismicAddsMononobeOkabeIncrement()
+        {
+            Section s = Run("0002 EN DesignMethod NCMA_09_3rd_Ed", "0004 FD Height 4", "0004 BL SeismicOn True", "0004 FD FKhext 0.1").Sections[0];
+            WallStructure ws = s.WallStructure;
+            EarthPressure ep = ws.ExternalEP;
+            double phi = ws.ExternalSoil.Phi, delta = 2.0 / 3.0 * phi, psi = ws.Geometry.Batter, h = 4;
+            double theta = Atan(0.1 / (1 - ws.Seismic.FKvext));
+            // Mononobe-Okabe as EarthPressure.KaeCalc writes it, level backfill.
+            double kae = Pow(Cos(phi - theta + psi), 2) / (Cos(theta) * Pow(Cos(psi), 2) * Cos(delta - psi + theta)
+                * Pow(1 + Sqrt(Sin(phi + delta) * Sin(phi - theta) / (Cos(delta - psi + theta) * Cos(psi))), 2));
+            Assert.Equal(kae, ep.FKae, 4);
+            double gh2 = 0.5 * ws.ExternalSoil.Gamma * h * h;
+            Assert.Equal(gh2 * (kae - ep.FKa), ep.FPae, 2);
+            // Static thrust at H/3, seismic increment at H/2; pad friction 0.8 tan(phi).
+            double pah = gh2 * ep.FKa * Cos(delta - psi), paeh = ep.FPae * Cos(delta - psi);
+            Assert.Equal(ws.ResultData.SumVs * 0.8 * Tan(ws.LevelingPadSoil.Phi) / (pah + paeh + ep.FPir), ws.seisOFoS.Sliding, 3);
+            Assert.Equal(ws.ResultData.SumMomReS / (pah * h / 3 + paeh * h / 2), ws.seisOFoS.Overturning, 3);
+            Assert.InRange(ws.seisOFoS.Overturning, 1.1, ws.OFoS.Overturning);
+        }
+
+        [Fact]
+        public void LrfdSeismicPaeCaseCarriesTheStaticThrust()
+        {
+            Section s = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2014", "0004 FD Height 4", "0004 BL SeismicOn True", "0004 FD FKhext 0.1" }).ToArray()).Sections[0];
+            WallStructure ws = s.WallStructure;
+            EarthPressure ep = ws.ExternalEP;
+            // Extreme I, Pae case: EH 1.5 on the static thrust and its seismic increment, plus
+            // half the wall inertia.
+            double drive = 1.5 * (ep.FPa + ep.FPae) * Cos(ep.ResultAngle) + 0.5 * ep.FPif;
+            Assert.Equal(drive, ws.ResultData.SumForcesDrS_Pae_LRFD_S1a, 2);
+            Assert.InRange(ws.seisOFoS.SlidingPae, 1.0, ws.OFoS.Sliding);
+            // The seismic strength eccentricity is taken on the seismic vertical load, e/B within the base.
+            Assert.InRange(ws.seisOFoS.Eccentricity_S1a, -0.5, 0.5);
+        }
+    }
+}
