@@ -282,7 +282,7 @@ namespace CydaZo
                 + "; e/B strength " + F(ws.OFoS.Eccentricity_S1a) + " / " + F(ws.OFoS.Eccentricity_S1b) + ", service " + F(ws.OFoS.Eccentricity_Service));
             if (ws.Seismic.SeismicOn)
                 Console.WriteLine("  Seismic CDR: sliding Pae " + F(ws.seisOFoS.SlidingPae) + ", Pir " + F(ws.seisOFoS.SlidingPir)
-                    + ", bearing " + F(ws.seisOFoS.BearingLRFD_S1b) + "; e/B " + F(ws.seisOFoS.Eccentricity_S1a) + " / " + F(ws.seisOFoS.Eccentricity_S1b));
+                    + ", bearing " + F(ws.seisOFoS.BearingLRFD_S1b) + (ws.seisOFoS.BearingLRFD_Pae_S1b > 0 ? " (Pae " + F(ws.seisOFoS.BearingLRFD_Pae_S1b) + ", Pir " + F(ws.seisOFoS.BearingLRFD_Pir_S1b) + ")" : "") + "; e/B " + F(ws.seisOFoS.Eccentricity_S1a) + " / " + F(ws.seisOFoS.Eccentricity_S1b));
             Console.WriteLine("  Factored bearing pressure " + F(ws.BearingLRFD_S1b) + Util.tPsf + ", factored resistance " + F(ws.QrS1b) + Util.tPsf);
         }
 
