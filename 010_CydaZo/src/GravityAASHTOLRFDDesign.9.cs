@@ -268,9 +268,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
             WallStructureRef.OFoS.EccLRFD_S1bF = CalcEcc(rslts.SumMomReCLRFD_S1b, rslts.SumMomDrCLRFD_S1b, rslts.SumVFndnLRFD_S1b);
             WallStructureRef.OFoS.Eccentricity_S1bF = WallStructureRef.OFoS.EccLRFD_S1bF / WallStructureRef.Geometry.LpWidth;
             WallStructureRef.OFoS.EccLRFD_ServiceF = CalcEcc(rslts.SumMomReCLRFD_Service, rslts.SumMomDrCLRFD_Service, rslts.SumVFndnLRFD_Service);
-            // This ratio is taken from EccLRFD_Service and not from the EccLRFD_ServiceF set just
-            // above.
-            WallStructureRef.OFoS.Eccentricity_ServiceF = WallStructureRef.OFoS.EccLRFD_Service / WallStructureRef.Geometry.LpWidth;
+            WallStructureRef.OFoS.Eccentricity_ServiceF = WallStructureRef.OFoS.EccLRFD_ServiceF / WallStructureRef.Geometry.LpWidth;
 
             // Calc virtual wall OFoS Eccentricity
             // We can 'not' add shear key calculation results to result data list

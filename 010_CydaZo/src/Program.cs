@@ -278,11 +278,16 @@ namespace CydaZo
         /// <summary>LRFD designs store capacity/demand ratios (1.0 passes) and e/B at the base.</summary>
         static void Lrfd(WallStructure ws)
         {
-            Console.WriteLine("  Static CDR: sliding " + F(ws.OFoS.Sliding) + ", bearing " + F(ws.OFoS.BearingLRFD_S1b)
-                + "; e/B strength " + F(ws.OFoS.Eccentricity_S1a) + " / " + F(ws.OFoS.Eccentricity_S1b) + ", service " + F(ws.OFoS.Eccentricity_Service));
+            // On a concrete pad the eccentricities are taken over the pad (the F values).
+            bool pad = ws.LevelingPad == LevelingPdTypes.lpConcrete;
+            FactorsOfSafety o = ws.OFoS, so = ws.seisOFoS;
+            Console.WriteLine("  Static CDR: sliding " + F(o.Sliding) + ", bearing " + F(o.BearingLRFD_S1b)
+                + "; e/B strength " + F(pad ? o.Eccentricity_S1aF : o.Eccentricity_S1a) + " / " + F(pad ? o.Eccentricity_S1bF : o.Eccentricity_S1b)
+                + ", service " + F(pad ? o.Eccentricity_ServiceF : o.Eccentricity_Service));
             if (ws.Seismic.SeismicOn)
-                Console.WriteLine("  Seismic CDR: sliding Pae " + F(ws.seisOFoS.SlidingPae) + ", Pir " + F(ws.seisOFoS.SlidingPir)
-                    + ", bearing " + F(ws.seisOFoS.BearingLRFD_S1b) + (ws.seisOFoS.BearingLRFD_Pae_S1b > 0 ? " (Pae " + F(ws.seisOFoS.BearingLRFD_Pae_S1b) + ", Pir " + F(ws.seisOFoS.BearingLRFD_Pir_S1b) + ")" : "") + "; e/B " + F(ws.seisOFoS.Eccentricity_S1a) + " / " + F(ws.seisOFoS.Eccentricity_S1b));
+                Console.WriteLine("  Seismic CDR: sliding Pae " + F(so.SlidingPae) + ", Pir " + F(so.SlidingPir)
+                    + ", bearing " + F(so.BearingLRFD_S1b) + (so.BearingLRFD_Pae_S1b > 0 ? " (Pae " + F(so.BearingLRFD_Pae_S1b) + ", Pir " + F(so.BearingLRFD_Pir_S1b) + ")" : "")
+                    + "; e/B " + F(pad ? so.Eccentricity_S1aF : so.Eccentricity_S1a) + " / " + F(pad ? so.Eccentricity_S1bF : so.Eccentricity_S1b));
             Console.WriteLine("  Factored bearing pressure " + F(ws.BearingLRFD_S1b) + Util.tPsf + ", factored resistance " + F(ws.QrS1b) + Util.tPsf);
         }
 

@@ -102,6 +102,17 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void LrfdConcretePadEccentricitiesAreOverThePadWidth()
+        {
+            WallStructure ws = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2012", "0004 FD Height 4", "0003 EN LevelingPad lpConcrete" }).ToArray()).Sections[0].WallStructure;
+            FactorsOfSafety o = ws.OFoS;
+            double b = ws.Geometry.LpWidth;
+            Assert.True(o.EccLRFD_ServiceF > 0);
+            Assert.Equal(o.EccLRFD_S1aF / b, o.Eccentricity_S1aF, 4);
+            Assert.Equal(o.EccLRFD_ServiceF / b, o.Eccentricity_ServiceF, 4);
+        }
+
+        [Fact]
         public void NcmaSeismicAddsMononobeOkabeIncrement()
         {
             Section s = Run("0002 EN DesignMethod NCMA_09_3rd_Ed", "0004 FD Height 4", "0004 BL SeismicOn True", "0004 FD FKhext 0.1").Sections[0];
