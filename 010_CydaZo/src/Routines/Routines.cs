@@ -630,6 +630,17 @@ namespace CydaZo.Routines
             forth = third;
             fifth = third;
             intermediate = primary;
+            // The layer's factors are picked from the grid's tables: RFd by method (NCMA, AASHTO),
+            // RFid (silt, sand, gravel) and Ci, Cd (clay, silt, sand, stone) by the reinforced soil.
+            int soil = Math.Min(Math.Max(section.WallStructure.InternalSoil.SelectedSoilItemIndex, 0), 4);
+            foreach (Reinforcing grid in new[] { primary, secondary, third })
+            {
+                if (grid == null) continue;
+                grid.RF_d = grid.RFd[section.DesignMethod == TDesignMethod.NCMA_09_3rd_Ed ? 0 : 1];
+                grid.RF_id = grid.RFid[new[] { 2, 1, 1, 0, 0 }[soil]];
+                grid.Ci = grid.CiIdx[new[] { 3, 2, 2, 1, 0 }[soil]];
+                grid.Cd = grid.CdIdx[new[] { 3, 2, 2, 1, 0 }[soil]];
+            }
         }
 
         private static Reinforcing FindGrid(string name)
