@@ -31,9 +31,32 @@ namespace CydaZo
         #endregion
 
         #region Constructors
+        /// <summary>
+        /// The AASHTO LRFD defaults: load factors per TLFTypes (strength max, strength min, extreme
+        /// event max, min, service), resistance factors per TRFTypes (static, seismic, service).
+        /// </summary>
         public Factors()
         {
-
+            GdDc = new float[] { 1.25F, 0.9F, 1.25F, 0.9F, 1.0F };
+            GdEh = new float[] { 1.5F, 0.9F, 1.5F, 0.9F, 1.0F };
+            GdEv = new float[] { 1.35F, 1.0F, 1.35F, 1.0F, 1.0F };
+            GdEVcn = new float[] { 1.35F, 1.0F, 1.35F, 1.0F, 1.0F };
+            GdEs = new float[] { 1.5F, 0.75F, 1.5F, 0.75F, 1.0F, 1.0F };
+            GdEl = new float[] { 1.0F, 1.0F, 1.0F, 1.0F, 1.0F };
+            GdLl = new float[] { 1.75F, 0F, 0.5F, 0F, 1.0F, 1.0F };
+            GdLs = new float[] { 1.75F, 0F, 0.5F, 0F, 1.0F };
+            GdPl = new float[] { 1.75F, 0F, 0.5F, 0F, 1.0F };
+            RfBr = new float[] { 0.65F, 0.9F, 1.0F };
+            RfGbr = new float[] { 0.65F, 0.9F, 1.0F };
+            RfTen = new float[] { 0.9F, 1.2F, 1.0F };
+            RfPo = new float[] { 0.9F, 1.2F, 1.0F };
+            RfPs = new float[] { 0.5F, 1.0F, 1.0F, 1.0F };
+            RfSl = new float[] { 1.0F, 1.0F, 1.0F };
+            RfSlRein = new float[] { 1.0F, 1.0F, 1.0F };
+            RfGsl = new float[] { 1.0F, 1.0F, 1.0F };
+            RfGCipSl = new float[] { 1.0F, 1.0F, 1.0F };
+            RfGssSl = new float[] { 1.0F, 1.0F, 1.0F };
+            RfOt = new float[] { 1.0F, 1.0F, 1.0F, 1.0F, 1.0F };
         }
 
         /// <summary>
