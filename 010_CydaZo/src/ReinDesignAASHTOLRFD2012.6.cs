@@ -491,7 +491,7 @@ namespace CydaZo
         }
 
         /// <summary>
-        /// The chain is CRru = CRu / TLot, then CRcr = CRru / creep, then Tult = Tult_M · CRcr /
+        /// The chain is CRru = CRu / TLot (TLot is kept in kN/m, CRu in the display unit), then CRcr = CRru / creep, then Tult = Tult_M · CRcr /
         /// RF_d. For example, 20 / 40 = 0.5, then 0.5 / 2 = 0.25, then 60 · 0.25 = 15, and 15 / 1.5
         /// = 10.
         /// </summary>
@@ -508,7 +508,7 @@ namespace CydaZo
 
             WallStructureRef.Reinforcing[Idx].RFcncr = WallStructureRef.Reinforcing[Idx].ConnRec.ConnCreep;
             WallStructureRef.Reinforcing[Idx].CRu = Tult;
-            WallStructureRef.Reinforcing[Idx].CRru = WallStructureRef.Reinforcing[Idx].CRu / WallStructureRef.Reinforcing[Idx].ConnRec.TLot;
+            WallStructureRef.Reinforcing[Idx].CRru = WallStructureRef.Reinforcing[Idx].CRu / Util.kNm_ppf(WallStructureRef.Reinforcing[Idx].ConnRec.TLot);
             WallStructureRef.Reinforcing[Idx].CRcr = WallStructureRef.Reinforcing[Idx].CRru / WallStructureRef.Reinforcing[Idx].RFcncr;
             Tult = WallStructureRef.Reinforcing[Idx].Tult_M * WallStructureRef.Reinforcing[Idx].CRcr;
             Tult /= WallStructureRef.Reinforcing[Idx].RF_d;
