@@ -1,0 +1,95 @@
+using System;
+using System.Linq;
+using Xunit;
+
+namespace CydaZo.Tests
+{
+    /// <summary>
+    /// Reinforced (geogrid) walls on the SRW stacked system, one design method a test, each run
+    /// through the program's start: the default 10 ft section with the primary grid GG-30 and
+    /// reinforcing forced. Each layer's Tmax is worked out again from the code's formula,
+    /// sigma_h = Ka * gamma * depth (times cos(delta) where the method takes the horizontal part)
+    /// over the layer's tributary height, and its LTDS from the grid's data.
+    /// </summary>
+    public class ReinforcedJobTests
+    {
+        static WallStructure Design(string method)
+        {
+            ProjectObjectToSerialize project = ProjectRun.Run(("DesignMethod", method), ("PrimaryGrid", "GG-30"), ("ForceReinforcing", "True"));
+            Assert.False(GlobalVar.Gravity);
+            WallStructure ws = project.Sections[0].WallStructure;
+            Assert.NotEmpty(ws.Reinforcing);
+            return ws;
+        }
+
+        /// <summary>
+        /// Layers lie inside the wall, from the bottom up no farther apart than the maximum
+        /// spacing, each with Tmax = sigma_h * tributary height, and LTDS = Tult / (RFcr * RFd * RFid).
+        /// </summary>
+        static void AssertLayers(WallStructure ws, double cosDelta)
+        {
+            double ht = ws.Geometry.Ht, gamma = ws.InternalSoil.Gamma, ka = ws.InternalEP.FKa;
+            double below = 0;
+            foreach (Reinforcing r in ws.Reinforcing.OrderBy(r => r.ReinOrigin.Y))
+            {
+                Assert.InRange(r.ReinOrigin.Y - below, 0.01, ws.Geometry.MaxGridSpacing + 0.01);
+                below = r.ReinOrigin.Y;
+                Assert.Equal("GG-30", r.Name.Trim());
+                Assert.True(r.Lngth >= ws.Geometry.MinLh * ht - 0.01);
+                Assert.Equal(ka * gamma * (ht - r.VertCenter) * cosDelta * r.VertSection / r.Rc, r.Tmax, 1);
+                Assert.Equal(r.Tult_M / (r.RFcr * r.RF_d * r.RF_id), r.Ltds, 1);
+            }
+            Assert.True(below < ht);
+        }
+
+        [Fact]
+        public void Ncma09LaysOutGridsWithTheirTension()
+        {
+            WallStructure ws = Design("NCMA_09_3rd_Ed");
+            AssertLayers(ws, Math.Cos(ws.InternalEP.ResultAngle));
+            // The grid's NCMA durability factor and the reinforced soil's (select fill) columns.
+            Reinforcing r = ws.Reinforcing[0];
+            Assert.Equal(r.RFd[0], r.RF_d);
+            Assert.Equal(r.CiIdx[2], r.Ci);
+            Assert.True(ws.OFoS.Sliding >= ws.IFoS.Sliding);
+        }
+
+        [Fact]
+        public void Aashto2002LaysOutGridsWithTheirTension()
+        {
+            WallStructure ws = Design("AASHTO_2002");
+            AssertLayers(ws, Math.Cos(ws.InternalEP.ResultAngle));
+            Assert.Equal(ws.Reinforcing[0].RFd[1], ws.Reinforcing[0].RF_d);
+        }
+
+        /// <summary>
+        /// LRFD 2012, 2014 and 2020 share one design (2020 runs it all): Tmax at service load
+        /// factor 1, the allowable tension LTDS * phi, pullout capped there, and the connection
+        /// from the block's peak envelope at the layer's facing weight, reduced as the grid's
+        /// ultimate strength over its lot strength, creep, RFd and phi.
+        /// </summary>
+        [Fact]
+        public void AashtoLrfdLaysOutGridsWithTheirTension()
+        {
+            WallStructure ws = Design("AASHTO_LRFD_2020");
+            AssertLayers(ws, 1.0);
+            double phi = ws.Factors.RfTen[0];
+            foreach (Reinforcing r in ws.Reinforcing)
+            {
+                Assert.Equal(r.Ltds * phi, r.TAllow, 1);
+                Assert.True(r.Pullout <= r.TAllow + 0.01);
+                ConnectionRec c = r.ConnRec;
+                double peak = r.Normal < c.PeakBreak_M ? c.PeakIntercept1_M + r.Normal * Math.Tan(c.PeakSlope1) : c.PeakIntercept2_M + r.Normal * Math.Tan(c.PeakSlope2);
+                Assert.Equal(peak * r.Tult_M / Util.kNm_ppf(c.TLot) / c.ConnCreep / r.RF_d * phi, r.Conn, 1);
+            }
+        }
+
+        [Fact]
+        public void CsaLaysOutGridsWithTheirTension()
+        {
+            WallStructure ws = Design("CAN_CSA_S6");
+            AssertLayers(ws, 1.0);
+            Assert.All(ws.Reinforcing, r => Assert.Equal(r.Ltds * ws.Factors.RfTen[0], r.TAllow, 1));
+        }
+    }
+}
