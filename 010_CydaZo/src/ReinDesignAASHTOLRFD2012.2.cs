@@ -5,9 +5,10 @@ using static System.Math;
 namespace CydaZo;
 
 /// <summary>
-/// AASTHO LRFD2012 Reinforced Wall Design Class
+/// Reinforced wall weights and earth-pressure components, shared by the NCMA and AASHTO designs
+/// (their NCMA branches show it), so they belong to ReinforcedDesign.
 /// </summary>
-public partial class ReinDesignAASHTOLRFD2012 : ReinDesignAASHTO2002
+public partial class ReinforcedDesign : GravityDesign
 {
   /// <summary>
   /// Builds the soil, water and surcharge weight terms in ResultData.Weight on top of the

@@ -389,6 +389,8 @@ namespace CydaZo
             this.WallStructureRef.ResultData.SumH += this.WallStructureRef.ResultData.Horiz[30]; //  CalcSlopeToe containing shear from primary triangle.
             this.WallStructureRef.ResultData.SumH += this.WallStructureRef.ResultData.Horiz[19] + this.WallStructureRef.ResultData.Horiz[25]; //  Live load distributed horizontally
             this.WallStructureRef.ResultData.SumH += this.WallStructureRef.ResultData.Horiz[22];
+            // The pad (18) is in SumV here, so the eccentricity and bearing read it as SumV1.
+            this.WallStructureRef.ResultData.SumV1 = this.WallStructureRef.ResultData.SumV;
 
             // SumVs and SumHs are written only when seismic loading is on. Otherwise they keep
             // their previous values, and SumForcesDrS below is taken from that stale SumHs.

@@ -52,6 +52,11 @@ namespace CydaZo.Tests
             Assert.Equal(r.RFd[0], r.RF_d);
             Assert.Equal(r.CiIdx[2], r.Ci);
             Assert.True(ws.OFoS.Sliding >= ws.IFoS.Sliding);
+            // The reinforced soil bears on the base: at least gamma * H * (L - deepest unit), with
+            // the resultant inside the middle third of the grids' length.
+            double l = ws.Reinforcing.Max(g => g.Lngth), unit = ws.WallRows.Max(row => row.Length);
+            Assert.True(ws.ResultData.SumV1 >= ws.InternalSoil.Gamma * ws.Geometry.Ht * (l - unit));
+            Assert.InRange(ws.OFoS.Eccentricity, -l / 6, l / 6);
         }
 
         [Fact]
