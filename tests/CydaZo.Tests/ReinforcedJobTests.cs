@@ -46,6 +46,8 @@ namespace CydaZo.Tests
         public void Ncma09LaysOutGridsWithTheirTension()
         {
             WallStructure ws = Design("NCMA_09_3rd_Ed");
+            // The loaded project's rows are laid out afresh, not stacked under the new ones.
+            Assert.Equal(ws.WallRows.Count, ws.WallRows.Select(row => Math.Round(row.BlockOrigin.Y, 2)).Distinct().Count());
             AssertLayers(ws, Math.Cos(ws.InternalEP.ResultAngle));
             // The grid's NCMA durability factor and the reinforced soil's (select fill) columns.
             Reinforcing r = ws.Reinforcing[0];
@@ -87,6 +89,17 @@ namespace CydaZo.Tests
                 double peak = r.Normal < c.PeakBreak_M ? c.PeakIntercept1_M + r.Normal * Math.Tan(c.PeakSlope1) : c.PeakIntercept2_M + r.Normal * Math.Tan(c.PeakSlope2);
                 Assert.Equal(peak * r.Tult_M / Util.kNm_ppf(c.TLot) / c.ConnCreep / r.RF_d * phi, r.Conn, 1);
             }
+        }
+
+        /// <summary>
+        /// The LRFD design reads the wall's own resistance factors from the project: a project
+        /// whose tensile factors are zero stops on its allowable tension.
+        /// </summary>
+        [Fact]
+        public void LrfdStopsOnZeroTensileResistanceFactors()
+        {
+            Exception e = Assert.ThrowsAny<Exception>(() => ProjectRun.Run(("DesignMethod", "AASHTO_LRFD_2014"), ("PrimaryGrid", "GG-30"), ("ForceReinforcing", "True"), ("RF_ten", "0 0 0")));
+            Assert.Equal("error: Ta = 0", e.Message);
         }
 
         [Fact]
