@@ -13,9 +13,9 @@ namespace CydaZo.Tests
     /// </summary>
     public class ReinforcedJobTests
     {
-        static WallStructure Design(string method)
+        static WallStructure Design(string method, params (string, string)[] more)
         {
-            ProjectObjectToSerialize project = ProjectRun.Run(("DesignMethod", method), ("PrimaryGrid", "GG-30"), ("ForceReinforcing", "True"));
+            ProjectObjectToSerialize project = ProjectRun.Run(new[] { ("DesignMethod", method), ("PrimaryGrid", "GG-30"), ("ForceReinforcing", "True") }.Concat(more).ToArray());
             Assert.False(GlobalVar.Gravity);
             WallStructure ws = project.Sections[0].WallStructure;
             Assert.NotEmpty(ws.Reinforcing);
@@ -24,11 +24,12 @@ namespace CydaZo.Tests
 
         /// <summary>
         /// Layers lie inside the wall, from the bottom up no farther apart than the maximum
-        /// spacing, each with Tmax = sigma_h * tributary height, and LTDS = Tult / (RFcr * RFd * RFid).
+        /// spacing, each with Tmax = sigma_h * tributary height, sigma_h = Ka * (gamma * depth + live
+        /// load) at the centre of the layer's section, and LTDS = Tult / (RFcr * RFd * RFid).
         /// </summary>
         static void AssertLayers(WallStructure ws, double cosDelta)
         {
-            double ht = ws.Geometry.Ht, gamma = ws.InternalSoil.Gamma, ka = ws.InternalEP.FKa;
+            double ht = ws.Geometry.Ht, gamma = ws.InternalSoil.Gamma, ka = ws.InternalEP.FKa, q = ws.Geometry.LiveLoad;
             double below = 0;
             foreach (Reinforcing r in ws.Reinforcing.OrderBy(r => r.ReinOrigin.Y))
             {
@@ -36,16 +37,18 @@ namespace CydaZo.Tests
                 below = r.ReinOrigin.Y;
                 Assert.Equal("GG-30", r.Name.Trim());
                 Assert.True(r.Lngth >= ws.Geometry.MinLh * ht - 0.01);
-                Assert.Equal(ka * gamma * (ht - r.VertCenter) * cosDelta * r.VertSection / r.Rc, r.Tmax, 1);
+                Assert.Equal(ka * (gamma * (ht - r.VertCenter) + q) * cosDelta * r.VertSection / r.Rc, r.Tmax, 1);
                 Assert.Equal(r.Tult_M / (r.RFcr * r.RF_d * r.RF_id), r.Ltds, 1);
             }
             Assert.True(below < ht);
         }
 
+        /// <summary>NCMA 09 under a 250 psf live load over 20 ft behind the wall.</summary>
         [Fact]
         public void Ncma09LaysOutGridsWithTheirTension()
         {
-            WallStructure ws = Design("NCMA_09_3rd_Ed");
+            WallStructure ws = Design("NCMA_09_3rd_Ed", ("LiveLoad", "250"), ("LiveWidth", "20"));
+            Assert.Equal(250, ws.Geometry.LiveLoad);
             // The loaded project's rows are laid out afresh, not stacked under the new ones.
             Assert.Equal(ws.WallRows.Count, ws.WallRows.Select(row => Math.Round(row.BlockOrigin.Y, 2)).Distinct().Count());
             AssertLayers(ws, Math.Cos(ws.InternalEP.ResultAngle));

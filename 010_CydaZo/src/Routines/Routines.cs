@@ -666,11 +666,14 @@ namespace CydaZo.Routines
             reinforcing.TAllow = grid.TAllow;
         }
 
-        /// <summary>Index of the layer at the given depth below the top of the wall, or -1.</summary>
+        /// <summary>
+        /// Index of the layer at the given depth below the top of the wall (at its origin or at the
+        /// centre of its tributary section, as the design heights of the top and bottom layers are), or -1.
+        /// </summary>
         public static int FindReinforcingIndex(WallStructure wallStructure, double depth, List<Reinforcing> reinforcing)
         {
             for (int i = 0; i < reinforcing.Count; i++)
-                if (EQ(wallStructure.Geometry.Ht - reinforcing[i].ReinOrigin.Y, depth)) return i;
+                if (EQ(wallStructure.Geometry.Ht - reinforcing[i].ReinOrigin.Y, depth) || EQ(wallStructure.Geometry.Ht - reinforcing[i].VertCenter, depth)) return i;
             return -1;
         }
 
