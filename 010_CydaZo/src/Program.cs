@@ -253,8 +253,9 @@ namespace CydaZo
             Safety("Static", ws.OFoS);
             if (ws.Seismic.SeismicOn)
                 Safety("Seismic", ws.seisOFoS);
-            Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
-            if (section.BlockSystem.Design is ReinDesignAASHTOLRFD2012)
+            if (!(section.BlockSystem.Design is ReinDesignAASHTOLRFD2012))
+                Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            else
                 Console.WriteLine("  LRFD strength I: eccentricity " + F(ws.OFoS.EccLRFD_S1a) + Util.tLen + " (S1a), " + F(ws.OFoS.EccLRFD_S1b) + Util.tLen + " (S1b), bearing " + F(ws.BearingLRFD_S1b) + Util.tPsf
                     + " against factored resistance " + F(ws.QrS1b) + Util.tPsf + ", bearing CDR " + F(ws.OFoS.BearingLRFD_S1b) + "; service bearing CDR " + F(ws.OFoS.BearingLRFD_Service));
             Pressure("External", ws.ExternalEP);
