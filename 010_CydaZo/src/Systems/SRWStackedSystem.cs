@@ -146,6 +146,7 @@ namespace CydaZo.Systems
                         }
                         break;
                     }
+                    blocki++;
                 }
             }
 
@@ -1310,6 +1311,7 @@ namespace CydaZo.Systems
 
             if (calc == TCalcMode.cmNewCalc)
             {
+                Design.Section.WallStructure.WallRows.Clear();
                 double blockOffset = Design.Section.WallStructure.Geometry.BaseBlockOffset;
                 double topOffset = Design.Section.WallStructure.Geometry.Ht;      // ht of design for 4' prj ht.
                 double batter = Math.Tan(Design.WallStructureRef.Geometry.Batter);
