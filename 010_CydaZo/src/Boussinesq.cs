@@ -73,8 +73,8 @@ namespace CydaZo
             PsItems = new List<PsList>();
 
             var yy = wallStructureRef.Geometry.DesignHt;
-            // Number of depth steps; e.g. DesignHt 3.4 with increment 1.0 rounds to 3 steps at
-            // depths 0, 1 and 2.
+            // Number of depth steps; e.g. DesignHt 3.4 with increment 1.0 rounds to 3 steps, the
+            // pressures taken at depths 0, 1, 2 and 3.
             count = (int)Math.Round(yy / increment, 0);
 
             var fn = "BoussinesqLL1 Row " + wallStructureRef.WallRows.Count;
@@ -86,7 +86,7 @@ namespace CydaZo
 
             var yMoment = 0.0;
 
-            for (var i = 0; i < count; ++i)
+            for (var i = 0; i <= count; ++i)
             {
                 var z = i * increment;
 
@@ -117,8 +117,7 @@ namespace CydaZo
                 }
                 else
                 {
-                    // The prior value is taken from two items back, not from the last item added.
-                    priorPs = PsItems[PsItems.Count - 2].ps;
+                    priorPs = PsItems[PsItems.Count - 1].ps;
                     currentPs = CalcPs(wallStructureRef.Geometry.LiveLoad);
                 }
 
@@ -166,7 +165,7 @@ namespace CydaZo
 
                 var yMoment = 0.0;
 
-                for (var i = 0; i < count; ++i)
+                for (var i = 0; i <= count; ++i)
                 {
                     var z = i * increment;
 
@@ -193,7 +192,7 @@ namespace CydaZo
                     }
                     else
                     {
-                        priorPs = PsItems2[PsItems2.Count - 2].ps;
+                        priorPs = PsItems2[PsItems2.Count - 1].ps;
                         currentPs = CalcPs(wallStructureRef.Geometry.LiveLoad2);
                     }
 
