@@ -1171,7 +1171,6 @@ namespace CydaZo
             iniFile.IniWriteValue("Geometry", UnitsSuffix + "BaseBlockOffset", geometry.BaseBlockOffset.ToString(System.Globalization.CultureInfo.InvariantCulture)) ;
             iniFile.IniWriteValue("Geometry", UnitsSuffix + "MaxGridSpacing", geometry.MaxGridSpacing.ToString(System.Globalization.CultureInfo.InvariantCulture)) ;
             iniFile.IniWriteValue("Geometry", "OverrideSpacing", geometry.OverrideSpacing.ToString(System.Globalization.CultureInfo.InvariantCulture)) ;
-            // The default for "water" is written here but not read back by ReadDefaults.
             iniFile.IniWriteValue("Geometry", "water", geometry.Water.ToString(System.Globalization.CultureInfo.InvariantCulture)) ;
             iniFile.IniWriteValue("Geometry", "waterAboveFooting", geometry.waterAboveFooting.ToString(System.Globalization.CultureInfo.InvariantCulture));
             iniFile.IniWriteValue("Geometry", UnitsSuffix + "ElevFront", geometry.ElevFront.ToString(System.Globalization.CultureInfo.InvariantCulture)) ;
@@ -1256,6 +1255,7 @@ namespace CydaZo
             geometry.MaxGridSpacing = parser.CodeParser(iniFile.IniReadValue("Geometry", UnitsSuffix + "MaxGridSpacing", "0"));
             geometry.OverrideSpacing = bool.Parse(iniFile.IniReadValue("Geometry", "OverrideSpacing", "false"));
             geometry.waterAboveFooting = bool.Parse(iniFile.IniReadValue("Geometry", "waterAboveFooting", "false"));
+            geometry.Water = bool.Parse(iniFile.IniReadValue("Geometry", "water", "false"));
             geometry.ElevFront = parser.CodeParser(iniFile.IniReadValue("Geometry", UnitsSuffix + "ElevFront", "0"));
             geometry.ElevBack = parser.CodeParser(iniFile.IniReadValue("Geometry", UnitsSuffix + "ElevBack", "0"));
             geometry.DepthDrain = parser.CodeParser(iniFile.IniReadValue("Geometry", UnitsSuffix + "DepthDrain", "0"));

@@ -6,7 +6,8 @@ using System.Windows.Forms;
 
 namespace CydaZo
 {
-    public class ObjectToSerialize
+    [Serializable]
+    public class ObjectToSerialize : ISerializable
     {
         public Preferences Preferences { get; set; }
         public ProjectInfo Project { get; set; }
@@ -71,6 +72,11 @@ namespace CydaZo
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt)
         {
+            info.AddValue("Preference", Preferences);
+            info.AddValue("Project", Project);
+            info.AddValue("NumOfSections", Sections.Count);
+            for (int i = 0; i < Sections.Count; i++)
+                info.AddValue("Section_" + i, Sections[i]);
         }
     }
 }

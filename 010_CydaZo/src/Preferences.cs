@@ -648,6 +648,8 @@ namespace CydaZo
                 preferences.IntermediateLength.ToString(CultureInfo.InvariantCulture));
             ini.IniWriteValue("Preference", "TurnOffHints", preferences.TurnOffHints.ToString());
             ini.IniWriteValue("Preference", "PrintColor", preferences.PrintColor.ToString());
+            ini.IniWriteValue("Preference", "DrawBlockLabels", preferences.DrawBlockLabels.ToString());
+            ini.IniWriteValue("Preference", "DrawImageBlockLabels", preferences.DrawImageBlockLabels.ToString());
 
             // The vendor is taken from GlobalVar, not from the instance being saved.
             ini.IniWriteValue("Preference", "SoftwareVendor", GlobalVar.SoftwareVendor);

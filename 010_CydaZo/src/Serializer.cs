@@ -1,3 +1,4 @@
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 using System;
@@ -14,7 +15,7 @@ namespace CydaZo
     public void SerializeObject(string filename,ObjectToSerialize objectToSerialize ) 
     {
         Stream stream = File.Open( filename, FileMode.Create, FileAccess.Write, FileShare.ReadWrite );
-        BinaryFormatter bFormatter = new BinaryFormatter();
+        BinaryFormatter bFormatter = new BinaryFormatter { SurrogateSelector = SaveItemsSurrogate.Selector() };
         bFormatter.Serialize( stream, objectToSerialize );
         stream.Close();
     }
@@ -26,7 +27,7 @@ namespace CydaZo
       try
       {
         stream = File.Open( filename, FileMode.Open );
-        BinaryFormatter bFormatter = new BinaryFormatter();
+        BinaryFormatter bFormatter = new BinaryFormatter { SurrogateSelector = SaveItemsSurrogate.Selector() };
         objectToSerialize = ( ObjectToSerialize )
             bFormatter.Deserialize( stream );
       }
@@ -42,6 +43,39 @@ namespace CydaZo
       }
 
       return objectToSerialize;
+    }
+  }
+
+  /// <summary>
+  /// Writes a Preferences, ProjectInfo or Section in the formatter's stream as its cSaveItems
+  /// binary form, and reads it back through the class's cSaveItems constructor.
+  /// </summary>
+  class SaveItemsSurrogate : ISerializationSurrogate
+  {
+    public static SurrogateSelector Selector()
+    {
+      SurrogateSelector selector = new SurrogateSelector();
+      foreach (Type type in new[] { typeof(Preferences), typeof(ProjectInfo), typeof(Section) })
+        selector.AddSurrogate(type, new StreamingContext(StreamingContextStates.All), new SaveItemsSurrogate());
+      return selector;
+    }
+
+    public void GetObjectData(object obj, SerializationInfo info, StreamingContext context)
+    {
+      cSaveItems items = new cSaveItems();
+      (obj as Preferences)?.SaveObjectData(items);
+      (obj as ProjectInfo)?.SaveObjectData(items);
+      (obj as Section)?.SaveObjectData(items);
+      MemoryStream stream = new MemoryStream();
+      items.Save(new BinaryWriter(stream), 1);
+      info.AddValue("Items", stream.ToArray());
+    }
+
+    public object SetObjectData(object obj, SerializationInfo info, StreamingContext context, ISurrogateSelector selector)
+    {
+      cSaveItems items = new cSaveItems();
+      items.Load(new BinaryReader(new MemoryStream((byte[])info.GetValue("Items", typeof(byte[])))), 1);
+      return Activator.CreateInstance(obj.GetType(), items);
     }
   }
 
