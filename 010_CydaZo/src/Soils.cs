@@ -340,14 +340,14 @@ namespace CydaZo
                     soil.Gamma = pr.CodeParser(iniFile.IniReadValue("Soils", sUnits + "levelingPadSoilsGamma",padGamma.ToString()));
                 SelectedSoilItemIndex = int.Parse(iniFile.IniReadValue("Soils", "LevelingPadSoilItemIndex", "5"));
                 soil.SpecificGravity = pr.CodeParser(iniFile.IniReadValue("Soils", "SpecificGravity", "2.68"));
-                soil.VoidRatio = pr.CodeParser(iniFile.IniReadValue("Soils", "levelingPadSoilVoidRatio", "0.4"));
+                soil.VoidRatio = pr.CodeParser(iniFile.IniReadValue("Soils", "levelingPadSoilsVoidRatio", "0.4"));
                 break;
                 case ("levelingPadConcrete"):  //Default Values for Concrete 3000 psi. (Phi):0.7 (Cohesion):20.0 * 12.0 * 12.0 (Unit Weight):140.0 (lb/ft3) 
                     soil.Phi = pr.CodeParser(iniFile.IniReadValue("Soils", "levelingPadSoilsPhiConcrete",
                     Util.Radians(40.0).ToString("F2")));
                 soil.Coh = pr.CodeParser(iniFile.IniReadValue("Soils", sUnits + "levelingPadSoilsCohConcrete", "28800"));
                 soil.Gamma = pr.CodeParser(iniFile.IniReadValue("Soils", sUnits + "levelingPadSoilsGammaConcrete", "140"));
-                soil.VoidRatio = pr.CodeParser(iniFile.IniReadValue("Soils", "levelingPadSoilVoidRatio", "0.4"));
+                soil.VoidRatio = pr.CodeParser(iniFile.IniReadValue("Soils", "levelingPadSoilsVoidRatio", "0.4"));
                 soil.SelectedSoilItemIndex = int.Parse(iniFile.IniReadValue("Soils", "LevelingPadSoilItemIndex", "5"));
                 break;
                 case ("surchargeSoil"):
@@ -370,7 +370,7 @@ namespace CydaZo
                     soil.Gamma = pr.CodeParser(iniFile.IniReadValue("Soils", sUnits + "drainZoneGamma", gamma.ToString()));
                     soil.VoidRatio =
                     pr.CodeParser(iniFile.IniReadValue("Soils", "drainZoneVoidRatio", "0.4"));
-                SelectedSoilItemIndex = int.Parse(iniFile.IniReadValue("Soils", "drainZoneSoilType", "4"));
+                SelectedSoilItemIndex = int.Parse(iniFile.IniReadValue("Soils", "drainZoneType", "4"));
                 soil.SpecificGravity = pr.CodeParser(iniFile.IniReadValue("Soils", "SpecificGravity", "2.68"));
                 break;
             case ("defaultInternalSoil"):

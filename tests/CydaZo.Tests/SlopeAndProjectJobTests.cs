@@ -144,11 +144,15 @@ namespace CydaZo.Tests
                 preferences.SaveDefaults(preferences);
             }
             geometry.SaveDefaults(geometry);
+            var pad = new Soils { Phi = 0.7, Gamma = 130, VoidRatio = 0.3 };
+            pad.SaveDefaults(pad, "levelingPadGravel");
 
             var p = new Preferences();
             p.ReadDefaults(p);
             var g = new Geometry();
             g.ReadDefaults(g);
+            var padRead = new Soils();
+            padRead.ReadDefaults(padRead, "levelingPadGravel");
             Assert.True(p.TrialWedge);
             Assert.False(p.DrawBlockLabels);
             Assert.Equal(0.5, p.MinLh);
@@ -156,6 +160,7 @@ namespace CydaZo.Tests
             Assert.Equal(3, p.MaxBottomSpacing);
             Assert.True(g.Water);
             Assert.Equal(0.4, g.SlopeAngle, 6);
+            Assert.Equal(new[] { 0.7, 130, 0.3 }, new[] { padRead.Phi, padRead.Gamma, padRead.VoidRatio }.Select(v => Math.Round(v, 6)));
         }
     }
 }
