@@ -100,6 +100,7 @@ namespace CydaZo
                 Section section = project.Sections[n];
                 GlobalVar.GridsAvailable = grids.Grid.Select(g => Grid(g, section, blocks)).ToList();
                 section.WallStructures.Clear();
+                section.WallStructure.WallRows.Clear();
                 section.BlockSystem = MakeSystem(section, blocks.Blocktype.StackMethod, string.IsNullOrEmpty(section.PrimaryGrid));
                 if (section.BlockSystem.Design == null)
                 {
@@ -249,10 +250,15 @@ namespace CydaZo
             Console.WriteLine("  Height " + F(ws.Geometry.Ht) + Util.tLen + ", design height " + F(ws.Geometry.DesignHt) + Util.tLen);
             foreach (Row row in ws.WallRows)
                 Console.WriteLine("  Row " + row.BlockName + " at " + F(row.BlockOrigin.Y) + Util.tLen + ", depth " + F(row.Length) + Util.tLen);
-            Safety("Static", ws.OFoS);
-            if (ws.Seismic.SeismicOn)
-                Safety("Seismic", ws.seisOFoS);
-            Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            if (Routines.Routines.IsLRFDMethod(section))
+                Lrfd(ws);
+            else
+            {
+                Safety("Static", ws.OFoS);
+                if (ws.Seismic.SeismicOn)
+                    Safety("Seismic", ws.seisOFoS);
+                Console.WriteLine("  Bearing pressure " + F(ws.Bearing) + Util.tPsf + ", ultimate bearing " + F(ws.Qult) + Util.tPsf);
+            }
             Pressure("External", ws.ExternalEP);
             if (!GlobalVar.Gravity)
                 Pressure("Internal", ws.InternalEP);
@@ -268,6 +274,22 @@ namespace CydaZo
                 + (ep.FKaTrialWedge ? " (trial wedge)" : " (closed form)") + ", Pa " + F(ep.FPa) + Util.tPpf
                 + ", live load " + F(ep.FPqLL) + Util.tPpf + ", dead load " + F(ep.FPqDL) + Util.tPpf
                 + ", seismic Kae " + ep.FKae.ToString("F3", CultureInfo.InvariantCulture) + ", Pae " + F(ep.FPae) + Util.tPpf);
+        }
+
+        /// <summary>LRFD designs store capacity/demand ratios (1.0 passes) and e/B at the base.</summary>
+        static void Lrfd(WallStructure ws)
+        {
+            // On a concrete pad the eccentricities are taken over the pad (the F values).
+            bool pad = ws.LevelingPad == LevelingPdTypes.lpConcrete;
+            FactorsOfSafety o = ws.OFoS, so = ws.seisOFoS;
+            Console.WriteLine("  Static CDR: sliding " + F(o.Sliding) + ", bearing " + F(o.BearingLRFD_S1b)
+                + "; e/B strength " + F(pad ? o.Eccentricity_S1aF : o.Eccentricity_S1a) + " / " + F(pad ? o.Eccentricity_S1bF : o.Eccentricity_S1b)
+                + ", service " + F(pad ? o.Eccentricity_ServiceF : o.Eccentricity_Service));
+            if (ws.Seismic.SeismicOn)
+                Console.WriteLine("  Seismic CDR: sliding Pae " + F(so.SlidingPae) + ", Pir " + F(so.SlidingPir)
+                    + ", bearing " + F(so.BearingLRFD_S1b) + (so.BearingLRFD_Pae_S1b > 0 ? " (Pae " + F(so.BearingLRFD_Pae_S1b) + ", Pir " + F(so.BearingLRFD_Pir_S1b) + ")" : "")
+                    + "; e/B " + F(pad ? so.Eccentricity_S1aF : so.Eccentricity_S1a) + " / " + F(pad ? so.Eccentricity_S1bF : so.Eccentricity_S1b));
+            Console.WriteLine("  Factored bearing pressure " + F(ws.BearingLRFD_S1b) + Util.tPsf + ", factored resistance " + F(ws.QrS1b) + Util.tPsf);
         }
 
         static void Safety(string load, FactorsOfSafety fos)

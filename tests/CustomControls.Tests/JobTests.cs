@@ -16,15 +16,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void SketchDrawsJoinedLinesRectangleAndCircleThenSelects()
+        public void SketchDrawsJoinedLinesRectangleAndCircleThenSelectsDeletesConstrainsAndDimensions()
         {
             // 400 x 300 pixels, world origin at the centre: pixel (x, y) is world (x - 200, 150 - y).
             var lines = Jobs.Sketch(Jobs.NewSketcher());
             Assert.Equal("curves: Line (0, 0) (60, 0), Line (60, 0) (60, 40), Line (-100, 50) (-60, 50), Line (-60, 50) (-60, 90), "
                          + "Line (-60, 90) (-100, 90), Line (-100, 90) (-100, 50), Circle (110, -50) (110, -50)", lines[0]);
             Assert.Equal("selected: Line", lines[2]);
+            Assert.Equal("after delete: Line", lines[3]);
             // The horizontal/vertical tool on the upright line makes it vertical; the length tool keeps the typed 80.
-            Assert.Equal("last constraints: Vertical, Length 80", lines[3]);
+            Assert.Equal("last constraints: Vertical, Length 80", lines[4]);
         }
 
         [Fact]
@@ -47,15 +48,14 @@ namespace CustomControls.Tests
             Assert.Equal(new[] { "Imported", "MirrorFeature", "PlaneParallel", "CutByPlane", "Fillet", "Chamfer", "SweepAdd" },
                          lines.Skip(1).Select(l => l.Split(' ')[0]));
             Assert.Equal(6, lines.Count(l => l.Contains("(")));
+            // The sweep joins the chamfered body, which the stand-in's union keeps as it is.
+            Assert.Equal(lines[6].Replace("Chamfer", "SweepAdd"), lines[7]);
         }
 
         [Fact]
         public void HistorySavedAsXmlLoadsTheSameSteps()
         {
-            var folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "CustomControls.Tests.History");
-            if (System.IO.Directory.Exists(folder)) System.IO.Directory.Delete(folder, true);
-            System.IO.Directory.CreateDirectory(folder);
-            var lines = Jobs.HistorySaveLoad(folder);
+            var lines = Jobs.HistorySaveLoad(Jobs.NewFolder("CustomControls.Tests.History"));
             Assert.Equal("files: bushing.xml, Sketch*.xml", lines[0]);
             Assert.Equal("saved: Revolve, PlaneParallel, ExtrudeAdd, PlaneParallel, ExtrudeAdd, RevolveRemove", lines[1]);
             Assert.Equal(lines[1].Replace("saved", "loaded"), lines[2]);
@@ -74,7 +74,7 @@ namespace CustomControls.Tests
         [Fact]
         public void FeatureHistoryListsTheBushingSteps()
         {
-            var lines = Jobs.FeatureHistory(out _, out _);
+            var lines = Jobs.FeatureHistory(out _);
             var steps = lines.Where(l => l.StartsWith("  ") && !l.StartsWith("    ")).Select(l => l.Trim()).ToArray();
             Assert.Equal(new[] { "Top Plane", "Front Plane", "Right Plane", "Revolve #0", "PlaneParallel #0", "ExtrudeAdd #0",
                                  "PlaneParallel #1", "ExtrudeAdd #1", "RevolveRemove #0" }, steps);
@@ -82,17 +82,32 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void ToolFollowsTheDiameter()
+        public void ToolFollowsTheDiameterAndShowsTheErrorOfAnInvalidOne()
         {
-            Assert.StartsWith("diameter 12,", Jobs.Tool()[0]);
+            var lines = Jobs.Tool();
+            Assert.StartsWith("diameter 12,", lines[0]);
+            Assert.Equal("diameter 4: Corner radius must not exceed half the diameter., tool diameter 12", lines[2]);
         }
 
         [Fact]
-        public void StockIsTheDefaultBox()
+        public void ShaftIsKeptAtLeastAsLongAsTheFlutes()
+        {
+            var tool = new devDept.CustomControls.Controls.Manufacture.ToolConfigurator();
+            System.Windows.Forms.NumericUpDown Box(string name) => (System.Windows.Forms.NumericUpDown)tool.Controls.Find(name, true)[0];
+            // Flutes of 20 pass the 15 shaft: the shaft follows to 20 and may grow up to 20 more.
+            Box("fluteLengthNumericUpDown").Value = 20;
+            Assert.Equal(20, Box("shaftLengthNumericUpDown").Value);
+            Assert.Equal(40, Box("shaftLengthNumericUpDown").Maximum);
+        }
+
+        [Fact]
+        public void StockIsTheDefaultBoxThenACylinder()
         {
             var lines = Jobs.Stock();
             Assert.Equal("box (-100, -50)-(100, 50)", lines[0]);
             Assert.EndsWith("z -30..0", lines[1]);
+            // Radius 40 about the origin, over the cylinder's default heights -7..3.
+            Assert.Equal("cylinder: Region (-40, -40)-(40, 40), z -7..3", lines[3]);
         }
 
         [Fact]
@@ -104,13 +119,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
-        public void SimulationMeshesAndSolvesTheBar()
+        public void SimulationConstrainsLoadsMeshesAndSolvesTheBar()
         {
             var lines = Jobs.Simulation();
+            Assert.Equal(new[] { "Fixed [Face #0]", "Loads", "Entity #0", "Load [100.0 N Force on Face #0]" },
+                         lines.SkipWhile(l => l.Trim() != "Constraints").Skip(2).Take(4).Select(l => l.Trim()));
             // The mesh node hangs under the static analysis' Meshes/Entity #0, numbered after the one node there.
             Assert.Equal(new[] { "Meshes", "Entity #0", "Meshing #1 [Uniform size 0.00]", "Element shape quality" },
                          lines.SkipWhile(l => l.Trim() != "Meshes").Take(4).Select(l => l.Trim()));
-            Assert.EndsWith("material Steel, solved True", lines[lines.Count - 2]);
+            // The bar's 10 points are its nodes; the 5 of the bottom face (z = 0) are fixed and carry the force.
+            Assert.EndsWith("mesh nodes 10, fixed 5, loads ForceOnFace -100, material Steel, solved True", lines[lines.Count - 2]);
             Assert.Equal("assembly: Brep [Steel]", lines.Last());
         }
 
