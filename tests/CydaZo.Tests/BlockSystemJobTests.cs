@@ -15,7 +15,12 @@ namespace CydaZo.Tests
         /// <summary>Rows from the top down: unit name, elevation of the row's base and depth, in ft.</summary>
         private static Section Layout(string blockFile, params (string name, double y, double depth)[] rows)
         {
-            ProjectObjectToSerialize project = ProjectRun.Run(("BlockFile", blockFile));
+            return Layout(new[] { ("BlockFile", blockFile) }, rows);
+        }
+
+        private static Section Layout((string, string)[] changes, params (string name, double y, double depth)[] rows)
+        {
+            ProjectObjectToSerialize project = ProjectRun.Run(changes);
             Section section = project.Sections[0];
             WallStructure wall = section.WallStructure;
             Assert.Equal(rows.Select(r => r.name), wall.WallRows.Select(r => r.BlockName));
@@ -76,6 +81,21 @@ namespace CydaZo.Tests
             Section section = Layout("Blocks_Gravix.txt",
                 ("T00", 9.0, 2.5), ("F00", 7.0, 2.5), ("F00", 5.0, 2.5), ("F00", 3.0, 2.5), ("X00", 0.0, 3.5));
             Assert.Equal("T001.00,F,F,F,X", section.BlockStackCode);
+        }
+
+        [Fact]
+        public void OptimaStacksStandardPanelsWithTheirGapUnderATrimmedTopPanel()
+        {
+            // 120 in: standard 24 in panels with a 0.75 in gap while the next one leaves more than
+            // 24 + 0.75 + the 16.19 in step above it: 4 panels, 99 in; the top panel takes the
+            // 21 in (1.75 ft) left. Panels are 12 in deep; the wall is reinforced with GG-30.
+            double p = 24.75 / 12;
+            Section section = Layout(new[] { ("BlockFile", "Blocks_Optima.txt"), ("PrimaryGrid", "GG-30") },
+                new[] { ("T00", 8.25, 1.0) }.Concat(Courses("FS0", 3 * p, p, 4, 1.0)).ToArray());
+            Assert.Equal("T001.75,FS,FS,FS,FS", section.BlockStackCode);
+            Assert.False(GlobalVar.Gravity);
+            Assert.NotEmpty(section.WallStructure.Reinforcing);
+            Assert.All(section.WallStructure.Reinforcing, r => Assert.Equal("GG-30", r.Name));
         }
 
         [Fact]

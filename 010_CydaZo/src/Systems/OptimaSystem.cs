@@ -578,6 +578,7 @@ namespace CydaZo.Systems
                 Design.WallStructureRef = Design.Section.WallStructure;
                 Design.WallStructureRef.Geometry.DesignHt = Design.WallStructureRef.Geometry.Ht;
                 new GravityDesign(Design.Section).Calculate(TCalcMode.cmNewCalc);
+                GlobalVar.Gravity = false;
                 Design.WallStructureRef.CalcMode = TCalcMode.cmNewCalc;
                 Design.Calculate(TCalcMode.cmNewCalc, Design.WallStructureRef.Reinforcing);
             }
