@@ -99,6 +99,14 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void GravixKeepsTheAashto2002MethodItWasGiven()
+        {
+            // Its AASHTO 2002 design builds on the NCMA one, whose constructor sets NCMA.
+            ProjectObjectToSerialize project = ProjectRun.Run(("BlockFile", "Blocks_Gravix.txt"), ("DesignMethod", "AASHTO_2002"));
+            Assert.Equal(TDesignMethod.AASHTO_2002, project.Sections[0].DesignMethod);
+        }
+
+        [Fact]
         public void MagnumStoneCapsSixCoursesOnItsBaseUnit()
         {
             // Stack code 0.00,-,F,-,F,-,F,-: seven 18 in courses, the top one becoming the cap C00.

@@ -7,6 +7,7 @@ namespace CydaZo.DESIGN.GRAVITY_DESIGN.AASHTO_AWS
     {
         public GravityAASHTO2002Gravix(Section section) : base(section)
         {
+            section.DesignMethod = TDesignMethod.AASHTO_2002;
         }
     }
 }
