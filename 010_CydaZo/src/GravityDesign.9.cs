@@ -404,6 +404,7 @@ public partial class GravityDesign : WallDesign
 		// chosen across all partial walls.
 		SearchForLowestFactors();
 		Section.WallStructure.HingeHeight = Section.WallStructures[Section.WallStructures.Count - 1].HingeHeight;
+		Section.WallStructure.Geometry.DesignHt = Section.WallStructures[Section.WallStructures.Count - 1].Geometry.DesignHt;
 		Section.WallStructure.Geometry.DesignHtExt =
 			Section.WallStructures[Section.WallStructures.Count - 1].Geometry.DesignHtExt;
 	}
