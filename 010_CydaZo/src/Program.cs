@@ -100,7 +100,6 @@ namespace CydaZo
                 Section section = project.Sections[n];
                 GlobalVar.GridsAvailable = grids.Grid.Select(g => Grid(g, section, blocks)).ToList();
                 section.WallStructures.Clear();
-                section.WallStructure.WallRows.Clear();
                 section.BlockSystem = MakeSystem(section, blocks.Blocktype.StackMethod, string.IsNullOrEmpty(section.PrimaryGrid));
                 if (section.BlockSystem.Design == null)
                 {
