@@ -223,7 +223,7 @@ namespace CydaZo
             if (LevelingPad == LevelingPdTypes.lpGravel)
             {
                 double intercept = WallRows.Count > 0 ? WallRows[WallRows.Count - 1].StoneIntercept_M : 0.0;
-                return normal * LevelingPadSoil.InteractionCoef * Math.Tan(LevelingPadSoil.Phi) + intercept;
+                return normal * Routines.Routines.GetLevelingPadInteractionCoefficient(this).Item3 * Math.Tan(LevelingPadSoil.Phi) + intercept;
             }
             return normal * 0.6;
         }
