@@ -61,7 +61,7 @@ namespace CydaZo.Systems
                     row.Depth_M = blk.Depth_M;
                     // Adds three quarters of an inch to the block's height to cover the gap
                     // between stacked panels.
-                    row.Height_M += Util.in_ft(.75);       //  Panel height + block gap
+                    row.Height_M += Util.ft_mt(.0625);       //  Panel height + block gap
                     return row;
                 }
             }
@@ -329,7 +329,7 @@ namespace CydaZo.Systems
             bscr.PanelHeight3Q = Util.ConvertUnits_ft_in(OptimaSystemRoutines.GetPanelHeight("F3"));
             // The step size is fixed here instead of being read from a panel table like the
             // heights above.
-            bscr.PanelStep = Util.ConvertUnits_ft_in(1.3489);    //  Panel Steps
+            bscr.PanelStep = Util.ConvertUnits_ft_in(Util.ft_mt(1.3489));    //  Panel Steps
             bscr.PanelWidth = Util.ConvertUnits_ft_in(GlobalVar.FaceBlockWidth);
             // True only for panel widths strictly between 6 and 9 units. This controls whether a
             // cap is drawn.
@@ -354,7 +354,7 @@ namespace CydaZo.Systems
             // stands above the wall.
             bscr.TopBlockOffset = Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M - GlobalVar.BlocksAvailable[0].TopExpose);
             bscr.TopBlockHeight = Util.ft_mt(GlobalVar.BlocksAvailable[0].Height_M);
-            bscr.BlockGap = Util.ConvertUnits_ft_in(0.0625);
+            bscr.BlockGap = Util.ConvertUnits_ft_in(Util.ft_mt(0.0625));
             bscr.EndWallX = double.NegativeInfinity;
             bscr.EndWallY = double.NegativeInfinity;
             bscr.EndWallSlope = 0;
@@ -440,7 +440,6 @@ namespace CydaZo.Systems
                         // The height comes from the code text. On this path the code is parsed in
                         // the current culture, so it must match how it was written.
                         double tht = Convert.ToDouble(code.Substring(1));
-                        tht = Util.ft_mt(tht);
                         wallht -= tht;
                         row.Blocks[0].BlockOrigin = new System.Drawing.PointF(0, (float)wallht);
                         row.Blocks[0].Height_M = tht;
@@ -470,7 +469,6 @@ namespace CydaZo.Systems
                             //  Polygon after the Top Block
                             double sum = 0;
                             double tht = Convert.ToDouble(code.Substring(1));
-                            tht = Util.ft_mt(tht);
                             wallht -= tht;
                             row.Blocks[0].BlockOrigin = new System.Drawing.PointF(0, (float)wallht);
                             row.Blocks[0].Height_M = tht;
