@@ -831,7 +831,6 @@ namespace CydaZo.Systems
                             // The T height is parsed from the code itself. With a user stack code,
                             // a malformed number throws here.
                             var blockheight = Convert.ToDouble(code.Substring(1));
-                            blockheight = Util.ft_mt(blockheight);
                             designht -= blockheight;
                             newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                             newRow.Blocks[0].Height_M = blockheight;
@@ -871,7 +870,6 @@ namespace CydaZo.Systems
                             {
                                 var area = 0.0;
                                 var blockheight = Convert.ToDouble(code.Substring(1));
-                                blockheight = Util.ft_mt(blockheight);
                                 designht -= blockheight;
                                 newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                                 newRow.Blocks[0].Height_M = blockheight;
