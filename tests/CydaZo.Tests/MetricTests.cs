@@ -21,5 +21,18 @@ namespace CydaZo.Tests
             Assert.Equal(10 - 0.57 - 15 * 0.62865, rows[15].BlockOrigin.Y, 3);
             Assert.NotEmpty(section.WallStructure.Reinforcing);
         }
+    
+        [Fact]
+        public void GravixTopUnitHeightIsReadInMetres()
+        {
+            // The stack code gives the top unit's height in the project's unit (m here); the rows
+            // below it are whole units, so the top unit sits that height below the 10 m grade and
+            // the bottom unit on the base.
+            Section section = ProjectRun.Run(("EngUnits", "False"), ("BlockFile", "Blocks_Gravix.txt")).Sections[0];
+            double top = double.Parse(section.BlockStackCode.Split(',')[0].Substring(1), System.Globalization.CultureInfo.InvariantCulture);
+            var rows = section.WallStructure.WallRows;
+            Assert.Equal(10 - top, rows[0].BlockOrigin.Y, 2);
+            Assert.Equal(0, rows[rows.Count - 1].BlockOrigin.Y, 2);
+        }
     }
 }
