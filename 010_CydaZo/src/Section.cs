@@ -68,10 +68,6 @@ namespace CydaZo
             Copy(section);
         }
 
-        public Section(string name, SectionSimplifiedStiffness section) : this(name, (Section)section) { }
-
-        public Section(SectionSimplifiedStiffness section) : this((Section)section) { }
-
         public Section(cSaveItems items) : this()
         {
             LoadObjectData(items);
@@ -103,11 +99,6 @@ namespace CydaZo
             ZeroDelta = section.ZeroDelta;
             if (section.WallStructure != null) WallStructure = new WallStructure(section.WallStructure, section.DesignMethod);
             WallStructures = new List<WallStructure>();
-        }
-
-        public virtual void Copy(SectionSimplifiedStiffness section)
-        {
-            Copy((Section)section);
         }
 
         /// <summary>A deleted section stays in the list but is not saved.</summary>

@@ -93,7 +93,7 @@ namespace CydaZo
         /// WallStructureStiffness is assigned by reference here, so this section and the source
         /// share one object afterwards.
         /// </summary>
-        public override void Copy(SectionSimplifiedStiffness sectionStiffness)
+        public void Copy(SectionSimplifiedStiffness sectionStiffness)
         {
             base.Copy(sectionStiffness);
             WallStructureStiffness = sectionStiffness.WallStructureStiffness;

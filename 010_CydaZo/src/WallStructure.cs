@@ -126,8 +126,6 @@ namespace CydaZo
             NewEarthPressures(designMethod);
         }
 
-        public WallStructure(WallStructureSStiffness wallStructure) : this((WallStructure)wallStructure) { }
-
         public WallStructure(cSaveItems items) : this()
         {
             LoadObjectData(items);
@@ -194,11 +192,6 @@ namespace CydaZo
             seisIFoS = new FactorsOfSafety(source.seisIFoS);
             Seismic = new Seismic(source.Seismic);
             NewResults();
-        }
-
-        public virtual void Copy(WallStructureSStiffness source)
-        {
-            Copy((WallStructure)source);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace CydaZo
             wallStructuresStiffness.Add(wallStructureStiffness);
             wallStructures.Add(wallStructureStiffness);
         }
-        public override void Copy(WallStructureSStiffness wallStructureStiffness)
+        public void Copy(WallStructureSStiffness wallStructureStiffness)
         {
             base.Copy(wallStructureStiffness);
             // Copies from the source's Factors rather than its FactorsStiffness; the
