@@ -91,8 +91,6 @@ namespace CydaZo
             public double YDistance;
             public List<TrialWedgePrintDetails> TwDetails = new List<TrialWedgePrintDetails>();
 
-            public TrialWedgePrint() { }
-
             public TrialWedgePrint(string loadCase, string zone, double xDistance, double yDistance)
             {
                 LoadCase = loadCase;
@@ -109,8 +107,6 @@ namespace CydaZo
             public double XDistance;
             public double YDistance;
             public List<TrialWedgePrintDetailsSeismic> TwDetailsSeismic = new List<TrialWedgePrintDetailsSeismic>();
-
-            public TrialWedgePrintSeismic() { }
 
             public TrialWedgePrintSeismic(string loadCase, string zone, double xDistance, double yDistance)
             {

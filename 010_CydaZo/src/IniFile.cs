@@ -12,11 +12,6 @@ namespace CydaZo
     {
         public string Path;
 
-        public IniFile()
-        {
-            Path = "";
-        }
-
         public IniFile(string iniPath)
         {
             // The callers build paths with '\'; on other systems use the local separator.
