@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using CydaZo;
 using Xunit;
@@ -14,30 +13,12 @@ namespace CydaZo.Tests
     public class GravityJobTests
     {
         /// <summary>AASHTO LRFD load factors (strength max, min, extreme max, min, service) and resistance factors.</summary>
-        static readonly string[] LrfdFactors =
+        static readonly (string, string)[] LrfdFactors =
         {
-            "0004 SA GD_dc 1.25 0.9 1.25 0.9 1", "0004 SA GD_eh 1.5 0.9 1.5 0.9 1", "0004 SA GD_ev 1.35 1 1.35 1 1",
-            "0004 SA GD_es 1.5 0.75 1.5 0.75 1", "0004 SA GD_ll 1.75 1.75 0.5 0.5 1", "0004 SA RF_gbr 0.65 1 1",
-            "0004 SA RF_gsl 1 1 1", "0004 SA RF_ps 0.5 1 1", "0004 SA RF_br 0.65 1 1"
+            ("GD_dc", "1.25 0.9 1.25 0.9 1"), ("GD_eh", "1.5 0.9 1.5 0.9 1"), ("GD_ev", "1.35 1 1.35 1 1"),
+            ("GD_es", "1.5 0.75 1.5 0.75 1"), ("GD_ll", "1.75 1.75 0.5 0.5 1"), ("RF_gbr", "0.65 1 1"),
+            ("RF_gsl", "1 1 1"), ("RF_ps", "0.5 1 1"), ("RF_br", "0.65 1 1")
         };
-
-        /// <summary>
-        /// Runs the start on the default project with whole lines replaced: each line replaces the
-        /// first line of the project file with the same level, type and name.
-        /// </summary>
-        static ProjectObjectToSerialize Run(params string[] changes)
-        {
-            string file = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".txt");
-            Program.Run(file);
-            var lines = File.ReadAllLines(file).ToList();
-            foreach (string change in changes)
-            {
-                string key = string.Join(" ", change.Split(' ').Take(3)) + " ";
-                lines[lines.FindIndex(l => l.StartsWith(key))] = change;
-            }
-            File.WriteAllLines(file, lines);
-            return Program.Run(file);
-        }
 
         /// <summary>Coulomb Ka as EarthPressure.CalcKa writes it, face angle psi from vertical.</summary>
         static double Coulomb(double phi, double delta, double psi, double beta)
@@ -50,7 +31,7 @@ namespace CydaZo.Tests
         [Fact]
         public void NcmaWallSlidesAndOverturnsUnderCoulombThrust()
         {
-            Section s = Run("0002 EN DesignMethod NCMA_09_3rd_Ed", "0004 FD Height 4").Sections[0];
+            Section s = ProjectRun.Run(("DesignMethod", "NCMA_09_3rd_Ed"), ("Height", "4")).Sections[0];
             WallStructure ws = s.WallStructure;
             EarthPressure ep = ws.ExternalEP;
             Assert.IsType<GravityNCMA97>(s.BlockSystem.Design);
@@ -85,7 +66,7 @@ namespace CydaZo.Tests
         [Fact]
         public void LrfdWallSlidingIsFactoredResistanceOverFactoredThrust()
         {
-            Section s = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2020", "0004 FD Height 4" }).ToArray()).Sections[0];
+            Section s = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2020"), ("Height", "4") }).ToArray()).Sections[0];
             WallStructure ws = s.WallStructure;
             Assert.IsType<GravityLrfd2020Design>(s.BlockSystem.Design);
 
@@ -104,7 +85,7 @@ namespace CydaZo.Tests
         [Fact]
         public void LrfdConcretePadEccentricitiesAreOverThePadWidth()
         {
-            WallStructure ws = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2012", "0004 FD Height 4", "0003 EN LevelingPad lpConcrete" }).ToArray()).Sections[0].WallStructure;
+            WallStructure ws = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2012"), ("Height", "4"), ("LevelingPad", "lpConcrete") }).ToArray()).Sections[0].WallStructure;
             FactorsOfSafety o = ws.OFoS;
             double b = ws.Geometry.LpWidth;
             Assert.True(o.EccLRFD_ServiceF > 0);
@@ -115,7 +96,7 @@ namespace CydaZo.Tests
         [Fact]
         public void NcmaSeismicAddsMononobeOkabeIncrement()
         {
-            Section s = Run("0002 EN DesignMethod NCMA_09_3rd_Ed", "0004 FD Height 4", "0004 BL SeismicOn True", "0004 FD FKhext 0.1").Sections[0];
+            Section s = ProjectRun.Run(("DesignMethod", "NCMA_09_3rd_Ed"), ("Height", "4"), ("SeismicOn", "True"), ("FKhext", "0.1")).Sections[0];
             WallStructure ws = s.WallStructure;
             EarthPressure ep = ws.ExternalEP;
             double phi = ws.ExternalSoil.Phi, delta = 2.0 / 3.0 * phi, psi = ws.Geometry.Batter, h = 4;
@@ -136,7 +117,7 @@ namespace CydaZo.Tests
         [Fact]
         public void LrfdSeismicPaeCaseCarriesTheStaticThrust()
         {
-            Section s = Run(LrfdFactors.Concat(new[] { "0002 EN DesignMethod AASHTO_LRFD_2014", "0004 FD Height 4", "0004 BL SeismicOn True", "0004 FD FKhext 0.1" }).ToArray()).Sections[0];
+            Section s = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2014"), ("Height", "4"), ("SeismicOn", "True"), ("FKhext", "0.1") }).ToArray()).Sections[0];
             WallStructure ws = s.WallStructure;
             EarthPressure ep = ws.ExternalEP;
             // Extreme I, Pae case: EH 1.5 on the static thrust and its seismic increment, plus
