@@ -590,7 +590,7 @@ namespace CydaZo.Systems
         /// </summary>
         public override string SectionStackCode(double designht)
         {
-            return Design == null ? "" : Design.Section.BlockStackCode;
+            return Design.Section.BlockStackCode;
         }
 
         /// <summary>
