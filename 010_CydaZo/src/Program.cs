@@ -89,7 +89,7 @@ namespace CydaZo
             GlobalVar.AllBlocksAvailable = blocks.Block.Select(b => new WallBlocks(b)).ToList();
             SelectBlocks(blocks.Blocktype.StackMethod);
             GlobalVar.FaceBlocks = GlobalVar.BlocksAvailable.OfType<WallBlocks>().Where(b => b.Blktype.StartsWith("F")).ToList();
-            GlobalVar.CapBlocks = GlobalVar.BlocksAvailable.OfType<WallBlocks>().Where(b => b.Blktype.StartsWith("C") && !b.Blktype.StartsWith("CH")).ToList();
+            GlobalVar.CapBlocks = GravityDesign.GetCapCount().Item1;
             GlobalVar.FaceBlockHeight = GlobalVar.FaceBlocks[0].Height_M;
             GlobalVar.FaceBlockWidth = GlobalVar.FaceBlocks[0].Width_M;
 
