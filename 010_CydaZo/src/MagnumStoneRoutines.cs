@@ -9,7 +9,7 @@ namespace CydaZo
     /// <summary>
     /// Holds one int per block category; the parameterless constructor sets each to -1.
     /// </summary>
-    public class Tags
+    public class OptimaTags
     {
         public int Cap { get; set; }
         public int Top { get; set; }
@@ -17,7 +17,7 @@ namespace CydaZo
         public int Q5 { get; set; }
         public int Q3 { get; set; }
         public int Half { get; set; }
-        public Tags(int cap, int top, int std, int q5, int q3, int half)
+        public OptimaTags(int cap, int top, int std, int q5, int q3, int half)
         {
             Cap = cap;
             Top = top;
@@ -26,7 +26,7 @@ namespace CydaZo
             Q3 = q3;
             Half = half;
         }
-        public Tags()
+        public OptimaTags()
         {
             Cap = -1;
             Top = -1;
