@@ -27,6 +27,40 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void ComparisonsAllowTheTolerance()
+        {
+            Assert.True(R.EQ(1.0, 1.0005));
+            Assert.False(R.GT(1.0005, 1.0));
+            Assert.True(R.GT(1.002, 1.0));
+            Assert.True(R.GTE(0.9995, 1.0));
+            Assert.False(R.LT(0.9995, 1.0));
+            Assert.True(R.LTE(1.0005, 1.0));
+            Assert.True(2.0.GT(1.0));
+        }
+
+        [Fact]
+        public void CheckNameComparesPrefixSuffixAndWholeName()
+        {
+            Assert.True(R.CheckName("Redi-Rock PC", 2, "PC"));
+            Assert.True(R.CheckName("BASKETS OF AMERICA", 0, 7, "BASKETS"));
+            Assert.True(R.CheckName("BASELOK GEOCELL 2", 0, 8, "BASELOK GEOCELL"));
+            Assert.False(R.CheckName("BASK", 0, 7, "BASKETS"));
+            Assert.False(R.CheckName("ReConWall", "ReCon"));
+        }
+
+        [Fact]
+        public void DesignMethodFamilies()
+        {
+            Section section = new Section("S") { DesignMethod = TDesignMethod.CAN_CSA_S6 };
+            Assert.True(R.IsAASHTOMethod(section));
+            Assert.True(R.IsLRFDMethod(section));
+            Assert.Equal(TDesign.LRFD, section.DesignType);
+            section.DesignMethod = TDesignMethod.AASHTO_2002;
+            Assert.False(R.IsLRFDMethod(section));
+            Assert.Equal(TDesign.AASHTO, section.DesignType);
+        }
+
+        [Fact]
         public void BlocksStepBackWithTheBatterAndTilt()
         {
             WallStructure wall = Wall();
