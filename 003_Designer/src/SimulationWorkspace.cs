@@ -10,19 +10,9 @@ internal sealed class SimulationWorkspace : devDept.Eyeshot.Control.Simulation, 
 
     private NotifyHandler layoutChanged;
 
-    public void OnLayoutChanged() => layoutChanged?.Invoke();
-
-    public void OnViewportsChanged() => viewportsChanged?.Invoke();
-
     public void __nfd322cfce2b18292b6f26335(NotifyHandler handler) => viewportsChanged += handler;
 
-    public void RemoveViewportsChangedHandler(NotifyHandler handler) => viewportsChanged -= handler;
-
     public void AddLayoutChangedHandler(NotifyHandler handler) => layoutChanged += handler;
-
-    public void RemoveLayoutChangedHandler(NotifyHandler handler) => layoutChanged -= handler;
-
-    public void __n1363fffa4af0d48e035ab533() => base.UpdateDesignModeScene();
 
     public void SetSuspendUpdate(bool suspend) => ((devDept.Eyeshot.IWorkspaceInternal)this).SuspendUpdate(suspend);
 
