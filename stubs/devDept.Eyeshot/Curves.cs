@@ -20,7 +20,6 @@ namespace devDept.Eyeshot.Entities
         public Point3D MidPoint => PointAt((Domain.Low + Domain.High) / 2);
         public virtual bool IsClosed => StartPoint.DistanceTo(EndPoint) < 1e-9;
         public Vector3D StartTangent => TangentAt(Domain.Low);
-        public Vector3D EndTangent => TangentAt(Domain.High);
         public virtual Vector3D TangentAt(double t)
         {
             var h = Math.Max(Domain.Length, 1e-9) * 1e-6;

@@ -55,7 +55,6 @@ namespace devDept.Eyeshot.Entities
         public virtual bool GetSelection() => Selected;
         public bool GetVisibility(IList<BlockReference> parents) => Visible;
         public void SetVisibility(bool value, IList<BlockReference> parents) => Visible = value;
-        public virtual void SetSelection(bool value) => Selected = value;
         public virtual bool IsValid() => true;
         /// <summary>Tessellation: the stand-in keeps the geometry's own points.</summary>
         public virtual void Regen(double chordalErr) { }

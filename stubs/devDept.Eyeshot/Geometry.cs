@@ -89,13 +89,9 @@ namespace devDept.Geometry
         public static Vector3D AxisX => new Vector3D(1, 0, 0);
         public static Vector3D AxisY => new Vector3D(0, 1, 0);
         public static Vector3D AxisZ => new Vector3D(0, 0, 1);
-        public static Vector3D AxisMinusX => new Vector3D(-1, 0, 0);
-        public static Vector3D AxisMinusY => new Vector3D(0, -1, 0);
-        public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Point3D AsPoint => new Point3D(X, Y, Z);
         public bool Normalize() { var l = Length; if (l == 0) return false; X /= l; Y /= l; Z /= l; return true; }
-        public void Negate() { X = -X; Y = -Y; Z = -Z; }
         public override object Clone() => new Vector3D(X, Y, Z);
         public static double Dot(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
         public static Vector3D Cross(Vector3D a, Vector3D b) => new Vector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
@@ -200,7 +196,6 @@ namespace devDept.Geometry
         public static Plane XZ => new Plane(Point3D.Origin, Vector3D.AxisX, Vector3D.AxisZ);
         public static Plane YZ => new Plane(Point3D.Origin, Vector3D.AxisY, Vector3D.AxisZ);
         public static Plane ZX => new Plane(Point3D.Origin, Vector3D.AxisZ, Vector3D.AxisX);
-        public double Equation => -Vector3D.Dot(AxisZ, Origin.AsVector);
         public object Clone() => new Plane((Point3D)Origin.Clone(), AxisX, AxisY);
         public Point3D PointAt(double u, double v) => Origin + AxisX * u + AxisY * v;
         public Point3D PointAt(Point2D p) => PointAt(p.X, p.Y);
@@ -229,11 +224,6 @@ namespace devDept.Geometry
         public Transformation() { for (int i = 0; i < 4; i++) Matrix[i, i] = 1; }
         public double this[int r, int c] { get => Matrix[r, c]; set => Matrix[r, c] = value; }
         public object Clone() { var t = new Transformation(); Array.Copy(Matrix, t.Matrix, 16); return t; }
-        public bool IsIdentity()
-        {
-            for (int r = 0; r < 4; r++) for (int c = 0; c < 4; c++) if (Math.Abs(Matrix[r, c] - (r == c ? 1 : 0)) > 1e-12) return false;
-            return true;
-        }
         public void Invert()
         {
             var a = (double[,])Matrix.Clone(); var inv = new double[4, 4];
@@ -268,7 +258,6 @@ namespace devDept.Geometry
                                 m[1, 0] * v.X + m[1, 1] * v.Y + m[1, 2] * v.Z,
                                 m[2, 0] * v.X + m[2, 1] * v.Y + m[2, 2] * v.Z);
         }
-        public Point3D[] TransformPoints(Point3D[] pts) => pts.Select(p => this * p).ToArray();
     }
 
     public class Identity : Transformation { }

@@ -44,7 +44,6 @@ namespace devDept.Eyeshot
 
     public abstract class WorkUnit
     {
-        public bool Cancelled;
         public abstract void DoWork();
     }
 }

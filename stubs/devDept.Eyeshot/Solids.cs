@@ -100,7 +100,6 @@ namespace devDept.Eyeshot.Entities
             public Color Color;
             public Loop[] Loops = new Loop[0];
             public int[] Triangles = new int[0];
-            public Surface[] Parametric = new Surface[0];
             public Plane SketchPlane;
             public Surface Surface;
             public bool Sense = true;
