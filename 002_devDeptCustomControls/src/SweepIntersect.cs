@@ -15,7 +15,7 @@ namespace devDept.CustomControls {
         }
 
         protected override void UseSweepResult(T parentBody, T sweepedBrep) {
-            // The parent body combined with the swept one is the result; a parent that is not a Brep gives none.
+            // The overlap of the parent body and the swept one is the result; a parent that is not a Brep gives none.
             Result = Brep.Intersection(parentBody as Brep, sweepedBrep as Brep)?[0] as T;
         }
     }

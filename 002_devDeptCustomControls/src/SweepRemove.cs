@@ -17,7 +17,7 @@ namespace devDept.CustomControls {
         }
 
         protected override void UseSweepResult(T parentBody, T sweepedBrep) {
-            // The parent body combined with the swept one is the result; a parent that is not a Brep gives none.
+            // The parent body less the swept one is the result; a parent that is not a Brep gives none.
             Result = Brep.Difference(parentBody as Brep, sweepedBrep as Brep)?[0] as T;
         }
     }
