@@ -14,9 +14,6 @@ namespace devDept.CustomControls
         /// <summary>Value first proposed by the value input dialogs opened from the trees.</summary>
         public static readonly decimal DefaultInput = 10.0M;
 
-        /// <summary>The nodes in the multiple selection, in the order they were picked.</summary>
-        public IReadOnlyList<TreeNode> SelectedNodes => _selectedNodes;
-
         protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
         {
             if (e.Button == MouseButtons.Left)
