@@ -26,18 +26,10 @@ namespace devDept.CustomControls.Controls.Simulation
             {
                 var node = new TreeNode(NodeText(entity)) { Tag = entity };
                 nodes.Add(node);
-                // A block reference lists the entities of its block; a block already on the path is not
-                // entered again, so a block that refers to itself does not recurse forever.
-                if (entity is BlockReference br && Workspace != null && Workspace.Blocks.Contains(br.BlockName) && !OnPath(parent, br.BlockName))
+                // A block reference lists the entities of its block.
+                if (entity is BlockReference br && Workspace != null && Workspace.Blocks.Contains(br.BlockName))
                     PopulateTree(Workspace.Blocks[br.BlockName].Entities, node);
             }
-        }
-
-        private static bool OnPath(TreeNode node, string blockName)
-        {
-            for (; node != null; node = node.Parent)
-                if (node.Tag is BlockReference br && br.BlockName == blockName) return true;
-            return false;
         }
 
         private static string NodeText(Entity entity)
