@@ -13,9 +13,6 @@ namespace devDept.CustomControls.Forms {
             AddButtons();
         }
 
-        public string Value {
-            get => _textBox.Text;
-            set => _textBox.Text = value;
-        }
+        public string Value => _textBox.Text;
     }
 }
