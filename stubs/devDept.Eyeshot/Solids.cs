@@ -127,12 +127,9 @@ namespace devDept.Eyeshot.Entities
 
         // Solid modelling is kernel work: each call keeps the body as it is and reports success.
         public bool ExtrudeAdd(Region region, double amount) => true;
-        public bool ExtrudeAdd(Entity profile, double amount) => true;
         public bool ExtrudeAdd(Entity profile, Interval amount) => true;
         public bool ExtrudeRemove(Region region, double amount) => true;
-        public bool ExtrudeRemove(Entity profile, double amount) => true;
         public bool ExtrudeRemove(Entity profile, Interval amount) => true;
-        public bool ExtrudeIntersect(Entity profile, double amount) => true;
         public bool ExtrudeAddPattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
         public bool ExtrudeAddPattern(Entity profile, Interval amount, double draftAngle, Vector3D axis, Point3D center, double angle, int number) => true;
         public bool ExtrudeRemovePattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
