@@ -31,7 +31,6 @@ namespace devDept.Eyeshot
     {
         public void Add(Entity e, string layerName) { e.LayerName = layerName; Add(e); }
         public void Add(Entity e, Color color) { e.Color = color; e.ColorMethod = colorMethodType.byEntity; Add(e); }
-        public void Add(IEnumerable<Entity> es, Color color) { foreach (var e in es) Add(e, color); }
         public void ClearSelection() { foreach (var e in this) e.Selected = false; }
         public void DeleteSelected() => RemoveAll(e => e.Selected);
         public void Regen() { foreach (var e in this) e.Regen(0.1); }
@@ -62,7 +61,6 @@ namespace devDept.Eyeshot
     public class LayerKeyedCollection : List<Layer>
     {
         public void Add(string name, Color color) => Add(new Layer(name, color));
-        public Layer this[string name] => this.First(l => l.Name == name);
     }
 
     public class LineType
@@ -73,12 +71,9 @@ namespace devDept.Eyeshot
 
     public class Material
     {
-        public string Name; public Color Diffuse; public double Young, Poisson, Density, Conductivity, HeatCapacity, ThermalExpansion;
+        public string Name; public Color Diffuse; public double Young, Poisson, Density;
         public byte[] Texture;
         public Material(string name, Color diffuse) { Name = name; Diffuse = diffuse; }
-        public Material(string name, Color diffuse, byte[] texture) { Name = name; Diffuse = diffuse; Texture = texture; }
-        public Material(string name, Color ambient, Color diffuse, Color specular, float shininess, float reflectivity) { Name = name; Diffuse = diffuse; }
-        public Material(string name) { Name = name; }
         public Material(string name, byte[] texture) { Name = name; Texture = texture; }
         public double YieldStrength, TextureLength;
         public linearUnitsType LinearUnits;
@@ -91,7 +86,6 @@ namespace devDept.Eyeshot
 
     public class MaterialCollection : List<Material>
     {
-        public bool Contains(string name) => this.Any(m => m.Name == name);
         public Material this[string name] => this.First(m => m.Name == name);
     }
 
@@ -177,7 +171,7 @@ namespace devDept.Eyeshot.Control
     public class ScaleBar : UserInterfaceBase { }
     public class Legend : UserInterfaceBase
     {
-        public string Title, Subtitle;
+        public string Subtitle;
         public double Min, Max;
         public Legend() { }
     }
@@ -210,7 +204,7 @@ namespace devDept.Eyeshot.Control
 
     public class ToolBarButton
     {
-        public string Name; public bool Pushed, Enabled = true, Visible = true;
+        public string Name; public bool Enabled = true, Visible = true;
         public ToolBarButton() { }
         public ToolBarButton(string name) { Name = name; }
     }
@@ -275,7 +269,6 @@ namespace devDept.Eyeshot.Control
         public viewportLayoutType LayoutMode { get; set; } = viewportLayoutType.SingleViewport;
 
         /// <summary>Version of the library assembly the given type comes from.</summary>
-        public static System.Reflection.Assembly GetAssembly(Type t) => t.Assembly;
         public static void GetAssembly(out string title, out string company, out string copyright, out Version version)
         {
             var a = typeof(Workspace).Assembly.GetName();

@@ -53,7 +53,6 @@ namespace devDept.Eyeshot.Entities
             t = (a + b) / 2;
             return true;
         }
-        public Point3D ClosestPointTo(Point3D p) { ClosestPointTo(p, out var t); return PointAt(t); }
         public bool Project(Point3D p, out double t) => ClosestPointTo(p, out t);
         /// <summary>Offset as a polyline of the sampled points moved along the in-plane normal.</summary>
         public virtual ICurve[] Offset(double amount, Vector3D planeNormal, double tolerance = 0, bool simplify = false)
@@ -63,7 +62,6 @@ namespace devDept.Eyeshot.Entities
             return new ICurve[] { new LinearPath(pts) };
         }
         public ICurve[] Offset(double amount, Vector3D planeNormal, bool simplify) => Offset(amount, planeNormal, 0, simplify);
-        public ICurve Offset(double amount) => Offset(amount, Vector3D.AxisZ)[0];
         public abstract void Reverse();
         public virtual bool TrimBy(Point3D p, bool trimStart) => false;
         public Point3D[] IntersectWith(ICurve other, double tolerance = 0, bool extend = false) => CurveMath.Intersect(this, other);
@@ -110,7 +108,6 @@ namespace devDept.Eyeshot.Entities
         Point3D _start, _end;
         public Line(Point3D start, Point3D end) { _start = start; _end = end; Vertices = new[] { start, end }; }
         public Line(double x1, double y1, double x2, double y2) : this(new Point3D(x1, y1), new Point3D(x2, y2)) { }
-        public Line(double x1, double y1, double z1, double x2, double y2, double z2) : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2)) { }
         public Line(Plane plane, Point2D start, Point2D end) : this(plane.PointAt(start), plane.PointAt(end)) { }
         public Line(Plane plane, double x1, double y1, double x2, double y2) : this(plane.PointAt(x1, y1), plane.PointAt(x2, y2)) { }
         protected override Point3D GetStart() => _start;
@@ -321,7 +318,6 @@ namespace devDept.Eyeshot.Entities
         protected override void Transform(Transformation t) { ControlPoints = ControlPoints.Select(p => { var q = t * p; return new Point4D(q.X, q.Y, q.Z, p.W); }).ToArray(); }
         public override object Clone() { var c = new Curve(Degree, ControlPoints.Select(p => (Point4D)p.Clone()).ToList()); c.CopyFrom(this); return c; }
         public static Curve CubicSplineInterpolation(IList<Point3D> points, bool closed = false) => new Curve(3, P4(points));
-        public static Curve LocalInterpolation(IList<Point3D> points, int degree = 3) => new Curve(degree, P4(points));
         public static Curve LocalInterpolation(PointTangent[] points) => new Curve(3, P4(points));
         /// <summary>
         /// Corner of two lines: their crossing and the directions of the kept parts. The first line runs

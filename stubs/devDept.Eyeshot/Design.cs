@@ -59,7 +59,6 @@ namespace devDept.Eyeshot.Control
         public void SwapBuffers() { }
         public void SetView(viewType view) { }
         public void ZoomFit() { }
-        public void ZoomFit(int margin) { }
         public void UpdateVisibleSelection() { }
         public double GetVisualRefinement() => 0.1;
         public void SetCursor(Cursor c) { Cursor = c; }
@@ -81,7 +80,6 @@ namespace devDept.Eyeshot.Control
 
         public Point3D WorldToScreen(Point3D p) => new Point3D(Width / 2.0 + p.X, Height / 2.0 - p.Y, 0);
         public Point3D[] WorldToScreen(Point3D[] pts) => pts.Select(WorldToScreen).ToArray();
-        public Point3D WorldToScreen(double x, double y, double z) => WorldToScreen(new Point3D(x, y, z));
 
         /// <summary>Intersects the view ray through the screen point (a top view: along -Z) with the plane.</summary>
         public bool ScreenToPlane(System.Drawing.Point screen, Plane plane, out Point3D world)

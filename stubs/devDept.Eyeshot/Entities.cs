@@ -58,14 +58,11 @@ namespace devDept.Eyeshot.Entities
         public virtual bool IsValid() => true;
         /// <summary>Tessellation: the stand-in keeps the geometry's own points.</summary>
         public virtual void Regen(double chordalErr) { }
-        public void Regen(RegenParams data) => Regen(data?.Deviation ?? 0.1);
-        public void Regen() => Regen(0.1);
         public virtual void TransformBy(Transformation t) { Vertices = Vertices.Select(v => t * v).ToArray(); }
         public void Translate(double dx, double dy, double dz = 0) => TransformBy(new Translation(dx, dy, dz));
         public void Translate(Vector3D v) => TransformBy(new Translation(v));
         public void Rotate(double angle, Vector3D axis) => TransformBy(new Rotation(angle, axis));
         public void Rotate(double angle, Vector3D axis, Point3D center) => TransformBy(new Rotation(angle, axis, center));
-        public void Scale(double s) => TransformBy(new Scaling(s));
         public virtual object Clone() { var e = (Entity)MemberwiseClone(); e.Vertices = Vertices.Select(v => (Point3D)v.Clone()).ToArray(); return e; }
         protected void CopyFrom(Entity e) { Color = e.Color; ColorMethod = e.ColorMethod; LayerName = e.LayerName; MaterialName = e.MaterialName; EntityData = e.EntityData; LineWeight = e.LineWeight; LineWeightMethod = e.LineWeightMethod; }
     }

@@ -17,8 +17,6 @@ namespace devDept.Geometry
         public double DistanceTo(Point2D p) => Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y));
         public static Point2D operator +(Point2D a, Point2D b) => new Point2D(a.X + b.X, a.Y + b.Y);
         public static Point2D operator -(Point2D a, Point2D b) => new Point2D(a.X - b.X, a.Y - b.Y);
-        public static Point2D operator *(Point2D a, double s) => new Point2D(a.X * s, a.Y * s);
-        public static Point2D operator /(Point2D a, double s) => new Point2D(a.X / s, a.Y / s);
         public override string ToString() => $"{X}, {Y}";
     }
 
@@ -37,9 +35,7 @@ namespace devDept.Geometry
         public static Point3D operator +(Point3D a, Point3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Point3D operator -(Point3D a, Point3D b) => new Point3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3D operator *(Point3D a, double s) => new Point3D(a.X * s, a.Y * s, a.Z * s);
-        public static Point3D operator *(double s, Point3D a) => a * s;
         public static Point3D operator /(Point3D a, double s) => new Point3D(a.X / s, a.Y / s, a.Z / s);
-        public static Point3D operator -(Point3D a) => new Point3D(-a.X, -a.Y, -a.Z);
         public static Point3D operator +(Point3D a, Vector3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Point3D operator -(Point3D a, Vector3D b) => new Point3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public override string ToString() => $"{X}, {Y}, {Z}";
@@ -57,9 +53,7 @@ namespace devDept.Geometry
     {
         public Vector2D() { }
         public Vector2D(double x, double y) : base(x, y) { }
-        public Vector2D(Point2D from, Point2D to) : base(to.X - from.X, to.Y - from.Y) { }
         public static Vector2D AxisX => new Vector2D(1, 0);
-        public static Vector2D AxisY => new Vector2D(0, 1);
         public double Length => Math.Sqrt(X * X + Y * Y);
         public double Angle { get { var a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
         public bool Normalize() { var l = Length; if (l == 0) return false; X /= l; Y /= l; return true; }
@@ -71,8 +65,6 @@ namespace devDept.Geometry
             return Math.Abs(u.X + v.X) < tol && Math.Abs(u.Y + v.Y) < tol;
         }
         public static Vector2D operator *(Vector2D a, double s) => new Vector2D(a.X * s, a.Y * s);
-        public static Vector2D operator *(double s, Vector2D a) => a * s;
-        public static Vector2D operator -(Vector2D a) => new Vector2D(-a.X, -a.Y);
     }
 
     public class UnitVector2D : Vector2D
@@ -84,7 +76,6 @@ namespace devDept.Geometry
     {
         public Vector3D() { }
         public Vector3D(double x, double y, double z) : base(x, y, z) { }
-        public Vector3D(double x, double y) : base(x, y, 0) { }
         public Vector3D(Point3D from, Point3D to) : base(to.X - from.X, to.Y - from.Y, to.Z - from.Z) { }
         public static Vector3D AxisX => new Vector3D(1, 0, 0);
         public static Vector3D AxisY => new Vector3D(0, 1, 0);
@@ -102,10 +93,8 @@ namespace devDept.Geometry
         }
         public static bool AreParallel(Vector3D a, Vector3D b, double tol = 1e-9) => Cross(a, b).Length <= tol * a.Length * b.Length;
         public static Vector3D operator +(Vector3D a, Vector3D b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        public static Vector3D operator -(Vector3D a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3D operator *(Vector3D a, double s) => new Vector3D(a.X * s, a.Y * s, a.Z * s);
         public static Vector3D operator *(double s, Vector3D a) => a * s;
-        public static Vector3D operator /(Vector3D a, double s) => new Vector3D(a.X / s, a.Y / s, a.Z / s);
         public static Vector3D operator -(Vector3D a) => new Vector3D(-a.X, -a.Y, -a.Z);
         public static implicit operator Vector2D(Vector3D v) => new Vector2D(v.X, v.Y);
     }
@@ -128,9 +117,7 @@ namespace devDept.Geometry
         public Interval(double low, double high) { Low = low; High = high; }
         public double Length => High - Low;
         public double t0 => Low;
-        public double t1 => High;
         public double Mid => (Low + High) / 2;
-        public bool Contains(double v) => v >= Low && v <= High;
         public bool Includes(double v, bool closed = true) => closed ? v >= Low && v <= High : v > Low && v < High;
         public override string ToString() => $"[{Low}, {High}]";
     }
@@ -206,7 +193,6 @@ namespace devDept.Geometry
         }
         public double DistanceTo(Point3D p) => Vector3D.Dot(new Vector3D(Origin, p), AxisZ);
         public void Flip() { AxisZ = -AxisZ; AxisY = -AxisY; }
-        public void Translate(Vector3D v) { Origin = Origin + v; }
         public Plane Offset(double amount) { var p = (Plane)Clone(); p.Origin = Origin + AxisZ * amount; return p; }
         public void Rotate(double angle, Vector3D axis, Point3D center) => TransformBy(new Rotation(angle, axis, center));
         public void Rotate(double angle, Vector3D axis) => TransformBy(new Rotation(angle, axis));
@@ -222,7 +208,6 @@ namespace devDept.Geometry
     {
         public double[,] Matrix = new double[4, 4];
         public Transformation() { for (int i = 0; i < 4; i++) Matrix[i, i] = 1; }
-        public double this[int r, int c] { get => Matrix[r, c]; set => Matrix[r, c] = value; }
         public object Clone() { var t = new Transformation(); Array.Copy(Matrix, t.Matrix, 16); return t; }
         public void Invert()
         {

@@ -214,7 +214,6 @@ namespace devDept.Eyeshot.Entities
         }
         public void DragEnd() { _dragged = null; }
         public void Move(Point p, Point3D to) => p.TransformBy(new Translation(new Vector3D(p.Position, to)));
-        public void Move(Point p, Point2D to) => Move(p, DrawingPlane.PointAt(to));
 
         /// <summary>Trimming needs the curves' intersections; the stand-in removes the picked curve whole.</summary>
         public bool Trim(System.Drawing.Point location)
@@ -365,7 +364,6 @@ namespace devDept.Geometry.ConstraintSolver
         public void AddConstraintVertical(SketchLine l) => Record("Vertical", 0, l);
         public void AddConstraintCollinear(SketchLine a, SketchLine b) => Record("Collinear", 0, a, b);
         public void AddConstraintLength(SketchLine l) => Record("Length", Math.Sqrt(Math.Pow(l.End.X - l.Start.X, 2) + Math.Pow(l.End.Y - l.Start.Y, 2)), l);
-        public void AddConstraintLength(SketchLine l, double value) => Record("Length", value, l);
         public void AddConstraintDistance(SketchItem a, SketchItem b) => Record("Distance", double.NaN, a, b);
         public void AddConstraintDistance(SketchItem a, SketchItem b, double value) => Record("Distance", value, a, b);
         public void AddConstraintPointOn(SketchPoint p, SketchItem on) => Record("PointOn", 0, p, on);
