@@ -14,9 +14,6 @@ public class OdUInt16Array : IDisposable {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
-  public OdUInt16Array() : this(TD_RootIntegrated_GlobalsPINVOKE.new_OdUInt16Array(), true) {
-  }
-
   public static HandleRef getCPtr(OdUInt16Array obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
@@ -51,9 +48,6 @@ public class OdInt16Array : IDisposable {
   public OdInt16Array(IntPtr cPtr, bool cMemoryOwn) {
     swigCMemOwn = cMemoryOwn;
     swigCPtr = new HandleRef(this, cPtr);
-  }
-
-  public OdInt16Array() : this(TD_RootIntegrated_GlobalsPINVOKE.new_OdInt16Array(), true) {
   }
 
   public static HandleRef getCPtr(OdInt16Array obj) {

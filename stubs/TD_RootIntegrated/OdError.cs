@@ -14,9 +14,6 @@ public class OdError : IDisposable {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
-  public OdError(string description) : this(TD_RootIntegrated_GlobalsPINVOKE.new_OdError(description), true) {
-  }
-
   public static HandleRef getCPtr(OdError obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
@@ -49,9 +46,6 @@ public class OdEdEmptyInput : OdError {
 
   public OdEdEmptyInput(IntPtr cPtr, bool cMemoryOwn) : base(TD_RootIntegrated_GlobalsPINVOKE.OdEdEmptyInput_SWIGUpcast(cPtr), cMemoryOwn) {
     swigCPtr = new HandleRef(this, cPtr);
-  }
-
-  public OdEdEmptyInput() : this(TD_RootIntegrated_GlobalsPINVOKE.new_OdEdEmptyInput(), true) {
   }
 
   public static HandleRef getCPtr(OdEdEmptyInput obj) {

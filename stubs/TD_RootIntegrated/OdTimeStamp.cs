@@ -55,11 +55,6 @@ public class OdTimeStamp : IDisposable {
     TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_setTime(swigCPtr, hour, minute, second, millisecond);
     if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
   }
-
-  public void getTime(out short hour, out short minute, out short second, out short millisecond) {
-    TD_RootIntegrated_GlobalsPINVOKE.OdTimeStamp_getTime(swigCPtr, out hour, out minute, out second, out millisecond);
-    if (TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_RootIntegrated_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-  }
 }
 
 }

@@ -16,14 +16,8 @@ internal class TD_RootIntegrated_GlobalsPINVOKE {
     QUALENIX.Kernel.TD_RootIntegrated.SWIGExceptionHelper.Register();
   }
 
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_new_OdError")]
-  public static extern IntPtr new_OdError(string jarg1);
-
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdError")]
   public static extern void delete_OdError(HandleRef jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_new_OdEdEmptyInput")]
-  public static extern IntPtr new_OdEdEmptyInput();
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdEdEmptyInput")]
   public static extern void delete_OdEdEmptyInput(HandleRef jarg1);
@@ -55,17 +49,8 @@ internal class TD_RootIntegrated_GlobalsPINVOKE {
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_OdTimeStamp_setTime")]
   public static extern void OdTimeStamp_setTime(HandleRef jarg1, short jarg2, short jarg3, short jarg4, short jarg5);
 
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_OdTimeStamp_getTime")]
-  public static extern void OdTimeStamp_getTime(HandleRef jarg1, out short jarg2, out short jarg3, out short jarg4, out short jarg5);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_new_OdUInt16Array")]
-  public static extern IntPtr new_OdUInt16Array();
-
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdUInt16Array")]
   public static extern void delete_OdUInt16Array(HandleRef jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_new_OdInt16Array")]
-  public static extern IntPtr new_OdInt16Array();
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_RootIntegrated_delete_OdInt16Array")]
   public static extern void delete_OdInt16Array(HandleRef jarg1);

@@ -18,8 +18,6 @@ static void *new_error(int cls, const char *description) {
   qn_set_str(qn_obj(h), description);
   return h;
 }
-void *ROOT(new_OdError)(const char *p0) { return new_error(CLS_OdError, p0); }
-void *ROOT(new_OdEdEmptyInput)(void) { return new_error(CLS_OdEdEmptyInput, "Empty input"); }
 void *ROOT(new_OdEdOtherInput)(const char *p0) { return new_error(CLS_OdEdOtherInput, p0); }
 
 /* ---- time stamps: f[0..6] year, month, day, hour, minute, second, millisecond */
@@ -33,13 +31,6 @@ void ROOT(OdTimeStamp_getDate)(void *p0, short *month, short *day, short *year) 
 void ROOT(OdTimeStamp_setTime)(void *p0, short hour, short minute, short second, short ms) {
   qn_set_f(p0, 3, hour); qn_set_f(p0, 4, minute); qn_set_f(p0, 5, second); qn_set_f(p0, 6, ms);
 }
-void ROOT(OdTimeStamp_getTime)(void *p0, short *hour, short *minute, short *second, short *ms) {
-  *hour = (short)qn_get_f(p0, 3); *minute = (short)qn_get_f(p0, 4); *second = (short)qn_get_f(p0, 5); *ms = (short)qn_get_f(p0, 6);
-}
-
-/* ---- 16-bit arrays: the values as stream bytes (the managed side makes them empty) */
-void *ROOT(new_OdUInt16Array)(void) { return qn_create(CLS_OdUInt16Array, NULL, 0); }
-void *ROOT(new_OdInt16Array)(void) { return qn_create(CLS_OdInt16Array, NULL, 0); }
 
 /* ---- DWF import globals */
 unsigned DWF(UINT_MAX_get)(void) { return UINT_MAX; }
