@@ -268,7 +268,7 @@ namespace devDept.Eyeshot.Control
         readonly Viewport DefaultViewport = new Viewport();
         public viewportLayoutType LayoutMode { get; set; } = viewportLayoutType.SingleViewport;
 
-        /// <summary>Version of the library assembly the given type comes from.</summary>
+        /// <summary>Name and version of the library assembly.</summary>
         public static void GetAssembly(out string title, out string company, out string copyright, out Version version)
         {
             var a = typeof(Workspace).Assembly.GetName();
