@@ -22,7 +22,6 @@ namespace devDept.Eyeshot.Control
         public EntityList TempEntities { get; } = new EntityList();
         public LabelList Labels => ActiveViewport.Labels;
         public MaterialCollection Materials => Document.Materials;
-        public LayerKeyedCollection Layers => Document.Layers;
         public actionType ActionMode { get; set; }
         public selectionFilterType SelectionFilterMode { get; set; } = selectionFilterType.Entity;
         public waitCursorType WaitCursorMode { get; set; }

@@ -30,7 +30,6 @@ namespace devDept.Eyeshot.Entities
         { ExtLine1 = plane.PointAt(p1); ExtLine2 = plane.PointAt(p2); DimLinePosition = plane.PointAt(location); Vertices = new[] { ExtLine1, ExtLine2, DimLinePosition }; }
         public LinearDim(Plane plane, Point3D p1, Point3D p2, Point3D location, double textHeight) : base(plane, textHeight)
         { ExtLine1 = p1; ExtLine2 = p2; DimLinePosition = location; Vertices = new[] { p1, p2, location }; }
-        public double Value => ExtLine1.DistanceTo(ExtLine2);
     }
 
     public class RadialDim : Dimension
@@ -38,7 +37,6 @@ namespace devDept.Eyeshot.Entities
         public Arc Arc;
         public RadialDim(Arc arc, Point2D location, double textHeight) : base(arc.Plane, textHeight)
         { Arc = arc; Vertices = new[] { arc.Center, arc.Plane.PointAt(location) }; }
-        public double Value => Arc.Radius;
     }
 
     public class DiametricDim : RadialDim
