@@ -231,7 +231,6 @@ namespace devDept.Eyeshot.Entities
 
     public class Ellipse : EllipticalArc
     {
-        public Ellipse(Plane plane, Point3D center, double radiusX, double radiusY) : base(plane, center, radiusX, radiusY, 0, 2 * Math.PI) { }
         public Ellipse(Plane plane, Point2D center, double radiusX, double radiusY) : base(plane, center, radiusX, radiusY, 0, 2 * Math.PI) { }
         public override bool IsClosed => true;
     }
@@ -239,7 +238,6 @@ namespace devDept.Eyeshot.Entities
     public class LinearPath : CurveBase
     {
         public LinearPath(params Point3D[] points) { Vertices = points; }
-        public LinearPath(IList<Point3D> points) { Vertices = points.ToArray(); }
         public LinearPath(Plane plane, params Point2D[] points) { Vertices = points.Select(plane.PointAt).ToArray(); }
         /// <summary>Closed rectangle on XY: corner (x, y), then width and height.</summary>
         public LinearPath(double x, double y, double width, double height)

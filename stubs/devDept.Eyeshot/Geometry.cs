@@ -255,7 +255,6 @@ namespace devDept.Geometry
 
     public class Scaling : Transformation
     {
-        public Scaling(double s) : this(Point3D.Origin, s) { }
         public Scaling(Point3D c, double s) { for (int i = 0; i < 3; i++) Matrix[i, i] = s; Matrix[0, 3] = c.X * (1 - s); Matrix[1, 3] = c.Y * (1 - s); Matrix[2, 3] = c.Z * (1 - s); }
     }
 

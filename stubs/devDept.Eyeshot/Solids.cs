@@ -192,7 +192,6 @@ namespace devDept.Eyeshot.Entities
         public edgeStyleType EdgeStyle;
         public Mesh(Point3D[] vertices, IndexTriangle[] triangles) { Vertices = vertices; Triangles = triangles; }
         public Mesh ConvertToMesh(double tol = 0, double angle = 0, natureType nature = natureType.Plain, bool weld = false) => new Mesh(Vertices.ToArray(), Triangles.ToArray()) { MeshNature = nature };
-        public Mesh(IList<Point3D> vertices, IList<IndexTriangle> triangles) : this(vertices.ToArray(), triangles.ToArray()) { }
         public Mesh() : this(new Point3D[0], new IndexTriangle[0]) { }
         public override object Clone() { var m = (Mesh)base.Clone(); m.Triangles = Triangles.ToArray(); return m; }
         /// <summary>An arrow as a plain mesh: shaft line and head tip points along the direction.</summary>
@@ -227,7 +226,6 @@ namespace devDept.Eyeshot.Entities
         public Transformation Transformation = new Identity();
         public Transformation AccumulatedParentsTransform = new Identity();
         public BlockReference(string blockName) { BlockName = blockName; }
-        public BlockReference(Transformation t, string blockName) { BlockName = blockName; Transformation = t; }
     }
 
     /// <summary>A planar rectangle: corner (x, y) on the plane, width along X, height along Y.</summary>
