@@ -3103,12 +3103,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFDictionary_SWIGUpcast(IntPtr jarg1);
 
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_0")]
-  public static extern IntPtr TD_PDF_PDFDictionary_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_1")]
-  public static extern IntPtr TD_PDF_PDFDictionary_createObject__SWIG_1(HandleRef jarg1);
-
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStreamDictionary")]
   public static extern void delete_TD_PDF_PDFStreamDictionary(HandleRef jarg1);
 
@@ -3124,12 +3118,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFStreamDictionary_SWIGUpcast(IntPtr jarg1);
 
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_0")]
-  public static extern IntPtr TD_PDF_PDFStreamDictionary_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_1")]
-  public static extern IntPtr TD_PDF_PDFStreamDictionary_createObject__SWIG_1(HandleRef jarg1);
-
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStream")]
   public static extern void delete_TD_PDF_PDFStream(HandleRef jarg1);
 
@@ -3141,12 +3129,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName")]
   public static extern string TD_PDF_PDFStream_getRealClassName(IntPtr jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_0")]
-  public static extern IntPtr TD_PDF_PDFStream_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_1")]
-  public static extern IntPtr TD_PDF_PDFStream_createObject__SWIG_1(HandleRef jarg1);
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFStream_SWIGUpcast(IntPtr jarg1);
@@ -3180,12 +3162,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFContentStream4Type3_SWIGUpcast(IntPtr jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_0")]
-  public static extern IntPtr TD_PDF_PDFContentStream4Type3_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_1")]
-  public static extern IntPtr TD_PDF_PDFContentStream4Type3_createObject__SWIG_1(HandleRef jarg1);
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFont")]
   public static extern void delete_TD_PDF_PDFFont(HandleRef jarg1);
@@ -3240,15 +3216,6 @@ public class TD_PDFToolkit_GlobalsPINVOKE {
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_SWIGUpcast")]
   public static extern IntPtr TD_PDF_PDFTextString_SWIGUpcast(IntPtr jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_0")]
-  public static extern IntPtr TD_PDF_PDFTextString_createObject__SWIG_0(HandleRef jarg1, bool jarg2);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_1")]
-  public static extern IntPtr TD_PDF_PDFTextString_createObject__SWIG_1(HandleRef jarg1);
-
-  [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_2")]
-  public static extern IntPtr TD_PDF_PDFTextString_createObject__SWIG_2(HandleRef jarg1, string jarg2, bool jarg3);
 
   [DllImport(NativeLibrary.Name, EntryPoint="CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_3")]
   public static extern IntPtr TD_PDF_PDFTextString_createObject__SWIG_3(HandleRef jarg1, string jarg2);

@@ -45,34 +45,6 @@ public class TD_PDF_PDFDictionary : TD_PDF_PDFObject {
     return (TD_PDF_PDFTypeId)ret;
   }
 
-  public static TD_PDF_PDFDictionary createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFDictionary_createObject__SWIG_0(TD_PDF_PDFDocument.getCPtr(pDoc), isIndirect);
-    TD_PDF_PDFDictionary ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public static TD_PDF_PDFDictionary createObject(TD_PDF_PDFDocument pDoc) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFDictionary_createObject__SWIG_1(TD_PDF_PDFDocument.getCPtr(pDoc));
-    TD_PDF_PDFDictionary ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFDictionary>(typeof(TD_PDF_PDFDictionary), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   protected static new string getRealClassName(IntPtr ptr) {
     string ret = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFDictionary_getRealClassName(ptr);
     if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();

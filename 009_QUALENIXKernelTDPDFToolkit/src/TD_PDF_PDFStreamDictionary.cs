@@ -45,34 +45,6 @@ public class TD_PDF_PDFStreamDictionary : TD_PDF_PDFDictionary {
     return (TD_PDF_PDFTypeId)ret;
   }
 
-  public static new TD_PDF_PDFStreamDictionary createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_createObject__SWIG_0(TD_PDF_PDFDocument.getCPtr(pDoc), isIndirect);
-    TD_PDF_PDFStreamDictionary ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public static new TD_PDF_PDFStreamDictionary createObject(TD_PDF_PDFDocument pDoc) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_createObject__SWIG_1(TD_PDF_PDFDocument.getCPtr(pDoc));
-    TD_PDF_PDFStreamDictionary ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFStreamDictionary>(typeof(TD_PDF_PDFStreamDictionary), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   protected static new string getRealClassName(IntPtr ptr) {
     string ret = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFStreamDictionary_getRealClassName(ptr);
     if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();

@@ -45,48 +45,6 @@ public class TD_PDF_PDFTextString : TD_PDF_PDFBaseString {
     return (TD_PDF_PDFTypeId)ret;
   }
 
-  public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc, bool isIndirect) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_0(TD_PDF_PDFDocument.getCPtr(pDoc), isIndirect);
-    TD_PDF_PDFTextString ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_1(TD_PDF_PDFDocument.getCPtr(pDoc));
-    TD_PDF_PDFTextString ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
-  public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc, string pStr, bool isIndirect) {
-    QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
-    IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_2(TD_PDF_PDFDocument.getCPtr(pDoc), pStr, isIndirect);
-    TD_PDF_PDFTextString ret = null;
-    if (transaction != null) {
-      transaction.AddObject(QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true));
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, false);
-    } else {
-      ret = QUALENIX.Kernel.TD_RootIntegrated.Helpers.odCreateObjectInternal<TD_PDF_PDFTextString>(typeof(TD_PDF_PDFTextString), cPtr, true);
-    }
-    if (TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Pending) throw TD_PDFToolkit_GlobalsPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
-  }
-
   public static TD_PDF_PDFTextString createObject(TD_PDF_PDFDocument pDoc, string pStr) {
     QUALENIX.Kernel.TD_RootIntegrated.MemoryTransaction transaction = QUALENIX.Kernel.TD_RootIntegrated.MemoryManager.GetMemoryManager().GetCurrentTransaction();
     IntPtr cPtr = TD_PDFToolkit_GlobalsPINVOKE.TD_PDF_PDFTextString_createObject__SWIG_3(TD_PDF_PDFDocument.getCPtr(pDoc), pStr);

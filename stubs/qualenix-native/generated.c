@@ -3193,12 +3193,6 @@ char* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_getRealClassName(void* p0) {
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_SWIGUpcast(void* p0) {
   return p0;
 }
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_0(void* p0, int p1) {
-  return qn_create_in(CLS_TD_PDF_PDFDictionary, p0, p1);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFDictionary_createObject__SWIG_1(void* p0) {
-  return qn_create_in(CLS_TD_PDF_PDFDictionary, p0, 0);
-}
 void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStreamDictionary(void* p0) {
   qn_release(p0);
 }
@@ -3214,12 +3208,6 @@ char* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_getRealClassName(void* p0)
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_SWIGUpcast(void* p0) {
   return p0;
 }
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_0(void* p0, int p1) {
-  return qn_create_in(CLS_TD_PDF_PDFStreamDictionary, p0, p1);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFStreamDictionary_createObject__SWIG_1(void* p0) {
-  return qn_create_in(CLS_TD_PDF_PDFStreamDictionary, p0, 0);
-}
 void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFStream(void* p0) {
   qn_release(p0);
 }
@@ -3231,12 +3219,6 @@ int CSharp_TD_PDFToolkit_TD_PDF_PDFStream_type(void* p0) {
 }
 char* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_getRealClassName(void* p0) {
   return qn_class_name(p0);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_0(void* p0, int p1) {
-  return qn_create_in(CLS_TD_PDF_PDFStream, p0, p1);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_createObject__SWIG_1(void* p0) {
-  return qn_create_in(CLS_TD_PDF_PDFStream, p0, 0);
 }
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFStream_SWIGUpcast(void* p0) {
   return p0;
@@ -3270,12 +3252,6 @@ char* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_getRealClassName(void* 
 }
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_SWIGUpcast(void* p0) {
   return p0;
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_0(void* p0, int p1) {
-  return qn_create_in(CLS_TD_PDF_PDFContentStream4Type3, p0, p1);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFContentStream4Type3_createObject__SWIG_1(void* p0) {
-  return qn_create_in(CLS_TD_PDF_PDFContentStream4Type3, p0, 0);
 }
 void CSharp_TD_PDFToolkit_delete_TD_PDF_PDFFont(void* p0) {
   qn_release(p0);
@@ -3330,17 +3306,6 @@ char* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_getRealClassName(void* p0) {
 }
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_SWIGUpcast(void* p0) {
   return p0;
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_0(void* p0, int p1) {
-  return qn_create_in(CLS_TD_PDF_PDFTextString, p0, p1);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_1(void* p0) {
-  return qn_create_in(CLS_TD_PDF_PDFTextString, p0, 0);
-}
-void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_2(void* p0, const char* p1, int p2) {
-  void *h = qn_create_in(CLS_TD_PDF_PDFTextString, p0, p2);
-  if (h) qn_set_str(qn_obj(h), p1);
-  return h;
 }
 void* CSharp_TD_PDFToolkit_TD_PDF_PDFTextString_createObject__SWIG_3(void* p0, const char* p1) {
   void *h = qn_create_in(CLS_TD_PDF_PDFTextString, p0, 0);
