@@ -20,7 +20,6 @@ namespace devDept.Eyeshot.Entities
         public Point3D MidPoint => PointAt((Domain.Low + Domain.High) / 2);
         public virtual bool IsClosed => StartPoint.DistanceTo(EndPoint) < 1e-9;
         public Vector3D StartTangent => TangentAt(Domain.Low);
-        public Vector3D EndTangent => TangentAt(Domain.High);
         public virtual Vector3D TangentAt(double t)
         {
             var h = Math.Max(Domain.Length, 1e-9) * 1e-6;
@@ -54,7 +53,6 @@ namespace devDept.Eyeshot.Entities
             t = (a + b) / 2;
             return true;
         }
-        public Point3D ClosestPointTo(Point3D p) { ClosestPointTo(p, out var t); return PointAt(t); }
         public bool Project(Point3D p, out double t) => ClosestPointTo(p, out t);
         /// <summary>Offset as a polyline of the sampled points moved along the in-plane normal.</summary>
         public virtual ICurve[] Offset(double amount, Vector3D planeNormal, double tolerance = 0, bool simplify = false)
@@ -64,7 +62,6 @@ namespace devDept.Eyeshot.Entities
             return new ICurve[] { new LinearPath(pts) };
         }
         public ICurve[] Offset(double amount, Vector3D planeNormal, bool simplify) => Offset(amount, planeNormal, 0, simplify);
-        public ICurve Offset(double amount) => Offset(amount, Vector3D.AxisZ)[0];
         public abstract void Reverse();
         public virtual bool TrimBy(Point3D p, bool trimStart) => false;
         public Point3D[] IntersectWith(ICurve other, double tolerance = 0, bool extend = false) => CurveMath.Intersect(this, other);
@@ -111,7 +108,6 @@ namespace devDept.Eyeshot.Entities
         Point3D _start, _end;
         public Line(Point3D start, Point3D end) { _start = start; _end = end; Vertices = new[] { start, end }; }
         public Line(double x1, double y1, double x2, double y2) : this(new Point3D(x1, y1), new Point3D(x2, y2)) { }
-        public Line(double x1, double y1, double z1, double x2, double y2, double z2) : this(new Point3D(x1, y1, z1), new Point3D(x2, y2, z2)) { }
         public Line(Plane plane, Point2D start, Point2D end) : this(plane.PointAt(start), plane.PointAt(end)) { }
         public Line(Plane plane, double x1, double y1, double x2, double y2) : this(plane.PointAt(x1, y1), plane.PointAt(x2, y2)) { }
         protected override Point3D GetStart() => _start;
@@ -235,7 +231,6 @@ namespace devDept.Eyeshot.Entities
 
     public class Ellipse : EllipticalArc
     {
-        public Ellipse(Plane plane, Point3D center, double radiusX, double radiusY) : base(plane, center, radiusX, radiusY, 0, 2 * Math.PI) { }
         public Ellipse(Plane plane, Point2D center, double radiusX, double radiusY) : base(plane, center, radiusX, radiusY, 0, 2 * Math.PI) { }
         public override bool IsClosed => true;
     }
@@ -243,7 +238,6 @@ namespace devDept.Eyeshot.Entities
     public class LinearPath : CurveBase
     {
         public LinearPath(params Point3D[] points) { Vertices = points; }
-        public LinearPath(IList<Point3D> points) { Vertices = points.ToArray(); }
         public LinearPath(Plane plane, params Point2D[] points) { Vertices = points.Select(plane.PointAt).ToArray(); }
         /// <summary>Closed rectangle on XY: corner (x, y), then width and height.</summary>
         public LinearPath(double x, double y, double width, double height)
@@ -322,7 +316,6 @@ namespace devDept.Eyeshot.Entities
         protected override void Transform(Transformation t) { ControlPoints = ControlPoints.Select(p => { var q = t * p; return new Point4D(q.X, q.Y, q.Z, p.W); }).ToArray(); }
         public override object Clone() { var c = new Curve(Degree, ControlPoints.Select(p => (Point4D)p.Clone()).ToList()); c.CopyFrom(this); return c; }
         public static Curve CubicSplineInterpolation(IList<Point3D> points, bool closed = false) => new Curve(3, P4(points));
-        public static Curve LocalInterpolation(IList<Point3D> points, int degree = 3) => new Curve(degree, P4(points));
         public static Curve LocalInterpolation(PointTangent[] points) => new Curve(3, P4(points));
         /// <summary>
         /// Corner of two lines: their crossing and the directions of the kept parts. The first line runs

@@ -17,8 +17,6 @@ namespace devDept.Geometry
         public double DistanceTo(Point2D p) => Math.Sqrt((X - p.X) * (X - p.X) + (Y - p.Y) * (Y - p.Y));
         public static Point2D operator +(Point2D a, Point2D b) => new Point2D(a.X + b.X, a.Y + b.Y);
         public static Point2D operator -(Point2D a, Point2D b) => new Point2D(a.X - b.X, a.Y - b.Y);
-        public static Point2D operator *(Point2D a, double s) => new Point2D(a.X * s, a.Y * s);
-        public static Point2D operator /(Point2D a, double s) => new Point2D(a.X / s, a.Y / s);
         public override string ToString() => $"{X}, {Y}";
     }
 
@@ -37,9 +35,7 @@ namespace devDept.Geometry
         public static Point3D operator +(Point3D a, Point3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Point3D operator -(Point3D a, Point3D b) => new Point3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Point3D operator *(Point3D a, double s) => new Point3D(a.X * s, a.Y * s, a.Z * s);
-        public static Point3D operator *(double s, Point3D a) => a * s;
         public static Point3D operator /(Point3D a, double s) => new Point3D(a.X / s, a.Y / s, a.Z / s);
-        public static Point3D operator -(Point3D a) => new Point3D(-a.X, -a.Y, -a.Z);
         public static Point3D operator +(Point3D a, Vector3D b) => new Point3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
         public static Point3D operator -(Point3D a, Vector3D b) => new Point3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public override string ToString() => $"{X}, {Y}, {Z}";
@@ -57,9 +53,7 @@ namespace devDept.Geometry
     {
         public Vector2D() { }
         public Vector2D(double x, double y) : base(x, y) { }
-        public Vector2D(Point2D from, Point2D to) : base(to.X - from.X, to.Y - from.Y) { }
         public static Vector2D AxisX => new Vector2D(1, 0);
-        public static Vector2D AxisY => new Vector2D(0, 1);
         public double Length => Math.Sqrt(X * X + Y * Y);
         public double Angle { get { var a = Math.Atan2(Y, X); return a < 0 ? a + 2 * Math.PI : a; } }
         public bool Normalize() { var l = Length; if (l == 0) return false; X /= l; Y /= l; return true; }
@@ -71,8 +65,6 @@ namespace devDept.Geometry
             return Math.Abs(u.X + v.X) < tol && Math.Abs(u.Y + v.Y) < tol;
         }
         public static Vector2D operator *(Vector2D a, double s) => new Vector2D(a.X * s, a.Y * s);
-        public static Vector2D operator *(double s, Vector2D a) => a * s;
-        public static Vector2D operator -(Vector2D a) => new Vector2D(-a.X, -a.Y);
     }
 
     public class UnitVector2D : Vector2D
@@ -84,18 +76,13 @@ namespace devDept.Geometry
     {
         public Vector3D() { }
         public Vector3D(double x, double y, double z) : base(x, y, z) { }
-        public Vector3D(double x, double y) : base(x, y, 0) { }
         public Vector3D(Point3D from, Point3D to) : base(to.X - from.X, to.Y - from.Y, to.Z - from.Z) { }
         public static Vector3D AxisX => new Vector3D(1, 0, 0);
         public static Vector3D AxisY => new Vector3D(0, 1, 0);
         public static Vector3D AxisZ => new Vector3D(0, 0, 1);
-        public static Vector3D AxisMinusX => new Vector3D(-1, 0, 0);
-        public static Vector3D AxisMinusY => new Vector3D(0, -1, 0);
-        public static Vector3D AxisMinusZ => new Vector3D(0, 0, -1);
         public double Length => Math.Sqrt(X * X + Y * Y + Z * Z);
         public Point3D AsPoint => new Point3D(X, Y, Z);
         public bool Normalize() { var l = Length; if (l == 0) return false; X /= l; Y /= l; Z /= l; return true; }
-        public void Negate() { X = -X; Y = -Y; Z = -Z; }
         public override object Clone() => new Vector3D(X, Y, Z);
         public static double Dot(Vector3D a, Vector3D b) => a.X * b.X + a.Y * b.Y + a.Z * b.Z;
         public static Vector3D Cross(Vector3D a, Vector3D b) => new Vector3D(a.Y * b.Z - a.Z * b.Y, a.Z * b.X - a.X * b.Z, a.X * b.Y - a.Y * b.X);
@@ -106,10 +93,8 @@ namespace devDept.Geometry
         }
         public static bool AreParallel(Vector3D a, Vector3D b, double tol = 1e-9) => Cross(a, b).Length <= tol * a.Length * b.Length;
         public static Vector3D operator +(Vector3D a, Vector3D b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);
-        public static Vector3D operator -(Vector3D a, Vector3D b) => new Vector3D(a.X - b.X, a.Y - b.Y, a.Z - b.Z);
         public static Vector3D operator *(Vector3D a, double s) => new Vector3D(a.X * s, a.Y * s, a.Z * s);
         public static Vector3D operator *(double s, Vector3D a) => a * s;
-        public static Vector3D operator /(Vector3D a, double s) => new Vector3D(a.X / s, a.Y / s, a.Z / s);
         public static Vector3D operator -(Vector3D a) => new Vector3D(-a.X, -a.Y, -a.Z);
         public static implicit operator Vector2D(Vector3D v) => new Vector2D(v.X, v.Y);
     }
@@ -132,9 +117,7 @@ namespace devDept.Geometry
         public Interval(double low, double high) { Low = low; High = high; }
         public double Length => High - Low;
         public double t0 => Low;
-        public double t1 => High;
         public double Mid => (Low + High) / 2;
-        public bool Contains(double v) => v >= Low && v <= High;
         public bool Includes(double v, bool closed = true) => closed ? v >= Low && v <= High : v > Low && v < High;
         public override string ToString() => $"[{Low}, {High}]";
     }
@@ -200,7 +183,6 @@ namespace devDept.Geometry
         public static Plane XZ => new Plane(Point3D.Origin, Vector3D.AxisX, Vector3D.AxisZ);
         public static Plane YZ => new Plane(Point3D.Origin, Vector3D.AxisY, Vector3D.AxisZ);
         public static Plane ZX => new Plane(Point3D.Origin, Vector3D.AxisZ, Vector3D.AxisX);
-        public double Equation => -Vector3D.Dot(AxisZ, Origin.AsVector);
         public object Clone() => new Plane((Point3D)Origin.Clone(), AxisX, AxisY);
         public Point3D PointAt(double u, double v) => Origin + AxisX * u + AxisY * v;
         public Point3D PointAt(Point2D p) => PointAt(p.X, p.Y);
@@ -211,7 +193,6 @@ namespace devDept.Geometry
         }
         public double DistanceTo(Point3D p) => Vector3D.Dot(new Vector3D(Origin, p), AxisZ);
         public void Flip() { AxisZ = -AxisZ; AxisY = -AxisY; }
-        public void Translate(Vector3D v) { Origin = Origin + v; }
         public Plane Offset(double amount) { var p = (Plane)Clone(); p.Origin = Origin + AxisZ * amount; return p; }
         public void Rotate(double angle, Vector3D axis, Point3D center) => TransformBy(new Rotation(angle, axis, center));
         public void Rotate(double angle, Vector3D axis) => TransformBy(new Rotation(angle, axis));
@@ -227,13 +208,7 @@ namespace devDept.Geometry
     {
         public double[,] Matrix = new double[4, 4];
         public Transformation() { for (int i = 0; i < 4; i++) Matrix[i, i] = 1; }
-        public double this[int r, int c] { get => Matrix[r, c]; set => Matrix[r, c] = value; }
         public object Clone() { var t = new Transformation(); Array.Copy(Matrix, t.Matrix, 16); return t; }
-        public bool IsIdentity()
-        {
-            for (int r = 0; r < 4; r++) for (int c = 0; c < 4; c++) if (Math.Abs(Matrix[r, c] - (r == c ? 1 : 0)) > 1e-12) return false;
-            return true;
-        }
         public void Invert()
         {
             var a = (double[,])Matrix.Clone(); var inv = new double[4, 4];
@@ -268,7 +243,6 @@ namespace devDept.Geometry
                                 m[1, 0] * v.X + m[1, 1] * v.Y + m[1, 2] * v.Z,
                                 m[2, 0] * v.X + m[2, 1] * v.Y + m[2, 2] * v.Z);
         }
-        public Point3D[] TransformPoints(Point3D[] pts) => pts.Select(p => this * p).ToArray();
     }
 
     public class Identity : Transformation { }
@@ -281,7 +255,6 @@ namespace devDept.Geometry
 
     public class Scaling : Transformation
     {
-        public Scaling(double s) : this(Point3D.Origin, s) { }
         public Scaling(Point3D c, double s) { for (int i = 0; i < 3; i++) Matrix[i, i] = s; Matrix[0, 3] = c.X * (1 - s); Matrix[1, 3] = c.Y * (1 - s); Matrix[2, 3] = c.Z * (1 - s); }
     }
 

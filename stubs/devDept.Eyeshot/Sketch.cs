@@ -30,7 +30,6 @@ namespace devDept.Eyeshot.Entities
         { ExtLine1 = plane.PointAt(p1); ExtLine2 = plane.PointAt(p2); DimLinePosition = plane.PointAt(location); Vertices = new[] { ExtLine1, ExtLine2, DimLinePosition }; }
         public LinearDim(Plane plane, Point3D p1, Point3D p2, Point3D location, double textHeight) : base(plane, textHeight)
         { ExtLine1 = p1; ExtLine2 = p2; DimLinePosition = location; Vertices = new[] { p1, p2, location }; }
-        public double Value => ExtLine1.DistanceTo(ExtLine2);
     }
 
     public class RadialDim : Dimension
@@ -38,7 +37,6 @@ namespace devDept.Eyeshot.Entities
         public Arc Arc;
         public RadialDim(Arc arc, Point2D location, double textHeight) : base(arc.Plane, textHeight)
         { Arc = arc; Vertices = new[] { arc.Center, arc.Plane.PointAt(location) }; }
-        public double Value => Arc.Radius;
     }
 
     public class DiametricDim : RadialDim
@@ -214,7 +212,6 @@ namespace devDept.Eyeshot.Entities
         }
         public void DragEnd() { _dragged = null; }
         public void Move(Point p, Point3D to) => p.TransformBy(new Translation(new Vector3D(p.Position, to)));
-        public void Move(Point p, Point2D to) => Move(p, DrawingPlane.PointAt(to));
 
         /// <summary>Trimming needs the curves' intersections; the stand-in removes the picked curve whole.</summary>
         public bool Trim(System.Drawing.Point location)
@@ -365,7 +362,6 @@ namespace devDept.Geometry.ConstraintSolver
         public void AddConstraintVertical(SketchLine l) => Record("Vertical", 0, l);
         public void AddConstraintCollinear(SketchLine a, SketchLine b) => Record("Collinear", 0, a, b);
         public void AddConstraintLength(SketchLine l) => Record("Length", Math.Sqrt(Math.Pow(l.End.X - l.Start.X, 2) + Math.Pow(l.End.Y - l.Start.Y, 2)), l);
-        public void AddConstraintLength(SketchLine l, double value) => Record("Length", value, l);
         public void AddConstraintDistance(SketchItem a, SketchItem b) => Record("Distance", double.NaN, a, b);
         public void AddConstraintDistance(SketchItem a, SketchItem b, double value) => Record("Distance", value, a, b);
         public void AddConstraintPointOn(SketchPoint p, SketchItem on) => Record("PointOn", 0, p, on);

@@ -100,7 +100,6 @@ namespace devDept.Eyeshot.Entities
             public Color Color;
             public Loop[] Loops = new Loop[0];
             public int[] Triangles = new int[0];
-            public Surface[] Parametric = new Surface[0];
             public Plane SketchPlane;
             public Surface Surface;
             public bool Sense = true;
@@ -128,12 +127,9 @@ namespace devDept.Eyeshot.Entities
 
         // Solid modelling is kernel work: each call keeps the body as it is and reports success.
         public bool ExtrudeAdd(Region region, double amount) => true;
-        public bool ExtrudeAdd(Entity profile, double amount) => true;
         public bool ExtrudeAdd(Entity profile, Interval amount) => true;
         public bool ExtrudeRemove(Region region, double amount) => true;
-        public bool ExtrudeRemove(Entity profile, double amount) => true;
         public bool ExtrudeRemove(Entity profile, Interval amount) => true;
-        public bool ExtrudeIntersect(Entity profile, double amount) => true;
         public bool ExtrudeAddPattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
         public bool ExtrudeAddPattern(Entity profile, Interval amount, double draftAngle, Vector3D axis, Point3D center, double angle, int number) => true;
         public bool ExtrudeRemovePattern(Entity profile, Interval amount, double angle, Plane plane, double spacingX, int numberX, double spacingY, int numberY) => true;
@@ -196,7 +192,6 @@ namespace devDept.Eyeshot.Entities
         public edgeStyleType EdgeStyle;
         public Mesh(Point3D[] vertices, IndexTriangle[] triangles) { Vertices = vertices; Triangles = triangles; }
         public Mesh ConvertToMesh(double tol = 0, double angle = 0, natureType nature = natureType.Plain, bool weld = false) => new Mesh(Vertices.ToArray(), Triangles.ToArray()) { MeshNature = nature };
-        public Mesh(IList<Point3D> vertices, IList<IndexTriangle> triangles) : this(vertices.ToArray(), triangles.ToArray()) { }
         public Mesh() : this(new Point3D[0], new IndexTriangle[0]) { }
         public override object Clone() { var m = (Mesh)base.Clone(); m.Triangles = Triangles.ToArray(); return m; }
         /// <summary>An arrow as a plain mesh: shaft line and head tip points along the direction.</summary>
@@ -231,7 +226,6 @@ namespace devDept.Eyeshot.Entities
         public Transformation Transformation = new Identity();
         public Transformation AccumulatedParentsTransform = new Identity();
         public BlockReference(string blockName) { BlockName = blockName; }
-        public BlockReference(Transformation t, string blockName) { BlockName = blockName; Transformation = t; }
     }
 
     /// <summary>A planar rectangle: corner (x, y) on the plane, width along X, height along Y.</summary>
