@@ -14,22 +14,13 @@ public partial class GravityDesign : WallDesign
 		var seismic = WallStructureRef.Seismic;
 		if (seismic.SeismicOn)
 		{
-			double myerhofWidth;
-			// The Meyerhof width is the base block length less twice the seismic eccentricity.
-			// With no positive eccentricity the full length is used. For a 1.2 length and 0.1
-			// eccentricity the width is 1.0.
-			if (WallStructureRef.seisOFoS.Eccentricity > 0.0)
-				myerhofWidth = WallStructureRef.WallRows[WallStructureRef.WallRows.Count - 1].Length -
-				               2.0 * WallStructureRef.seisOFoS.Eccentricity;
-			else
-				myerhofWidth = WallStructureRef.WallRows[WallStructureRef.WallRows.Count - 1].Length;
 			// This call comes before Qults because the bearing formula reads the water correction
 			// factors Cwq and Cwg from the results.
-			WaterCorrectionFactor(GetWallEmbedment(), myerhofWidth);
+			WaterCorrectionFactor(GetWallEmbedment(), myerhoffWidth);
 			WallStructureRef.Qults = WallStructureRef.FoundationSoil.Coh * results.Ncm +
 			                         pad_depth * WallStructureRef.FoundationSoil.Gamma * results.Nqm *
 			                         results.Cwq +
-			                         0.5 * WallStructureRef.FoundationSoil.Gamma * myerhofWidth * results.Ngm *
+			                         0.5 * WallStructureRef.FoundationSoil.Gamma * myerhoffWidth * results.Ngm *
 			                         results.Cwg;
 			// A positive allowable seismic bearing entered by the user replaces the computed
 			// ultimate capacity.
@@ -37,18 +28,15 @@ public partial class GravityDesign : WallDesign
 				WallStructureRef.Qults = WallStructureRef.FoundationSoil.AllowableBearingSeis; 
 				
 			// With a leveling pad the vertical load is spread over the pad width less twice the
-			// static eccentricity. Otherwise the base width is BottomBack.X less twice the
-			// eccentricity, plus pad_depth. A zero or negative width here gives an infinite or
-			// negative stress.
+			// static eccentricity. Otherwise it is spread over the Meyerhof width given. A zero or
+			// negative width here gives an infinite or negative stress.
 			if (Routines.Routines.GetCalcLevelingPad(WallStructureRef))
 				WallStructureRef.sBearing = results.SumVs1 /
 				                            (WallStructureRef.GeoPts.BottomBackLvlPd.X -
 				                             WallStructureRef.GeoPts.BottomFrontLvlPd.X - 2.0 *
 				                             WallStructureRef.OFoS.Eccentricity);
 			else
-				WallStructureRef.sBearing = results.SumVs /
-				                            (WallStructureRef.GeoPts.BottomBack.X - 2.0 *
-				                             WallStructureRef.OFoS.Eccentricity + pad_depth);
+				WallStructureRef.sBearing = results.SumVs / myerhoffWidth;
 			// A positive static allowable bearing takes precedence over Qults, including the
 			// seismic override set above.
 			if (WallStructureRef.FoundationSoil.AllowableBearing > 0.0)

@@ -165,6 +165,9 @@ namespace CydaZo
                     break;
                 default:
                     GlobalVar.BlocksAvailable.AddRange(GlobalVar.AllBlocksAvailable);
+                    // MagnumStone's block screen defaults the top to Top Cap (SetTopRadio).
+                    if (GlobalVar.BlockVendor.CompanyName.ToUpper().StartsWith("MAGNUMSTONE"))
+                        Systems.MagnumStoneRoutines.PopulateBlockList(new GroupBox(), new GroupBox(), GlobalVar.AllBlocksAvailable);
                     break;
             }
         }
@@ -246,7 +249,8 @@ namespace CydaZo
             WallStructure ws = section.WallStructure;
             Console.WriteLine("Section " + (n + 1) + ": " + section.BlockSystem.GetType().Name + ", " + section.DesignMethod + (GlobalVar.Gravity ? ", gravity wall" : ", reinforced wall"));
             Console.WriteLine("  Stack code " + section.BlockStackCode);
-            Console.WriteLine("  Height " + F(ws.Geometry.Ht) + Util.tLen + ", design height " + F(ws.Geometry.DesignHt) + Util.tLen);
+            // Only gravity designs leave the design height set; reinforced ones read it as a depth.
+            Console.WriteLine("  Height " + F(ws.Geometry.Ht) + Util.tLen + (GlobalVar.Gravity ? ", design height " + F(ws.Geometry.DesignHt) + Util.tLen : ""));
             foreach (Row row in ws.WallRows)
                 Console.WriteLine("  Row " + row.BlockName + " at " + F(row.BlockOrigin.Y) + Util.tLen + ", depth " + F(row.Length) + Util.tLen);
             if (Routines.Routines.IsLRFDMethod(section))

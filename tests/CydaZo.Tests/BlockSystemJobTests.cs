@@ -114,5 +114,17 @@ namespace CydaZo.Tests
             Layout("Blocks_MagnumStone.txt",
                 new[] { ("C00", 9.0, 2.0) }.Concat(Courses("F00", 7.5, 1.5, 5, 3.5)).Concat(new[] { ("B00", 0.0, 5.0) }).ToArray());
         }
+
+        [Fact]
+        public void MagnumStoneCapsACodeEndingInAFaceCourse()
+        {
+            // 8 ft: the code 0.00,-,F,-,F,-,F ends in a face course; the block screen's default top
+            // (Top Cap) adds the cap, so the courses still reach the base at 0.00.
+            Section s = ProjectRun.Run(("BlockFile", "Blocks_MagnumStone.txt"), ("Height", "8")).Sections[0];
+            Assert.Equal("C00", s.WallStructure.WallRows[0].BlockName);
+            Assert.Equal(0.0, s.WallStructure.WallRows.Last().BlockOrigin.Y, 2);
+            Assert.Equal(8.0, s.WallStructure.Geometry.DesignHt, 2);
+            Assert.True(s.WallStructure.Bearing > 0);
+        }
     }
 }

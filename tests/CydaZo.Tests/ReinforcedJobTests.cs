@@ -105,6 +105,18 @@ namespace CydaZo.Tests
             Assert.Equal("error: Ta = 0", e.Message);
         }
 
+        /// <summary>
+        /// The seismic bearing of a reinforced wall is taken over the base it stands on (the
+        /// grids' length less twice the eccentricity), not over the facing unit.
+        /// </summary>
+        [Fact]
+        public void Ncma09SeismicBearingIsTakenOverTheReinforcedBase()
+        {
+            WallStructure ws = Design("NCMA_09_3rd_Ed", ("Height", "15"), ("SeismicOn", "True"), ("FKhext", "0.15"));
+            Assert.True(ws.seisOFoS.Bearing > 1.0);
+            Assert.InRange(ws.sBearing, 0.5 * ws.Bearing, 2.0 * ws.Bearing);
+        }
+
         [Fact]
         public void CsaLaysOutGridsWithTheirTension()
         {
