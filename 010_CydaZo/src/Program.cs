@@ -166,11 +166,14 @@ namespace CydaZo
                 default:
                     GlobalVar.BlocksAvailable.AddRange(GlobalVar.AllBlocksAvailable);
                     // MagnumStone's block screen defaults the top to Top Cap (SetTopRadio).
-                    if (GlobalVar.BlockVendor.CompanyName.ToUpper().StartsWith("MAGNUMSTONE"))
+                    if (MagnumStone)
                         Systems.MagnumStoneRoutines.PopulateBlockList(new GroupBox(), new GroupBox(), GlobalVar.AllBlocksAvailable);
                     break;
             }
         }
+
+        /// <summary>The vendor MagnumStone has its own system, whatever the catalogue's stacking method.</summary>
+        static bool MagnumStone => GlobalVar.BlockVendor.CompanyName.ToUpper().StartsWith("MAGNUMSTONE");
 
         static T Ticked<T>(T box) where T : Control
         {
@@ -185,7 +188,7 @@ namespace CydaZo
         /// </summary>
         static BlockSystem MakeSystem(Section section, TStackMethod method, bool gravity)
         {
-            if (GlobalVar.BlockVendor.CompanyName.ToUpper().StartsWith("MAGNUMSTONE"))
+            if (MagnumStone)
                 return new MagnumStoneSystem(section);
             switch (method)
             {
