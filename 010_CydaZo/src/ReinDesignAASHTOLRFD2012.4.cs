@@ -219,6 +219,23 @@ namespace CydaZo
 			// The seismic driving sum adds Horiz[12] to Horiz[15] unfactored. Horiz[16] is
 			// factored by GdEh[2].
 			WallStructureRef.ResultData.SumForcesDrSLRFD_S1a = WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2] + WallStructureRef.ResultData.Horiz[10] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[11] * WallStructureRef.Factors.GdEs[2] + WallStructureRef.ResultData.Horiz[12] + WallStructureRef.ResultData.Horiz[13] + WallStructureRef.ResultData.Horiz[14] + WallStructureRef.ResultData.Horiz[15] + WallStructureRef.ResultData.Horiz[16] * WallStructureRef.Factors.GdEh[2] + WallStructureRef.ResultData.Horiz[19] * WallStructureRef.Factors.GdEv[0] + WallStructureRef.ResultData.Horiz[20] * WallStructureRef.Factors.GdEv[0] + WallStructureRef.ResultData.Horiz[25] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[22] * 1.0;// using negative one E-Soil increases sliding resistance
+            // The Pae and Pir sliding sums take the items and factors of the Pae and Pir moment
+            // sums (SumMomentsCenter): Pae halves items 12-15 and 17 and takes item 16 in full,
+            // Pir takes 12-15 and 17 in full and halves item 16.
+            Results r = WallStructureRef.ResultData;
+            Factors f = WallStructureRef.Factors;
+            double v = r.Vert[1] * f.GdDc[2] + (r.Vert[2] + r.Vert[3] + r.Vert[4] + r.Vert[5] + r.Vert[6] + r.Vert[19] + r.Vert[20]) * f.GdEv[2] + (r.Vert[8] + r.Vert[11]) * f.GdEs[2] + r.Vert[9] * f.GdEh[2] + r.Vert[10] * f.GdLl[2];
+            double vSeis = r.Vert[12] + r.Vert[13] + r.Vert[14] + r.Vert[15] + r.Vert[17];
+            r.SumVsLRFD_Pae_S1aSldg = v + 0.5 * vSeis + r.Vert[16] * f.GdEh[2];
+            r.SumVsLRFD_Pir_S1aSldg = v + vSeis + 0.5 * r.Vert[16] * f.GdEh[2];
+            double h = r.Horiz[9] * f.GdEh[2] + r.Horiz[10] * f.GdLl[2] + r.Horiz[11] * f.GdEs[2] + r.Horiz[19] * f.GdEv[2];
+            double hSeis = r.Horiz[12] + r.Horiz[13] + r.Horiz[14] + r.Horiz[15] + r.Horiz[17];
+            r.SumForcesDrS_Pae_LRFD_S1a = h + 0.5 * hSeis + r.Horiz[16] * f.GdEh[2];
+            if (r.SumForcesDrS_Pae_LRFD_S1a <= 0)
+                r.SumForcesDrS_Pae_LRFD_S1a = 1; // required to prevent divide by 0
+            r.SumForcesDrS_Pir_LRFD_S1a = h + hSeis + 0.5 * r.Horiz[16] * f.GdEh[2];
+            if (r.SumForcesDrS_Pir_LRFD_S1a <= 0)
+                r.SumForcesDrS_Pir_LRFD_S1a = 1; // required to prevent divide by 0
 
             // LRFD STRENGTH 1b 4.6.2.6.2 Foundation Bearing Ultimate (SEE QUICK REF for simple equations)
             // FIGURES S26, S28 and S30

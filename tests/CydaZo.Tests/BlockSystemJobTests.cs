@@ -99,6 +99,14 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void OptimaRunsTheSeismicChecksOfItsReinforcedWall()
+        {
+            // The seismic pass of the reinforced design, not the facing-only gravity check.
+            WallStructure ws = ProjectRun.Run(("BlockFile", "Blocks_Optima.txt"), ("PrimaryGrid", "GG-50"), ("Height", "8"), ("SeismicOn", "True"), ("FKhext", "0.15")).Sections[0].WallStructure;
+            Assert.True(ws.seisOFoS.Overturning > 1.0);
+        }
+
+        [Fact]
         public void GravixKeepsTheAashto2002MethodItWasGiven()
         {
             // Its AASHTO 2002 design builds on the NCMA one, whose constructor sets NCMA.

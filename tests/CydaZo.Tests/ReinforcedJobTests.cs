@@ -117,6 +117,18 @@ namespace CydaZo.Tests
             Assert.InRange(ws.sBearing, 0.5 * ws.Bearing, 2.0 * ws.Bearing);
         }
 
+        /// <summary>
+        /// The LRFD seismic sliding is checked for the Pae and the Pir case, each over its own
+        /// vertical and driving sums, of the order of the static ratio.
+        /// </summary>
+        [Fact]
+        public void LrfdSeismicSlidingRatiosOfThePaeAndPirCases()
+        {
+            WallStructure ws = Design("AASHTO_LRFD_2014", ("Height", "15"), ("SeismicOn", "True"), ("FKhext", "0.15"));
+            Assert.InRange(ws.seisOFoS.SlidingPae, 0.5 * ws.OFoS.Sliding, 2.0 * ws.OFoS.Sliding);
+            Assert.InRange(ws.seisOFoS.SlidingPir, 0.5 * ws.OFoS.Sliding, 2.0 * ws.OFoS.Sliding);
+        }
+
         [Fact]
         public void CsaLaysOutGridsWithTheirTension()
         {

@@ -579,6 +579,8 @@ namespace CydaZo.Systems
                 GlobalVar.Gravity = false;
                 Design.WallStructureRef.CalcMode = TCalcMode.cmNewCalc;
                 Design.Calculate(TCalcMode.cmNewCalc, Design.WallStructureRef.Reinforcing);
+                Design.WallStructureRef.CalcMode = TCalcMode.cmReCalc;
+                Design.Calculate(TCalcMode.cmReCalc, Design.WallStructureRef.Reinforcing);
             }
             else
             {
