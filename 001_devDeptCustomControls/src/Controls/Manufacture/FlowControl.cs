@@ -331,8 +331,8 @@ namespace devDept.CustomControls.Controls.Manufacture
 				// because this operation's toolpath is about to be recomputed.
 				LoadOperation(operation, true, false);
 					manufacture.Invalidate();
-				// Subscribes before starting work so the completion event is not missed. Each
-				// handler unsubscribes first, so the handlers are never attached twice.
+				// Subscribes before starting work so the completion event is not missed. Subscribe
+				// removes the handlers first, so they are never attached twice.
 				Subscribe();
 				manufacture.StartWork(operation.Machining);
 			}
@@ -449,6 +449,7 @@ namespace devDept.CustomControls.Controls.Manufacture
 
 		private void Subscribe()
 		{
+			Unsubscribe();
 			manufacture.WorkCompleted += Manufacture1_WorkCompleted;
 			manufacture.WorkCancelled += Manufacture1_WorkCancelledOrFailed;
 			manufacture.WorkFailed += Manufacture1_WorkCancelledOrFailed;
