@@ -227,6 +227,8 @@ namespace devDept.CustomControls.Controls.Manufacture
                     CreateStock(),
                     System.Drawing.Color.DimGray
                 );
+
+                configErrorLabel.Visible = false;
             }
             catch (Exception ex)
             {
@@ -789,6 +791,7 @@ namespace devDept.CustomControls.Controls.Manufacture
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.configErrorLabel);
             this.Controls.Add(this.cylPanel);
             this.Controls.Add(this.boxPanel);
             this.Controls.Add(this.cylRadioButton);
