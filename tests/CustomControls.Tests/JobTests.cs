@@ -101,6 +101,18 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void ShorterFlutesBringTheLongestShaftDownWithThem()
+        {
+            var tool = new devDept.CustomControls.Controls.Manufacture.ToolConfigurator();
+            System.Windows.Forms.NumericUpDown Box(string name) => (System.Windows.Forms.NumericUpDown)tool.Controls.Find(name, true)[0];
+            Box("fluteLengthNumericUpDown").Value = 20;
+            Box("shaftLengthNumericUpDown").Value = 40;
+            // Flutes of 10 allow a shaft of 10 to 30, so the 40 shaft comes down to 30.
+            Box("fluteLengthNumericUpDown").Value = 10;
+            Assert.Equal(30, Box("shaftLengthNumericUpDown").Value);
+        }
+
+        [Fact]
         public void StockIsTheDefaultBoxThenACylinder()
         {
             var lines = Jobs.Stock();

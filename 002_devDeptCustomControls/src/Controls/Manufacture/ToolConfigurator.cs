@@ -72,6 +72,8 @@ namespace devDept.CustomControls.Controls.Manufacture
             // A negative gap would push the shaft below its new Minimum, so it is clamped to zero.
             if (flutesShaftLenghtDiff < 0)
                 flutesShaftLenghtDiff = 0;
+            if (flutesShaftLenghtDiff > 20)
+                flutesShaftLenghtDiff = 20;
 
             shaftLengthNumericUpDown.Minimum = fluteLengthNumericUpDown.Value;
             shaftLengthNumericUpDown.Maximum = shaftLengthNumericUpDown.Minimum + 20;
