@@ -281,7 +281,8 @@ namespace devDept.CustomControls.Controls.Simulation
                 new ToolStripMenuItem("Quadratic", null, (s,e) => ExecuteMeshing(senderNode, true)),
             };
             subMenu.DropDownItems.AddRange(ctxItems);
-            this.ContextMenuStrip.Items.Add(subMenu);
+            if (_entity is Brep)
+                this.ContextMenuStrip.Items.Add(subMenu);
         }
 
         internal void SelectEntity(object sender, EventArgs eventArgs)
