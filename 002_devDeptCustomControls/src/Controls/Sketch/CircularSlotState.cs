@@ -121,10 +121,11 @@ namespace devDept.CustomControls.Controls.Sketch
             if (_slotRad > _arc.Radius * 0.9)
                 _slotRad = _arc.Radius * 0.9;
 
+            var slotCenter = State.Design.CurrentSketch.DrawingPlane.Project(_arc.Center);
             var slot = CompositeCurve.CreateCircularSlot(
                 State.Design.CurrentSketch.DrawingPlane,
-                start.X,
-                start.Y,
+                slotCenter.X,
+                slotCenter.Y,
                 _arc.Domain.t0,
                 _arc.Domain.Length,
                 _arc.Radius,
