@@ -571,12 +571,14 @@ namespace devDept.CustomControls {
 
             var xmlDocument = new XmlDocument();
 
-            var xmlFile = new XmlTextReader(fileName);
-            // Clearing the resolver stops the reader from fetching external DTDs or entities while
-            // the file is parsed.
-            xmlFile.XmlResolver = null;
-            xmlFile.Read();
-            xmlDocument.Load(xmlFile);
+            using (var xmlFile = new XmlTextReader(fileName))
+            {
+                // Clearing the resolver stops the reader from fetching external DTDs or entities while
+                // the file is parsed.
+                xmlFile.XmlResolver = null;
+                xmlFile.Read();
+                xmlDocument.Load(xmlFile);
+            }
 
             var root = xmlDocument.DocumentElement;
             // The Sketches element is read first so that features parsed below can resolve sketch
