@@ -3,6 +3,7 @@ using devDept.Eyeshot.Translators;
 using devDept.Geometry;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace devDept.CustomControls
@@ -182,7 +183,7 @@ namespace devDept.CustomControls
             if (!double.IsNaN(AngleInRad))
             {
                 XmlAttribute angle = doc.CreateAttribute(ANGLE_ATTRIBUTE);
-                angle.Value = AngleInRad.ToString();
+                angle.Value = AngleInRad.ToString(CultureInfo.InvariantCulture);
                 extrude.Attributes.Append(angle);
             }
 
@@ -190,9 +191,9 @@ namespace devDept.CustomControls
             if(!double.IsNaN(SpacingX) && !double.IsNaN(SpacingY))
             {
                 XmlAttribute spacingX = doc.CreateAttribute(SPACING_X_ATTRIBUTE);
-                spacingX.Value = SpacingX.ToString();
+                spacingX.Value = SpacingX.ToString(CultureInfo.InvariantCulture);
                 XmlAttribute spacingY = doc.CreateAttribute(SPACING_Y_ATTRIBUTE);
-                spacingY.Value = SpacingY.ToString();
+                spacingY.Value = SpacingY.ToString(CultureInfo.InvariantCulture);
 
                 extrude.Attributes.Append(spacingX);
                 extrude.Attributes.Append(spacingY);
@@ -213,7 +214,7 @@ namespace devDept.CustomControls
             if (!double.IsNaN(DraftAngleInRad))
             {
                 XmlAttribute draftAngle = doc.CreateAttribute(DRAFT_ANGLE_ATTRIBUTE);
-                draftAngle.Value = DraftAngleInRad.ToString();
+                draftAngle.Value = DraftAngleInRad.ToString(CultureInfo.InvariantCulture);
                 extrude.Attributes.Append(draftAngle);
             }
 
@@ -260,9 +261,9 @@ namespace devDept.CustomControls
             string angleItem = element.GetAttribute(ANGLE_ATTRIBUTE);
             if (!String.IsNullOrEmpty(angleItem))
             {
-                // double.Parse follows the current culture, as does ToString on save, so a file
-                // read under a different decimal separator can parse differently or fail.
-                this.AngleInRad = double.Parse(angleItem);
+                // Values are parsed with the invariant culture, as they are written on save;
+                // older files written with the current culture still load.
+                this.AngleInRad = ParseNumber(angleItem);
             }
 
             string spacingXItem = element.GetAttribute(SPACING_X_ATTRIBUTE);
@@ -271,8 +272,8 @@ namespace devDept.CustomControls
             // is ignored.
             if (!String.IsNullOrEmpty(spacingXItem) && !String.IsNullOrEmpty(spacingYItem))
             {
-                this.SpacingX = double.Parse(spacingXItem);
-                this.SpacingY = double.Parse(spacingYItem);
+                this.SpacingX = ParseNumber(spacingXItem);
+                this.SpacingY = ParseNumber(spacingYItem);
             }
 
             string numberXItem = element.GetAttribute(NUMBER_X_ATTRIBUTE);
@@ -286,7 +287,7 @@ namespace devDept.CustomControls
             string draftAngleItem = element.GetAttribute(DRAFT_ANGLE_ATTRIBUTE);
             if (!String.IsNullOrEmpty(draftAngleItem))
             {
-                this.DraftAngleInRad = double.Parse(draftAngleItem);
+                this.DraftAngleInRad = ParseNumber(draftAngleItem);
             }
 
             XmlElement axisElement = (XmlElement)element.GetElementsByTagName(AXIS_ELEMENT)[0];
@@ -314,6 +315,13 @@ namespace devDept.CustomControls
             {
                 this.PatternType = patternType;
             }
+        }
+
+        private static double ParseNumber(string text)
+        {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
+                ? value
+                : double.Parse(text);
         }
         #endregion
     }
