@@ -3,6 +3,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -135,14 +136,13 @@ namespace devDept.CustomControls
         {
             XmlElement vectorElement = doc.CreateElement(elementName);
             XmlAttribute xAttr = doc.CreateAttribute(X_ATTRIBUTE);
-            // ToString() follows the current culture, and FromXmlElementVector3D reads with
-            // double.Parse under the current culture too. A file written where the decimal
-            // separator is a comma will not read back where it is a dot.
-            xAttr.Value = vector.X.ToString();
+            // Values are written with the invariant culture, and FromXmlElementVector3D reads
+            // them with the invariant culture too, so a file reads back under any culture.
+            xAttr.Value = vector.X.ToString(CultureInfo.InvariantCulture);
             XmlAttribute yAttr = doc.CreateAttribute(Y_ATTRIBUTE);
-            yAttr.Value = vector.Y.ToString();
+            yAttr.Value = vector.Y.ToString(CultureInfo.InvariantCulture);
             XmlAttribute zAttr = doc.CreateAttribute(Z_ATTRIBUTE);
-            zAttr.Value = vector.Z.ToString();
+            zAttr.Value = vector.Z.ToString(CultureInfo.InvariantCulture);
             vectorElement.Attributes.Append(xAttr);
             vectorElement.Attributes.Append(yAttr);
             vectorElement.Attributes.Append(zAttr);
@@ -153,9 +153,9 @@ namespace devDept.CustomControls
         {
             XmlElement intervalElement = doc.CreateElement(elementName);
             XmlAttribute lowAttr = doc.CreateAttribute(LOW_VALUE_ATTRIBUTE);
-            lowAttr.Value = interval.Low.ToString();
+            lowAttr.Value = interval.Low.ToString(CultureInfo.InvariantCulture);
             XmlAttribute highAttr = doc.CreateAttribute(HIGH_VALUE_ATTRIBUTE);
-            highAttr.Value = interval.High.ToString();
+            highAttr.Value = interval.High.ToString(CultureInfo.InvariantCulture);
             intervalElement.Attributes.Append(lowAttr);
             intervalElement.Attributes.Append(highAttr);
             return intervalElement;
@@ -165,11 +165,11 @@ namespace devDept.CustomControls
         {
             XmlElement pointElement = doc.CreateElement(elementName);
             XmlAttribute xAttr = doc.CreateAttribute(X_ATTRIBUTE);
-            xAttr.Value = point.X.ToString();
+            xAttr.Value = point.X.ToString(CultureInfo.InvariantCulture);
             XmlAttribute yAttr = doc.CreateAttribute(Y_ATTRIBUTE);
-            yAttr.Value = point.Y.ToString();
+            yAttr.Value = point.Y.ToString(CultureInfo.InvariantCulture);
             XmlAttribute zAttr = doc.CreateAttribute(Z_ATTRIBUTE);
-            zAttr.Value = point.Z.ToString();
+            zAttr.Value = point.Z.ToString(CultureInfo.InvariantCulture);
             pointElement.Attributes.Append(xAttr);
             pointElement.Attributes.Append(yAttr);
             pointElement.Attributes.Append(zAttr);
@@ -206,24 +206,32 @@ namespace devDept.CustomControls
         {
             // GetAttribute returns an empty string for a missing attribute, which double.Parse
             // rejects with a FormatException.
-            double x = double.Parse(vectorElement.GetAttribute(X_ATTRIBUTE));
-            double y = double.Parse(vectorElement.GetAttribute(Y_ATTRIBUTE));
-            double z = double.Parse(vectorElement.GetAttribute(Z_ATTRIBUTE));
+            double x = ParseNumber(vectorElement.GetAttribute(X_ATTRIBUTE));
+            double y = ParseNumber(vectorElement.GetAttribute(Y_ATTRIBUTE));
+            double z = ParseNumber(vectorElement.GetAttribute(Z_ATTRIBUTE));
             return new Vector3D(x, y, z);
         }
         protected Interval FromXmlElementInterval(XmlElement intervalElement)
         {
-            double low = double.Parse(intervalElement.GetAttribute(LOW_VALUE_ATTRIBUTE));
-            double high = double.Parse(intervalElement.GetAttribute(HIGH_VALUE_ATTRIBUTE));
+            double low = ParseNumber(intervalElement.GetAttribute(LOW_VALUE_ATTRIBUTE));
+            double high = ParseNumber(intervalElement.GetAttribute(HIGH_VALUE_ATTRIBUTE));
             return new Interval(low, high);
         }
 
         protected Point3D FromXmlElementPoint3D(XmlElement pointElement)
         {
-            double x = double.Parse(pointElement.GetAttribute(X_ATTRIBUTE));
-            double y = double.Parse(pointElement.GetAttribute(Y_ATTRIBUTE));
-            double z = double.Parse(pointElement.GetAttribute(Z_ATTRIBUTE));
+            double x = ParseNumber(pointElement.GetAttribute(X_ATTRIBUTE));
+            double y = ParseNumber(pointElement.GetAttribute(Y_ATTRIBUTE));
+            double z = ParseNumber(pointElement.GetAttribute(Z_ATTRIBUTE));
             return new Point3D(x, y, z);
+        }
+
+        // Reads invariant-culture values; files written earlier with the current culture still load.
+        private static double ParseNumber(string text)
+        {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
+                ? value
+                : double.Parse(text);
         }
         /// <summary>
         /// currElement is passed by ref so an implementation can replace the element the caller
