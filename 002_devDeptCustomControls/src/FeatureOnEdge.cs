@@ -4,6 +4,7 @@ using devDept.Geometry;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Text.Json.Serialization;
 using System.Xml;
@@ -83,9 +84,8 @@ namespace devDept.CustomControls
 			edgeAtt.Value = _edgeIndex.ToString();
 
 			XmlAttribute radAtt = doc.CreateAttribute(RADIUS_ATTIRBUTE);
-			// Written with the current culture's decimal separator, and read back the same way, so
-			// a file saved under one locale may not parse under another.
-			radAtt.Value = Radius.ToString();
+			// Written with the invariant culture so the file reads back the same under any locale.
+			radAtt.Value = Radius.ToString(CultureInfo.InvariantCulture);
 
 			// Appending attributes and children to root.
 			chamfer.Attributes.Append(edgeAtt);
@@ -97,7 +97,8 @@ namespace devDept.CustomControls
 			// int.Parse and double.Parse throw if the attribute is missing, because GetAttribute
 			// then returns an empty string.
 			_edgeIndex = int.Parse(element.GetAttribute(EDGE_ATTRIBUTE));
-			Radius = double.Parse(element.GetAttribute(RADIUS_ATTIRBUTE));
+			string radText = element.GetAttribute(RADIUS_ATTIRBUTE);
+			Radius = double.TryParse(radText, NumberStyles.Float, CultureInfo.InvariantCulture, out double rad) ? rad : double.Parse(radText);
 		}
 	}
 
