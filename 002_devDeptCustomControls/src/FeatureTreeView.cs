@@ -456,7 +456,7 @@ namespace devDept.CustomControls
                 brepCopyToRealPosition.TransformBy(matrixMirror);
             }
 
-            var sketch = new SketchEntity(brepCopyToRealPosition);
+            var sketch = new SketchEntity(brepCopyToRealPosition.Offset(amount));
             _design.Entities.Add(sketch);
             sketch.Edit(_design, SketchCameraSettings);
 
@@ -871,6 +871,8 @@ namespace devDept.CustomControls
                 if (SelectedNode.Tag is FeatureBase)
                 {
                     var currFeature = SelectedNode.Tag as FeatureBase;
+
+                    if (!_designHistory.Contains(currFeature)) return;
 
                     if (currFeature != _designHistory.Features.Last())
                     {
@@ -1612,7 +1614,7 @@ namespace devDept.CustomControls
 
             // The sketch is null unless a bare sketch node is selected. In that case nothing is
             // hidden afterwards.
-            var sketch = SelectedNode.Tag as SketchEntity;
+            var sketch = SelectedNode?.Tag as SketchEntity;
 
             // Prompts the user to select an axis from FeatureForm
             var mirForm = new FeatureForm(true, new decimal(90), true) {AxisChoiceText = "Mir. Axis"};
