@@ -585,7 +585,7 @@ namespace devDept.CustomControls.Geometry
       // The profile overshoots the body by 1 on each side so the cut leaves no sliver faces.
       var xzProfile = new CompositeCurve(
         new Line(Plane.YZ, 51, 25, -1, height + 1),
-        new Line(Plane.YZ, -1, height + 1, 0, 100),
+        new Line(Plane.YZ, -1, height + 1, -1, 100),
         new Line(Plane.YZ, -1, 100, 51, 100),
         new Line(Plane.YZ, 51, 100, 51, 25));
 
