@@ -38,12 +38,12 @@ namespace devDept.CustomControls
 
 		protected override Entity[] GetVisualReferenceInternal()
 		{
-			// With a null Result nothing is drawn; otherwise the cast to Brep throws for any T
-			// that is not a Brep.
+			// With a null Result nothing is drawn; otherwise a clone of the body of any entity
+			// type is drawn.
 			if (Result != null)
 			{
 				// Clone used here for the Brep as only the Entity returned by this method must not be modified (cloned) and returned to the caller.
-				return new Entity[] { (Brep)Result.Clone() };
+				return new Entity[] { (Entity)Result.Clone() };
 			}
 
 			return new Entity[0];
