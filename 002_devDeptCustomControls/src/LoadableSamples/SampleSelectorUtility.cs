@@ -91,8 +91,9 @@ namespace devDept.CustomControls.LoadableSamples
         #region Renderers
         static void ListBox_DrawItem(object sender, DrawItemEventArgs e)
         {
-            // The index comes from the event, so this assumes it is valid; the list can fire draw
-            // with -1 when empty.
+            // The index comes from the event; the list can fire draw with -1 when empty, and
+            // then there is no entry to paint.
+            if (e.Index < 0) return;
             var isEnabled = ((SampleListEntry)_listBox.Items[e.Index]).IsEnabled(out _);
 
             // Selection colour wins over the grey, so a disabled entry still reads while
