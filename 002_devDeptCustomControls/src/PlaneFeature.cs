@@ -2,6 +2,7 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using devDept.CustomControls;
@@ -74,6 +75,14 @@ namespace devDept.CustomControls
 		public override bool Execute(T currentBody = default, skipActionType skipActionMode = skipActionType.ThrowException)
 		{
 			return true;
+		}
+
+		// Reads invariant-culture values; files written earlier with the current culture still load.
+		protected static double ParseNumber(string text)
+		{
+			return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
+				? value
+				: double.Parse(text);
 		}
 
 		/// <summary>
@@ -296,8 +305,14 @@ namespace devDept.CustomControls
 
 		public override bool Execute(T currentBody = default, skipActionType skipActionMode = skipActionType.ThrowException)
 		{
-			// GetPlaneFromFace can return null, and Offset then throws NullReferenceException.
+			// GetPlaneFromFace can return null; that case is handled according to the skip mode.
 			Plane fromPlane = FaceIndex == -1 ? Source : GetPlaneFromFace(currentBody, FaceIndex);
+			if (fromPlane == null)
+			{
+				if (skipActionMode == skipActionType.ThrowException)
+					throw new System.InvalidOperationException("No plane could be obtained for the parallel plane.");
+				return false;
+			}
 			_plane = fromPlane.Offset(Amount);
 
 			return true;
@@ -309,7 +324,7 @@ namespace devDept.CustomControls
 
 			// Creating parallel plane's offset distance attribute.
 			XmlAttribute amount = doc.CreateAttribute(AMOUNT_ATTRIBUTE);
-			amount.Value = Amount.ToString();
+			amount.Value = Amount.ToString(CultureInfo.InvariantCulture);
 
 			// Creating parallel plane's face index attribute when not -1.
 			if (FaceIndex != -1)
@@ -326,7 +341,7 @@ namespace devDept.CustomControls
 			Dictionary<string, Feature<T>> featureById, Dictionary<Feature<T>, SketchEntity> sketchByFeature, List<SketchEntity> sketchEntities)
 		{
 			base.FromXmlElementInternal(element, inputFolder, rootSketchEntityById, featureById, sketchByFeature, sketchEntities);
-			Amount = double.Parse(element.GetAttribute(AMOUNT_ATTRIBUTE));
+			Amount = ParseNumber(element.GetAttribute(AMOUNT_ATTRIBUTE));
 			string faceIndex = element.GetAttribute(FACE_ID_ATTRIBUTE);
 			if(!string.IsNullOrEmpty(faceIndex))
 				FaceIndex = int.Parse(faceIndex);
@@ -382,7 +397,7 @@ namespace devDept.CustomControls
 
 			// Setting parameters as attributes.
 			XmlAttribute angle = doc.CreateAttribute(ANGLE_ATTRIBUTE);
-			angle.Value = Angle.ToString();
+			angle.Value = Angle.ToString(CultureInfo.InvariantCulture);
 			plane.Attributes.Append(angle);
 
 			XmlElement axisElement = XmlElementVector3D(doc, AXIS_ELEMENT, Axis);
@@ -393,7 +408,7 @@ namespace devDept.CustomControls
 			Dictionary<string, Feature<T>> featureById, Dictionary<Feature<T>, SketchEntity> sketchByFeature, List<SketchEntity> sketchEntities)
 		{
 			base.FromXmlElementInternal(element, inputFolder, rootSketchEntityById, featureById, sketchByFeature, sketchEntities);
-			Angle = double.Parse(element.GetAttribute(ANGLE_ATTRIBUTE));
+			Angle = ParseNumber(element.GetAttribute(ANGLE_ATTRIBUTE));
 			Axis = FromXmlElementVector3D((XmlElement)element.GetElementsByTagName(AXIS_ELEMENT)[0]);
 		}
 	}
