@@ -85,21 +85,24 @@ namespace devDept.CustomControls
             {
                 this.pnlIdentification.Visible = true;
 
+                this.pgIdentification.SelectedObject = this.ifcObject?.Identification;
+
                 if (this.ifcObject?.Identification != null)
                 {
-                    this.pgIdentification.SelectedObject = this.ifcObject.Identification;
                     this.UpdateLabelWidth(this.pgIdentification);
                 }
 
+                this.pgLocation.SelectedObject = this.ifcObject?.Location;
+
                 if (this.ifcObject?.Location != null)
                 {
-                    this.pgLocation.SelectedObject = this.ifcObject.Location;
                     this.UpdateLabelWidth(this.pgLocation);
                 }
 
+                this.pgTransformations.SelectedObject = this.ifcObject?.Transformations;
+
                 if (this.ifcObject?.Transformations != null)
                 {
-                    this.pgTransformations.SelectedObject = this.ifcObject.Transformations;
                     this.UpdateLabelWidth(this.pgTransformations);
                 }
 
