@@ -1,6 +1,7 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 using devDept.Eyeshot;
 
@@ -128,10 +129,10 @@ namespace devDept.CustomControls {
             base.AsXmlElementInternal(doc, sketches, ref revolve, outputFolder);
 
             var startAngleAttr = doc.CreateAttribute(START_ANGLE_ATTRIBUTE);
-            startAngleAttr.Value = this.StartAngle.ToString();
+            startAngleAttr.Value = this.StartAngle.ToString(CultureInfo.InvariantCulture);
 
             var angleAttr = doc.CreateAttribute(ANGLE_ATTRIBUTE);
-            angleAttr.Value = this.Angle.ToString();
+            angleAttr.Value = this.Angle.ToString(CultureInfo.InvariantCulture);
 
             // A sketch axis is saved as an id plus a curve index, so the line is looked up again
             // on load rather than frozen.
@@ -161,8 +162,8 @@ namespace devDept.CustomControls {
                 revolve.AppendChild(revolveAxis);
                 revolve.AppendChild(revolveCenter);
             }
-            // Angles are written with the current culture's ToString and read back with
-            // double.Parse, so saving and loading must use the same culture.
+            // Angles are written with the invariant culture, so saving and loading need not use
+            // the same culture.
             revolve.Attributes.Append(startAngleAttr);
             revolve.Attributes.Append(angleAttr);
         }
@@ -175,8 +176,8 @@ namespace devDept.CustomControls {
             // The base reader gets only the first Sketch child, not the whole Revolve element.
             base.FromXmlElementInternal((XmlElement)element.GetElementsByTagName(SKETCH_ELEMENT)[0], inputFolder,
                                         rootSketchEntityById, featureById, sketchByFeature, sketchEntities);
-            this.StartAngle = double.Parse(element.GetAttribute(START_ANGLE_ATTRIBUTE));
-            this.Angle = double.Parse(element.GetAttribute(ANGLE_ATTRIBUTE));
+            this.StartAngle = ParseAngle(element.GetAttribute(START_ANGLE_ATTRIBUTE));
+            this.Angle = ParseAngle(element.GetAttribute(ANGLE_ATTRIBUTE));
 
             var axis = (XmlElement)element.GetElementsByTagName(AXIS_ELEMENT)[0];
             // A missing Axis child means the axis was saved as a SketchAxis reference.
@@ -191,6 +192,13 @@ namespace devDept.CustomControls {
                 this.AxisSketchEntity = axisSketch;
                 this.AxisSketchIndex = int.Parse(sketchElem.GetAttribute(INDEX_ATTRIBUTE));
             }
+        }
+
+        // Reads invariant-culture values; files written earlier with the current culture still load.
+        private static double ParseAngle(string text) {
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
+                return value;
+            return double.Parse(text);
 
             
         }
