@@ -1,5 +1,6 @@
 using devDept.Eyeshot.Entities;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 
@@ -85,10 +86,10 @@ namespace devDept.CustomControls {
             id.Value = DesignHistory.SketchesBySaveId[Rail];
 
             var tol = doc.CreateAttribute(TOL_ATTRIBUTE);
-            tol.Value = Tolerance.ToString();
+            tol.Value = Tolerance.ToString(CultureInfo.InvariantCulture);
 
             var gap = doc.CreateAttribute(GAP_ATTRIBUTE);
-            gap.Value = CurveGap.ToString();
+            gap.Value = CurveGap.ToString(CultureInfo.InvariantCulture);
 
             railElem.Attributes.Append(id);
             sweep.Attributes.Append(tol);
@@ -115,10 +116,16 @@ namespace devDept.CustomControls {
                 Rail = sketchByFeature[featureById[id]];
             }
 
-            // Tolerance and gap are parsed with the current culture, matching how they were
-            // written.
-            this.Tolerance = double.Parse(element.GetAttribute(TOL_ATTRIBUTE));
-            this.CurveGap = double.Parse(element.GetAttribute(GAP_ATTRIBUTE));
+            // Tolerance and gap are parsed with the invariant culture, matching how they are
+            // written; older files written with the current culture are still accepted.
+            this.Tolerance = ParseNumber(element.GetAttribute(TOL_ATTRIBUTE));
+            this.CurveGap = ParseNumber(element.GetAttribute(GAP_ATTRIBUTE));
+        }
+
+        private static double ParseNumber(string text) {
+            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
+                ? value
+                : double.Parse(text);
         }
     }
 }
