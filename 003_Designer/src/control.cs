@@ -146,7 +146,7 @@ internal partial class WorkspaceGlyphBase<T0, T1> : Glyph where T0 : Workspace w
             System.Drawing.Rectangle frame = this.GetElementBounds(this.workspaceDesign.Viewports[this.hoverViewportIndex], this.workspaceDesign.Viewports[this.hoverViewportIndex]);
             WorkspaceGlyphBase<T0, T1>.DrawDashedFrame(e, frame);
         }
-        if (this.isSelected) {
+        if ((this.isSelected && (this.activeViewportIndex >= 0))) {
             System.Drawing.Rectangle bounds = this.GetElementBounds(this.workspaceDesign.Viewports[this.activeViewportIndex], this.workspaceDesign.Viewports[this.activeViewportIndex]);
             this.DrawSelection(e, bounds, this.workspaceDesign.ActiveViewport, this.workspaceDesign.ActiveViewport);
         }
