@@ -59,6 +59,24 @@ public class VisualControlDesignerTests
     }
 
     [Fact]
+    public void ProgressBarStillEditsAfterItsViewportIsDeleted()
+    {
+        using (var surface = new DesignSurface())
+        {
+            var design = HostDesign(surface);
+            RunVerb(surface, design, editor =>
+            {
+                Button(editor, "Workspace", "addButton");
+                Button(editor, "Workspace", "addButton");
+                editor.Design.ProgressBar.ViewportIndex = 1;
+                // The bar's viewport index now points past the one viewport left.
+                Button(editor, "Workspace/Viewport 2", "deleteButton");
+                Menu(editor, "Workspace/ProgressBar", "Edit...");
+            });
+        }
+    }
+
+    [Fact]
     public void TrialEditionIsRefusedTiersThreeAndFour()
     {
         Assert.False(LicenseChecks.IsTierThreeLicensed());

@@ -550,7 +550,15 @@ namespace devDept.Eyeshot.Designer
 
         private void ShowProgressBarProperties(object sender, EventArgs e)
         {
-            DialogHost.ShowModal<ProgressBar>(new UIElementDesignerForm<ProgressBar>(visibleControl.GetViewports()[visibleControl.GetProgressBar().ViewportIndex], visibleControl.GetProgressBar(), _mainControl.Site));
+            int pbIndex = visibleControl.GetProgressBar().ViewportIndex;
+            if (pbIndex < 0 || pbIndex >= visibleControl.GetViewports().Count)
+            {
+                if (visibleControl.GetViewports().Count == 0)
+                    return;
+                pbIndex = visibleControl.GetViewports().Count - 1;
+            }
+
+            DialogHost.ShowModal<ProgressBar>(new UIElementDesignerForm<ProgressBar>(visibleControl.GetViewports()[pbIndex], visibleControl.GetProgressBar(), _mainControl.Site));
 
             // The progress value is reset to 0 after editing so the preview shows an empty bar.
             visibleControl.GetProgressBar().Value = 0;
