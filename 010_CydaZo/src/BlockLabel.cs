@@ -35,9 +35,8 @@ namespace CydaZo
 
         # region Public Methods
         /// <summary>
-        /// Load reads the keys "Name", "LongName", "MetricName" and "PictureName", while
-        /// SaveObjectData writes "BlockVendor", "BlockType", "Block_Label" and "Description", so a
-        /// saved label does not read its text fields back from those keys.
+        /// Load reads the keys "BlockVendor", "BlockType", "Block_Label" and "Description", the
+        /// same keys that SaveObjectData writes, so a saved label reads its text fields back.
         /// </summary>
         public virtual void LoadObjectData(cSaveItems items)
         {
@@ -46,10 +45,10 @@ namespace CydaZo
                 // A missing ID falls back to 0; the string fields are coalesced to "" so they are
                 // never null after a load.
                 this.BlockLabelID = (int)items.GetValue("BlockLabelID", 0);
-                this.BlockVendor = items.GetValue("Name", "") ?? "";
-                this.BlockType = items.GetValue("LongName", "") ?? "";
-                this.Block_Label = items.GetValue("MetricName", "") ?? "";
-                this.Description = items.GetValue("PictureName", "") ?? "";
+                this.BlockVendor = items.GetValue("BlockVendor", "") ?? "";
+                this.BlockType = items.GetValue("BlockType", "") ?? "";
+                this.Block_Label = items.GetValue("Block_Label", "") ?? "";
+                this.Description = items.GetValue("Description", "") ?? "";
              }
         }
 
