@@ -298,6 +298,8 @@ namespace CydaZo
             maxshearnormal_m = blocks.maxshearnormal_m;
             StoneSlope = blocks.StoneSlope;
             stoneintercept_m = blocks.stoneintercept_m;
+            ConcreteSlope = blocks.ConcreteSlope;
+            concreteintercept_m = blocks.concreteintercept_m;
             granular_v = blocks.granular_v;
             granular_m = blocks.granular_m;
             _granularCg = blocks._granularCg;
@@ -383,9 +385,9 @@ namespace CydaZo
                 maxshearnormal_m = source.maxshearnormal_m;
                 StoneSlope = source.StoneSlope;
                 stoneintercept_m = source.stoneintercept_m;
-                // ConcreteSlope is taken from the source's StoneSlope, not its ConcreteSlope. The
+                // ConcreteSlope is taken from the source's ConcreteSlope. The
                 // same assignment appears in Update.
-                ConcreteSlope = source.StoneSlope;
+                ConcreteSlope = source.ConcreteSlope;
                 concreteintercept_m = source.concreteintercept_m;
                 BlockFlags = source.BlockFlags;
                 voidarea_m = source.voidarea_m;
@@ -402,6 +404,8 @@ namespace CydaZo
                 VendorKey = source.VendorKey;
 
                 IsSRW = source.IsSRW;
+                MultiDepth = source.MultiDepth;
+                _modulus = source._modulus;
                 HollowUnit = source.HollowUnit;
                 HasBaseBlock = source.HasBaseBlock;
                 DesignedByUnitMass = source.DesignedByUnitMass;
@@ -463,7 +467,7 @@ namespace CydaZo
             original.maxshearnormal_m = source.maxshearnormal_m;
             original.StoneSlope = source.StoneSlope;
             original.stoneintercept_m = source.stoneintercept_m;
-            original.ConcreteSlope = source.StoneSlope;
+            original.ConcreteSlope = source.ConcreteSlope;
             original.concreteintercept_m = source.concreteintercept_m;
             original.BlockFlags = source.BlockFlags;
             original.voidarea_m = source.voidarea_m;
