@@ -136,6 +136,7 @@ namespace CydaZo
 			catch( Exception ex)
 			{
 				_ = ex.ToString();
+				throw;
 			}
 		}
 	}
@@ -715,10 +716,10 @@ namespace CydaZo
 			float x = (float)(vpty.X + vblock1.Depth_M);
 			vblock2.BlockOrigin = new PointF((float)x, (float)vpty.Y);
 			Blocks.Add(vblock2);
-			// Length and Density_M add on to their existing values rather than starting from zero,
-			// so calling this on a course that already holds blocks counts the old blocks' weight
-			// twice.
+			// Length adds on to its existing value; Density_M is summed from zero over all blocks
+			// in the course.
 			this.Length += vblock1.Depth_M + vblock2.Depth_M;
+			this.Density_M = 0;
 			for( int i = 0; i < Blocks.Count; i++)
 			{
 				this.Density_M += Blocks[i].Density_M * Blocks[i].Depth_M;
