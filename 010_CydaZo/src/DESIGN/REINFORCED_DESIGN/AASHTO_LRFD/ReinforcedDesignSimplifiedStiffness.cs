@@ -216,7 +216,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 // once the static-to-seismic safety factor ratios are applied.
                 if (Ta * this.WallStructureRef.IFoS.Uncertainty / this.WallStructureRef.seisIFoS.Uncertainty < this.WallStructureRef.Reinforcing[Idx].Conn * this.WallStructureRef.IFoS.ConnPeak / this.WallStructureRef.seisIFoS.ConnPeak)
                 {
-                    TsDesign = Ta * this.WallStructureRef.IFoS.Uncertainty * this.WallStructureRef.IFoS.Uncertainty / this.WallStructureRef.seisIFoS.Uncertainty;
+                    TsDesign = Ta * this.WallStructureRef.IFoS.Uncertainty / this.WallStructureRef.seisIFoS.Uncertainty;
                 }
                 else
                 {
@@ -313,7 +313,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
             if (this.WallStructureRef.Geometry.SlopeAngle == 0)
             {
                 this.WallStructureRef.InternalEP.FDelta = 0;
-                this.WallStructureRef.InternalEP.FDelta = 0;
+                this.WallStructureRef.ExternalEP.FDelta = 0;
                 this.WallStructureRef.InternalEP.FSlopeAngle = 0;
                 this.WallStructureRef.ExternalEP.FSlopeAngle = 0;
             }
@@ -471,9 +471,9 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                     }
                     else
                     {
-                        // Both dead-load branches use the same formula, so a dead strip that ends
-                        // inside the wedge is still spread out to the wedge edge.
-                        DLA = DeadFront * (IR_Depth - Length) /
+                        // A dead strip that ends inside the wedge counts only over its own
+                        // width, not out to the wedge edge.
+                        DLA = DeadFront * (this.WallStructureRef.GeoPts.DLOffset.X + this.WallStructureRef.Geometry.DeadWidth - Length) /
                               IR_Depth * this.WallStructureRef.InternalEP.FKa;
                     }
                 }
@@ -630,8 +630,8 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
             {
                 if (GlobalVar.Preferences.NhiDesign)
                 {
-                    PL_t = StemLoad * this.WallStructureRef.Factors.GdEv[0] + LLA * this.WallStructureRef.Factors.GdEv[0] +
-                           LL1A * this.WallStructureRef.Factors.GdEv[0] + DLA * this.WallStructureRef.Factors.GdEs[0] + DLB * this.WallStructureRef.Factors.GdEv[0] +
+                    PL_t = StemLoad * this.WallStructureRef.Factors.GdEv[2] + LLA * this.WallStructureRef.Factors.GdEv[2] +
+                           LL1A * this.WallStructureRef.Factors.GdEv[2] + DLA * this.WallStructureRef.Factors.GdEs[2] + DLB * this.WallStructureRef.Factors.GdEv[2] +
                            SurchargeB * this.WallStructureRef.Factors.GdEv[0];
                 }
                 else
@@ -666,8 +666,8 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 }
             }
 
-            // Tmax_Pqll is factored twice: once here by GdEs[0], and again below by GdEv or GdLl.
-            reinforcing.Tmax_Pqll = reinforcing.Tmax_Pqll * this.WallStructureRef.Factors.GdEs[0];
+            // Tmax_Pqdl is factored here by GdEs[0]; the live loads are factored below by GdEv or GdLl.
+            reinforcing.Tmax_Pqdl = reinforcing.Tmax_Pqdl * this.WallStructureRef.Factors.GdEs[0];
             reinforcing.Tmax_PqUnformdl = reinforcing.Tmax_PqUnformdl * this.WallStructureRef.Factors.GdEv[0];
 
             if (GlobalVar.Preferences.NhiDesign)
@@ -841,7 +841,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                         continue;
                     }
 
-                    block.Copy(GlobalVar.AllBlocksAvailable[idx]);
+                    block.Copy(GlobalVar.BlocksAvailable[idx]);
                 }
             }
 
@@ -1201,7 +1201,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
             }
             else
             {
-                rv = (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y) / 2;
+                rv = i > 0 ? (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y) / 2 : this.WallStructureRef.Geometry.Ht;
             }
 
             return rv;
@@ -1244,7 +1244,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 }
                 else if (i < this.WallStructureRef.Reinforcing.Count - 1)
                 {
-                    zv = (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y + this.WallStructureRef.Reinforcing[i + 1].ReinOrigin.Y) / 2;
+                    zv = (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y - this.WallStructureRef.Reinforcing[i + 1].ReinOrigin.Y) / 2;
                 }
                 else
                 {
@@ -1423,11 +1423,11 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
 
             // 1000 is the starting value for each minimum search below. It appears in reports when
             // no layer qualifies.
-            this.Section.WallStructure.OFoS.SlidingRein = 1000;
-            this.Section.WallStructure.OFoS.ConnPeak = 1000;
-
             if (this.Section.WallStructure.OFoS == null) this.Section.WallStructure.OFoS = new FactorsOfSafety(false);
             if (this.Section.WallStructure.seisOFoS == null) this.Section.WallStructure.seisOFoS = new FactorsOfSafety(true);
+
+            this.Section.WallStructure.OFoS.SlidingRein = 1000;
+            this.Section.WallStructure.OFoS.ConnPeak = 1000;
 
             this.Section.WallStructure.seisOFoS.SlidingRein = 1000;
             this.Section.WallStructure.OFoS.Pullout = 1000;
@@ -1451,11 +1451,11 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 if (!WallStructureRef.Reinforcing[i].Intermediate)
                 {
                     
-                    // The test divides by Tmax_po but the stored value divides by Tmax, so the
-                    // stored minimum can differ from the ratio that was tested.
+                    // The test and the stored value both divide by Tmax_po, so the stored
+                    // minimum is the ratio that was tested.
                     if (WallStructureRef.Reinforcing[i].Pullout / WallStructureRef.Reinforcing[i].Tmax_po < this.Section.WallStructure.OFoS.Pullout)
                     {
-                        this.Section.WallStructure.OFoS.Pullout = WallStructureRef.Reinforcing[i].Pullout / WallStructureRef.Reinforcing[i].Tmax;
+                        this.Section.WallStructure.OFoS.Pullout = WallStructureRef.Reinforcing[i].Pullout / WallStructureRef.Reinforcing[i].Tmax_po;
                     }
 
                     if (WallStructureRef.Reinforcing[i].SPullout / (WallStructureRef.Reinforcing[i].Srs_po + WallStructureRef.Reinforcing[i].Srt_po) < this.Section.WallStructure.seisOFoS.SPullout)
