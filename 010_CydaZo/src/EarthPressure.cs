@@ -505,7 +505,7 @@ namespace CydaZo
             num = Util.Square(Cos(phi - theta - FFaceAngle));
             d = Cos(theta) * Util.Square(Cos(FFaceAngle)) * Cos(delta + FFaceAngle + theta);
             var val = Util.Square(1 + Sqrt(Sin(phi + delta) * Sin(phi - theta - beta) / (Cos(delta + beta + theta) * Cos(beta - FFaceAngle))));
-            kae = num / d * val;
+            kae = num / (d * val);
             try
             {
                 local_Kae = kae;
@@ -775,6 +775,7 @@ namespace CydaZo
                 if (Routines.Routines.CheckForWaterAboveBase(wallStructure))
                 {
                     var mechHt = wallStructure.Geometry.DesignHtExt - wallStructure.GeoPts.W_ElevMSEBack.Y;
+                    FPa = 0.5 * FGamma * Pow(wallStructure.Geometry.DesignHtExt, 2) * FKa;
                     GetWaterValues(wallStructure, FKa, FPa);
                     FPaC = FCoh * Sqrt(FKa) * FLocalHeight;
                     //Calculate Hydrostatic Pressure if needed.
@@ -879,7 +880,7 @@ namespace CydaZo
                     {
                         boussinesq.CalcBoussinesqLL2();
                     }
-                    else if ((wallStructure.Geometry.LiveLoad2 > 0)
+                    else if ((wallStructure.Geometry.LiveLoad2 > 0) && (wallStructure.Geometry.LiveLoad2Offset == 0)
                              && (fpX > wallStructure.Geometry.LiveLoad2Offset))
                     {
                         FPqLL2 = wallStructure.Geometry.LiveLoad2 * FKa * wallStructure.Geometry.DesignHtExt;
@@ -1595,9 +1596,9 @@ namespace CydaZo
                         }
                     }
 
-                    if (fpX <= offset2)
+                    if (fpX <= offset4)
                     {
-                        FPqDL = 0;
+                        FPqDL2 = 0;
                     }
                     else if (offset4 <= wallStructure.GeoPts.CalcReinEndTop.X && offsetWidth4 > fpX)
                     {
@@ -2634,7 +2635,7 @@ namespace CydaZo
                 {
                     if (structure.GeoPts.SlopeToe.X <= OffSet)
                     {
-                        fp_x = (float)((H - (OffSet - structure.GeoPts.SlopeToe.X) * tanslope_angle) /
+                        fp_x = (float)((H + (OffSet - structure.GeoPts.SlopeToe.X) * tanslope_angle) /
                                        (invtan_rho - tanslope_angle) + OffSet);
                     }
                     else
@@ -3523,7 +3524,7 @@ namespace CydaZo
                         V = 0;
                     }
                     else if (WallStructure.Geometry.DeadOffset < WallStructure.GetMechanicalHt() / 2 &&
-                             WallStructure.Geometry.DeadOffset > WallStructure.GetMechanicalHt() / 2)
+                             WallStructure.Geometry.DeadWidth > WallStructure.GetMechanicalHt() / 2)
                     {
                         V = WallStructure.Geometry.DeadLoad *
                             (WallStructure.GetMechanicalHt() / 2 -

@@ -94,6 +94,16 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void SecondLiveLoadDesignsTheWallAsTheFirstDoes()
+        {
+            // 250 psf, 10 ft wide, 3 ft behind the face: as the first and as the second live load.
+            WallStructure one = ProjectRun.Run(("LiveLoad", "250"), ("LiveOffset", "3"), ("LiveWidth", "10")).Sections[0].WallStructure;
+            WallStructure two = ProjectRun.Run(("LiveLoad2", "250"), ("LiveLoad2Offset", "3"), ("LiveLoad2Width", "10")).Sections[0].WallStructure;
+            Assert.Equal(one.WallRows.Select(r => r.BlockName), two.WallRows.Select(r => r.BlockName));
+            Assert.Equal(one.OFoS.Sliding, two.OFoS.Sliding, 6);
+        }
+
+        [Fact]
         public void NcmaSeismicAddsMononobeOkabeIncrement()
         {
             Section s = ProjectRun.Run(("DesignMethod", "NCMA_09_3rd_Ed"), ("Height", "4"), ("SeismicOn", "True"), ("FKhext", "0.1")).Sections[0];

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -70,6 +71,18 @@ namespace CydaZo.Tests
                 * Math.Pow(1 + Math.Sqrt(Math.Sin(phi + delta) * Math.Sin(phi) / (Math.Sin(alpha - delta) * Math.Sin(alpha))), 2));
             double pa = 0.5 * ep.FGamma * ep.FLocalHeight * ep.FLocalHeight * ka;
             Assert.InRange(ep.FPa, pa * 0.995, pa * 1.005);
+        }
+
+        [Fact]
+        public void FailurePlaneMeetsABackslopeThatStartsInFrontOfTheHeel()
+        {
+            // A 1:3 backslope from the top of the wall, in front of the 2.5 ft deep base's heel.
+            WallStructure wall = ProjectRun.Run(("TrialWedge", "True"), ("SlopeAngle", "0.32175"), ("SlopeLength", "200")).Sections[0].WallStructure;
+            PointF p = wall.GeoPts.FPLinesExt, heel = wall.GeoPts.BottomBack, toe = wall.GeoPts.SlopeToe;
+            Assert.True(toe.X < heel.X);
+            // The point lies on the plane rising from the heel at rho and on the slope.
+            Assert.Equal((p.X - heel.X) * Math.Tan(wall.ExternalEP.FRho), p.Y - heel.Y, 2);
+            Assert.Equal(toe.Y + (p.X - toe.X) * Math.Tan(wall.Geometry.SlopeAngle), p.Y, 2);
         }
 
         [Fact]
