@@ -156,6 +156,12 @@ namespace CydaZo
             Sliding = source.Sliding;
             SlidingFndn = source.SlidingFndn;
             SlidingBase = source.SlidingBase;
+            SlidingPaeBase = source.SlidingPaeBase;
+            SlidingPirBase = source.SlidingPirBase;
+            SlidingMinPae = source.SlidingMinPae;
+            SlidingMinPir = source.SlidingMinPir;
+            SlidingReinPae = source.SlidingReinPae;
+            SlidingReinPir = source.SlidingReinPir;
 
             SlidingPae = source.SlidingPae;
             SlidingPaeFndn = source.SlidingPaeFndn;
@@ -181,18 +187,24 @@ namespace CydaZo
             EccLRFD_Pae_S1aF = source.EccLRFD_Pae_S1aF;
             EccLRFD_Pir_S1aF = source.EccLRFD_Pir_S1aF;
             EccLRFD_S1b = source.EccLRFD_S1b;
-            EccLRFD_S1aF = source.EccLRFD_S1aF;
+            EccLRFD_Pae_S1b = source.EccLRFD_Pae_S1b;
+            EccLRFD_Pir_S1b = source.EccLRFD_Pir_S1b;
             EccLRFD_S1bF = source.EccLRFD_S1bF;
+            EccLRFD_Pae_S1bF = source.EccLRFD_Pae_S1bF;
+            EccLRFD_Pir_S1bF = source.EccLRFD_Pir_S1bF;
 
             Eccentricity_S1a = source.Eccentricity_S1a;
             Eccentricity_Pae_S1a = source.Eccentricity_Pae_S1a;
             Eccentricity_Pir_S1a = source.Eccentricity_Pir_S1a;
-            Eccentricity_S1a = source.Eccentricity_S1a;
             Eccentricity_S1b = source.Eccentricity_S1b;
+            Eccentricity_Pae_S1b = source.Eccentricity_Pae_S1b;
+            Eccentricity_Pir_S1b = source.Eccentricity_Pir_S1b;
             Eccentricity_S1aF = source.Eccentricity_S1aF;
             Eccentricity_Pae_S1aF = source.Eccentricity_Pae_S1aF;
             Eccentricity_Pir_S1aF = source.Eccentricity_Pir_S1aF;
             Eccentricity_S1bF = source.Eccentricity_S1bF;
+            Eccentricity_Pae_S1bF = source.Eccentricity_Pae_S1bF;
+            Eccentricity_Pir_S1bF = source.Eccentricity_Pir_S1bF;
             
             EccentricityNoSurcharge = source.EccentricityNoSurcharge;
             SlidingRein = source.SlidingRein;
@@ -203,6 +215,7 @@ namespace CydaZo
             Pullout = source.Pullout;
             SPullout = source.SPullout;
             overturningmin = source.overturningmin;
+            OverturningMin = source.OverturningMin;
         }
 
         /// <summary>
