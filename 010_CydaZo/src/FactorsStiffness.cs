@@ -82,9 +82,10 @@ namespace CydaZo
             // Loaded arrays replace the instances, so later copy loops use the stored lengths.
             GdSf = items.GetValue ("GdSf", new float [5]);
             GdEvCon = items.GetValue("GdEvCon", new float[5]);
-            RfCr = items.GetValue("RfRr", new float[3] { 1, 1, 1 });
+            // Older files stored RfCr first under "RfRr"; the first match is RfCr there.
+            RfCr = items.GetValue("RfCr", items.GetValue("RfRr", new float[3] { 1, 1, 1 }));
             RfRr = items.GetValue("RfRr", new float [3]{ 1, 1, 1 });
-            RfSf = items.GetValue("rf_sf", new float[3] { 1, 1, 1 });
+            RfSf = items.GetValue("RfSf", new float[3] { 1, 1, 1 });
         }
 
         /// <summary>
@@ -97,7 +98,7 @@ namespace CydaZo
             {
                 items.AddValue ("GdSf", GdSf); //Sliding factor factor
                 items.AddValue ("GdEvCon", GdEvCon);  //Eccentricity factor
-                items.AddValue("RfRr", RfCr); //Cumulative Reduction Factor  (Global Stability)
+                items.AddValue("RfCr", RfCr); //Cumulative Reduction Factor  (Global Stability)
                 items.AddValue("RfRr", RfRr); //Reduction Factor Global Stability Bearing Factor (Global Stability)
                 items.AddValue("RfSf", RfSf); //Reduction Factor Sliding   (Sliding)
             }
