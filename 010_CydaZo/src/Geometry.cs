@@ -1081,6 +1081,7 @@ namespace CydaZo
             items.AddValue("CapOffset", CapOffset);
             items.AddValue("Rc", Rc);
             items.AddValue(nameof(BaseElevation), BaseElevation);
+            items.AddValue(nameof(TopElevation), TopElevation);
             items.AddValue(nameof(BaseBlockOffset), BaseBlockOffset);
             items.AddValue("MaxGridSpacing", MaxGridSpacing);
             items.AddValue("OverrideSpacing", OverrideSpacing);
