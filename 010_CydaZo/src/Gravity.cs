@@ -250,8 +250,8 @@ namespace CydaZo {
             // 25*0.8 + 75*0.577 = 63.3 before the intercept.
             resultsData.SumForceOnConcrete = 0.25 * resultsData.SumV;
             resultsData.SumForceOnInfill = 0.75 * resultsData.SumV;
-            resultsData.SumForcesReConcrete = (resultsData.SumForceOnConcrete - num3) * num2;
-            resultsData.SumForcesReInfill = (resultsData.SumForceOnInfill - num3) * Math.Tan(WallStructureRef.InFillSoil.Phi);
+            resultsData.SumForcesReConcrete = (resultsData.SumForceOnConcrete - 0.25 * num3) * num2;
+            resultsData.SumForcesReInfill = (resultsData.SumForceOnInfill - 0.75 * num3) * Math.Tan(WallStructureRef.InFillSoil.Phi);
             resultsData.SumForcesRe = resultsData.SumForcesReConcrete + resultsData.SumForcesReInfill + num1;
             resultsData.SumForcesRe -= resultsData.Horiz[23];
             // There is no guard against a zero SumForcesDr, so a zero driving force gives infinity
@@ -582,8 +582,8 @@ namespace CydaZo {
                 resultsData.SumForcesRe1 = (resultsData.SumVs1 - num1) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear));
                 resultsData.SumForcesRe1 -= resultsData.Horiz[23];
                 resultsData.SumForcesRe1 += earthPressureExternal.CalcPp(WallStructureRef);
-                // Divides by the static SumForcesDr, not the seismic SumForcesDrS.
-                WallStructureRef.seisOFoS.SlidingFndn = resultsData.SumForcesRe1 / resultsData.SumForcesDr;
+                // Divides by the seismic SumForcesDrS.
+                WallStructureRef.seisOFoS.SlidingFndn = resultsData.SumForcesRe1 / resultsData.SumForcesDrS;
             }
             if (WallStructureRef.seisOFoS.SlidingFndn >= WallStructureRef.seisIFoS.SlidingFndn)
                 flag = true;
