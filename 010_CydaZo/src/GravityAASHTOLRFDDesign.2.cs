@@ -193,7 +193,7 @@ namespace CydaZo
       // This replaces hTerm with a horizontal quantity for the Pir driving sum. The two candidates
       // are factored Horiz[9] plus Horiz[12], or half of factored Horiz[9] plus Horiz[12].
       // Horiz[12] is added without any load factor in both.
-      if (WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[0] + WallStructureRef.ResultData.Horiz[12] * WallStructureRef.Factors.GdEh[2] > (WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2]) / 2 + WallStructureRef.ResultData.Horiz[12])
+      if (WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2] + WallStructureRef.ResultData.Horiz[12] > (WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2]) / 2 + WallStructureRef.ResultData.Horiz[12])
         hTerm = WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2] + WallStructureRef.ResultData.Horiz[12];
       else
         hTerm = (WallStructureRef.ResultData.Horiz[9] * WallStructureRef.Factors.GdEh[2]) / 2 + WallStructureRef.ResultData.Horiz[12];
@@ -201,7 +201,7 @@ namespace CydaZo
       // by the sums before it.
       WallStructureRef.ResultData.SumForcesDrS_Pir_LRFD_S1a = WallStructureRef.ResultData.Horiz[10] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[25] *
           WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Horiz[11] * WallStructureRef.Factors.GdEs[2] + hTerm +
-          WallStructureRef.ResultData.Horiz[11] + WallStructureRef.ResultData.Horiz[22] + WallStructureRef.ResultData.Horiz[23];
+          WallStructureRef.ResultData.Horiz[22] + WallStructureRef.ResultData.Horiz[23];
       // This is clamped to 1 like the other driving sums. Any result of zero or below reads as 1.
       if (WallStructureRef.ResultData.SumForcesDrS_Pir_LRFD_S1a <= 0)
         WallStructureRef.ResultData.SumForcesDrS_Pir_LRFD_S1a = 1; // required to prevent divide by 0
@@ -217,7 +217,7 @@ namespace CydaZo
       // only this version remains once the method returns. It takes hTerm from the step just
       // above. It applies the index 2 factors and includes Vert[7] and Vert[26].
       WallStructureRef.ResultData.SumVsLRFD_S1b =
-          WallStructureRef.ResultData.Vert[0] * seismicFactorVertical * WallStructureRef.Factors.GdDc[2] + WallStructureRef.ResultData.Vert[1] * seismicFactorVertical * WallStructureRef.Factors.GdDc[2] + WallStructureRef.ResultData.Vert[2] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] + WallStructureRef.ResultData.Vert[5] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] + WallStructureRef.ResultData.Vert[6] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] +
+          WallStructureRef.ResultData.Vert[0] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] + WallStructureRef.ResultData.Vert[1] * seismicFactorVertical * WallStructureRef.Factors.GdDc[2] + WallStructureRef.ResultData.Vert[2] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] + WallStructureRef.ResultData.Vert[5] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] + WallStructureRef.ResultData.Vert[6] * seismicFactorVertical * WallStructureRef.Factors.GdEv[2] +
           WallStructureRef.ResultData.Vert[7] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Vert[26] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Vert[8] * WallStructureRef.Factors.GdEs[2] +
           WallStructureRef.ResultData.Vert[10] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Vert[25] * WallStructureRef.Factors.GdLl[2] + WallStructureRef.ResultData.Vert[11] * WallStructureRef.Factors.GdEs[2] +
           WallStructureRef.ResultData.Vert[13] * WallStructureRef.Factors.GdDc[2] + hTerm + WallStructureRef.ResultData.Vert[19] * WallStructureRef.Factors.GdEv[2];

@@ -138,5 +138,17 @@ namespace CydaZo.Tests
             // The seismic strength eccentricity is taken on the seismic vertical load, e/B within the base.
             Assert.InRange(ws.seisOFoS.Eccentricity_S1a, -0.5, 0.5);
         }
+
+        [Fact]
+        public void LrfdSeismicPirCaseCountsTheDeadLoadThrustOnce()
+        {
+            Section s = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2014"), ("Height", "4"), ("SeismicOn", "True"), ("FKhext", "0.1"), ("DeadLoad", "200"), ("DeadWidth", "10") }).ToArray()).Sections[0];
+            EarthPressure ep = s.WallStructure.ExternalEP;
+            // Extreme I, Pir case: EH 1.5 on the static thrust plus the full wall inertia, and ES
+            // 1.5 on the dead load surcharge thrust.
+            Assert.True(ep.FPqDL > 0);
+            double drive = 1.5 * (ep.FPa + ep.FPqDL) * Cos(ep.ResultAngle) + ep.FPif;
+            Assert.Equal(drive, s.WallStructure.ResultData.SumForcesDrS_Pir_LRFD_S1a, 2);
+        }
     }
 }
