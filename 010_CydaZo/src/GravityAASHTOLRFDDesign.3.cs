@@ -119,8 +119,8 @@ namespace CydaZo
                   * WallStructureRef.Factors.GdDc[0];
 
                 rzz.SumVFndnLRFD_Service = rzz.Vert[0] * WallStructureRef.Factors.GdEv[4] + rzz.Vert[1]
-                    * WallStructureRef.Factors.GdDc[4] + rzz.Vert[2] * WallStructureRef.Factors.GdEv[4] + rzz.Vert[5] * WallStructureRef.Factors.GdEv[0]
-                    + rzz.Vert[6] * WallStructureRef.Factors.GdEv[0] + rzz.Vert[7] * WallStructureRef.Factors.GdLl[4] + rzz.Vert[26] * WallStructureRef.Factors.GdLl[4]
+                    * WallStructureRef.Factors.GdDc[4] + rzz.Vert[2] * WallStructureRef.Factors.GdEv[4] + rzz.Vert[5] * WallStructureRef.Factors.GdEv[4]
+                    + rzz.Vert[6] * WallStructureRef.Factors.GdEv[4] + rzz.Vert[7] * WallStructureRef.Factors.GdLl[4] + rzz.Vert[26] * WallStructureRef.Factors.GdLl[4]
                     + rzz.Vert[8] * WallStructureRef.Factors.GdEs[4] + rzz.Vert[9] * WallStructureRef.Factors.GdEh[4] + rzz.Vert[10]
                     * WallStructureRef.Factors.GdLl[4] + rzz.Vert[11] * WallStructureRef.Factors.GdEs[4] + CalcLevelingPadLoadService() + rzz.Vert[19] * WallStructureRef.Factors.GdEv[4]
                     + rzz.Vert[20] * WallStructureRef.Factors.GdEv[4] + rzz.Vert[21] * WallStructureRef.Factors.GdDc[4] + rzz.Vert[25] *
@@ -250,7 +250,6 @@ namespace CydaZo
             rz.SumForcesReLRFD_S1a -= rz.Horiz[23];
             // The stored Sliding factor of safety is computed after one Horiz[23] deduction.
             WallStructureRef.OFoS.Sliding = rz.SumForcesReLRFD_S1a / rz.SumForcesDrLRFD_S1a;
-            rz.SumForcesReLRFD_S1a -= rz.Horiz[23];
 
             rz.SumForcesReLRFD_Service -= rz.Horiz[23];
 
@@ -260,6 +259,8 @@ namespace CydaZo
             }
             else
             {
+                retVal = rz.SumForcesReLRFD_S1a / rz.SumForcesDrLRFD_S1a > 1 ? true : false;
+
                 // The seismic resistances are not factored; the multiplier is 1.
                 rz.SumForcesReSLRFD_S1a = (rz.SumVsLRFD_S1a * 0.6 + reinf_capacity) * 1;
                 rz.SumForcesReSLRFD_Service = (rz.SumVsLRFD_Service * 0.6 + reinf_capacity) * 1;
