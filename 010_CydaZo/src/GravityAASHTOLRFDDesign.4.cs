@@ -36,7 +36,6 @@ namespace CydaZo
                     WallStructureRef.ResultData_LvlPd.SumForcesReFndnSLRFD_S1a = (WallStructureRef.ResultData_LvlPd.SumVsFndnLRFD_S1aSldg * Rads + WallStructureRef.FoundationSoil.Coh * WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.ExternalEP.FPp) * WallStructureRef.Factors.RfGssSl[1];
                     WallStructureRef.ResultData_LvlPd.SumForcesReFndnSLRFD_S1a -= WallStructureRef.ResultData_LvlPd.Horiz[23];
                     WallStructureRef.ResultData_LvlPd.SumForcesReFndnSLRFD_S1a += (WallStructureRef.ExternalEP.CalcPp(WallStructureRef) * WallStructureRef.Factors.RfPs[1]);
-                    WallStructureRef.ResultData_LvlPd.SumForcesReFndnSLRFD_S1a = WallStructureRef.ResultData.SumForcesReFndnSLRFD_S1a;
 
                     WallStructureRef.seisOFoS.SlidingFndn = WallStructureRef.ResultData_LvlPd.SumForcesReFndnSLRFD_S1a / WallStructureRef.ResultData_LvlPd.SumForcesDrSLRFD_S1a;
                     // A seismic factor under 1 means driving forces exceed factored resistance.
@@ -51,7 +50,6 @@ namespace CydaZo
                     WallStructureRef.ResultData.SumForcesReSLRFD_S1a = (WallStructureRef.ResultData.SumVsLRFD_S1aSldng * Rads + _Coh * WallStructureRef.GeoPts.BottomBack.X) * WallStructureRef.Factors.RfGsl[1];
                     WallStructureRef.ResultData.SumForcesReSLRFD_S1a -= WallStructureRef.ResultData.Horiz[23];
                     WallStructureRef.ResultData.SumForcesReSLRFD_S1a += (WallStructureRef.ExternalEP.CalcPpWall(WallStructureRef, false) * WallStructureRef.Factors.RfPs[1]);
-                    WallStructureRef.ResultData.SumForcesReSLRFD_S1a -= WallStructureRef.ResultData.Horiz[23];
                     WallStructureRef.seisOFoS.SlidingBase = WallStructureRef.ResultData.SumForcesReSLRFD_S1a / WallStructureRef.ResultData.SumForcesDrSLRFD_S1a;
                     WallStructureRef.seisOFoS.Sliding = WallStructureRef.seisOFoS.SlidingBase;
                     if (WallStructureRef.seisOFoS.SlidingBase < 1) Result = false;
@@ -117,7 +115,7 @@ namespace CydaZo
                     // Contact width adds the pad widths in front and behind, e.g. 1.2 + 0.15 +
                     // 0.15 = 1.5.
                     double SoilContactWidth = WallStructureRef.GeoPts.BottomBackLvlPd.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear;
-                    row0.SumForcesReFndnLRFD_S1a = (row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + WallStructureRef.FoundationSoil.Coh * SoilContactWidth) * WallStructureRef.Factors.RfGCipSl[0];
+                    row0.SumForcesReFndnLRFD_S1a = (row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + Coh * SoilContactWidth) * WallStructureRef.Factors.RfGCipSl[0];
                     // Horiz[23] is taken off the resistance, not added to the driving side.
                     row0.SumForcesReFndnLRFD_S1a -= row0.Horiz[23];
                     // Passive resistance is added only when PassiveResistance is on. With
@@ -145,7 +143,6 @@ namespace CydaZo
 
 
                     row0.SumForcesReFndnLRFD_S1a = (row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + WallStructureRef.FoundationSoil.Coh * SoilContactWidth) * WallStructureRef.Factors.RfGCipSl[0];
-                    row0.SumForcesReFndnLRFD_S1a = row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + WallStructureRef.FoundationSoil.Coh * SoilContactWidth * WallStructureRef.Factors.RfGCipSl[0];
                     row0.SumForcesReFndnLRFD_S1a -= row0.Horiz[23];
                     if (GlobalVar.Preferences.PassiveResistance)
                     if (GlobalVar.Preferences.PassiveDepth)
