@@ -279,7 +279,7 @@ namespace CydaZo
                 {
                     // Half the seismic entry 16 term wins. The full entry 12 term is added in
                     // either branch.
-                    SumMomReCLRFD_EQ_Pir_Dbl = 0.5 * ResistingMoment(rd.MomY[16]) * WallStructureRef.Factors.GdEh[2] + ResistingMoment(rd.MomYC[12]) * WallStructureRef.Factors.GdDc[2];
+                    SumMomReCLRFD_EQ_Pir_Dbl = 0.5 * ResistingMoment(rd.MomYC[16]) * WallStructureRef.Factors.GdEh[2] + ResistingMoment(rd.MomYC[12]) * WallStructureRef.Factors.GdDc[2];
                 }
 
                 // Pir resisting has no separate entry 9 term because the selection above already
