@@ -49,10 +49,11 @@ namespace CydaZo
                                     + (this.ResistingMoment(r.MomXC[19]) * WallStructureRef.Factors.GdEv[0])
                                     + (this.ResistingMoment(r.MomYC[19]) * WallStructureRef.Factors.GdEv[0])
                                     + (this.ResistingMoment(r.MomXC[21]) * WallStructureRef.Factors.GdDc[1])
-                                    + (this.ResistingMoment(r.MomXC[21]) * WallStructureRef.Factors.GdDc[1])
-                                    + (this.ResistingMoment(r.MomYC[24]) * WallStructureRef.Factors.RfPs[0])
+                                    + (this.ResistingMoment(r.MomYC[21]) * WallStructureRef.Factors.GdDc[1])
+                                    + (this.ResistingMoment(r.MomXC[24]) * WallStructureRef.Factors.RfPs[0])
                                     + (this.ResistingMoment(r.MomYC[24]) * WallStructureRef.Factors.RfPs[0]);//WALL AND B/KF
-            r.SumMomDrCLRFD_S1a = (this.DrivingMoment(r.MomYC[0]) * WallStructureRef.Factors.GdEv[0])  //0.9
+            r.SumMomDrCLRFD_S1a = (this.DrivingMoment(r.MomXC[0]) * WallStructureRef.Factors.GdEv[0])  //0.9
+                                    + (this.DrivingMoment(r.MomYC[0]) * WallStructureRef.Factors.GdEv[0])
                                     + (this.DrivingMoment(r.MomXC[1]) * WallStructureRef.Factors.GdDc[0])
                                     + (this.DrivingMoment(r.MomYC[1]) * WallStructureRef.Factors.GdDc[0])
                                     + (this.DrivingMoment(r.MomXC[2]) * WallStructureRef.Factors.GdEv[0])
@@ -277,7 +278,7 @@ namespace CydaZo
                                           + (ResistingMoment(r.MomYC[18]) * WallStructureRef.Factors.GdDc[3])
                                           + (ResistingMoment(r.MomYC[19]) * WallStructureRef.Factors.GdEv[3])
                                           + (ResistingMoment(r.MomYC[21]) * WallStructureRef.Factors.GdDc[3])
-                                          + (ResistingMoment(r.MomYC[24]) * WallStructureRef.Factors.GdEh[3]);
+                                          + (ResistingMoment(r.MomYC[24]) * WallStructureRef.Factors.RfPs[1]);
 
                 // In the seismic driving sums, the self-weight entries read the Y arrays while the
                 // pressure entries (9, 10, 25, 11) read the X arrays. This matches the split
@@ -294,7 +295,7 @@ namespace CydaZo
                                       + (DrivingMoment(r.MomYC[13]) * WallStructureRef.Factors.GdDc[2])
                                       + (DrivingMoment(r.MomYC[16]) * WallStructureRef.Factors.GdEh[2])
                                       + (DrivingMoment(r.MomYC[18]) * WallStructureRef.Factors.GdDc[3])
-                                      + (DrivingMoment(r.MomYC[19]) * WallStructureRef.Factors.GdEv[2])
+                                      + (DrivingMoment(r.MomYC[19]) * WallStructureRef.Factors.GdEv[3])
                                       + (DrivingMoment(r.MomYC[21]) * WallStructureRef.Factors.GdDc[3])
                                       + (DrivingMoment(r.MomXC[22] + r.MomXC[23]));//Surcharge
                 // The Pae driving sum has no self-weight terms for indices 0, 1, 2 and 8. Only the
