@@ -347,7 +347,7 @@ namespace CydaZo
                                 WallStructureRef.WallRows[k].Length = WallStructureRef.WallRows[k].Length - WallStructureRef.WallRows[k].Blocks[0].Depth_M;
                                 WallStructureRef.WallRows[k].Density_M = WallStructureRef.WallRows[k].Density_M - WallStructureRef.WallRows[k].Blocks[0].Density_M;
                                 WallStructureRef.WallRows[k].Blocks.Remove(WallStructureRef.WallRows[k].Blocks[0]);
-                                WallStructureRef.WallRows[k].Blocks.Add((BlockRec)new WallBlocks(GlobalVar.FaceBlocks[idx]));
+                                WallStructureRef.WallRows[k].Blocks.Insert(0, (BlockRec)new WallBlocks(GlobalVar.FaceBlocks[idx]));
                                 WallStructureRef.WallRows[k].BlockName = GlobalVar.FaceBlocks[idx].BlockName;
                                 WallStructureRef.WallRows[k].Length = WallStructureRef.WallRows[k].Length + WallStructureRef.WallRows[k].Blocks[0].Depth_M;
                                 WallStructureRef.WallRows[k].Density_M = WallStructureRef.WallRows[k].Density_M + WallStructureRef.WallRows[k].Blocks[0].Density_M;
@@ -357,7 +357,7 @@ namespace CydaZo
                                 WallStructureRef.WallRows[k].Length = WallStructureRef.WallRows[k].Length - WallStructureRef.WallRows[k].Blocks[0].Depth_M;
                                 WallStructureRef.WallRows[k].Density_M = WallStructureRef.WallRows[k].Density_M - WallStructureRef.WallRows[k].Blocks[0].Density_M;
                                 WallStructureRef.WallRows[k].Blocks.Remove(WallStructureRef.WallRows[k].Blocks[0]);
-                                WallStructureRef.WallRows[k].Blocks.Add((BlockRec)new WallBlocks(GlobalVar.FaceBlocks[idx]));
+                                WallStructureRef.WallRows[k].Blocks.Insert(0, (BlockRec)new WallBlocks(GlobalVar.FaceBlocks[idx]));
                                 WallStructureRef.WallRows[k].Length = WallStructureRef.WallRows[k].Length + WallStructureRef.WallRows[k].Blocks[0].Depth_M;
                                 WallStructureRef.WallRows[k].Density_M = WallStructureRef.WallRows[k].Density_M + WallStructureRef.WallRows[k].Blocks[0].Density_M;
                             }
@@ -605,7 +605,7 @@ namespace CydaZo
                         Section.WallStructures[k].WallRows[k].Length = Section.WallStructures[k].WallRows[k].Length - Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
                         Section.WallStructures[k].WallRows[k].Density_M = Section.WallStructures[k].WallRows[k].Density_M - Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
                         Section.WallStructures[k].WallRows[k].Blocks.Remove(Section.WallStructures[k].WallRows[k].Blocks[0]);
-                        Section.WallStructures[k].WallRows[k].Blocks.Add((BlockRec) new WallBlocks(GlobalVar.FaceBlocks[blocki]));
+                        Section.WallStructures[k].WallRows[k].Blocks.Insert(0, (BlockRec) new WallBlocks(GlobalVar.FaceBlocks[blocki]));
                         Section.WallStructures[k].WallRows[k].BlockName = GlobalVar.FaceBlocks[blocki].BlockName;
                         Section.WallStructures[k].WallRows[k].Length = Section.WallStructures[k].WallRows[k].Length + Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
                         Section.WallStructures[k].WallRows[k].Density_M = Section.WallStructures[k].WallRows[k].Density_M + Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
@@ -615,7 +615,7 @@ namespace CydaZo
                         Section.WallStructures[k].WallRows[k].Length = Section.WallStructures[k].WallRows[k].Length - Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
                         Section.WallStructures[k].WallRows[k].Density_M = Section.WallStructures[k].WallRows[k].Density_M - Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
                         Section.WallStructures[k].WallRows[k].Blocks.Remove(Section.WallStructures[k].WallRows[k].Blocks[0]);
-                        Section.WallStructures[k].WallRows[k].Blocks.Add((BlockRec) new WallBlocks(GlobalVar.FaceBlocks[blocki]));
+                        Section.WallStructures[k].WallRows[k].Blocks.Insert(0, (BlockRec) new WallBlocks(GlobalVar.FaceBlocks[blocki]));
                         Section.WallStructures[k].WallRows[k].Length = Section.WallStructures[k].WallRows[k].Length + Section.WallStructures[k].WallRows[k].Blocks[0].Depth_M;
                         Section.WallStructures[k].WallRows[k].Density_M = Section.WallStructures[k].WallRows[k].Density_M + Section.WallStructures[k].WallRows[k].Blocks[0].Density_M;
                     } // if else end
@@ -786,7 +786,7 @@ namespace CydaZo
                 double tHt = res.Item2;
                 int cID = bcHt.Item1;
 
-                while (Routines.Routines.LT(tHt + Util.in_ft(Section.WallStructure.Geometry.CapOffset), hr))
+                while (Routines.Routines.LT(tHt + Section.WallStructure.Geometry.CapOffset, hr))
                 {
                     // First tries the taller cap on the same number of courses. A course is added
                     // only when the taller cap is already in use and the wall is still short, so
