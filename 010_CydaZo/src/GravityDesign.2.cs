@@ -38,7 +38,7 @@ namespace CydaZo
                 {
                     WallStructureRef.GeoPts.BottomFrontLvlPd.X = (float)(WallStructureRef.WallRows[baseIndex].Blocks[0].BlockOrigin.X - WallStructureRef.Geometry.LpWidthFront);
                     WallStructureRef.GeoPts.BottomFrontLvlPd.Y = (float)(WallStructureRef.WallRows[baseIndex].Blocks[0].BlockOrigin.Y - WallStructureRef.Geometry.LpThickness);
-                    WallStructureRef.GeoPts.BottomBackLvlPd.X = (float)(WallStructureRef.GeoPts.BottomFront.X + WallStructureRef.Geometry.LpWidthRear + (Math.Cos(WallStructureRef.Geometry.Tilt) * WallStructureRef.WallRows[baseIndex].Length));
+                    WallStructureRef.GeoPts.BottomBackLvlPd.X = (float)(WallStructureRef.WallRows[baseIndex].Blocks[0].BlockOrigin.X + WallStructureRef.Geometry.LpWidthRear + (Math.Cos(WallStructureRef.Geometry.Tilt) * WallStructureRef.WallRows[baseIndex].Length));
                     // The back pad corner drops by sin(tilt) over the full pad length: front width
                     // plus row length plus rear width. The wall base alone uses the row length
                     // only.
@@ -204,11 +204,15 @@ namespace CydaZo
                 }
 
                 WallStructureRef.GeoPts.DLWidth.X = (float)(WallStructureRef.GeoPts.DLOffset.X + WallStructureRef.Geometry.DeadWidth);
-                // The dead load end has only two cases, past SlopeOff or on the slope line. Unlike
-                // the live load ends, there is no level-at-toe case.
+                // The dead load end is level with SlopeOff past it, level with the grade up to the
+                // toe, and on the slope line between them.
                 if (WallStructureRef.GeoPts.DLWidth.X > WallStructureRef.GeoPts.SlopeOff.X)
                 {
                     WallStructureRef.GeoPts.DLWidth.Y = WallStructureRef.GeoPts.SlopeOff.Y;
+                }
+                else if (WallStructureRef.GeoPts.DLWidth.X <= WallStructureRef.GeoPts.SlopeToe.X)
+                {
+                    WallStructureRef.GeoPts.DLWidth.Y = WallStructureRef.GeoPts.SlopeToe.Y;
                 }
                 else
                 {
@@ -278,6 +282,10 @@ namespace CydaZo
                 if (WallStructureRef.GeoPts.DL2Width.X > WallStructureRef.GeoPts.SlopeOff.X)
                 {
                     WallStructureRef.GeoPts.DL2Width.Y = WallStructureRef.GeoPts.SlopeOff.Y;
+                }
+                else if (WallStructureRef.GeoPts.DL2Width.X <= WallStructureRef.GeoPts.SlopeToe.X)
+                {
+                    WallStructureRef.GeoPts.DL2Width.Y = WallStructureRef.GeoPts.SlopeToe.Y;
                 }
                 else
                 {
