@@ -144,8 +144,8 @@ namespace CydaZo
 			int iBaseIndex = Routines.Routines.GetBaseIndex(WallStructureRef);
 			Results results = Routines.Routines.GetResultsData(WallStructureRef);
 			EarthPressure ep = Routines.Routines.GetEarthPressureExternal(WallStructureRef);
-			// This clears only slots 0 to 11. Slot 19 is added to with += further down, so its
-			// value carries over between calls.
+			// This clears only slots 0 to 11. Slot 19 is cleared further down before it is
+			// added to with +=.
 			ResetWeights(results);
 			int lastBlockIndex = -1;
 
@@ -187,6 +187,8 @@ namespace CydaZo
 					dblGravelWeight = 0;
 					dblConcreteWeight = 0;
 					dblWidth = 0;
+					dblWeight1Sum = 0;
+					dblWeight2Sum = 0;
 
 					foreach (BlockRec Block in WallStructureRef.WallRows[i].Blocks)
 					{
@@ -260,10 +262,12 @@ namespace CydaZo
 					}
 					WallStructureRef.WallRows[i].Concrete_CG = new PointF(Convert.ToSingle(dblWidth / 2), (float)(WallStructureRef.WallRows[i].BlockOrigin.Y + WallStructureRef.WallRows[i].Height_M / 2));
 					WallStructureRef.WallRows[i].Concrete_Vol = dblConcreteWeight / WallStructureRef.WallRows[i].Density_M;
-					// These sums also run across rows, so each row's centre of gravity reflects
-					// all rows from the start index down to this one. The gravel-only zero guard
-					// above does not cover this divisor.
-					WallStructureRef.WallRows[i].CenterOfGravity_M = (dblWeight1Sum + dblWeight2Sum) / (dblGravelWeightSum + dblConcreteWeightSum);
+					// The moment sums are reset per row, so each row's centre of gravity reflects
+					// that row only. A row with no weight gets zero.
+					if (dblGravelWeight + dblConcreteWeight == 0)
+						WallStructureRef.WallRows[i].CenterOfGravity_M = 0;
+					else
+						WallStructureRef.WallRows[i].CenterOfGravity_M = (dblWeight1Sum + dblWeight2Sum) / (dblGravelWeight + dblConcreteWeight);
 					WallStructureRef.WallRows[i].Slope = WallStructureRef.WallRows[i].Blocks[0].Slope;
 					WallStructureRef.WallRows[i].Intercept_M = WallStructureRef.WallRows[i].Blocks[0].Intercept_M;
 				}
@@ -516,7 +520,7 @@ namespace CydaZo
 				// end at the bottom, not to offX.
 				if (WallStructureRef.Geometry.LiveLoad > 0 && WallStructureRef.GeoPts.LLOffset.X < WallStructureRef.GeoPts.CalcReinEndBottom.X)
 				{
-					if (WallStructureRef.GeoPts.BottomBack.X < WallStructureRef.GeoPts.LLWidth.X)
+					if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.LLWidth.X)
 					{
 						results.Weight[7] = (WallStructureRef.GeoPts.CalcReinEndBottom.X - WallStructureRef.GeoPts.LLOffset.X) * WallStructureRef.Geometry.LiveLoad;
 					}
@@ -527,11 +531,11 @@ namespace CydaZo
 				}
 				else if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.LLWidth.X)
 				{
-					results.Weight[7] = (WallStructureRef.GeoPts.CalcReinEndBottom.X - WallStructureRef.GeoPts.LLOffset.X) * WallStructureRef.Geometry.LiveLoad;
+					results.Weight[7] = 0;
 				}
 				else
 				{
-					results.Weight[7] = (WallStructureRef.GeoPts.LL2Width.X - WallStructureRef.GeoPts.LL2Offset.X) * WallStructureRef.Geometry.LiveLoad2;
+					results.Weight[7] = 0;
 				}
 
 
@@ -569,7 +573,7 @@ namespace CydaZo
 				}
 				else if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.DLWidth.X)
 				{
-					results.Weight[8] = (WallStructureRef.GeoPts.CalcReinEndBottom.X - WallStructureRef.GeoPts.DLOffset.X) * WallStructureRef.Geometry.DeadLoad;
+					results.Weight[8] = 0;
 				}
 				else
 				{
@@ -578,6 +582,7 @@ namespace CydaZo
 
 				// Both branches apply the same trimming. The uniform strip is cut at
 				// UniformOffset2, where the first live-load band begins.
+				results.Weight[19] = 0;
 				if (WallStructureRef.Geometry.UniformLoad > 0 && WallStructureRef.GeoPts.UniformOffset.X < WallStructureRef.GeoPts.CalcReinEndBottom.X)
 				{
 					if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.UniformOffset2.X)
