@@ -537,7 +537,7 @@ namespace CydaZo
                 if (FPaC > 0.0)
                 {
                     double FPaLat = value1 + value2 + value3
-                        + FPqLL + FPaSUniform + FPqDL + FPqDL2
+                        + FPqLL + FPqLL2 + FPaSUniform + FPqDL + FPqDL2
                         + (ExternalEP.FPwd - ExternalEP.FPwr) - FPaC;
                     // Net lateral load after cohesion. Only a positive value keeps the components
                     // below.
@@ -556,7 +556,7 @@ namespace CydaZo
                         }
                         else
                         {
-                            results.Horiz[10] = FPqLL * Math.Cos(ExternalEP.ResultAngle);
+                            results.Horiz[10] = FPqLL;
                         }
                         if (!WallStructureRef.Geometry.LiveLoad2Boussinesq)
                         {
@@ -564,7 +564,7 @@ namespace CydaZo
                         }
                         else
                         {
-                            results.Horiz[25] = FPqLL2 * Math.Cos(ExternalEP.ResultAngle);
+                            results.Horiz[25] = FPqLL2;
                         }
                     }
                     else
@@ -587,8 +587,8 @@ namespace CydaZo
                     {
                         ExternalEP.FPaT = FPa + FPqLL + FPqLL2 + FPqDL + FPqDL2 + FPaSUniform - FPaC;
                         results.Horiz[9] = FPa * Math.Cos(ExternalEP.ResultAngle);
-                        results.Horiz[11] = FPqLL * Math.Cos(ExternalEP.ResultAngle);
-                        results.Horiz[30] = FPqLL2 * Math.Cos(ExternalEP.ResultAngle);
+                        results.Horiz[11] = FPqDL * Math.Cos(ExternalEP.ResultAngle);
+                        results.Horiz[30] = FPqDL2 * Math.Cos(ExternalEP.ResultAngle);
                         results.Horiz[10] = FPqDL * Math.Cos(ExternalEP.ResultAngle);
                         results.Horiz[25] = FPqDL2 * Math.Cos(ExternalEP.ResultAngle);
                         results.Horiz[19] = FPaSUniform * Math.Cos(ExternalEP.ResultAngle);
@@ -855,7 +855,7 @@ namespace CydaZo
             }
             else
             {
-                double slopeRise = (CalcPt - wallStructure.GeoPts.SlopeToe.X) * Math.Tan(wallStructure.Geometry.SlopeAngle);
+                double slopeRise = (wallStructure.GeoPts.SlopeOff.X - wallStructure.GeoPts.SlopeToe.X) * Math.Tan(wallStructure.Geometry.SlopeAngle);
                 tmpResults.LenX[5] = (wallStructure.GeoPts.SlopeOff.X - wallStructure.GeoPts.SlopeToe.X) * 2f / 3f + wallStructure.GeoPts.SlopeToe.X;
                 tmpResults.LenY[5] = slopeRise / 3.0 + wallStructure.Geometry.DesignHt;
             }
