@@ -69,16 +69,16 @@ namespace CydaZo
           // the slope toe and 1/3 of the rise above DesignHt. For a run of 3 at 30 degrees the
           // rise is about 1.73, which puts the centroid about 0.58 above DesignHt.
           double TrigComponantY2 = (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
-          ResReference.LenX[5] = TotalLength - (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * 2d / 3d + WallStructureRef.GeoPts.SlopeToe.X;
-          ResReference.LenY[5] = TrigComponantY2 / 3d + WallStructureRef.Geometry.DesignHt;
+          ResReference.LenXC[5] = TotalLength - ((NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * 2d / 3d + WallStructureRef.GeoPts.SlopeToe.X);
+          ResReference.LenYC[5] = TrigComponantY2 / 3d + WallStructureRef.Geometry.DesignHt;
         }
         else
         {
-            double TrigComponantY2 = (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
+            double TrigComponantY2 = (WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
             // When the slope crest comes before NoSlopeLimit, the run is capped at SlopeOff.X and
             // the same 2/3 rule applies. Here 2f/3f is a float quotient that gets widened to
             // double.
-            ResReference.LenXC[5] = TotalLength - (WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * 2f/3f + WallStructureRef.GeoPts.SlopeToe.X;
+            ResReference.LenXC[5] = TotalLength - ((WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * 2f/3f + WallStructureRef.GeoPts.SlopeToe.X);
             ResReference.LenYC[5] = TrigComponantY2 / 3d + WallStructureRef.Geometry.DesignHt;
         }
         // Past the slope crest the soil is level, so this part is a rectangle. Its centroid is
@@ -86,7 +86,7 @@ namespace CydaZo
         if (NoSlopeLimit > WallStructureRef.GeoPts.SlopeOff.X)
         {
           double TrigComponantY2 = WallStructureRef.GeoPts.SlopeOff.Y - WallStructureRef.GeoPts.SlopeToe.Y;
-          ResReference.LenXC[6] = TotalLength - (NoSlopeLimit - WallStructureRef.GeoPts.SlopeOff.X) / 2 + WallStructureRef.GeoPts.SlopeOff.X;
+          ResReference.LenXC[6] = TotalLength - ((NoSlopeLimit - WallStructureRef.GeoPts.SlopeOff.X) / 2 + WallStructureRef.GeoPts.SlopeOff.X);
           ResReference.LenYC[6] = TrigComponantY2 / 2d + WallStructureRef.Geometry.DesignHt;
       }
 
@@ -98,7 +98,7 @@ namespace CydaZo
           // edge at 4, it acts at 3.5.
           if(WallStructureRef.GeoPts.LLWidth.X > WallStructureRef.GeoPts.BottomBack.X)
           {
-            nLength = WallStructureRef.GeoPts.BottomBack.X - (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LLOffset.X) / 2;
+            nLength = WallStructureRef.GeoPts.BottomBack.X - (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LLOffset.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[7] = TotalLength - nLength;
           }
           else
@@ -176,7 +176,7 @@ namespace CydaZo
           }
           else
           {
-            nLength = (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LL2Offset.X) / 2 + WallStructureRef.GeoPts.LLOffset.X - WallStructureRef.GeoPts.BottomFront.X + WallStructureRef.Geometry.LpWidthFront;
+            nLength = (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LL2Offset.X) / 2 + WallStructureRef.GeoPts.LL2Offset.X - WallStructureRef.GeoPts.BottomFront.X + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[26] = TotalLength - nLength;
           }
         }
@@ -208,19 +208,19 @@ namespace CydaZo
         if (NoSlopeLimit < WallStructureRef.GeoPts.SlopeOff.X)
         {
           double TrigComponantY2 = (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
-          ResReference.LenXC[5] = TotalLength - (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * 2d / 3d + WallStructureRef.GeoPts.SlopeToe.X;
+          ResReference.LenXC[5] = TotalLength - ((NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * 2d / 3d + WallStructureRef.GeoPts.SlopeToe.X);
           ResReference.LenYC[5] = TrigComponantY2 / 3d + WallStructureRef.Geometry.DesignHt;
         }
         else
         {
-            double TrigComponantY2 = (NoSlopeLimit - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
-            ResReference.LenXC[5] = TotalLength - (WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * 2f/3f + WallStructureRef.GeoPts.SlopeToe.X;
+            double TrigComponantY2 = (WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * Tan(WallStructureRef.Geometry.SlopeAngle);
+            ResReference.LenXC[5] = TotalLength - ((WallStructureRef.GeoPts.SlopeOff.X - WallStructureRef.GeoPts.SlopeToe.X) * 2f/3f + WallStructureRef.GeoPts.SlopeToe.X);
             ResReference.LenYC[5] = TrigComponantY2 / 3d + WallStructureRef.Geometry.DesignHt;
         }
         if (NoSlopeLimit > WallStructureRef.GeoPts.SlopeOff.X)
         {
           double TrigComponantY2 = WallStructureRef.GeoPts.SlopeOff.Y - WallStructureRef.GeoPts.SlopeToe.Y;
-          ResReference.LenXC[6] = TotalLength - (NoSlopeLimit - WallStructureRef.GeoPts.SlopeOff.X) / 2 + WallStructureRef.GeoPts.SlopeOff.X;
+          ResReference.LenXC[6] = TotalLength - ((NoSlopeLimit - WallStructureRef.GeoPts.SlopeOff.X) / 2 + WallStructureRef.GeoPts.SlopeOff.X);
           ResReference.LenYC[6] = TrigComponantY2 / 2d + WallStructureRef.Geometry.DesignHt;
         }
 
@@ -251,7 +251,7 @@ namespace CydaZo
             }
             else
             {
-              nLength = (WallStructureRef.GeoPts.GradeTop.X - WallStructureRef.GeoPts.LLOffset.X) / 2 + WallStructureRef.GeoPts.LLOffset.X - WallStructureRef.GeoPts.GradeTop.X;
+              nLength = (WallStructureRef.GeoPts.GradeTop.X - WallStructureRef.GeoPts.LLOffset.X) / 2 + WallStructureRef.GeoPts.LLOffset.X - WallStructureRef.GeoPts.BottomFront.X;
               ResReference.LenXC[7] = TotalLength - nLength;   
             }
           }
@@ -404,16 +404,16 @@ namespace CydaZo
           }
           else
           {
-            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X + WallStructureRef.Geometry.LpWidthFront- (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 3 + WallStructureRef.Geometry.LpWidthFront;
+            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X - (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 3 + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[9] = TotalLength - nLength;
 
-            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X + WallStructureRef.Geometry.LpWidthFront- (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
+            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X - (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[10] = TotalLength - nLength;
 
-            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X + WallStructureRef.Geometry.LpWidthFront- (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
+            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X - (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[11] = TotalLength - nLength;
 
-            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X + WallStructureRef.Geometry.LpWidthFront- (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
+            nLength = WallStructureRef.GeoPts.BottomBackLvlPd.X - (WallStructureRef.GeoPts.BottomBackLvlPd.X - WallStructureRef.GeoPts.GradeTop.X) / 2 + WallStructureRef.Geometry.LpWidthFront;
             ResReference.LenXC[25] = TotalLength - nLength;
           }
         }
@@ -429,7 +429,7 @@ namespace CydaZo
         }
         ResReference.LenYC[10] = (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBackLvlPd.Y) / 2;
         ResReference.LenYC[11] = (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBackLvlPd.Y) / 2;
-        ResReference.LenYC[10] = (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBackLvlPd.Y) / 2;
+        ResReference.LenYC[25] = (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBackLvlPd.Y) / 2;
         // Indices 12 to 16 act at the same horizontal position as index 10. Only their heights
         // differ.
         ResReference.LenXC[12] = ResReference.LenXC[10];
@@ -532,20 +532,20 @@ namespace CydaZo
         ResReference.LenYC[25] = (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y) / 2;
 
         //Surcharge Horizontal #12
-        ResReference.LenXC[12] = (WallStructureRef.GeoPts.GradeTop.Y / 2) > TotalLength ? TotalLength - WallStructureRef.GeoPts.GradeTop.Y / 2 : WallStructureRef.GeoPts.GradeTop.Y / 2 - TotalLength;
+        ResReference.LenXC[12] = ResReference.LenXC[10];
         ResReference.LenYC[12] = 0.5f * (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y);
 
-        ResReference.LenXC[13] = (WallStructureRef.GeoPts.GradeTop.Y / 2) > TotalLength ? TotalLength - WallStructureRef.GeoPts.GradeTop.Y / 2 : WallStructureRef.GeoPts.GradeTop.Y / 2 - TotalLength;
+        ResReference.LenXC[13] = ResReference.LenXC[10];
         // These forces act at 0.6 of the height above the base, not at the half point used for
         // indices 10 to 12.
         ResReference.LenYC[13] = 0.6f * (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y);
         
         nLength = WallStructureRef.GeoPts.GradeTop.Y / 2;
-        ResReference.LenXC[14] = TotalLength - nLength;
-        ResReference.LenY[14] = 0.6f * (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y);
+        ResReference.LenXC[14] = ResReference.LenXC[10];
+        ResReference.LenYC[14] = 0.6f * (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y);
 
         nLength = WallStructureRef.GeoPts.GradeTop.Y / 2;
-        ResReference.LenXC[15] = TotalLength - nLength;
+        ResReference.LenXC[15] = ResReference.LenXC[10];
         ResReference.LenYC[15] = 0.6f * (WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y);
 
         ResReference.LenXC[16] = ResReference.LenXC[9];
@@ -581,13 +581,13 @@ namespace CydaZo
       if (Routines.Routines.GetCalcLevelingPad(WallStructureRef) == true)
       {
         nLength = nLength + WallStructureRef.Geometry.LpWidthFront;
-        ResReference.LenXC[21] = TotalLength - nLength;
-        ResReference.LenYC[21] = WallStructureRef.GeoPts.P_Origin.Y;
       }
+      ResReference.LenXC[21] = TotalLength - nLength;
+      ResReference.LenYC[21] = WallStructureRef.GeoPts.P_Origin.Y;
 
       double PHt = WallStructureRef.Geometry.Ht - WallStructureRef.Geometry.DesignHt;
 
-      nLength = WallStructureRef.GeoPts.BottomFront.X + WallStructureRef.GeoPts.BottomBack.X;
+      nLength = WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.BottomFront.X;
       ResReference.LenXC[22] = TotalLength - nLength;
       // Water pressure is triangular, so it acts at 1/3 of the water depth, which is capped at the
       // wall height Ht. With Ht 3 and water at 4.5 the arm is 3 / 3 = 1.0.
