@@ -38,6 +38,8 @@ namespace CydaZo
       resultsData.MomY[10] = resultsData.Vert[10] * resultsData.LenX[10];
       resultsData.MomX[11] = resultsData.Horiz[11] * resultsData.LenY[11];
       resultsData.MomY[11] = resultsData.Vert[11] * resultsData.LenX[11];
+      resultsData.MomX[30] = resultsData.Horiz[30] * resultsData.LenY[30];
+      resultsData.MomY[30] = resultsData.Vert[30] * resultsData.LenX[30];
       resultsData.MomX[25] = resultsData.Horiz[25] * resultsData.LenY[25];
       resultsData.MomY[25] = resultsData.Vert[25] * resultsData.LenX[25];
       resultsData.MomX[12] = resultsData.Horiz[12] * resultsData.LenY[12];
@@ -94,8 +96,8 @@ namespace CydaZo
       resultsData.SumMr += resultsData.MomY[24];
       resultsData.SumMo += resultsData.MomX[24];
       resultsData.SumMo += resultsData.MomX[22];
-      // The seismic sums start from the finished static sums. They then add items 12 to 16 and the
-      // pad's horizontal moment, which is zero when no pad is calculated.
+      // The seismic sums start from the finished static sums. They then add items 12 to 16; the
+      // pad's horizontal moment is already in the static sum when a pad is calculated.
       if (this.WallStructureRef.Seismic.SeismicOn)
       {
         resultsData.SumMrS = resultsData.SumMr;
@@ -105,7 +107,8 @@ namespace CydaZo
           resultsData.SumMrS += resultsData.MomY[index];
           resultsData.SumMoS += resultsData.MomX[index];
         }
-        resultsData.SumMoS += resultsData.MomX[18];
+        if (!Routines.Routines.GetCalcLevelingPad(this.WallStructureRef))
+          resultsData.SumMoS += resultsData.MomX[18];
       }
       // Without the top-of-wall check, the TW_ fields are not written and keep whatever values
       // they held before.

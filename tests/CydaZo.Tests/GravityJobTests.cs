@@ -50,6 +50,18 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void NcmaSecondDeadLoadSurchargeOverturnsAtMidHeight()
+        {
+            WallStructure ws = ProjectRun.Run(("DesignMethod", "NCMA_09_3rd_Ed"), ("Height", "4"), ("DeadLoad2", "200"), ("Dead2Width", "10")).Sections[0].WallStructure;
+            EarthPressure ep = ws.ExternalEP;
+            // The second dead load's thrust is uniform over the height, so it acts at mid height
+            // beside the earth thrust at a third of it.
+            double cos = Cos(ep.ResultAngle), h = 4;
+            Assert.True(ep.FPqDL2 > 0);
+            Assert.Equal(ws.ResultData.SumMomRe / (ep.FPa * cos * h / 3 + ep.FPqDL2 * cos * h / 2), ws.OFoS.Overturning, 3);
+        }
+
+        [Fact]
         public void Aashto2002TallWallIsLaidOutOnceAfterLoading()
         {
             // The 10 ft default wall, saved and loaded back: the rows of the loaded wall no longer
