@@ -350,9 +350,8 @@ namespace CydaZo
                 double blockProtrussion = results.Vert[0];
                 double bottomBackSoil = results.Weight[7] + results.Weight[26];
 
-                // For hollow units the back soil is added here, while the solid branch subtracts
-                // it.
-                results.SumForcesRe = (sumv + bottomBackSoil)
+                // For hollow units the back soil is removed here, as in the solid branch.
+                results.SumForcesRe = (sumv - bottomBackSoil)
                     * WallStructureRef.LevelingPadSoil.InteractionCoef
                     * Math.Tan(de1);
 
@@ -667,15 +666,15 @@ namespace CydaZo
                     de1 = WallStructureRef.FoundationSoil.Phi;
                 }
 
-                // Here cohesion multiplies the bottom width by the sum of the pad widths, whereas
-                // the static pad check adds them.
+                // Here cohesion acts on the bottom width plus the pad widths, as in the static pad
+                // check.
                 results.SumForcesRe1 = (results.SumVs1 - bottomBackSoil) * Math.Tan(WallStructureRef.FoundationSoil.Phi)
-                                            + (WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront
+                                            + (WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X + (WallStructureRef.Geometry.LpWidthFront
                                             + WallStructureRef.Geometry.LpWidthRear)));
                 results.SumForcesRe1 -= results.Horiz[23];//Seepage
 
                 results.SumForcesRe1 += ep.CalcPp(WallStructureRef);
-                WallStructureRef.seisOFoS.SlidingFndn = results.SumForcesRe1 / results.SumForcesDr;
+                WallStructureRef.seisOFoS.SlidingFndn = results.SumForcesRe1 / results.SumForcesDrS;
             }
 
             if (WallStructureRef.seisOFoS.SlidingFndn >= WallStructureRef.seisIFoS.SlidingFndn)
@@ -721,11 +720,10 @@ namespace CydaZo
             //No tilt on the bottom row
             if (WallStructureRef.WallRows.Count > 1)
             {
-                // Any positive eccentricity returns true, so the limit comparison applies only
-                // when the eccentricity is zero.
-                if (WallStructureRef.OFoS.Eccentricity > 0)
+                // Eccentricity above the limit returns false.
+                if (WallStructureRef.OFoS.Eccentricity > WallStructureRef.IFoS.Eccentricity)
                 {
-                    return true;
+                    return false;
                 }
                 else
                     return WallStructureRef.OFoS.Eccentricity <= WallStructureRef.IFoS.Eccentricity;
@@ -845,7 +843,7 @@ namespace CydaZo
                     cwq = 1.0;
                     // Linear from 0.5 up to 1 as water drops below the pad. For example, depth 1,
                     // width 2 and h 2 give 0.5 + 0.5 * 1 / 3, about 0.667.
-                    cwg = (h <= 1.5 * pad_width) ? (0.5 + 0.5 * (h - depthOfPad) / (1.5 * pad_width)) : 1.0;
+                    cwg = (h <= 1.5 * pad_width + depthOfPad) ? (0.5 + 0.5 * (h - depthOfPad) / (1.5 * pad_width)) : 1.0;
                 }
                 else
                 {
