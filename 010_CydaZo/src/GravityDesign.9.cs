@@ -249,10 +249,10 @@ public partial class GravityDesign : WallDesign
 
 	public override void Layout(TCalcMode calc)
 	{
-		if (calc == TCalcMode.cmReCalc || Section.WallStructure == null)
+		if (calc == TCalcMode.cmReCalc && Section.WallStructure != null)
 			ReBuildWall(Section.WallStructure);
 		else
-			Section.WallStructure.Reinforcing.Clear();
+			Section.WallStructure?.Reinforcing.Clear();
 		if (calc == TCalcMode.cmNewCalc)
 		{
 			var faceBlockHeight = GlobalVar.FaceBlockHeight;
