@@ -46,7 +46,6 @@ namespace CydaZo
 			result.SumForcesReLRFD_S1a -= result.Horiz[23];
 			WallStructureRef.OFoS.Sliding = result.SumForcesReLRFD_S1a / result.SumForcesDrLRFD_S1a;
 
-			result.SumForcesReLRFD_S1a -= result.Horiz[23];
 			result.SumForcesReLRFD_Service -= result.Horiz[23];
 
 			if (WallStructureRef.Seismic.SeismicOn == false)
