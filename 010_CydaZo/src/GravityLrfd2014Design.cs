@@ -128,7 +128,6 @@ namespace CydaZo
                         ((Bf + D) * WallStructureRef.FoundationSoil.Gamma * WallStructureRef.ResultData.Nqm* Nq_m + 0.5 *
                          WallStructureRef.FoundationSoil.Gamma * B1 * WallStructureRef.ResultData.Ngm  * Ng_m)) *
                                                         WallStructureRef.Factors.RfBr[1];
-                    B2 = B - (2.0 * WallStructureRef.seisOFoS.EccLRFD_Pir_S1bF);
                     WallStructureRef.Qrs_Pir_S1b = (WallStructureRef.ExternalSoil.Coh * WallStructureRef.ResultData.Ncm +
                         ((Bf + D) * WallStructureRef.FoundationSoil.Gamma * WallStructureRef.ResultData.Nqm* Nq_m + 0.5 *
                          WallStructureRef.FoundationSoil.Gamma * B2 * WallStructureRef.ResultData.Ngm  * Ng_m)) *
