@@ -187,10 +187,9 @@ namespace CydaZo
             // Use a zero cohesion if preferred
             double coh = GlobalVar.Preferences.NoCohesionOnSliding ? 0 : WallStructureRef.FoundationSoil.Coh;
             double blockWeight = resultData.Weight[7] + resultData.Weight[26];
-            // Cohesion acts over the base X coordinate multiplied by the sum of the pad front and
-            // rear widths.
+            // Cohesion acts over the base X coordinate plus the pad front and rear widths.
             resultData.SumForcesRe1 = (resultData.SumV1 - blockWeight) * Math.Tan(WallStructureRef.FoundationSoil.Phi)
-                                     + coh * (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear));
+                                     + coh * (WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear);
 
             // Get the passive earth pressure if desired
             if (GlobalVar.Preferences.PassiveResistance)
@@ -417,7 +416,7 @@ namespace CydaZo
                 }
                 resultData.SumForcesRe1 = (resultData.SumVs1 - blockWeight) * Math.Tan(WallStructureRef.FoundationSoil.Phi)
                             + WallStructureRef.FoundationSoil.Coh *
-                            (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear));
+                            (WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear);
                 // Under seismic conditions this branch still divides by the static driving force
                 // SumForcesDr. The chosen friction value is not used, and the foundation phi is
                 // applied instead.
