@@ -25,7 +25,7 @@ namespace CydaZo
         /// <summary>
         /// backing store for property name
         /// </summary>
-        private string _name;
+        private string _name = new string(' ', 19);
 
 
         /// <summary>
@@ -194,9 +194,9 @@ namespace CydaZo
             this.Name = data.Name;
             this.Tult_M = data.Tult_M;
             this.RFcr = data.RFcr;
-            // RFd shares the source's array here, while the other arrays are copied one item at a
-            // time. Ltds, TAllow and STAllow are not copied.
-            this.RFd = data.RFd;
+            // The arrays are copied one item at a time.
+            this.RFd[0] = data.RFd[0];
+            this.RFd[1] = data.RFd[1];
             this.RFid[0] = data.RFid[0];
             this.RFid[1] = data.RFid[1];
             this.RFid[2] = data.RFid[2];
@@ -210,6 +210,9 @@ namespace CydaZo
             this.CdIdx[3] = data.CdIdx[3];
             this.Alpha = data.Alpha;
             this.Vendor = data.Vendor;
+            this._ltds = data._ltds;
+            this._tAllow = data._tAllow;
+            this._stAllow = data._stAllow;
             this.ConnCreep = data.ConnCreep;
             this.TLot = data.TLot;
             this.TStrain_2prcnt = data.TStrain_2prcnt;
@@ -301,7 +304,7 @@ namespace CydaZo
 
             this.RevisionDate = items.GetValue("Modified", DateTime.Today);
             this.GridId = items.GetValue("GridID", 0);
-            this.GeogridKey = items.GetValue("GeogridKey", "");
+            this.GeogridKey = items.GetValue("GeoridKey", "");
             // Note that Name's setter pads and cuts this value, and a stored null would throw.
             this.Name = items.GetValue("Name", "");
             // The stored value goes straight into the backing field, so it is read as it was
@@ -336,8 +339,7 @@ namespace CydaZo
 
             items.AddValue("Modified", this.RevisionDate);
             items.AddValue("GridID", this.GridId);
-            // This key differs from the "GeogridKey" used when loading, so a saved key reads back
-            // empty.
+            // This key matches the one read when loading.
             items.AddValue("GeoridKey", this.GeogridKey);
             items.AddValue("Name", this.Name);
             items.AddValue("Tult_M", this._tultM);
