@@ -70,9 +70,9 @@ namespace CydaZo
                     }
                 }
 
-                // With nothing checked, the first control is checked; this assumes control 0 is a
-                // radio button, which PopulateBlockList ensures when any concrete block exists.
-                if (!gFnd && !tFnd)
+                // With nothing checked, the first control is checked when it is a radio button;
+                // PopulateBlockList makes radios only for concrete blocks and tops.
+                if (!gFnd && !tFnd && ButtonBox.Controls[0] is RadioButton)
                 {
                     var item = ButtonBox.Controls[0] as RadioButton;
                     item.Checked = true;
@@ -339,9 +339,9 @@ namespace CydaZo
             if (buttonNumber > 0)
             {
                 var height = ButtonBox.Controls[0].Height;
-                // The height uses the larger row counter. For example, with qIndex 8 and xIndex 7
-                // it is 8 times the first control's height.
-                ButtonBox.Height = Convert.ToInt32(Math.Max(qIndex, xIndex) * height);
+                // The height uses the largest row counter plus one row for the top offset, at the
+                // 1.3 row pitch. For example, with qIndex 8 and xIndex 7 it is 9 row pitches.
+                ButtonBox.Height = Convert.ToInt32((Math.Max(Math.Max(qIndex, xIndex), nIndex) + 1) * 1.30 * height);
                 ButtonBox.Width = 160;
             }
             SetTopRadio();
