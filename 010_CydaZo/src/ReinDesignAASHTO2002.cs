@@ -195,9 +195,9 @@ namespace CydaZo
                     {
                         int err;
                         if (BlockI.Blktype != null)
-                            err = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, BlockI.Blktype, GlobalVar.BlocksAvailable, true);
+                            err = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, BlockI.Blktype, GlobalVar.AllBlocksAvailable, true);
                         else
-                            err = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, BlockI.LongName, GlobalVar.BlocksAvailable, false);
+                            err = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, BlockI.LongName, GlobalVar.AllBlocksAvailable, false);
                         // A negative index means the block was not found; the user is told and
                         // that block keeps its current data.
                         if (err < 0)
