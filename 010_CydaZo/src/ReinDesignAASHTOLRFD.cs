@@ -584,7 +584,7 @@ namespace CydaZo
                                                                 WallStructureRef.ResultData.MomYC[7])*
                                                             WallStructureRef.Factors.GdLl[1]
                                                             +
-                                                            DrivingMoment(WallStructureRef.ResultData.MomXC[26])*
+                                                            ResistingMoment(WallStructureRef.ResultData.MomXC[26])*
                                                             WallStructureRef.Factors.GdLl[1] +
                                                             ResistingMoment(
                                                                 WallStructureRef.ResultData.MomYC[8])*
@@ -705,9 +705,9 @@ namespace CydaZo
                                                                 WallStructureRef.ResultData.MomYC[20])*
                                                             WallStructureRef.Factors.GdEv[0]
                                                             + ResistingMoment(
-                                                                WallStructureRef.ResultData.MomYC[22])*1
+                                                                WallStructureRef.ResultData.MomXC[22])*1
                                                             + ResistingMoment(
-                                                                WallStructureRef.ResultData.MomYC[23])*1;
+                                                                WallStructureRef.ResultData.MomXC[23])*1;
             if (GlobalVar.Preferences.NhiDesign)
             {
                 WallStructureRef.ResultData.SumMomReCLRFD_S1b += ResistingMoment(
@@ -1634,8 +1634,8 @@ namespace CydaZo
                     
                     else
                     {
-                        FGridPressureDL = FDL*(WallStructureRef.GeoPts.LLOffset.X +
-                                               WallStructureRef.Geometry.LiveWidth - offset)/
+                        FGridPressureDL = FDL*(WallStructureRef.GeoPts.DLOffset.X +
+                                               WallStructureRef.Geometry.DeadWidth - offset)/
                                           FDesignWidthDL*WallStructureRef.InternalEP.FKa;
                     }
                 }
@@ -2010,8 +2010,8 @@ namespace CydaZo
                     }
                 }
             }
-            // The uniform load uses the same coverage cases, but without a positive-load check and
-            // with a final else that always adds a term.
+            // The uniform load uses the same coverage cases, but without a positive-load check. A
+            // load lying outside the embedded length adds nothing.
             if (dbl2 < hb && WallStructureRef.GeoPts.UniformWidth.X > d3)
             {
                 if (WallStructureRef.Seismic.SeismicOn)
@@ -2040,7 +2040,7 @@ namespace CydaZo
                                 WallStructureRef.Factors.GdEv[1]);
                 }
             }
-            else if (dbl2 < hb)
+            else if (dbl2 < hb && WallStructureRef.GeoPts.UniformWidth.X > hb)
             {
                 if (WallStructureRef.Seismic.SeismicOn)
                 {
@@ -2055,7 +2055,7 @@ namespace CydaZo
                 }
             }
             
-            else
+            else if (dbl2 >= hb && dbl2 < d3)
             {
                 if (WallStructureRef.Seismic.SeismicOn)
                 {
@@ -2193,10 +2193,12 @@ namespace CydaZo
                     if (wallStructure.Seismic.SeismicOn == true && wallStructure.Reinforcing[i].Srs_po +
                         wallStructure.Reinforcing[i].Srt_po > 0)
                     {
-                            // If the STAllow cap stays below demand, this loop never reaches a
-                            // ratio of 1 and has no length limit.
+                            // The loop runs only while the STAllow cap can still meet the seismic
+                            // demand.
                             while (wallStructure.Reinforcing[i].SPullout/
-                                   (wallStructure.Reinforcing[i].Srs_po + wallStructure.Reinforcing[i].Srt_po) < 1)
+                                   (wallStructure.Reinforcing[i].Srs_po + wallStructure.Reinforcing[i].Srt_po) < 1 &&
+                                   wallStructure.Reinforcing[i].STAllow >=
+                                   wallStructure.Reinforcing[i].Srs_po + wallStructure.Reinforcing[i].Srt_po)
                             {
                                 wallStructure.Reinforcing[i].Lngth = wallStructure.Reinforcing[i].Lngth +
                                                                      wallStructure.Geometry.Increment;
@@ -2212,12 +2214,10 @@ namespace CydaZo
                             }
                     }
 
-                    // Static lengthening keeps going only while demand does not exceed capacity.
-                    // That last condition holds whenever the loop body runs.
-                    while (((wallStructure.Seismic.SeismicOn == true &&
-                             wallStructure.Reinforcing[i].Srt_po <= wallStructure.Reinforcing[i].Tmax_po) ||
-                            (wallStructure.Reinforcing[i].Pullout/wallStructure.Reinforcing[i].Tmax_po < 1)) &&
-                           (wallStructure.Reinforcing[i].Tmax_po <= wallStructure.Reinforcing[i].Pullout))
+                    // Static lengthening keeps going while capacity is below demand and the TAllow
+                    // cap can still meet that demand.
+                    while ((wallStructure.Reinforcing[i].Pullout/wallStructure.Reinforcing[i].Tmax_po < 1) &&
+                           (wallStructure.Reinforcing[i].Tmax_po <= wallStructure.Reinforcing[i].TAllow))
                     {
                         wallStructure.Reinforcing[i].Lngth = wallStructure.Reinforcing[i].Lngth +
                                                              wallStructure.Geometry.Increment;
@@ -2406,12 +2406,11 @@ namespace CydaZo
             {
                 for (i = WallStructureRef.Reinforcing.Count - 1; i >= 0; i--)
                 {
-                    // An intermediate layer sets its ratio to 100 and returns true at once,
-                    // skipping every layer left in the loop and the minimum check.
+                    // An intermediate layer sets its ratio to 100 and is skipped.
                     if (WallStructureRef.Reinforcing[i].Intermediate)
                     {
                         WallStructureRef.Reinforcing[i].OFoS.SlidingRein = 100;
-                        return true;
+                        continue;
                     }
                     // In new designs no layer may be shorter than the reinforced length.
                     if ((WallStructureRef.CalcMode == TCalcMode.cmNewCalc) &&
@@ -2960,15 +2959,15 @@ namespace CydaZo
                     }
                 }
                 WallStructureRef.TotalPullout += WallStructureRef.Reinforcing[i].Pullout;
-                // With BlockShearInTotalPullout, base shear is added once per layer, not once per
-                // wall.
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                // With BlockShearInTotalPullout, base shear is added once per wall, with the first
+                // layer.
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && i == 0)
                 {
                     WallStructureRef.TotalPullout += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
                 }
 
                 WallStructureRef.TotalPulloutS += WallStructureRef.Reinforcing[i].SPullout;
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && i == 0)
                 {
                     WallStructureRef.TotalPulloutS += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.
                                                                                         Vert[1]);
