@@ -259,7 +259,7 @@ namespace CydaZo
 				// fpwb is added while Tmax is still per unit height, so it must come before the
 				// VertSection / Rc scaling on the next line.
 				WallStructureRef.Reinforcing[Idx].Tmax += fpwb;
-				WallStructureRef.Reinforcing[Idx].Srt_po+= fpwb;
+				WallStructureRef.Reinforcing[Idx].Tmax_po += fpwb;
 				WallStructureRef.Reinforcing[Idx].Tmax *= WallStructureRef.Reinforcing[Idx].VertSection /
 					WallStructureRef.Reinforcing[Idx].Rc;
 				// This repeats the connection split using the section-scaled Tmax. It overwrites
@@ -409,7 +409,8 @@ namespace CydaZo
 					{
 						// A failing layer is replaced by the next stronger grid. The new layer
 						// keeps position, length, vendor and index, and the loop then retests it.
-						Reinforcing RCempty = new Reinforcing(GetNextGrid(WallStructureRef.Reinforcing[Idx]));
+						var nextGrid = GetNextGrid(WallStructureRef.Reinforcing[Idx]);
+						Reinforcing RCempty = nextGrid == null ? null : new Reinforcing(nextGrid);
 						if (WallStructureRef.Reinforcing[Idx].Reintype == TReinTypes.rfprimary)
 						{
 							// For a primary layer, the spacing is reduced by one block height
@@ -434,7 +435,7 @@ namespace CydaZo
 							RCempty.Index = Idx;
 							WallStructureRef.Reinforcing[Idx] = RCempty;
 						}
-						else if (WallStructureRef.Reinforcing[Idx].Reintype == TReinTypes.rfprimary)
+						else
 						{
 							MessageBox.Show("no stronger grid available");
 							return false;
