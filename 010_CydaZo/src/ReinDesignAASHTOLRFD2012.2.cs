@@ -186,7 +186,8 @@ public partial class ReinforcedDesign : GravityDesign
       {
         // With water, the buoyant strip is added on top of the full moist wedge rather than
         // replacing its lower part.
-        if (WallStructureRef.Geometry.Water)
+        if (WallStructureRef.Geometry.Water
+            && WallStructureRef.GeoPts.W_ElevMSEBack.Y > WallStructureRef.GeoPts.BottomBack.Y)
         {
           // The moist wedge uses the full grade height even when water is present. This differs
           // from the NCMA branch above.
