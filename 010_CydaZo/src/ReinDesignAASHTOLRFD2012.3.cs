@@ -321,9 +321,7 @@ namespace CydaZo
             WallStructureRef.ResultData.LenYC[18] = (WallStructureRef.GeoPts.UniformOffset.Y + WallStructureRef.GeoPts.UniformWidth.Y) / 2;
 
             //E Axial Soil
-            WallStructureRef.ResultData.LenXC[19] = WallStructureRef.ResultData.LenXC[9] > femLength / 2
-                ? femLength / 2 - WallStructureRef.ResultData.LenXC[9]
-                : WallStructureRef.ResultData.LenXC[9] - femLength / 2; ;
+            WallStructureRef.ResultData.LenXC[19] = WallStructureRef.ResultData.LenXC[9];
             WallStructureRef.ResultData.LenYC[19] = WallStructureRef.ResultData.LenYC[10];
 
             //Dead Load Backfill
