@@ -35,7 +35,7 @@ namespace CydaZo
                 WallStructureRef.Factors.GdEv[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[6])] +   //MomYC[6] Item 14
                 ResistingMoment(WallStructureRef.ResultData.MomYC[7]) *           //IncludeLiveLoad
                 WallStructureRef.Factors.GdLl[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[7])] +  //MomYC[7] Item 15
-                DrivingMoment(WallStructureRef.ResultData.MomXC[26]) *            //IncludeLiveLoad Sliding Seismic Earth Pressure Surcharge
+                ResistingMoment(WallStructureRef.ResultData.MomXC[26]) *          //IncludeLiveLoad Sliding Seismic Earth Pressure Surcharge
                 WallStructureRef.Factors.GdLl[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[26])] +  //MomXC[26]
                 ResistingMoment(WallStructureRef.ResultData.MomYC[8]) *           //IncludeSurcharge
                 WallStructureRef.Factors.GdEs[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[8])] +  //MomYC[8] Item 16
@@ -72,7 +72,7 @@ namespace CydaZo
                 WallStructureRef.Factors.GdEv[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[5])] +   //MomYC[5] Item 8 and Actual Reduction Length
                 DrivingMoment(WallStructureRef.ResultData.MomYC[6]) *             //1.0 * IncludeDeadLoad
                 WallStructureRef.Factors.GdEv[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[6])] +   //MomYC[6] Item 14
-                DrivingMoment(WallStructureRef.ResultData.MomXC[7]) *             //IncludeLiveLoad
+                DrivingMoment(WallStructureRef.ResultData.MomYC[7]) *             //IncludeLiveLoad
                 WallStructureRef.Factors.GdLl[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[7])] +  //MomYC[7] Item 15
                 DrivingMoment(WallStructureRef.ResultData.MomXC[26]) *            //IncludeLiveLoad Sliding Seismic Earth Pressure Surcharge
                 WallStructureRef.Factors.GdLl[GetLoadFactorForEcc(WallStructureRef.ResultData.LenXC[26])] +  //MomXC[26]
@@ -200,6 +200,8 @@ namespace CydaZo
             // The remaining S1b driving items. All use index 0 except items 21 and 22, which are
             // added at factor 1.0.
             WallStructureRef.ResultData.SumMomDrCLRFD_S1b +=
+                DrivingMoment(WallStructureRef.ResultData.MomYC[8]) *             //IncludeSurcharge
+                WallStructureRef.Factors.GdEs[0] +                                //MomYC[8] Item 16
                 DrivingMoment(WallStructureRef.ResultData.MomXC[9]) *             //IncludeHorizontalEarthPressure
                 WallStructureRef.Factors.GdEh[0] +                                //MomYC[9] Item 17
                 DrivingMoment(WallStructureRef.ResultData.MomXC[10]) *            //IncludeLiveLoad
