@@ -114,8 +114,8 @@ namespace CydaZo
                     }
 
             // The design method is a flag set, so any one of the three seismic methods selects
-            // this branch. This branch returns directly, so the static checks below are not
-            // applied in that case.
+            // this branch. This branch returns directly, so the static ratios are checked here
+            // together with the seismic ones.
             if (WallStructureRef.Seismic.SeismicOn && (Section.DesignMethod & TDesignMethod.AASHTO_LRFD) > 0)
             {
                 WallStructureRef.ResultData.SumForcesReSLRFD_S1a = WallStructureRef.ResultData.SumVsLRFD_S1a * Math.Tan(WallStructureRef.InternalSoil.Phi) + WallStructureRef.ResultData.FreinLength * WallStructureRef.InternalSoil.Coh;
@@ -127,7 +127,8 @@ namespace CydaZo
 
                 // The ratios are rounded to two places before comparison, so 0.996 counts as 1.00
                 // and passes.
-                if (Math.Round(WallStructureRef.seisOFoS.Sliding, 2) >= 1.0 && Math.Round(WallStructureRef.seisOFoS.SlidingFndn, 2) >= 1.0)
+                if (Math.Round(WallStructureRef.seisOFoS.Sliding, 2) >= 1.0 && Math.Round(WallStructureRef.seisOFoS.SlidingFndn, 2) >= 1.0 &&
+                    Math.Round(WallStructureRef.OFoS.Sliding, 2) >= 1.0 && Math.Round(WallStructureRef.OFoS.SlidingFndn, 2) >= 1.0)
                     return true;
                 else
                     return false;
@@ -360,7 +361,7 @@ namespace CydaZo
             // pressure and the ratio can come from different widths.
             if (WallStructureRef.ResultData.FreinLength - 2 * WallStructureRef.seisOFoS.EccLRFD_S1b > 0)
             {
-                WallStructureRef.sBearingLRFD_S1b = WallStructureRef.ResultData.SumVsLRFD_S1b / (WallStructureRef.ResultData.FreinLength - 2 * WallStructureRef.OFoS.EccLRFD_S1b);
+                WallStructureRef.sBearingLRFD_S1b = WallStructureRef.ResultData.SumVsLRFD_S1b / (WallStructureRef.ResultData.FreinLength - 2 * WallStructureRef.seisOFoS.EccLRFD_S1b);
             }
             else
             {
@@ -454,7 +455,7 @@ namespace CydaZo
 
             int ctr = 0;
             // The loop is capped at eleven passes. Reaching the cap shows a message and returns
-            // true.
+            // false.
             while (WallStructureRef.OFoS.Overturning < WallStructureRef.IFoS.Overturning)
             {
                 CalcReactions(0, Length);
@@ -484,7 +485,7 @@ namespace CydaZo
                 if (ctr > 10)
                 {
                     MessageBox.Show("Error setting lengths for Overturning");
-                    return true;
+                    return false;
                 }
             }
             return WallStructureRef.OFoS.Overturning >= WallStructureRef.IFoS.Overturning;
