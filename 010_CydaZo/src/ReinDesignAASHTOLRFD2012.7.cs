@@ -90,7 +90,17 @@ namespace CydaZo
                         pad = DesignDeadLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
 
                     else
-                        pad = DesignDeadLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
+                        pad = DesignDeadLoad * (WallStructureRef.GeoPts.DLOffset.X + WallStructureRef.Geometry.DeadWidth - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
+
+                //DL2
+                offset = WallStructureRef.GeoPts.DL2Offset.X - WallStructureRef.GeoPts.GradeTop.X;
+                if (offset <= 0) offset = 0;
+                if (WallStructureRef.GeoPts.DL2Offset.X < tmaxead)
+                    if (WallStructureRef.GeoPts.DL2Offset.X + WallStructureRef.Geometry.Dead2Width > tmaxead)
+                        pad2 = DesignDeadLoad2 * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
+
+                    else
+                        pad2 = DesignDeadLoad2 * (WallStructureRef.GeoPts.DL2Offset.X + WallStructureRef.Geometry.Dead2Width - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
 
                 //Uniform Load
                 offset = WallStructureRef.GeoPts.UniformOffset.X - WallStructureRef.GeoPts.GradeTop.X;
@@ -99,7 +109,7 @@ namespace CydaZo
                     if (WallStructureRef.GeoPts.UniformWidth.X > tmaxead)
                         pausflat = DesignUniformLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
                     else
-                        pausflat = DesignUniformLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
+                        pausflat = DesignUniformLoad * (WallStructureRef.GeoPts.UniformWidth.X - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
             }
             else
             {
@@ -123,6 +133,7 @@ namespace CydaZo
                         pad = DesignDeadLoad * (WallStructureRef.GeoPts.DLOffset.X + WallStructureRef.Geometry.DeadWidth - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
 
                 //DL2
+                offset = WallStructureRef.GeoPts.DL2Offset.X - WallStructureRef.GeoPts.GradeTop.X <= 0.0 ? 0 : WallStructureRef.GeoPts.DL2Offset.X - WallStructureRef.GeoPts.GradeTop.X;
                 if (WallStructureRef.GeoPts.DL2Offset.X < tmaxead)
                     if (WallStructureRef.GeoPts.DL2Offset.X + WallStructureRef.Geometry.Dead2Width > tmaxead)
                         pad2 = DesignDeadLoad2 * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
@@ -131,13 +142,13 @@ namespace CydaZo
                         pad2 = DesignDeadLoad2 * (WallStructureRef.GeoPts.DL2Offset.X + WallStructureRef.Geometry.Dead2Width - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
 
                 //Uniform load
-                offset = WallStructureRef.GeoPts.UniformOffset.X;
+                offset = WallStructureRef.GeoPts.UniformOffset.X - WallStructureRef.GeoPts.GradeTop.X;
                 if (offset <= 0) offset = 0;
                 if (WallStructureRef.GeoPts.UniformOffset.X < tmaxead)
                     if (WallStructureRef.GeoPts.UniformWidth.X > tmaxead)
                         pausflat = DesignUniformLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
                     else
-                        pausflat = DesignUniformLoad * (tmaxead - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
+                        pausflat = DesignUniformLoad * (WallStructureRef.GeoPts.UniformWidth.X - offset) / tmaxead * WallStructureRef.InternalEP.FKa;
 
                 //slope
                 double equivSlopeElevation = 0.7 * WallStructureRef.Geometry.Ht + Routines.Routines.GetBlockDepth();
@@ -436,6 +447,7 @@ namespace CydaZo
                     }
                     else
                     {
+                        WallStructureRef.Reinforcing[Idx].Tmax_Pa = pausslp * WallStructureRef.InternalEP.FKa;
                         if (WallStructureRef.Geometry.DesignHt <= waterDepth)
                         {
                             WallStructureRef.Reinforcing[Idx].Tmax_Paw1 = psad * WallStructureRef.InternalEP.FKa;
