@@ -174,11 +174,11 @@ namespace CydaZo
                     conf += WallStructureRef.Geometry.UniformLoad * (WallStructureRef.GeoPts.UniformWidth.X - CrossoverPoint) * WallStructureRef.Factors.GdEv[1];
                 }
             }
-            else if (WallStructureRef.Seismic.SeismicOn)
+            else if (UniformFacePos < LBar && WallStructureRef.Seismic.SeismicOn)
             {
                 conf += WallStructureRef.Geometry.UniformLoad * (WallStructureRef.GeoPts.UniformWidth.X - UniformFacePos) * WallStructureRef.Factors.GdEv[3];
             }
-            else
+            else if (UniformFacePos < LBar)
             {
                 conf += WallStructureRef.Geometry.UniformLoad * (WallStructureRef.GeoPts.UniformWidth.X - UniformFacePos) * WallStructureRef.Factors.GdEv[1];
             }
@@ -308,7 +308,8 @@ namespace CydaZo
                         // below is hit.
                         while (((wallStructure.Seismic.SeismicOn && wallStructure.Reinforcing[i].Srt_po + wallStructure.Reinforcing[i].Srs_po <= wallStructure.Reinforcing[i].Tmax_po)
          || wallStructure.Reinforcing[i].Pullout / wallStructure.Reinforcing[i].Tmax_po < 1)
-         && (wallStructure.Reinforcing[i].Tmax_po <= wallStructure.Reinforcing[i].Pullout))
+         && (wallStructure.Reinforcing[i].Pullout < wallStructure.Reinforcing[i].Tmax_po)
+         && (wallStructure.Reinforcing[i].Tmax_po <= wallStructure.Reinforcing[i].TAllow))
                         {
                             wallStructure.Reinforcing[i].Lngth = wallStructure.Reinforcing[i].Lngth + wallStructure.Geometry.Increment;
                             // Lengthening stops beyond 4 * Ht, so the loop cannot grow a layer

@@ -95,6 +95,17 @@ namespace CydaZo.Tests
         }
 
         /// <summary>
+        /// The LRFD design lengthens a layer until its pullout capacity carries its pullout
+        /// tension, here under a second dead load of 500 psf over 20 ft behind the wall.
+        /// </summary>
+        [Fact]
+        public void AashtoLrfdLengthensGridsUntilPulloutCarriesTheTension()
+        {
+            WallStructure ws = Design("AASHTO_LRFD_2020", ("DeadLoad2", "500"), ("Dead2Width", "20"));
+            Assert.All(ws.Reinforcing, r => Assert.True(r.Pullout >= r.Tmax_po, r.Pullout + " < " + r.Tmax_po));
+        }
+
+        /// <summary>
         /// The LRFD design reads the wall's own resistance factors from the project: a project
         /// whose tensile factors are zero stops on its allowable tension.
         /// </summary>
