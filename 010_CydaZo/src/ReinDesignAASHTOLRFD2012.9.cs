@@ -47,9 +47,8 @@ namespace CydaZo
                         // recomputed before GetNormal reads the normal force.
                         CalcReactions(WallStructureRef.Reinforcing[j].ReinOrigin.Y, WallStructureRef.Reinforcing[j].Lngth);
 
-                        // Starts at 0 and is only set after the seismic block, so the seismic
-                        // lengthening branch never runs here and the seismic ratios use the
-                        // unlengthened layer.
+                        // Starts at 0 and is only set after the seismic block; the seismic
+                        // lengthening branch tests the seismic driving sums instead.
                         double FPa2 = 0;
                         double FRe2;
                         double N = GetNormal(j);
@@ -76,7 +75,7 @@ namespace CydaZo
                             FRe2 = FPae2 + FPae / 2 + FPir + FPif + FPqLD2 + FPqLL2 - FPaC2;
                             V = FPae2 / 2 + FPae + FPir + FPif + FPqLD2 + FPqLL2 - FPaC2;
 
-                            if ((WallStructureRef.CalcMode == TCalcMode.cmNewCalc) && FPa2 > 0)
+                            if ((WallStructureRef.CalcMode == TCalcMode.cmNewCalc) && FRe2 > 0 && V > 0)
                             {
                                 // Lengthens by Increment until both seismic ratios reach 1. A zero
                                 // Increment, or ratios that never rise, would keep this looping
@@ -118,9 +117,9 @@ namespace CydaZo
                         }
 
                         // Static resisting force splits the interface by coverage ratio Rc: the
-                        // covered part uses a 0.9 factor and the uncovered part uses full soil
-                        // friction. Example: Rc = 0.6 and N*tan(phi) = 100 gives 54 + 40 = 94.
-                        double FRr = WallStructureRef.Reinforcing[j].Rc * N * Math.Tan(WallStructureRef.InternalSoil.Phi) * 0.9;
+                        // covered part uses the layer coefficient Cd and the uncovered part uses full
+                        // soil friction. Example: Rc = 0.6, Cd = 0.9 and N*tan(phi) = 100 gives 54 + 40 = 94.
+                        double FRr = WallStructureRef.Reinforcing[j].Rc * N * Math.Tan(WallStructureRef.InternalSoil.Phi) * WallStructureRef.Reinforcing[j].Cd;
                         FRr += (1 - WallStructureRef.Reinforcing[j].Rc) * N * Math.Tan(WallStructureRef.InternalSoil.Phi);
                         if (!GlobalVar.Preferences.ExcludeFaceShear)
                             FRr += GetShear(j);
@@ -144,9 +143,8 @@ namespace CydaZo
                         {
                             if ((WallStructureRef.Geometry.FixedLen > 0 && WallStructureRef.Reinforcing[j].Lngth < WallStructureRef.Geometry.FixedLen) || WallStructureRef.Geometry.FixedLen == 0)
                             {
-                                // Inside the loop the covered part uses Cd instead of the 0.9 used
-                                // above, so the ratio tested after the first step is calculated
-                                // differently from the first one.
+                                // Inside the loop the covered part uses Cd, as above, so every
+                                // tested ratio is calculated the same way.
                                 while ((FRr / FPa2) < 1)
                                 {
                                     WallStructureRef.Reinforcing[j].Lngth += WallStructureRef.Geometry.Increment;
@@ -189,9 +187,9 @@ namespace CydaZo
                         FPaC = WallStructureRef.ExternalEP.FPaC * Math.Cos(WallStructureRef.ExternalEP.ResultAngle) * WallStructureRef.Factors.GdLl[0];
                         FPaSUniform = WallStructureRef.ExternalEP.FPaSUniform * Math.Cos(WallStructureRef.ExternalEP.ResultAngle) * WallStructureRef.Factors.GdEv[0];
 
-                        // The stored driving force leaves out FPqLL and FPqDL, so this sum differs
-                        // from the one that controlled lengthening.
-                        FPa2 = FPac + FPa + FPqLd - FPaC + FPaSUniform;
+                        // The stored driving force includes FPqLL and FPqDL, so this sum matches
+                        // the one that controlled lengthening.
+                        FPa2 = FPac + FPa + FPqLL + FPqLd + FPqDL - FPaC + FPaSUniform;
 
                         WallStructureRef.Reinforcing[j].PaExt = FPac;
                         WallStructureRef.Reinforcing[j].PqExt = FPa;
@@ -254,9 +252,9 @@ namespace CydaZo
             if (retval - D < minlength)
             {
                 retval = D + minlength;
-                // Rounding to the nearest Increment can land just under the minimum, because the
+                // Rounding up to the next Increment keeps the length at or above the minimum; the
                 // returned value still uses the unrounded retval.
-                WallStructureRef.Reinforcing[idx].Lngth = (WallStructureRef.Geometry.Increment * Math.Round((retval - WallStructureRef.Reinforcing[idx].ReinOrigin.Y * Math.Tan(WallStructureRef.Geometry.Batter)) / WallStructureRef.Geometry.Increment));
+                WallStructureRef.Reinforcing[idx].Lngth = (WallStructureRef.Geometry.Increment * Math.Ceiling((retval - WallStructureRef.Reinforcing[idx].ReinOrigin.Y * Math.Tan(WallStructureRef.Geometry.Batter)) / WallStructureRef.Geometry.Increment));
             }
 
             return retval - D;
@@ -528,16 +526,16 @@ namespace CydaZo
                             WallStructureRef.seisOFoS.SlidingReinPir =
                                 WallStructureRef.Reinforcing[i].SeisOFoS.SlidingReinPir;
                 }
-                // With BlockShearInTotalPullout on, base shear is added once per layer and not
-                // once per wall, so n layers add it n times.
+                // With BlockShearInTotalPullout on, base shear is added once per wall, on the
+                // first layer.
                 WallStructureRef.TotalPullout += WallStructureRef.Reinforcing[i].Pullout;
 
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && i == 0)
                     WallStructureRef.TotalPullout += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
 
                 WallStructureRef.TotalPulloutS += WallStructureRef.Reinforcing[i].SPullout;
 
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && i == 0)
                     WallStructureRef.TotalPulloutS += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
 
                 double Sfs;

@@ -95,6 +95,16 @@ namespace CydaZo.Tests
         }
 
         /// <summary>
+        /// Each LRFD layer reaches at least the minimum embedment length past the failure plane.
+        /// </summary>
+        [Fact]
+        public void AashtoLrfdGridsReachTheMinimumEmbedmentPastTheFailurePlane()
+        {
+            WallStructure ws = Design("AASHTO_LRFD_2020");
+            Assert.All(ws.Reinforcing, r => Assert.True(r.Le >= ws.Geometry.MinEmbedmentLength - 0.01, r.Le.ToString()));
+        }
+
+        /// <summary>
         /// The LRFD design lengthens a layer until its pullout capacity carries its pullout
         /// tension, here under a second dead load of 500 psf over 20 ft behind the wall.
         /// </summary>
