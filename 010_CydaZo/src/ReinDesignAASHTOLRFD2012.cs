@@ -329,7 +329,7 @@ namespace CydaZo
       }
       else
       {
-        int modForIncrement = (int) Math.Round(wallStructure.Geometry.MinLh*wallStructure.Geometry.Ht/wallStructure.Geometry.Increment);
+        int modForIncrement = (int) Math.Floor(wallStructure.Geometry.MinLh*wallStructure.Geometry.Ht/wallStructure.Geometry.Increment);
         double depth;
 
         // With O7HDepth, the length is counted from the back of the last row, so that row's block
