@@ -165,11 +165,8 @@ namespace CydaZo
                 double effBondsDC = Section.WallStructure.Reinforcing[i].SConn * Section.WallStructure.Reinforcing[i].RF_d;
                 double resistanceDC = effBondsDC * 1.0;
 
-                // The connection, tension and pullout values are each divided by Rc a second time.
-                // With Rc = 1 this has no effect.
-                Section.WallStructure.Reinforcing[i].Srt_cn = Section.WallStructure.Reinforcing[i].Tmd / Section.WallStructure.Reinforcing[i].Rc;
-                Section.WallStructure.Reinforcing[i].Srt_tn /= WallStructureRef.Reinforcing[i].Rc;
-                Section.WallStructure.Reinforcing[i].Srt_po /= WallStructureRef.Reinforcing[i].Rc;
+                // The connection value takes Tmd, which is already divided by Rc.
+                Section.WallStructure.Reinforcing[i].Srt_cn = Section.WallStructure.Reinforcing[i].Tmd;
 
 
                 // The pullout and connection totals add the static parts Srs_po and Srs_cn, which
@@ -265,11 +262,10 @@ namespace CydaZo
             Section.WallStructure.Geometry.DesignHtExt = Routines.Routines.GetBackHeight(WallStructureRef, Section.VertInterface);
 
             // calculate factors of safety
-            Section.WallStructure.OFoS.SlidingRein = 1000; //  max
-            // The reset writes to OFoS before the null check below, so OFoS must already exist
-            // here.
-            Section.WallStructure.OFoS.ConnPeak = 1000; //  max
             if (Section.WallStructure.OFoS == null) Section.WallStructure.OFoS = new FactorsOfSafety(false);
+            Section.WallStructure.OFoS.SlidingRein = 1000; //  max
+            // OFoS is created above if missing, before the reset writes to it.
+            Section.WallStructure.OFoS.ConnPeak = 1000; //  max
             if (Section.WallStructure.seisOFoS == null) Section.WallStructure.seisOFoS = new FactorsOfSafety(true);
             Section.WallStructure.seisOFoS.SlidingRein = 1000; // max
             Section.WallStructure.OFoS.Pullout = 1000; // max
