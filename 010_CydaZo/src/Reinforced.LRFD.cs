@@ -395,7 +395,7 @@ namespace CydaZo
             else
                 WallStructureRef.ResultData.LenXC[11] = WallStructureRef.GeoPts.ReinEndBottom.X + (WallStructureRef.GeoPts.CalcSlopeInt.X - WallStructureRef.GeoPts.ReinEndBottom.X) / 2.0 - TotalWidth / 2;
 
-            WallStructureRef.ResultData.LenYC[11] = 0.5f * WallStructureRef.GeoPts.CalcSlopeInt.Y;
+            WallStructureRef.ResultData.LenYC[11] = 0.5 * (WallStructureRef.GeoPts.CalcSlopeInt.Y - WallStructureRef.Geometry.DeadLoadEmbedment);
             //        arm d24
             WallStructureRef.ResultData.LenXC[12] = WallStructureRef.GetMechanicalHt() / 2 / 2;
             if (WallStructureRef.ResultData.LenXC[12] > TotalWidth / 2)
@@ -432,12 +432,12 @@ namespace CydaZo
                 WallStructureRef.ResultData.LenXC[18] = (WallStructureRef.GeoPts.UniformOffset.X + WallStructureRef.GeoPts.UniformWidth.X) / 2 - TotalWidth / 2;
 
             WallStructureRef.ResultData.LenYC[18] = (WallStructureRef.GeoPts.UniformOffset.Y + WallStructureRef.GeoPts.UniformWidth.Y) / 2;
-            // Reads slot 9, so this must stay below the slot 9 block.
-            WallStructureRef.ResultData.LenXC[19] = WallStructureRef.ResultData.LenXC[9];
+            // Same arm as slot 9, measured from the same absolute position.
+            WallStructureRef.ResultData.LenXC[19] = WallStructureRef.GeoPts.CalcReinEndBottom.X + WallStructureRef.GeoPts.CalcSlopeInt.Y / 3 * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt);
             if (WallStructureRef.ResultData.LenXC[19] > TotalWidth / 2)
-                WallStructureRef.ResultData.LenXC[19] = TotalWidth / 2 - WallStructureRef.ResultData.LenXC[9];
+                WallStructureRef.ResultData.LenXC[19] = TotalWidth / 2 - (WallStructureRef.GeoPts.CalcReinEndBottom.X + WallStructureRef.GeoPts.CalcSlopeInt.Y / 3 * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt));
             else
-                WallStructureRef.ResultData.LenXC[19] = WallStructureRef.ResultData.LenXC[9] - TotalWidth / 2;
+                WallStructureRef.ResultData.LenXC[19] = WallStructureRef.GeoPts.CalcReinEndBottom.X + WallStructureRef.GeoPts.CalcSlopeInt.Y / 3 * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt) - TotalWidth / 2;
 
             // Takes its height from slot 10, which must be set first.
             WallStructureRef.ResultData.LenYC[19] = WallStructureRef.ResultData.LenYC[10];
