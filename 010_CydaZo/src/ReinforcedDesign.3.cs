@@ -98,9 +98,9 @@ namespace CydaZo
             }
             else
             { //Live load greater than width at top of Reinforced zone.
-                // The comparison uses the midpoint toward CalcReinEndTop, while the returned arm
-                // uses the midpoint of LLOffset and LLWidth.
-                ResultData.LenXC[7] = (0.5f) * (this.WallStructureRef.GeoPts.CalcReinEndTop.X - this.WallStructureRef.GeoPts.LLOffset.X) + this.WallStructureRef.GeoPts.LLOffset.X > (XCenterTemp / 2) ? XCenterTemp / 2 - (this.WallStructureRef.GeoPts.LLWidth.X + this.WallStructureRef.GeoPts.LLOffset.X) / 2 : (this.WallStructureRef.GeoPts.LLWidth.X + this.WallStructureRef.GeoPts.LLOffset.X) / 2 - XCenterTemp / 2;
+                // The comparison and the returned arm both use the midpoint of LLOffset and
+                // LLWidth.
+                ResultData.LenXC[7] = (this.WallStructureRef.GeoPts.LLWidth.X + this.WallStructureRef.GeoPts.LLOffset.X) / 2 > (XCenterTemp / 2) ? XCenterTemp / 2 - (this.WallStructureRef.GeoPts.LLWidth.X + this.WallStructureRef.GeoPts.LLOffset.X) / 2 : (this.WallStructureRef.GeoPts.LLWidth.X + this.WallStructureRef.GeoPts.LLOffset.X) / 2 - XCenterTemp / 2;
                 ResultData.LenYC[7] = (0.5f) * (this.WallStructureRef.GeoPts.CalcSlopeInt.Y - this.WallStructureRef.GeoPts.CalcReinEndTop.Y) + this.WallStructureRef.GeoPts.CalcReinEndTop.Y;
             }
 
@@ -109,7 +109,7 @@ namespace CydaZo
             if (this.WallStructureRef.GeoPts.LL2Width.X >= this.WallStructureRef.GeoPts.CalcReinEndTop.X)
             {
                 ResultData.LenXC[26] = (0.5f) * (this.WallStructureRef.GeoPts.CalcReinEndTop.X - this.WallStructureRef.GeoPts.LL2Offset.X) + this.WallStructureRef.GeoPts.LL2Offset.X > (XCenterTemp / 2) ? XCenterTemp / 2 - ((0.5f) * (this.WallStructureRef.GeoPts.CalcReinEndTop.X - this.WallStructureRef.GeoPts.LL2Offset.X) + this.WallStructureRef.GeoPts.LL2Offset.X) : (0.5f) * (this.WallStructureRef.GeoPts.CalcReinEndTop.X - this.WallStructureRef.GeoPts.LL2Offset.X) + this.WallStructureRef.GeoPts.LL2Offset.X - XCenterTemp / 2;
-                ResultData.LenYC[26] = (XCenterTemp / 2) - ((0.5f) * (this.WallStructureRef.GeoPts.CalcSlopeInt.Y - this.WallStructureRef.GeoPts.CalcReinEndTop.Y) + this.WallStructureRef.GeoPts.CalcReinEndTop.Y);
+                ResultData.LenYC[26] = (0.5f) * (this.WallStructureRef.GeoPts.CalcSlopeInt.Y - this.WallStructureRef.GeoPts.CalcReinEndTop.Y) + this.WallStructureRef.GeoPts.CalcReinEndTop.Y;
             }
             else
             { //Live load greater than width at top of Reinforced zone.
@@ -183,7 +183,7 @@ namespace CydaZo
 
             // This is built from LenXC[9] as already computed above, not from a raw point, so it
             // must stay after line 114. It also takes the vertical arm of index 10.
-            ResultData.LenXC[19] = ResultData.LenXC[9] > XCenterTemp / 2 ? XCenterTemp / 2 - ResultData.LenXC[9] : ResultData.LenXC[9] - XCenterTemp / 2;
+            ResultData.LenXC[19] = ResultData.LenXC[9];
             ResultData.LenYC[19] = ResultData.LenYC[10];
 
             ResultData.LenXC[25] = this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 > (XCenterTemp / 2) ? XCenterTemp / 2 - (this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2) : this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 - XCenterTemp / 2;
@@ -383,6 +383,10 @@ namespace CydaZo
 
             for (int i = 18; i <= 30; i++)
             {
+                if (i == 19 || i == 22 || i == 25 || i == 30)
+                {
+                    continue; // These are added separately below.
+                }
                 this.WallStructureRef.ResultData.SumH += this.WallStructureRef.ResultData.Horiz[i];
             }
 

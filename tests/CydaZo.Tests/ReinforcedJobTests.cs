@@ -64,6 +64,18 @@ namespace CydaZo.Tests
             Assert.InRange(ws.OFoS.Eccentricity, -l / 6, l / 6);
         }
 
+        /// <summary>
+        /// NCMA 09 under a 200 psf uniform surcharge: the base sliding is driven by the earth
+        /// thrust and the surcharge thrust, each counted once (their horizontal parts).
+        /// </summary>
+        [Fact]
+        public void Ncma09SlidingTakesTheUniformSurchargeThrustOnce()
+        {
+            WallStructure ws = Design("NCMA_09_3rd_Ed", ("UniformLoad", "200"));
+            EarthPressure ep = ws.ExternalEP;
+            Assert.Equal((ep.FPa + ep.FPaSUniform) * Math.Cos(ep.ResultAngle), ws.ResultData.SumForcesDr, 1);
+        }
+
         [Fact]
         public void Aashto2002LaysOutGridsWithTheirTension()
         {
