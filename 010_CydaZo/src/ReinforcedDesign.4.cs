@@ -33,7 +33,6 @@ namespace CydaZo
                             {
                                 Pressure =
                                     (Section.WallStructure.GeoPts.W_ElevBack.Y -
-                                         Section.WallStructure.GeoPts.W_ElevFront.Y -
                                          Section.WallStructure.Reinforcing[Idx].ReinOrigin.Y) *
                                         GlobalVar.GammaWater;
                             }
@@ -174,9 +173,9 @@ namespace CydaZo
                 {
                     NormLoad = Live + Dead;
                 }
-                // A layer with no connection record is accepted here, without any connection or
+                // A basket layer with no connection record is accepted here, without any connection or
                 // strength check.
-                if (Section.WallStructure.Reinforcing[Idx].ConnRec == null)
+                if (Routines.Routines.ReturnValueBaskets() && Section.WallStructure.Reinforcing[Idx].ConnRec == null)
                     return true;
                 if (!Routines.Routines.ReturnValueBaskets() && Section.WallStructure.Reinforcing[Idx].ConnRec == null)
                 {
@@ -229,10 +228,10 @@ namespace CydaZo
                     Design = Section.WallStructure.Reinforcing[Idx].Conn / Section.WallStructure.IFoS.ConnPeak;
                 }
                 if (Ta * Section.WallStructure.IFoS.Uncertainty / Section.WallStructure.seisIFoS.Uncertainty <
-                    Section.WallStructure.Reinforcing[Idx].Conn *
-                    Section.WallStructure.IFoS.ConnPeak / Section.WallStructure.seisIFoS.ConnPeak)
+                    Section.WallStructure.Reinforcing[Idx].Conn /
+                    Section.WallStructure.seisIFoS.ConnPeak)
                 {
-                    TsDesign = Ta * Section.WallStructure.IFoS.Uncertainty * Section.WallStructure.IFoS.Uncertainty / Section.WallStructure.seisIFoS.Uncertainty;
+                    TsDesign = Ta * Section.WallStructure.IFoS.Uncertainty / Section.WallStructure.seisIFoS.Uncertainty;
                 }
                 else
                 {

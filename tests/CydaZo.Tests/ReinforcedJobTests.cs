@@ -76,6 +76,19 @@ namespace CydaZo.Tests
             Assert.Equal((ep.FPa + ep.FPaSUniform) * Math.Cos(ep.ResultAngle), ws.ResultData.SumForcesDr, 1);
         }
 
+        /// <summary>
+        /// NCMA 09 with water behind the wall up to a drain at 6 ft and in front at 1 ft: a grid
+        /// between the two levels carries the back water head above it, (back level - grid) *
+        /// gamma_w over its tributary height.
+        /// </summary>
+        [Fact]
+        public void Ncma09GridAboveTheFrontWaterCarriesTheBackWaterHead()
+        {
+            WallStructure ws = Design("NCMA_09_3rd_Ed", ("water", "True"), ("ElevFront", "1"), ("ElevDrain", "6"), ("ElevBack", "6"));
+            Reinforcing r = ws.Reinforcing.First(g => g.ReinOrigin.Y > ws.GeoPts.W_ElevFront.Y && g.ReinOrigin.Y < ws.GeoPts.W_ElevBack.Y);
+            Assert.Equal((ws.GeoPts.W_ElevBack.Y - r.ReinOrigin.Y) * GlobalVar.GammaWater * r.VertSection / r.Rc, r.Tmax_Water, 1);
+        }
+
         [Fact]
         public void Aashto2002LaysOutGridsWithTheirTension()
         {
