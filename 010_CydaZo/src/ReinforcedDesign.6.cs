@@ -220,7 +220,7 @@ namespace CydaZo
                         else
                         {
                             reinforcing.Tmax_Paw1 = WallStructureRef.InternalEP.FPa / (double)WallStructureRef.InternalEP.FLocalHeight * Math.Cos(WallStructureRef.InternalEP.ResultAngle);
-                            reinforcing.Tmax_Paw2 = reinforcing.Tmax_Paw1 / (double)WallStructureRef.InternalEP.FLocalHeight * Math.Cos(WallStructureRef.InternalEP.ResultAngle);
+                            reinforcing.Tmax_Paw2 = reinforcing.Tmax_Paw1;
                             // The extra water term doubles the difference between the lower and
                             // upper water resultants and spreads it over the submerged height
                             // num2. This relies on num2 being nonzero in this branch.
