@@ -88,7 +88,7 @@ namespace CydaZo
                     {
                       Pa = (Section.WallStructure.ExternalEP.FPaw1 + Section.WallStructure.ExternalEP.FPaw2
                         + Section.WallStructure.ExternalEP.FPaw3) * Math.Cos(Section.WallStructure.ExternalEP.ResultAngle);
-                      Pud = Section.WallStructure.ExternalEP.FPwd - Section.WallStructure.ExternalEP.FPwr;
+                      Pud = Section.WallStructure.ExternalEP.FPwd + Section.WallStructure.ExternalEP.FPwr;
                     }
                     else
                       Pa = Section.WallStructure.ExternalEP.FPa * Math.Cos(Section.WallStructure.ExternalEP.ResultAngle);
@@ -136,7 +136,7 @@ namespace CydaZo
               Section.WallStructure.Reinforcing[i].NormalSliding = normal;
               Section.WallStructure.Reinforcing[i].DepthExternal = WallStructureRef.ExternalEP.DepthExternal; // for creating summary results
               if (!(GlobalVar.Preferences.ExcludeFaceShear && i != 0))
-                Fresist += Math.Min(GetShear(i), GetBaseShear());  
+                Fresist += Math.Min(GetShear(i), GetBaseShear()) - Section.WallStructure.Reinforcing[i].FaceShear;
               Section.WallStructure.Reinforcing[i].FRresisting = Fresist;
               Section.WallStructure.Reinforcing[i].OFoS.SlidingRein = Fresist / FDrive;
               if (Section.WallStructure.Reinforcing[i].OFoS.SlidingRein < 0)
@@ -238,7 +238,8 @@ namespace CydaZo
           }
 
         }
-        Section.WallStructure.OFoS.Shear = Shear / PS;
+        if (i == 0 || Shear / PS < Section.WallStructure.OFoS.Shear)
+          Section.WallStructure.OFoS.Shear = Shear / PS;
       }
     }
 
@@ -251,6 +252,7 @@ namespace CydaZo
     {
       double Tr;
       double MomentArm = 0;
+      bool bendingSet = false;
 
       for (int i = 0; i < Section.WallStructure.Reinforcing.Count; i++)
       {
@@ -300,13 +302,20 @@ namespace CydaZo
             }
           }
 
-          if (MomentArm > 0)
+          if (i == 0 || Section.WallStructure.Reinforcing[i].ReinOrigin.Y > 0)
           {
-            Section.WallStructure.OFoS.Bending = VertSectionVerticalOffset / MomentArm;
-          }
-          else
-          {
-            Section.WallStructure.OFoS.Bending = -1;
+            double bending;
+            if (MomentArm > 0)
+            {
+              bending = VertSectionVerticalOffset / MomentArm;
+            }
+            else
+            {
+              bending = -1;
+            }
+            if (!bendingSet || bending < Section.WallStructure.OFoS.Bending)
+              Section.WallStructure.OFoS.Bending = bending;
+            bendingSet = true;
           }
         }
       }
@@ -317,7 +326,7 @@ namespace CydaZo
       if (Section.WallStructure.FoundationSoil.Phi < Section.WallStructure.InternalSoil.Phi)
         Section.WallStructure.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(Section.WallStructure.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
       else
-        Section.WallStructure.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(Section.WallStructure.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
+        Section.WallStructure.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(Section.WallStructure.InternalSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
       Section.WallStructure.seisOFoS.Overturning = Math.Abs(WallStructureRef.ResultData.SumMomReS / WallStructureRef.ResultData.SumMomDrS);
     }
 
@@ -415,15 +424,16 @@ namespace CydaZo
 
     public override void FinishLayout()
     {
-      WallStructureRef.OFoS.SlidingRein = 1000;
-      WallStructureRef.OFoS.ConnPeak = 1000;
       if (WallStructureRef.OFoS == null) WallStructureRef.OFoS = new FactorsOfSafety(false);
       if (WallStructureRef.seisOFoS == null) WallStructureRef.seisOFoS = new FactorsOfSafety(true);
+      WallStructureRef.OFoS.SlidingRein = 1000;
+      WallStructureRef.OFoS.ConnPeak = 1000;
       WallStructureRef.seisOFoS.SlidingRein = 1000;
       WallStructureRef.OFoS.Pullout = 1000;
       WallStructureRef.seisOFoS.SPullout = 1000;
       WallStructureRef.TotalPullout = 0;
       WallStructureRef.TotalPulloutS = 0;
+      bool blockShearAdded = false;
       for (int i = 0; i < WallStructureRef.Reinforcing.Count; i++)
       {
         if (WallStructureRef.Reinforcing[i].OFoS.SlidingRein < WallStructureRef.OFoS.SlidingRein && !WallStructureRef.Reinforcing[i].Intermediate)
@@ -445,9 +455,10 @@ namespace CydaZo
             WallStructureRef.seisOFoS.SPullout = WallStructureRef.Reinforcing[i].SPullout / (WallStructureRef.Reinforcing[i].Srs_po + WallStructureRef.Reinforcing[i].Srt_po);
           }
           WallStructureRef.TotalPullout = WallStructureRef.TotalPullout + WallStructureRef.Reinforcing[i].Pullout;
-          if (GlobalVar.Preferences.BlockShearInTotalPullout) WallStructureRef.TotalPullout += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
+          if (GlobalVar.Preferences.BlockShearInTotalPullout && !blockShearAdded) WallStructureRef.TotalPullout += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
           WallStructureRef.TotalPulloutS += WallStructureRef.Reinforcing[i].SPullout;
-          if (GlobalVar.Preferences.BlockShearInTotalPullout) WallStructureRef.TotalPulloutS += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
+          if (GlobalVar.Preferences.BlockShearInTotalPullout && !blockShearAdded) WallStructureRef.TotalPulloutS += WallStructureRef.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
+          blockShearAdded = true;
           double connPeak = WallStructureRef.Reinforcing[i].Conn / WallStructureRef.Reinforcing[i].Tmax_cn;
           if (connPeak < WallStructureRef.OFoS.ConnPeak)
             WallStructureRef.OFoS.ConnPeak = connPeak;

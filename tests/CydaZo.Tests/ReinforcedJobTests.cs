@@ -77,6 +77,21 @@ namespace CydaZo.Tests
         }
 
         /// <summary>
+        /// NCMA 09 internal sliding along each grid: the friction on the grid's normal force plus
+        /// the facing shear, counted once (at most the units' shear at the layer).
+        /// </summary>
+        [Fact]
+        public void Ncma09InternalSlidingCountsTheFacingShearOnce()
+        {
+            WallStructure ws = Design("NCMA_09_3rd_Ed");
+            foreach (Reinforcing r in ws.Reinforcing.Where(r => !r.Intermediate))
+            {
+                double friction = r.NormalSliding * Math.Tan(ws.InternalSoil.Phi) * (r.Rc * r.Cd + 1 - r.Rc);
+                Assert.InRange(r.FRresisting - friction, 0, r.FaceShear + 0.01);
+            }
+        }
+
+        /// <summary>
         /// NCMA 09 with water behind the wall up to a drain at 6 ft and in front at 1 ft: a grid
         /// between the two levels carries the back water head above it, (back level - grid) *
         /// gamma_w over its tributary height.
