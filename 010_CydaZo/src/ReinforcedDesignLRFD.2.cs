@@ -53,9 +53,9 @@ namespace CydaZo
                 else
                 {
                     // In this branch the water is at or below the bottom back, so the whole wedge
-                    // is dry soil. Note that this height is measured from X coordinates, while
-                    // every other branch uses Y.
-                    WallStructureRef.ResultData.Weight[2] = 0.5 * Util.Square(WallStructureRef.GeoPts.GradeTop.X - WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.WallRows[0].Height_M) * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt) * WallStructureRef.InternalSoil.Gamma;
+                    // is dry soil. Its height is measured from Y coordinates, as in every other
+                    // branch.
+                    WallStructureRef.ResultData.Weight[2] = 0.5 * Util.Square(WallStructureRef.GeoPts.GradeTop.Y - WallStructureRef.GeoPts.BottomBack.Y - WallStructureRef.WallRows[0].Height_M) * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt) * WallStructureRef.InternalSoil.Gamma;
                 }
             }
             else
@@ -280,10 +280,10 @@ namespace CydaZo
                                 }
                                 else  //LRFD
                                 {
-                                    // This LRFD branch subtracts the batter offset at grade,
-                                    // scaled by the load, from the width. The width itself is not
-                                    // multiplied by the load.
-                                    WallStructureRef.ResultData.Weight[7] = (WallStructureRef.GeoPts.CalcReinEndTop.X - WallStructureRef.GeoPts.LLOffset.X) - ((WallStructureRef.GeoPts.GradeTop.Y * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt)) * WallStructureRef.Geometry.LiveLoad);
+                                    // This LRFD branch subtracts the batter offset at grade
+                                    // from the width, and the reduced width is multiplied by
+                                    // the load.
+                                    WallStructureRef.ResultData.Weight[7] = ((WallStructureRef.GeoPts.CalcReinEndTop.X - WallStructureRef.GeoPts.LLOffset.X) - (WallStructureRef.GeoPts.GradeTop.Y * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt))) * WallStructureRef.Geometry.LiveLoad;
                                 }
                             }
                             else
@@ -320,7 +320,7 @@ namespace CydaZo
                             }
                             else
                             {
-                                WallStructureRef.ResultData.Weight[11] = (WallStructureRef.GeoPts.CalcReinEndTop.X - WallStructureRef.GeoPts.LL2Offset.X) - ((WallStructureRef.GeoPts.GradeTop.Y * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt)) * WallStructureRef.Geometry.LiveLoad2);
+                                WallStructureRef.ResultData.Weight[11] = ((WallStructureRef.GeoPts.CalcReinEndTop.X - WallStructureRef.GeoPts.LL2Offset.X) - (WallStructureRef.GeoPts.GradeTop.Y * Math.Tan(WallStructureRef.Geometry.Batter + WallStructureRef.Geometry.Tilt))) * WallStructureRef.Geometry.LiveLoad2;
                             }
                         }
                         else
