@@ -40,7 +40,7 @@ namespace CydaZo
                         {
                             if (this.WallStructureRef.GeoPts.W_ElevFront.Y < this.WallStructureRef.Reinforcing[this.Idx].ReinOrigin.Y)
                             {
-                                tp = (this.WallStructureRef.GeoPts.W_ElevBack.Y - this.WallStructureRef.GeoPts.W_ElevFront.Y - this.WallStructureRef.Reinforcing[this.Idx].ReinOrigin.Y) * GlobalVar.GammaWater;
+                                tp = (this.WallStructureRef.GeoPts.W_ElevBack.Y - this.WallStructureRef.Reinforcing[this.Idx].ReinOrigin.Y) * GlobalVar.GammaWater;
                             }
                             else
                             {
@@ -273,7 +273,8 @@ namespace CydaZo
                         // A failing weaker grid is swapped for the next stronger one. The new grid
                         // keeps the old position and length, and becomes the template for the
                         // layers that follow.
-                        Reinforcing tmpReinforcing = new Reinforcing(this.GetNextGrid(this.WallStructureRef.Reinforcing[this.Idx]));
+                        Reinforcing nextGrid = this.GetNextGrid(this.WallStructureRef.Reinforcing[this.Idx]) ?? this.PrimGrid;
+                        Reinforcing tmpReinforcing = nextGrid != null ? new Reinforcing(nextGrid) : null;
                         if (tmpReinforcing != null)
                         {
                             tmpReinforcing.ReinOrigin = this.WallStructureRef.Reinforcing[this.Idx].ReinOrigin;
@@ -415,7 +416,7 @@ namespace CydaZo
                 else
                 {
                     this.WallStructureRef.Reinforcing[this.Idx].VertSection = this.Upper - (this.GetHeight(this.LayerDepth) / 2);
-                    this.WallStructureRef.Reinforcing[this.Idx].VertCenter = (this.GetHeight(this.LayerDepth) / 2) + (this.Upper / 2);
+                    this.WallStructureRef.Reinforcing[this.Idx].VertCenter = (this.GetHeight(this.LayerDepth) / 4) + (this.Upper / 2);
                 }
             }
             else
@@ -750,7 +751,7 @@ namespace CydaZo
             }
             else if (this.SecGrid != null)
             {
-                this.PrimGrid.Rc = wallStructure.Geometry.Rc;
+                this.SecGrid.Rc = wallStructure.Geometry.Rc;
                 wallStructure.Reinforcing.Add(new Reinforcing(this.SecGrid));
                 wallStructure.Reinforcing[wallStructure.Reinforcing.Count - 1].IsOnBlockLayer = true;
                 tmpReinforcing1 = this.SecGrid;
