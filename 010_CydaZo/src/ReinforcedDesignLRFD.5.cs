@@ -585,7 +585,7 @@ namespace CydaZo
             if (WallStructureRef.FoundationSoil.Phi < WallStructureRef.InternalSoil.Phi)
                 WallStructureRef.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(WallStructureRef.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
             else
-                WallStructureRef.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(WallStructureRef.FoundationSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
+                WallStructureRef.seisOFoS.Sliding = WallStructureRef.ResultData.SumForcesReS * Math.Tan(WallStructureRef.InternalSoil.Phi) / WallStructureRef.ResultData.SumForcesDrS;
 
             // The absolute value keeps the overturning ratio positive whatever the sign of the
             // moments.
