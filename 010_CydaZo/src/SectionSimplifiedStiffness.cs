@@ -62,8 +62,7 @@ namespace CydaZo
         public double Ch { get { return (Util.EngUnits ? 0.42 : 0.4); } }
 
         /// <summary>
-        /// Leaves both wall-structure fields null; only the named and copy constructors create
-        /// them.
+        /// Leaves both wall-structure fields null; the other constructors create them.
         /// </summary>
         public SectionSimplifiedStiffness()
         {
@@ -90,13 +89,13 @@ namespace CydaZo
             WallStructuresStiffness = new List<WallStructureSStiffness>();
         }
         /// <summary>
-        /// WallStructureStiffness is assigned by reference here, so this section and the source
-        /// share one object afterwards.
+        /// WallStructureStiffness is copied into a new object here, so this section and the source
+        /// do not share it afterwards.
         /// </summary>
         public void Copy(SectionSimplifiedStiffness sectionStiffness)
         {
             base.Copy(sectionStiffness);
-            WallStructureStiffness = sectionStiffness.WallStructureStiffness;
+            WallStructureStiffness = new WallStructureSStiffness(sectionStiffness.WallStructureStiffness);
             WallStructuresStiffness = new List<WallStructureSStiffness>(sectionStiffness.WallStructuresStiffness);
         }
         public override void SetDeleted()
@@ -105,6 +104,7 @@ namespace CydaZo
         }
         public SectionSimplifiedStiffness(cSaveItems items)
         {
+            WallStructuresStiffness = new List<WallStructureSStiffness>();
             LoadObjectData(items);
         }
         /// <summary>
