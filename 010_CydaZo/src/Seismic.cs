@@ -50,7 +50,7 @@ namespace CydaZo
             SeismicOn = seismic.SeismicOn;            
             DisplacementMethod = seismic.DisplacementMethod;
             FKhext = seismic.FKhext;
-            FKh_global = seismic.FKh_global;
+            FKh_d = seismic.FKh_d;
             FKhint = seismic.FKhint;
             SeismicAm = seismic.SeismicAm;
             FKvext = seismic.FKvext;
@@ -155,7 +155,7 @@ namespace CydaZo
             SeismicAm = source.SeismicAm;
             FKvint = source.FKvint;
             SeismicOn = source.SeismicOn;
-            SeismicAm = source.SeismicAm;
+            DisplacementFull = source.DisplacementFull;
             FKh_global = source.FKh_global;
             FKh_d = source.FKh_d;
             FKhext = source.FKhext;
