@@ -49,7 +49,7 @@ namespace CydaZo
             // Centroid shifts MidBase.Y by a quarter of the right-minus-left half-height
             // difference, e.g. half-heights 2 and 4 give MidBase.Y + 1.
             double height_left = (Slice_pts[1].Y - Slice_pts[0].Y) / 2;
-            double height_right = (Slice_pts[3].Y - Slice_pts[2].Y) / 2;
+            double height_right = (Slice_pts[2].Y - Slice_pts[3].Y) / 2;
             Centroid = slice.MidBase.Y + ((height_right - height_left) / 2);
         }
         public Slices(int vid, PointF vx1, PointF vx2, PointF vx3, PointF vx4, double vslwidth, PointF vmidbasept, PointF vmidtoppt)
