@@ -274,7 +274,7 @@ namespace CydaZo
                         sumWeight += sliceData[n].Weight;
                     // else soil is saturated
                     else
-                        sumWeight += sliceData[n].Weight;
+                        continue; // Weight already holds the whole slice
                 }
                 ++n;
             }
@@ -736,7 +736,7 @@ namespace CydaZo
                                         // component is divided by Bishop's m-alpha term and
                                         // subtracted from the resistance. The parallel component
                                         // is subtracted from the driving force at line 771.
-                                        reinforceResist += (pullout * Math.Sin(rotationAngle) * tanPhi) / (startValue * Math.Cos(t1.Alpha) + Math.Sin(t1.Alpha) * tanPhi);
+                                        reinforceResist += (pullout * Math.Sin(rotationAngle) * Math.Tan(t1.LayerInfo[0].SoilLayer.Phi)) / (startValue * Math.Cos(t1.Alpha) + Math.Sin(t1.Alpha) * Math.Tan(t1.LayerInfo[0].SoilLayer.Phi));
                                         rotateDriving += pullout * Math.Cos(t1.Alpha - rotationAngle);
                                     }
                                 }
@@ -1417,7 +1417,7 @@ namespace CydaZo
                     t.Soil.Gamma = t.LayerInfo[0].SoilLayer.Gamma;
                     t.Soil.SoilZone = t.LayerInfo[0].SoilLayer.SoilZone;
                 }
-                sliceWght = t.Weight;
+                sliceWght += t.Weight;
                 // A slice that found no layer, for example at a gap between outlines, takes the
                 // last layer in the list so it still has soil properties.
                 if (t.LayerInfo.Count == 0)
@@ -1428,7 +1428,7 @@ namespace CydaZo
                         ptbotls.Add(ptbot);
                         t.LayerInfo.Add(new LayerInfo(templayrinfo[templayrinfo.Count - 1].Soils, templayrinfo[templayrinfo.Count - 1].Name_));
                         t.Weight = t.Weight + (pttop - ptbot) * t.SliceWidth * (templayrinfo[templayrinfo.Count - 1].Soils.Gamma);// add dry
-                        sliceWght += t.Weight;
+                        sliceWght += (pttop - ptbot) * t.SliceWidth * (templayrinfo[templayrinfo.Count - 1].Soils.Gamma);
                         totArea += (pttop - ptbot) * t.SliceWidth;
                     }
                     else
@@ -1437,7 +1437,7 @@ namespace CydaZo
                         ptbotls.Add(ptbot);
                         t.LayerInfo.Add(new LayerInfo(templayrinfo[templayrinfo.Count - 1].Soils, templayrinfo[templayrinfo.Count - 1].Name_));
                         t.Weight = t.Weight + (pttop - ptbot) * t.SliceWidth * (templayrinfo[templayrinfo.Count - 1].Soils.Gamma);// add dry
-                        sliceWght += t.Weight;
+                        sliceWght += (pttop - ptbot) * t.SliceWidth * (templayrinfo[templayrinfo.Count - 1].Soils.Gamma);
                         totArea += (pttop - ptbot) * t.SliceWidth;
 
                     }
@@ -1478,10 +1478,14 @@ namespace CydaZo
             GlobalVar.arc = new FailurePointData(GlobalVar.arc.ID + 1, GlobalVar.arc);
             FindCenters(vpt2);
             // A negative SelectedRadiusMax or SelectedRadiusMin means no limit. Past the maximum,
-            // the method returns false and leaves Radius positive.
+            // the method sets Radius to 0 and returns false.
             if (GlobalVar.SlopeDesign.SelectedRadiusMax > -1)
             {
-                if (GlobalVar.arc.Radius > GlobalVar.SlopeDesign.SelectedRadiusMax) return false;
+                if (GlobalVar.arc.Radius > GlobalVar.SlopeDesign.SelectedRadiusMax)
+                {
+                    GlobalVar.arc.Radius = 0.0;
+                    return false;
+                }
             }
             if (GlobalVar.SlopeDesign.SelectedRadiusMin > -1)
             {
@@ -2506,6 +2510,7 @@ namespace CydaZo
                     // The middle point starts at BottomBack and moves back by SearchIncrements
                     // until the chord to it is no flatter than the entry-to-exit chord. This keeps
                     // the arc below the straight line.
+                    vpt3 = new PointF(SlopeStructure.GeoPts.BottomBack.X, SlopeStructure.GeoPts.BottomBack.Y);
                     var grad = (EnterPts[enterCount].Y - vpt3.Y) / (EnterPts[enterCount].X - vpt3.X);
                     var grad1 = (EnterPts[enterCount].Y - ExitPts[exitCount].Y) / (EnterPts[enterCount].X - ExitPts[exitCount].X);
                     while (grad < grad1 && EnterPts[enterCount].X - vpt3.X > 0)
