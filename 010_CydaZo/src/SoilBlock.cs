@@ -72,6 +72,8 @@ namespace CydaZo
             Area = source.Area;
             Centroid = source.Centroid;
             SoilWedgeOrigin = source.SoilWedgeOrigin;
+            Weight = source.Weight;
+            PointCount = source.PointCount;
         }
         public SoilBlock (cSaveItems items)
         {
