@@ -857,7 +857,7 @@ namespace CydaZo.Systems
                                 Design.Calculate(TCalcMode.cmNewCalc);
                             prevdepth = newrow.Depth_M;
                         }
-                        else if (i == 0 && (code == "T" || code == "F"))     // bottom Coping block
+                        else if (i == 0 && (code == "T" || code == "F" || code == "B"))     // bottom Coping block
                         {
                             newrow.Blocks[0].BlockOrigin = new PointF((float)(deltay * tanb), (float)deltay);
                             newrow.BlockOrigin = newrow.Blocks[0].BlockOrigin;
