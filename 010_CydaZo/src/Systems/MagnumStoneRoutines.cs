@@ -218,8 +218,7 @@ namespace CydaZo.Systems
 
         /// <summary>
         /// Clears both boxes, hides the second and rebuilds the first from the block list. Tag
-        /// slots set by an earlier call are never reset to -1, so they stay if the new list lacks
-        /// those types.
+        /// slots are reset on each call, so only types in the new list are set.
         /// </summary>
         public static void PopulateBlockList(GroupBox grpbox1, GroupBox grpbox2, List<WallBlocks> blocks)
         {
@@ -229,6 +228,11 @@ namespace CydaZo.Systems
             ButtonBox1.Controls.Clear();
             ButtonBox2.Controls.Clear();
             ButtonBox2.Visible = false;
+
+            CapTag = new MagnumTags();
+            TopTag = new MagnumTags();
+            FreeTag = new MagnumTags();
+            WallTag = new MagnumTags();
 
             int rbcnt = 0;
             int ckcnt = 0;
@@ -360,12 +364,12 @@ namespace CydaZo.Systems
             }
 
             // The box is sized only when at least one radio exists, with one spare row: after
-            // three wall boxes ckindx is 8, so height is 9 control heights.
+            // three wall boxes ckindx is 8, so height is 9 row spacings.
             if (rbcnt > 0)
             {
                 ckindx++;
                 int objheight = ButtonBox1.Controls[0].Height;
-                ButtonBox1.Height = Convert.ToInt32((ckindx + 1) * objheight);
+                ButtonBox1.Height = Convert.ToInt32((ckindx + 1) * 1.3 * objheight);
                 ButtonBox1.Width = 180;
             }
             SetTopRadio();
@@ -450,17 +454,17 @@ namespace CydaZo.Systems
                     CheckBox ck = group.Controls[j] as CheckBox;
                     if (ck.Enabled && ck.Checked)
                     {
-                        // Free Standing reads FreeTag.FullW1 and HalfW1, which PopulateBlockList
-                        // never sets; it fills FullW2 and HalfW2.
+                        // Free Standing reads FreeTag.FullW2 and HalfW2, which PopulateBlockList
+                        // fills.
                         if (ck.Text == "Free Standing")
                         {
-                            if (FreeTag.FullW1 >= 0)
+                            if (FreeTag.FullW2 >= 0)
                             {
-                                Tags.S00 = AssignBlock(GlobalVar.AllBlocksAvailable[FreeTag.FullW1]);
+                                Tags.S00 = AssignBlock(GlobalVar.AllBlocksAvailable[FreeTag.FullW2]);
                             }
-                            if (FreeTag.HalfW1 >= 0)
+                            if (FreeTag.HalfW2 >= 0)
                             {
-                                Tags.S01 = AssignBlock(GlobalVar.AllBlocksAvailable[FreeTag.HalfW1]);
+                                Tags.S01 = AssignBlock(GlobalVar.AllBlocksAvailable[FreeTag.HalfW2]);
                             }
                         }
                         if (ck.Text == "Standard")
