@@ -134,5 +134,14 @@ namespace CydaZo.Tests
             Assert.Equal(8.0, s.WallStructure.Geometry.DesignHt, 2);
             Assert.True(s.WallStructure.Bearing > 0);
         }
+
+        [Fact]
+        public void MagnumStoneKeepsItsBaseUnitOutOfTheFaceCourses()
+        {
+            // 18 ft: the courses at 3 and 1.5 ft need more than the deepest face unit F01
+            // (5 / 15 < 0.35), so they keep F01; only the bottom course is the base unit B00.
+            Section s = ProjectRun.Run(("BlockFile", "Blocks_MagnumStone.txt"), ("Height", "18")).Sections[0];
+            Assert.Equal(new[] { "F01", "F01", "B00" }, s.WallStructure.WallRows.Skip(s.WallStructure.WallRows.Count - 3).Select(r => r.BlockName));
+        }
     }
 }

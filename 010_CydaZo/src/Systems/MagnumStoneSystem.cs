@@ -102,7 +102,11 @@ namespace CydaZo.Systems
                                 if (blockIndex >= GlobalVar.BlocksAvailable.Count - 1) break;
                                 blockIndex++;
                                 testRow = GlobalVar.BlocksAvailable[blockIndex];
-                                if (testRow.Blktype.Substring(0, 1) != prefix) break;
+                                if (testRow.Blktype.Substring(0, 1) != prefix)
+                                {
+                                    blockIndex--;
+                                    break;
+                                }
                                 if ((testRow.Depth_M / designHt) >= GlobalVar.Preferences.MinLh) break;
                             } while (testRow.Blktype.Substring(0, 1) == prefix);
                             break;
