@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
+using System.Globalization;
 using CydaZo.Routines;
 
 namespace CydaZo.Systems
@@ -154,7 +155,7 @@ namespace CydaZo.Systems
             }
             else
             {
-                n = 0;
+                n = 2;
                 // Walks the bottom to MinBase in whole steps and keeps a step count modulo 4. Up
                 // then down leaves Bottom at or just below MinBase, and n says which panel type
                 // now sits at the bottom.
@@ -295,11 +296,11 @@ namespace CydaZo.Systems
             // The height is written with two decimals and at least three integer digits. It is
             // divided by 12 for inches or 1000 for millimetres, otherwise written as it is.
             if (bscr.Inches)
-                bscr.StackCode += ((bscr.SHeight / 12)).ToString("000.00");
+                bscr.StackCode += ((bscr.SHeight / 12)).ToString("000.00", CultureInfo.InvariantCulture);
             else
                 if (bscr.Millimeters)
-                    bscr.StackCode += ((bscr.SHeight / 1000)).ToString("000.00");
-                else bscr.StackCode += (bscr.SHeight).ToString("000.00");
+                    bscr.StackCode += ((bscr.SHeight / 1000)).ToString("000.00", CultureInfo.InvariantCulture);
+                else bscr.StackCode += (bscr.SHeight).ToString("000.00", CultureInfo.InvariantCulture);
             // Geometry is drawn only when both callbacks are given; CreateLayoutBlocks passes null
             // for both and uses only the code and heights.
             if (createcallback != null && drawcallback != null)
@@ -438,8 +439,8 @@ namespace CydaZo.Systems
                     else if (index == 0 && panelname == "T")
                     {
                         // The height comes from the code text. On this path the code is parsed in
-                        // the current culture, so it must match how it was written.
-                        double tht = Convert.ToDouble(code.Substring(1));
+                        // the invariant culture, so it must match how it was written.
+                        double tht = Convert.ToDouble(code.Substring(1), CultureInfo.InvariantCulture);
                         wallht -= tht;
                         row.Blocks[0].BlockOrigin = new System.Drawing.PointF(0, (float)wallht);
                         row.Blocks[0].Height_M = tht;
@@ -468,7 +469,7 @@ namespace CydaZo.Systems
                         {
                             //  Polygon after the Top Block
                             double sum = 0;
-                            double tht = Convert.ToDouble(code.Substring(1));
+                            double tht = Convert.ToDouble(code.Substring(1), CultureInfo.InvariantCulture);
                             wallht -= tht;
                             row.Blocks[0].BlockOrigin = new System.Drawing.PointF(0, (float)wallht);
                             row.Blocks[0].Height_M = tht;
