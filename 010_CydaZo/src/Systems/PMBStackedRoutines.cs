@@ -203,30 +203,30 @@ namespace CydaZo.Systems
                     {
                         // Setting Checked in code does not raise Click, so the followers of each
                         // changed box are refreshed here by hand.
-                        cbTop.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTop);
-                        cbTopHS.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTopHS);
+                        if (cbTop != null) { cbTop.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTop); }
+                        if (cbTopHS != null) { cbTopHS.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTopHS); }
                     }
                 }
                 else if (button == cbTop)
                 {
                     if (button.Checked)
                     {
-                        cbCap.Checked = false; StackedSystemRoutines.UpdateFollowers(cbCap);
+                        if (cbCap != null) { cbCap.Checked = false; StackedSystemRoutines.UpdateFollowers(cbCap); }
                     }
                     else
                     {
                         // Unticking the top also drops the half-size top, because that box can't
                         // stay on without the top.
-                        cbTopHS.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTopHS);
+                        if (cbTopHS != null) { cbTopHS.Checked = false; StackedSystemRoutines.UpdateFollowers(cbTopHS); }
                     }
                 }
                 else if (button == cbTopHS)
                 {
                     if (button.Checked)
                     {
-                        cbCap.Checked = false; StackedSystemRoutines.UpdateFollowers(cbCap);
+                        if (cbCap != null) { cbCap.Checked = false; StackedSystemRoutines.UpdateFollowers(cbCap); }
                         // Ticking the half-size top forces the top on and the cap off.
-                        cbTop.Checked = true; StackedSystemRoutines.UpdateFollowers(cbTop);
+                        if (cbTop != null) { cbTop.Checked = true; StackedSystemRoutines.UpdateFollowers(cbTop); }
                     }
                 }
             }
@@ -439,6 +439,10 @@ namespace CydaZo.Systems
 
             CheckBoxOrders.Clear();
             StackedSystemRoutines.CheckBoxControls.Clear();
+
+            TCrb = null; TB24rb = null; TB2412rb = null;
+            TCcb = null; TCHcb = null; TBcb = null; HHTcb = null; HWTcb = null; HWHHTcb = null;
+            cbCap = null; cbTop = null; cbTopHS = null;
 
             int radioh = 0;
             int ycolleft = 0;
