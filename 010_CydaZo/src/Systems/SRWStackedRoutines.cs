@@ -26,7 +26,7 @@ namespace CydaZo.Systems
             if (cbF00 == null)
                 return;
             // Only when neither is checked are both C00 and F00 forced on.
-            if (cbF00.Checked == false && cbF00.Checked == false)
+            if (cbC00.Checked == false && cbF00.Checked == false)
             {
                 cbC00.Checked = true;
                 cbF00.Checked = true;
@@ -278,6 +278,7 @@ namespace CydaZo.Systems
         {
             GlobalVar.FirstFace = "";
             int FirstF00idx = -1;
+            int FirstFaceBlockIdx = -1;
             // Every role starts at -1, meaning unassigned. Roles with no checked block stay at -1.
             Tags.C00 = -1;
             Tags.C0D = -1;
@@ -347,9 +348,10 @@ namespace CydaZo.Systems
                         int newidx = StackedSystemRoutines.GetBlockIndex(wb.Blktype);
                         // The first face found, or any face with a lower block index, becomes
                         // FirstFace. Every face block is added to the working set either way.
-                        if (GlobalVar.FirstFace == "" || newidx < FirstF00idx)
+                        if (GlobalVar.FirstFace == "" || newidx < FirstFaceBlockIdx)
                         {
                             FirstF00idx = AssignBlock(wb);
+                            FirstFaceBlockIdx = newidx;
                             GlobalVar.FirstFace = wb.Blktype;
                         }
                         else
