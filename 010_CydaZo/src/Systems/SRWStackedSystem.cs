@@ -1037,7 +1037,7 @@ namespace CydaZo.Systems
             if (sscr.TopOption == SRWStackedTopOptionType.FullCap) return;
             if (sscr.TopOption == SRWStackedTopOptionType.DualSteppedCap) return;
 
-            if (needcap && !sscr.StackCode.EndsWith(",F"))
+            if (needcap && !sscr.StackCode.EndsWith(",FH"))
             {
                 thisy2 = thisy - bhd2;
                 bool empty = thisy2 < sscr.CenterYTop;
