@@ -1617,7 +1617,7 @@ namespace CydaZo
                 }
                 else
                 {
-                    if (rho < breakAngleDeadLoad1)
+                    if (rho >= breakAngleDeadLoad1)
                     {
                         float temp = wallStructureRef.GeoPts.DLOffset.Y - (float) embedmentMinus;
                         offsetToGrade = wallStructureRef.GeoPts.DLOffset.X - wallStructureRef.GeoPts.BottomBack.X;
@@ -2343,7 +2343,7 @@ namespace CydaZo
                 twDetails.fpaSd2 = Ep.FPqDL2;
                 twDetails.fpaSUniform = Ep.FPaSUniform;
                 twDetails.fpaC = -Ep.FPaC;
-                twDetails.FpaT = Ep.FPa + Ep.FPqLL + Ep.FPqLL2 + Ep.FPqDL + Ep.FPaSUniform - Ep.FPaC;
+                twDetails.FpaT = Ep.FPa + Ep.FPqLL + Ep.FPqLL2 + Ep.FPqDL + Ep.FPqDL2 + Ep.FPaSUniform - Ep.FPaC;
                 twDetails.FKa = Ep.FKa;
                 if (FZoneInternalLocal)
                 {
