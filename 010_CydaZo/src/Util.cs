@@ -91,8 +91,8 @@ namespace CydaZo
         public static double mt2_ft2(double x) { if (EngUnits) return (x * 10.764f); else return x; }
 
         /// <summary>
-        /// Uses the area factor 10.764, not a volume factor, so 1 m3 gives 10.764 rather than about
-        /// 35.3 ft3.
+        /// Uses the area factor 10.764: the block catalogue's volumes are per unit length of wall
+        /// (m3/m), so 1 gives 10.764 ft3/ft.
         /// </summary>
         public static double mt3_ft3(double x) { if (EngUnits) return (x * 10.764f); else return x; }
 
@@ -107,7 +107,7 @@ namespace CydaZo
             
         }
         /// <summary>
-        /// Divides by the area factor 10.764, not a volume factor.
+        /// Divides by the area factor 10.764, the reverse of mt3_ft3 (volumes per unit length).
         /// </summary>
         public static double mt3(double x) { if (EngUnits) return (x / 10.764f); else return x; }
 
@@ -119,7 +119,7 @@ namespace CydaZo
         /// US result is psf (times 144), not a metric value; only the SI branch scales toward
         /// kN/m2.
         /// </summary>
-        public static double psi_kNm2(double x) { if (EngUnits) return x * Util.psitopsf; else return x * 6.98475; }
+        public static double psi_kNm2(double x) { if (EngUnits) return x * Util.psitopsf; else return x * Util.psitopsf * 0.04788025947; }
 
         public static double psi_GPa(double x) { if (EngUnits) return (x); else return (x / 145037.7); }
 
@@ -299,7 +299,7 @@ namespace CydaZo
 
             Cpt.X = (float)(A.X + tempX / 3);
 
-            tempX = B.Y - C.Y;
+            tempX = (A.Y - C.Y) + (B.Y - C.Y);
 
             Cpt.Y = (float)(C.Y + tempX / 3);
 
@@ -521,7 +521,7 @@ namespace CydaZo
                 {
                     // if failure surface cuts wall on slope
                     if (wallStructure.GeoPts.SlopeToe.X <= Bot)
-                            intOffset = (float)((hgt + (Bot - wallStructure.GeoPts.SlopeToe.X) * m2)
+                            intOffset = (float)((height + (Bot - wallStructure.GeoPts.SlopeToe.X) * m2)
                                     / (m1 - m2) + Bot);
                     else
                         // if toe of slope is right of reinforced zone
