@@ -47,12 +47,12 @@ namespace CydaZo
             // before it, so the X values stay in increasing order.
             if (WallStructureRef.GeoPts.SlopeToe.X > WallStructureRef.GeoPts.GradeTop.X)
             {
-                retValue.FacePt.Add(new FacePts(retValue.FacePt.Count, retValue.FacePt.Count - 1, retValue.FacePt.Count, WallStructureRef.GeoPts.SlopeToe));
+                retValue.FacePt.Add(new FacePts(retValue.FacePt.Count, retValue.FacePt.Count - 1, retValue.FacePt.Count + 1, WallStructureRef.GeoPts.SlopeToe));
             }
 
             if (WallStructureRef.GeoPts.SlopeOff.X > WallStructureRef.GeoPts.SlopeToe.X)
             {
-                retValue.FacePt.Add(new FacePts(retValue.FacePt.Count, retValue.FacePt.Count - 1, retValue.FacePt.Count, WallStructureRef.GeoPts.SlopeOff));
+                retValue.FacePt.Add(new FacePts(retValue.FacePt.Count, retValue.FacePt.Count - 1, retValue.FacePt.Count + 1, WallStructureRef.GeoPts.SlopeOff));
             }
 
             // Closing point whose next index is 0, wrapping the outline back to MinXBottom.
