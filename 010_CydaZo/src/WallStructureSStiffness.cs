@@ -14,8 +14,7 @@ namespace CydaZo
         public EarthPressureSStiffness ExternalSStiffnessEp_LvlPad;
         public EarthPressureSStiffness SurchargeStiffnessEP;
         /// <summary>
-        /// Self-referencing field; the copy constructor reads FactorsStiffness through the source's
-        /// WallStructureStiffness, so that field must be set on the source.
+        /// Self-referencing field; the copy constructor reads FactorsStiffness directly from the source.
         /// </summary>
         public WallStructureSStiffness WallStructureStiffness;
         public FactorsStiffness FactorsStiffness;
@@ -29,7 +28,7 @@ namespace CydaZo
             ExternalSStiffnessEp = new EarthPressureSStiffness(wallStructureStiffness, true);
             ExternalSStiffnessEp_LvlPad = new EarthPressureSStiffness(wallStructureStiffness, true);
             SurchargeStiffnessEP = new EarthPressureSStiffness(wallStructureStiffness, true);
-            this.FactorsStiffness = new FactorsStiffness(wallStructureStiffness.WallStructureStiffness.FactorsStiffness);
+            this.FactorsStiffness = new FactorsStiffness(wallStructureStiffness.FactorsStiffness);
         }
         public WallStructureSStiffness(SectionSimplifiedStiffness sectionStiffness, WallStructureSStiffness wallStructureStiffness, Geometry geom)
         {
