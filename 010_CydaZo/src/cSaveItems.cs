@@ -115,8 +115,8 @@ namespace CydaZo
                         float[] sa = (float[])si.Value;
                         str = "";
                         // Values end with a trailing space; the loader trims before splitting. An
-                        // empty array writes an empty value, which the loader turns into one empty
-                        // word and fails to parse.
+                        // empty array writes an empty value, which the loader reads back as an
+                        // empty array.
                         for(int x = 0;x < sa.Length;x++) str += sa[x].ToString() + " ";
                         file.WriteLine(str);
                         break;
@@ -305,8 +305,8 @@ namespace CydaZo
                                 Array.Copy(BitConverter.GetBytes(valueCount), 0, bytes, index, bytesInValue);
                                 index += bytesInValue;
                                 WriteLine(file, bytes, index);
-                                // An empty array writes no data and no checksum; the loader still
-                                // reads a checksum byte after zero values.
+                                // An empty array writes no data and no checksum; the loader reads
+                                // no checksum byte after zero values.
                                 if (valueCount > 0)
                                 {
                                     int checkSum = 0;
@@ -430,6 +430,7 @@ namespace CydaZo
                         // from being lost.
                         if(level != lvl) return line;
                         string type = line.Substring(5,2);
+                        if (line.Substring(5,3) == "DA2") { line = ""; continue; }
                         int x = line.IndexOf(' ',8);
                         string name = line.Substring(8,x - 8);
                         // An item with an empty value has no text after the name's space, so the
@@ -454,7 +455,7 @@ namespace CydaZo
                             if(type == "DT") this.AddValue(name, DateTime.Parse(value));
                             if (type == "SA")
                             {
-                                string[] words = value.Trim().Split(delimiters);
+                                string[] words = value.Trim().Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
                                 int length = words.Length;
                                 float[] fa = new float[length];
                                 for (i = 0; i < length; i++) fa[i] = float.Parse(words[i].Trim());
@@ -462,7 +463,7 @@ namespace CydaZo
                             }
                             if(type == "DA")
                             {
-                                string[] words = value.Trim().Split(delimiters);
+                                string[] words = value.Trim().Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
                                 int length = words.Length;
                                 double[] da = new double[length];
                                 for(i = 0;i < length; i++) da[i] = double.Parse(words[i].Trim());
@@ -588,9 +589,9 @@ namespace CydaZo
                             byte[] b = BitConverter.GetBytes(f[i]);
                             for (int j = 0; j < b.Length; j++) checkSum += b[j];
                         }
-                        // On save an empty array has no checksum byte, so this read consumes the
-                        // first byte of the next record and usually fails the check.
-                        checkSum += br.ReadByte();
+                        // On save an empty array has no checksum byte, so none is read for it.
+                        if (cnt > 0)
+                            checkSum += br.ReadByte();
                         if ((checkSum & 0xFF) != 0)
                             return false;
                         this.AddValue(name, f);
@@ -608,7 +609,8 @@ namespace CydaZo
                             byte[] b = BitConverter.GetBytes(d[i]);
                             for (int j = 0; j < b.Length; j++) checkSum += b[j];
                         }
-                        checkSum += br.ReadByte();
+                        if (cnt > 0)
+                            checkSum += br.ReadByte();
                         if ((checkSum & 0xFF) != 0)
                             return false;
                         this.AddValue(name, d);
