@@ -1,6 +1,7 @@
 using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Xml;
 
 namespace devDept.CustomControls {
@@ -35,7 +36,7 @@ namespace devDept.CustomControls {
             base.AsXmlElementInternal(doc, sketches, ref revolve, outputFolder);
 
             var amount = doc.CreateAttribute(AMOUNT_ATTRIBUTE);
-            amount.Value = this.offsetAmount.ToString();
+            amount.Value = this.offsetAmount.ToString(CultureInfo.InvariantCulture);
             revolve.Attributes.Append(amount);
         }
 
@@ -49,7 +50,8 @@ namespace devDept.CustomControls {
                         featureById, sketchByFeature, sketchEntities);
 
             // Read after the base reader so the offset loads with the revolve settings.
-            this.offsetAmount = double.Parse(element.GetAttribute(AMOUNT_ATTRIBUTE));
+            string amountText = element.GetAttribute(AMOUNT_ATTRIBUTE);
+            this.offsetAmount = double.TryParse(amountText, NumberStyles.Float, CultureInfo.InvariantCulture, out var amount) ? amount : double.Parse(amountText);
         }
 
     }
