@@ -113,6 +113,16 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void AnInvalidToolSetBeforeTheDesignShowsItsErrorOnceAttached()
+        {
+            var tool = new devDept.CustomControls.Controls.Manufacture.ToolConfigurator();
+            ((System.Windows.Forms.NumericUpDown)tool.Controls.Find("diameterNumericUpDown", true)[0]).Value = 4;
+            tool.Design = new devDept.Eyeshot.Control.Design();
+            Assert.Null(tool.Cutter);
+            Assert.Equal("Corner radius must not exceed half the diameter.", tool.Controls.Find("configErrorLabel", true)[0].Text);
+        }
+
+        [Fact]
         public void StockIsTheDefaultBoxThenACylinder()
         {
             var lines = Jobs.Stock();

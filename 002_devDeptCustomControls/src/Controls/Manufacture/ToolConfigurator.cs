@@ -98,6 +98,7 @@ namespace devDept.CustomControls.Controls.Manufacture
             {
                 configErrorLabel.Visible = true;
                 configErrorLabel.Text = e.Message;
+                if (Cutter == null) return;
             }
 
             _design.Entities.Clear();
