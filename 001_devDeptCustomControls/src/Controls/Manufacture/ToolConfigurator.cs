@@ -71,6 +71,7 @@ namespace devDept.CustomControls.Controls.Manufacture
 		{
 			decimal dif = shaftLengthNumericUpDown.Value - fluteLengthNumericUpDown.Value;
 			if (dif < 0) dif = 0;
+			if (dif > 20) dif = 20;
 			shaftLengthNumericUpDown.Minimum = fluteLengthNumericUpDown.Value;
 			shaftLengthNumericUpDown.Maximum = shaftLengthNumericUpDown.Minimum + 20;
 			shaftLengthNumericUpDown.Value = shaftLengthNumericUpDown.Minimum + dif;
