@@ -578,11 +578,11 @@ namespace devDept.CustomControls.Controls.Simulation
         {
             // Button for performing the analysis-based meshing operation in our Simulation case.
             ToolStripMenuItem meshing = new ToolStripMenuItem("Meshing current selection");
-            // When nothing is selected, the method returns before building a menu, leaving
+            // When no Brep is selected, the method returns before building a menu, leaving
             // whatever ContextMenuStrip the node already had.
             ConstraintSimulationInfo.GetCurrentSelection(out Entity selectedEntity);
 
-            if (selectedEntity == null)
+            if (!(selectedEntity is Brep))
             {
                 System.Windows.Forms.MessageBox.Show("Select an entity to perform meshing.");
                 return;
