@@ -142,7 +142,7 @@ namespace CydaZo
                     double SoilContactWidth = WallStructureRef.WallRows[WallStructureRef.WallRows.Count - 1].Width_M + WallStructureRef.Geometry.LpThickness;
 
 
-                    row0.SumForcesReFndnLRFD_S1a = (row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + WallStructureRef.FoundationSoil.Coh * SoilContactWidth) * WallStructureRef.Factors.RfGCipSl[0];
+                    row0.SumForcesReFndnLRFD_S1a = (row0.SumVFndnLRFD_S1aSLDG * Math.Tan(Phi) + Coh * SoilContactWidth) * WallStructureRef.Factors.RfGCipSl[0];
                     row0.SumForcesReFndnLRFD_S1a -= row0.Horiz[23];
                     if (GlobalVar.Preferences.PassiveResistance)
                     if (GlobalVar.Preferences.PassiveDepth)
