@@ -257,10 +257,8 @@ namespace CydaZo
                 }
                 else
                 {
-                    // This branch reads MomY[16], while the comparison above reads MomYC[16]. So
-                    // the value stored here need not equal the value that won the comparison.
                     localEh = ((ResistingMoment(r.MomYC[9]) * WallStructureRef.Factors.GdEh[2])
-                                         + (0.5 * ResistingMoment(r.MomY[16]) * WallStructureRef.Factors.GdEh[2]));
+                                         + (0.5 * ResistingMoment(r.MomYC[16]) * WallStructureRef.Factors.GdEh[2]));
                 }
                 // localEh replaces the separate MomYC[9] and MomYC[16] terms that appear in the
                 // MAE-1 sum. Adding either of them here as well would count that pressure twice.
@@ -324,11 +322,8 @@ namespace CydaZo
                 }
                 else
                 {
-                    // As on the resisting side, the comparison reads MomXC[16] but this branch
-                    // reads MomX[16]. The chosen value can therefore differ from the one that was
-                    // compared.
                     localEh = ((DrivingMoment(r.MomXC[9]) * WallStructureRef.Factors.GdEh[2])
-                                         + ((DrivingMoment(r.MomX[16]) * WallStructureRef.Factors.GdEh[2]) * 0.5));
+                                         + ((DrivingMoment(r.MomXC[16]) * WallStructureRef.Factors.GdEh[2]) * 0.5));
                 }
                 // This sum leaves out the MomXC[9] and MomXC[16] terms because localEh already
                 // carries that earth pressure. It also leaves out the fKv-scaled self-weight terms
@@ -407,7 +402,7 @@ namespace CydaZo
                 else
                 {
                     localEh = ((DrivingMoment(r.MomXC[9]) * WallStructureRef.Factors.GdEh[2])
-                                         + ((DrivingMoment(r.MomX[16]) * WallStructureRef.Factors.GdEh[2]) * 0.5));
+                                         + ((DrivingMoment(r.MomXC[16]) * WallStructureRef.Factors.GdEh[2]) * 0.5));
                 }
                 // Unlike every other surcharge line, only MomXC[22] goes through DrivingMoment
                 // here. MomXC[23] is added to the total as it stands.
