@@ -339,7 +339,7 @@ namespace CydaZo
                                             + (DrivingMoment(r.MomXC[22] + r.MomXC[23]));//Surcharge
 
                 // MAE-2
-                r.SumMomReCSLRFD_S1b = (ResistingMoment(r.MomYC[0]) * fKv * WallStructureRef.Factors.GdDc[2]) //1.25
+                r.SumMomReCSLRFD_S1b = (ResistingMoment(r.MomYC[0]) * fKv * WallStructureRef.Factors.GdEv[2])
                                         + (ResistingMoment(r.MomYC[1]) * fKv * WallStructureRef.Factors.GdDc[2])
                                         + (ResistingMoment(r.MomYC[2]) * fKv * WallStructureRef.Factors.GdEv[2])
                                         + (ResistingMoment(r.MomYC[5]) * fKv * WallStructureRef.Factors.GdEv[2])
@@ -360,7 +360,7 @@ namespace CydaZo
                 // For MAE-2, both resisting and driving use the index-2 factors, including for the
                 // self-weight terms that are also scaled by fKv. The surcharge is again passed
                 // unfactored.
-                r.SumMomDrCSLRFD_S1b = (DrivingMoment(r.MomYC[0]) * fKv * WallStructureRef.Factors.GdDc[2]) // 1.25
+                r.SumMomDrCSLRFD_S1b = (DrivingMoment(r.MomYC[0]) * fKv * WallStructureRef.Factors.GdEv[2])
                                         + (DrivingMoment(r.MomYC[1]) * fKv * WallStructureRef.Factors.GdDc[2])
                                         + (DrivingMoment(r.MomYC[2]) * fKv * WallStructureRef.Factors.GdEv[2])
                                         + (DrivingMoment(r.MomYC[7]) * WallStructureRef.Factors.GdLl[2])
