@@ -297,7 +297,7 @@ namespace CydaZo
                    ResistingMoment(rd.MomYC[18]) * WallStructureRef.Factors.GdDc[3] +
                    ResistingMoment(rd.MomYC[19]) * WallStructureRef.Factors.GdEv[3] +
                    ResistingMoment(rd.MomYC[21]) * WallStructureRef.Factors.GdDc[3] +
-                   ResistingMoment(rd.MomYC[24]) * WallStructureRef.Factors.GdEh[3];
+                   ResistingMoment(rd.MomYC[24]) * WallStructureRef.Factors.RfPs[1];
 
 
                 // In the Pae combination, the entry 16 term counts in full and the entry 12 term
@@ -363,7 +363,7 @@ namespace CydaZo
                    ResistingMoment(rd.MomYC[18]) * WallStructureRef.Factors.GdDc[2] +
                    ResistingMoment(rd.MomYC[19]) * WallStructureRef.Factors.GdEv[2] +
                    ResistingMoment(rd.MomYC[21]) * WallStructureRef.Factors.GdDc[2] +
-                   ResistingMoment(rd.MomYC[24]) * WallStructureRef.Factors.GdEh[2];
+                   ResistingMoment(rd.MomYC[24]) * WallStructureRef.Factors.RfPs[1];
 
                 // The S1b Pae driving sum includes the entry 9 term at GdEh[2], which the S1a
                 // driving sums do not.
