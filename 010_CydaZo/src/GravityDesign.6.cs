@@ -312,7 +312,7 @@ namespace CydaZo
           }
           else
           {
-            nLength = (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LL2Offset.X) / 2 + WallStructureRef.GeoPts.LLOffset.X - WallStructureRef.GeoPts.BottomFront.X;
+            nLength = (WallStructureRef.GeoPts.BottomBack.X - WallStructureRef.GeoPts.LL2Offset.X) / 2 + WallStructureRef.GeoPts.LL2Offset.X - WallStructureRef.GeoPts.BottomFront.X;
             ResReference.LenXC[26] = TotalLength - nLength;
           }
         }
