@@ -541,7 +541,7 @@ namespace CydaZo
 
 				if (WallStructureRef.Geometry.LiveLoad2 > 0 && WallStructureRef.GeoPts.LL2Offset.X < WallStructureRef.GeoPts.CalcReinEndBottom.X)
 				{
-					if (WallStructureRef.GeoPts.BottomBack.X < WallStructureRef.GeoPts.LL2Width.X)
+					if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.LL2Width.X)
 					{
 						results.Weight[11] = (WallStructureRef.GeoPts.CalcReinEndBottom.X - WallStructureRef.GeoPts.LL2Offset.X) * WallStructureRef.Geometry.LiveLoad2;
 					}
@@ -552,11 +552,11 @@ namespace CydaZo
 				}
 				else if (WallStructureRef.GeoPts.CalcReinEndBottom.X < WallStructureRef.GeoPts.LL2Width.X)
 				{
-					results.Weight[11] = (WallStructureRef.GeoPts.CalcReinEndBottom.X - WallStructureRef.GeoPts.LL2Offset.X) * WallStructureRef.Geometry.LiveLoad2;
+					results.Weight[11] = 0;
 				}
 				else
 				{
-					results.Weight[11] = (WallStructureRef.GeoPts.LLWidth.X - WallStructureRef.GeoPts.LL2Offset.X) * WallStructureRef.Geometry.LiveLoad2;
+					results.Weight[11] = 0;
 				}
 
 				results.Weight[8] = 0;
