@@ -427,11 +427,11 @@ namespace CydaZo {
         public override bool CalcSlidingAtBaseOfLevelingPad() {
             Results resultsData = CydaZo.Routines.Routines.GetResultsData(WallStructureRef);
             EarthPressure earthPressureExternal = CydaZo.Routines.Routines.GetEarthPressureExternal(WallStructureRef);
-            // Cohesion acts over BottomBack.X times the summed pad widths. The NoCohesionOnSliding
+            // Cohesion acts over BottomBack.X plus the pad widths. The NoCohesionOnSliding
             // preference removes it.
             double num1 = GlobalVar.Preferences.NoCohesionOnSliding ? 0.0 : WallStructureRef.FoundationSoil.Coh;
             double num2 = resultsData.Weight[7] + resultsData.Weight[26];
-            resultsData.SumForcesRe1 = (resultsData.SumV1 - num2) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + num1 * (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear));
+            resultsData.SumForcesRe1 = (resultsData.SumV1 - num2) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + num1 * (WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear);
             // Passive resistance is added only when the PassiveResistance preference is on. The
             // depth-based wall value takes priority over the foundation value.
             if (GlobalVar.Preferences.PassiveResistance) {
@@ -579,7 +579,7 @@ namespace CydaZo {
                 } else {
                     a1 = WallStructureRef.FoundationSoil.Phi;
                 }
-                resultsData.SumForcesRe1 = (resultsData.SumVs1 - num1) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X * (WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear));
+                resultsData.SumForcesRe1 = (resultsData.SumVs1 - num1) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear);
                 resultsData.SumForcesRe1 -= resultsData.Horiz[23];
                 resultsData.SumForcesRe1 += earthPressureExternal.CalcPp(WallStructureRef);
                 // Divides by the seismic SumForcesDrS.
