@@ -247,16 +247,16 @@ namespace CydaZo
 			else { tempPhi = Math.Min(WallStructureRef.FoundationSoil.Phi, WallStructureRef.LevelingPadSoil.Phi); }
 			
 			result.SumForcesReS_Pae_LRFD_S1aF = ((result.SumVsLRFD_Pae_S1aSldg - tempWeights) * Math.Tan(tempPhi) +
-				WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X * //half of foundation width
-				(WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear))
+				WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X + //half of foundation width
+				WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear)
 				) * WallStructureRef.Factors.RfGsl[1];
 			result.SumForcesReS_Pae_LRFD_S1aF -= result.Horiz[23];
 			// CalcPp is added unscaled, after Horiz[23] is subtracted.
 			result.SumForcesReS_Pae_LRFD_S1aF += ExternalEP.CalcPp(WallStructureRef); // added explictly LRFD test 2022
 			double Res_FoundationAeGravix = result.SumForcesReS_Pae_LRFD_S1aF / result.SumForcesDrS_Pae_LRFD_S1a; 
 			result.SumForcesReS_Pir_LRFD_S1aF = ((result.SumVsLRFD_Pir_S1aSldg - tempWeights) * Math.Tan(tempPhi) +
-				WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X * //half of foundation width
-				(WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear))
+				WallStructureRef.FoundationSoil.Coh * (WallStructureRef.GeoPts.BottomBack.X + //half of foundation width
+				WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear)
 				) * WallStructureRef.Factors.RfGsl[1];
 			result.SumForcesReS_Pir_LRFD_S1aF -= result.Horiz[23];
 			result.SumForcesReS_Pir_LRFD_S1aF += ExternalEP.CalcPp(WallStructureRef); // added explictly LRFD test 2022
