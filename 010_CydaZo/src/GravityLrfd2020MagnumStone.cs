@@ -417,12 +417,10 @@ namespace CydaZo
                 resultData.SumForcesRe1 = (resultData.SumVs1 - blockWeight) * Math.Tan(WallStructureRef.FoundationSoil.Phi)
                             + WallStructureRef.FoundationSoil.Coh *
                             (WallStructureRef.GeoPts.BottomBack.X + WallStructureRef.Geometry.LpWidthFront + WallStructureRef.Geometry.LpWidthRear);
-                // Under seismic conditions this branch still divides by the static driving force
-                // SumForcesDr. The chosen friction value is not used, and the foundation phi is
-                // applied instead.
+                // The chosen friction value is not used, and the foundation phi is applied instead.
                 resultData.SumForcesRe1 -= resultData.Horiz[23];
                 resultData.SumForcesRe1 += ep.CalcPp(WallStructureRef);
-                WallStructureRef.seisOFoS.SlidingFndn = resultData.SumForcesRe1 / resultData.SumForcesDr;
+                WallStructureRef.seisOFoS.SlidingFndn = resultData.SumForcesRe1 / resultData.SumForcesDrS;
             }             
                                
             // Passes when the seismic foundation factor meets or exceeds its required value.
