@@ -56,6 +56,7 @@ namespace CydaZo
 			}
 			else
 			{
+				temp = result.SumForcesReLRFD_S1a/result.SumForcesDrLRFD_S1a > 1;
 				result.SumForcesReSLRFD_S1a = (result.SumVsLRFD_S1a * TanPhiFactor + Intercept_M) * 1.0;
 				result.SumForcesReSLRFD_Service = (result.SumVsLRFD_Service * TanPhiFactor + Intercept_M) * 1.0;
 				result.SumForcesReSLRFD_S1a -= result.Horiz[23];
