@@ -157,10 +157,10 @@ namespace CydaZo
             ResultData.LenYC[10] = this.WallStructureRef.GeoPts.CalcSlopeInt.Y / 2;
 
             ResultData.LenXC[11] = this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 > (XCenterTemp / 2) ? XCenterTemp / 2 - (this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2) : this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 - XCenterTemp / 2;
-            ResultData.LenYC[11] = 0.5f * this.WallStructureRef.GeoPts.CalcSlopeInt.Y;
+            ResultData.LenYC[11] = 0.5 * (this.WallStructureRef.GeoPts.CalcSlopeInt.Y - this.WallStructureRef.Geometry.DeadLoadEmbedment);
 
             ResultData.LenXC[30] = this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 > (XCenterTemp / 2) ? XCenterTemp / 2 - (this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2) : this.WallStructureRef.GeoPts.ReinEndBottom.X + (this.WallStructureRef.GeoPts.CalcSlopeInt.X - this.WallStructureRef.GeoPts.ReinEndBottom.X) / 2 - XCenterTemp / 2;
-            ResultData.LenYC[30] = 0.5f * this.WallStructureRef.GeoPts.CalcSlopeInt.Y;
+            ResultData.LenYC[30] = 0.5 * (this.WallStructureRef.GeoPts.CalcSlopeInt.Y - this.WallStructureRef.Geometry.DeadLoad2Embedment);
 
             // Indices 12 to 15 scale with the mechanical height. These are the entries that the
             // moment methods overwrite when seismic loading is on.
