@@ -569,12 +569,12 @@ namespace CydaZo
                                    (Routines.Routines.GetBlockDepth()));
                     }
                     // A zero or negative driving moment marks the bending ratio as -1 instead of
-                    // dividing.
-                    if (FoSRes > 0)
+                    // dividing. The lowest ratio of the layers above grade is kept.
+                    if (i == 0 || WallStructureRef.Reinforcing[i].ReinOrigin.Y > 0)
                     {
-                        WallStructureRef.OFoS.Bending = FResRes / FoSRes;
+                        double bending = FoSRes > 0 ? FResRes / FoSRes : -1;
+                        if (i == 0 || bending < WallStructureRef.OFoS.Bending) WallStructureRef.OFoS.Bending = bending;
                     }
-                    else WallStructureRef.OFoS.Bending = -1;
                 }
 
             }
