@@ -1434,6 +1434,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
             this.Section.WallStructure.seisOFoS.SPullout = 1000;
             this.Section.WallStructure.TotalPullout = 0;
             this.Section.WallStructure.TotalPulloutS = 0;
+            bool blockShearAdded = false;
 
             for (int i = 0; i < WallStructureRef.Reinforcing.Count; i++)
             {
@@ -1464,12 +1465,12 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                     }
 
                     this.Section.WallStructure.TotalPullout += this.Section.WallStructure.Reinforcing[i].Pullout;
-                    // With this preference the base shear is added once per layer, not once in
-                    // total.
-                    if (GlobalVar.Preferences.BlockShearInTotalPullout) this.Section.WallStructure.TotalPullout += this.Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]); //added to coincide with ASCE 3.11.5.13.2
+                    // With this preference the base shear is added once in total.
+                    if (GlobalVar.Preferences.BlockShearInTotalPullout && !blockShearAdded) this.Section.WallStructure.TotalPullout += this.Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]); //added to coincide with ASCE 3.11.5.13.2
 
                     this.Section.WallStructure.TotalPulloutS += this.Section.WallStructure.Reinforcing[i].SPullout;
-                    if (GlobalVar.Preferences.BlockShearInTotalPullout) this.Section.WallStructure.TotalPulloutS += this.Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]); //added to coincide with ASCE 3.11.5.13.2
+                    if (GlobalVar.Preferences.BlockShearInTotalPullout && !blockShearAdded) this.Section.WallStructure.TotalPulloutS += this.Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]); //added to coincide with ASCE 3.11.5.13.2
+                    blockShearAdded = true;
                     // Connection ratio is capacity times the peak connection factor over the
                     // layer's static tension.
                     ratio = WallStructureRef.Reinforcing[i].Conn * WallStructureRef.IFoS.ConnPeak / WallStructureRef.Reinforcing[i].Tmax;
