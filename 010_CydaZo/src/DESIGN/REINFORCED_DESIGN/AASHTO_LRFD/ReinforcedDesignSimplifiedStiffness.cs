@@ -1248,7 +1248,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 }
                 else
                 {
-                    zv = (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y + this.WallStructureRef.Reinforcing[i].ReinOrigin.Y) / 2;
+                    zv = i > 0 ? (this.WallStructureRef.Reinforcing[i - 1].ReinOrigin.Y + this.WallStructureRef.Reinforcing[i].ReinOrigin.Y) / 2 : this.WallStructureRef.Geometry.Ht;
                 }
 
                 SLVal = this.WallStructureRef.Reinforcing[i].TStrain_2prcnt / zv;
