@@ -115,6 +115,16 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void GravixKeepsItsHalfUnitOutOfTheFaceCourses()
+        {
+            // 20 ft: the lower face courses need more than the deepest face unit F02 (5 ft); they
+            // keep F02, not the half unit H00 that follows it in the catalogue.
+            Section s = ProjectRun.Run(("BlockFile", "Blocks_Gravix.txt"), ("Height", "20")).Sections[0];
+            Assert.Contains(s.WallStructure.WallRows, r => r.BlockName == "F02");
+            Assert.DoesNotContain(s.WallStructure.WallRows, r => r.BlockName == "H00");
+        }
+
+        [Fact]
         public void MagnumStoneCapsSixCoursesOnItsBaseUnit()
         {
             // Stack code 0.00,-,F,-,F,-,F,-: seven 18 in courses, the top one becoming the cap C00.

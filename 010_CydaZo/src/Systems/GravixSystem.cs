@@ -223,11 +223,16 @@ namespace CydaZo.Systems
 
                         if (blkrec.Depth_M / designHt < GlobalVar.Preferences.MinLh)
                         {
-                            // Advances until a block of this prefix meets MinLh, the prefix
-                            // changes, or the catalogue runs out.
+                            // Advances until a block of this prefix meets MinLh, the next block
+                            // has another prefix, or the catalogue runs out.
                             while (blkrec.Blktype.Substring(0, 1) == prefix && blkrec.Depth_M / designHt < GlobalVar.Preferences.MinLh)
                             {
                                 if (blocki >= GlobalVar.BlocksAvailable.Count - 1)
+                                {
+                                    break;
+                                }
+
+                                if (GlobalVar.BlocksAvailable[blocki + 1].Blktype.Substring(0, 1) != prefix)
                                 {
                                     break;
                                 }
