@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using CydaZo.DESIGN.GRAVITY_DESIGN;
 using CydaZo.DESIGN.GRAVITY_DESIGN.AASHTO_AWS;
@@ -553,17 +554,17 @@ namespace CydaZo.Systems
                     prefix = "T" + (gscr.Index + 1).ToString("000");
                     // Inches and millimetres are scaled to feet and metres before formatting, so
                     // the code is always read back as a base unit.
-                    if (gscr.Inches) code = "T" + (gscr.SHeight / 12.0).ToString("000.00");
-                    else if (gscr.Millimeters) code = "T" + (gscr.SHeight / 1000.0).ToString("000.00");
-                    else code = "T" + gscr.SHeight.ToString("000.00");
+                    if (gscr.Inches) code = "T" + (gscr.SHeight / 12.0).ToString("000.00", CultureInfo.InvariantCulture);
+                    else if (gscr.Millimeters) code = "T" + (gscr.SHeight / 1000.0).ToString("000.00", CultureInfo.InvariantCulture);
+                    else code = "T" + gscr.SHeight.ToString("000.00", CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     prefix = "L" + (gscr.Index + 1).ToString("000");
 
-                    if (gscr.Inches) code = "L" + (gscr.SHeight / 12.0).ToString("000.00");
-                    else if (gscr.Millimeters) code = "L" + (gscr.SHeight / 1000.0).ToString("000.00");
-                    else code = "L" + gscr.SHeight.ToString("000.00");
+                    if (gscr.Inches) code = "L" + (gscr.SHeight / 12.0).ToString("000.00", CultureInfo.InvariantCulture);
+                    else if (gscr.Millimeters) code = "L" + (gscr.SHeight / 1000.0).ToString("000.00", CultureInfo.InvariantCulture);
+                    else code = "L" + gscr.SHeight.ToString("000.00", CultureInfo.InvariantCulture);
                 }
 
                 extended = "_BlockTop";
@@ -835,7 +836,7 @@ namespace CydaZo.Systems
                         {
                             // The T height is parsed from the code itself. With a user stack code,
                             // a malformed number throws here.
-                            var blockheight = Convert.ToDouble(code.Substring(1));
+                            var blockheight = Convert.ToDouble(code.Substring(1), CultureInfo.InvariantCulture);
                             designht -= blockheight;
                             newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                             newRow.Blocks[0].Height_M = blockheight;
@@ -874,7 +875,7 @@ namespace CydaZo.Systems
                             if (k == 1 && prefix == "L")
                             {
                                 var area = 0.0;
-                                var blockheight = Convert.ToDouble(code.Substring(1));
+                                var blockheight = Convert.ToDouble(code.Substring(1), CultureInfo.InvariantCulture);
                                 designht -= blockheight;
                                 newRow.Blocks[0].BlockOrigin = new PointF(0.0f, (float)designht);
                                 newRow.Blocks[0].Height_M = blockheight;
