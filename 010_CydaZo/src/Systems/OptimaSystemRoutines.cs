@@ -207,7 +207,7 @@ namespace CydaZo.Systems
 
             if (m > 0)
             {
-                int height = ButtonBox1.Controls[0].Height + 2; // use spacing height of radio buttons
+                int height = Convert.ToInt32(1.3 * ButtonBox1.Controls[0].Height); // use spacing height of radio buttons
                 // Box height leaves one extra row of spacing beyond the m buttons.
                 ButtonBox1.Height = Convert.ToInt32(m+1) * height;
                 ButtonBox1.Width = 180;
@@ -215,7 +215,7 @@ namespace CydaZo.Systems
 
             if (n > 0)
             {
-                int height = ButtonBox2.Controls[0].Height + 2; // height of widths, should be three times so last one is still off the bottom 
+                int height = Convert.ToInt32(1.3 * ButtonBox2.Controls[0].Height); // height of widths, should be three times so last one is still off the bottom 
                 ButtonBox2.Height = Convert.ToInt32(n+1) * height;
                 ButtonBox2.Width = 180;
             }
