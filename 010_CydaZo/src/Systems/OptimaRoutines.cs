@@ -274,15 +274,16 @@ namespace CydaZo.Systems
 
 			if (n > 0)
 			{
-				int height = ButtonBox1.Controls[0].Height + 2;
+				int height = Convert.ToInt32(1.3 * ButtonBox1.Controls[0].Height);
 
-				// Box height leaves one spare row, so 3 rows of 19 pixels give 4 * 19 = 76.
+				// Box height leaves one spare row at the 1.3 row pitch, so 3 rows 22 pixels apart give
+				// 4 * 22 = 88.
 				ButtonBox1.Height = (Convert.ToInt32(n + 1)) * height;
 				ButtonBox1.Width = 180;
 			}
 			if (m > 0)
 			{
-				int height = ButtonBox2.Controls[0].Height + 2;
+				int height = Convert.ToInt32(1.3 * ButtonBox2.Controls[0].Height);
 
 				ButtonBox2.Height = (Convert.ToInt32(m + 1)) * height;
 				ButtonBox2.Width = 180;
