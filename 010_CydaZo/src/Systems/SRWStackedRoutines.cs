@@ -207,6 +207,7 @@ namespace CydaZo.Systems
             hidespacing = 0;
             CheckBoxOrders.Clear();
             StackedSystemRoutines.CheckBoxControls.Clear();
+            cbC00 = null; cbF00 = null;
             for (int n = 0; n < blocks.Count; n++)
             {
                 WallBlocks wblkt = blocks[n];
