@@ -554,7 +554,7 @@ namespace CydaZo
                 else
                 {	// if failure surface cuts wall on slope
                     if (wallStructure.GeoPts.SlopeToe.X <= Bot)
-                        intOffset = (float)((hgt + (Bot - wallStructure.GeoPts.SlopeToe.X) * m2) /
+                        intOffset = (float)((height + (Bot - wallStructure.GeoPts.SlopeToe.X) * m2) /
                                             (m1 - m2) + Bot);
                     else
                         // if toe of slope is right of reinforced zone
