@@ -3553,7 +3553,7 @@ namespace CydaZo
                         V = 0;
                     }
                     else if (WallStructure.Geometry.Dead2Offset < WallStructure.GetMechanicalHt() / 2 &&
-                             WallStructure.Geometry.Dead2Offset > WallStructure.GetMechanicalHt() / 2)
+                             WallStructure.Geometry.Dead2Width > WallStructure.GetMechanicalHt() / 2)
                     {
                         V = WallStructure.Geometry.DeadLoad2 *
                             (WallStructure.GetMechanicalHt() / 2 -
