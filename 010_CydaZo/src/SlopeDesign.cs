@@ -1075,14 +1075,14 @@ namespace CydaZo
             if (SlopeStructure.GeoPts.SlopeToe.X > SlopeStructure.GeoPts.GradeTop.X)
             {
                 //this is the toe of the backslope
-                line.FacePt.Add(new FacePts(line.FacePt.Count, line.FacePt.Count - 1, line.FacePt.Count,
+                line.FacePt.Add(new FacePts(line.FacePt.Count, line.FacePt.Count - 1, line.FacePt.Count + 1,
                     SlopeStructure.GeoPts.SlopeToe));
             }
 
             if (SlopeStructure.GeoPts.SlopeOff.X > SlopeStructure.GeoPts.SlopeToe.X)
             {
                 //this is the top of the backslope
-                line.FacePt.Add(new FacePts(line.FacePt.Count, line.FacePt.Count - 1, line.FacePt.Count,
+                line.FacePt.Add(new FacePts(line.FacePt.Count, line.FacePt.Count - 1, line.FacePt.Count + 1,
                     SlopeStructure.GeoPts.SlopeOff));
             }
 
