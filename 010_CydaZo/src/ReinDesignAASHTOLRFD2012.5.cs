@@ -124,9 +124,9 @@ namespace CydaZo
                 WallStructureRef.Factors.GdEv[0] +                                //MomYC[20] Item 23
                 ResistingMoment(WallStructureRef.ResultData.MomYC[25]) *          //IncludeLiveLoad
                 WallStructureRef.Factors.GdLl[0] +                                //MomYC[25] Item 24
-                ResistingMoment(WallStructureRef.ResultData.MomYC[22]) *          //IncludeLiveLoad  
-                1.0 +                                                             //MomYC[22] Item 21
-                ResistingMoment(WallStructureRef.ResultData.MomYC[23]) * 1.0;     //MomYC[23] Item 22
+                ResistingMoment(WallStructureRef.ResultData.MomXC[22]) *          //IncludeLiveLoad  
+                1.0 +                                                             //MomXC[22] Item 21
+                ResistingMoment(WallStructureRef.ResultData.MomXC[23]) * 1.0;     //MomXC[23] Item 22
             // With NhiDesign set, the live-load items 15 and 26 are factored with GdEv[0] instead
             // of GdLl[0]. Both terms are added in either branch; the preference changes only the
             // factor. A moment of 100 becomes 100·GdEv[0] or 100·GdLl[0].
