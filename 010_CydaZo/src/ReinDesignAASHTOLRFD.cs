@@ -636,7 +636,7 @@ namespace CydaZo
                                                                 WallStructureRef.ResultData.MomYC[6])*
                                                             WallStructureRef.Factors.GdEv[1]
                                                             +
-                                                            DrivingMoment(WallStructureRef.ResultData.MomXC[7])*
+                                                            DrivingMoment(WallStructureRef.ResultData.MomYC[7])*
                                                             WallStructureRef.Factors.GdLl[0]
                                                             + DrivingMoment(WallStructureRef.ResultData.MomXC[26])*
                                                             WallStructureRef.Factors.GdLl[0]
@@ -764,6 +764,8 @@ namespace CydaZo
             // Thrust driving terms are added to the "b" driving sum. Terms 22 and 23 carry no
             // factor.
             WallStructureRef.ResultData.SumMomDrCLRFD_S1b += DrivingMoment(
+                WallStructureRef.ResultData.MomYC[8])*WallStructureRef.Factors.GdEs[0] +
+                                                             DrivingMoment(
                 WallStructureRef.ResultData.MomXC[9])*WallStructureRef.Factors.GdEh[0] +
                                                              DrivingMoment(
                                                                  WallStructureRef.ResultData.MomXC[10])*
