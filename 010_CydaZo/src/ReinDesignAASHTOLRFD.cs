@@ -1581,9 +1581,8 @@ namespace CydaZo
                     
                     else
                     {
-                        // Both branches use FDesignWidthDL − offset, so DeadWidth affects only
-                        // which branch runs.
-                        FGridPressureDL = FDL*(FDesignWidthDL - offset)/FDesignWidthDL*
+                        FGridPressureDL = FDL*(WallStructureRef.GeoPts.DLOffset.X +
+                                               WallStructureRef.Geometry.DeadWidth - offset)/FDesignWidthDL*
                                           WallStructureRef.InternalEP.FKa;
                     }
                 }
@@ -1599,7 +1598,7 @@ namespace CydaZo
                     
                     else
                     {
-                        FUniformGridPressure = FUniformGridPressure*(FDesignWidthDL - offset)/
+                        FUniformGridPressure = FUniformGridPressure*(WallStructureRef.GeoPts.UniformWidth.X - offset)/
                                                FDesignWidthDL*WallStructureRef.InternalEP.FKa;
                     }
                 }
@@ -1641,9 +1640,7 @@ namespace CydaZo
                                           FDesignWidthDL*WallStructureRef.InternalEP.FKa;
                     }
                 }
-                // On sloped backfill the uniform offset is taken as absolute, not relative to
-                // GradeTop.
-                offset = WallStructureRef.GeoPts.UniformOffset.X;
+                offset = WallStructureRef.GeoPts.UniformOffset.X - WallStructureRef.GeoPts.GradeTop.X;
                 if (offset <= 0) offset = 0;
                 if (WallStructureRef.GeoPts.UniformOffset.X < FDesignWidthDL)
                 {
@@ -1655,7 +1652,7 @@ namespace CydaZo
                     
                     else
                     {
-                        FUniformGridPressure = FUniformGridPressure*(FDesignWidthDL - offset)/
+                        FUniformGridPressure = FUniformGridPressure*(WallStructureRef.GeoPts.UniformWidth.X - offset)/
                                                FDesignWidthDL*WallStructureRef.InternalEP.FKa;
                     }
                 }
