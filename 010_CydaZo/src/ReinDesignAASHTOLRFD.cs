@@ -1393,13 +1393,12 @@ namespace CydaZo
             }
             WallStructureRef.seisOFoS.BearingLRFD_S1b = WallStructureRef.QnsS1b / WallStructureRef.sBearingLRFD_S1b;
             
-            // Demand is recomputed here after the ratio is stored. The divisor uses
-            // OFoS.EccLRFD_S1b, while the test above uses seisOFoS.
+            // Demand is recomputed here after the ratio is stored.
             if ((WallStructureRef.ResultData.FreinLength - 2*WallStructureRef.seisOFoS.EccLRFD_S1b) > 0)
             {
                 WallStructureRef.sBearingLRFD_S1b = WallStructureRef.ResultData.SumVsLRFD_S1b/
                                                     (WallStructureRef.ResultData.FreinLength -
-                                                     2*WallStructureRef.OFoS.EccLRFD_S1b);
+                                                     2*WallStructureRef.seisOFoS.EccLRFD_S1b);
             }
             
             else
