@@ -2451,8 +2451,7 @@ namespace CydaZo
                         dPasExtSin = dPaeExtCos + dPaeExtSin/2 + dPirExtCos + dPifExtCos + dPasExtCos + dPasdExtSin -
                                      dPacExtCos;
 
-                        // dQa is still 0 here, so this lengthening loop never runs.
-                        if (WallStructureRef.CalcMode == TCalcMode.cmNewCalc && dQa > 0)
+                        if (WallStructureRef.CalcMode == TCalcMode.cmNewCalc && dPasExtSin > 0)
                         {
                             // Tries a longer Reinforcing to see if it will be accepted
                             while (dWTan/dPasExtSin < 1)
@@ -2504,9 +2503,9 @@ namespace CydaZo
                         WallStructureRef.Reinforcing[i].SeisOFoS.SlidingRein = dWTan/dPasExtSin;
                     }
 
-                    // The first static resistance uses 0.9 where Cd appears elsewhere. It is
-                    // recomputed with Cd further down before the result is stored.
-                    dWTan = WallStructureRef.Reinforcing[i].Rc*dF1*Math.Tan(WallStructureRef.InternalSoil.Phi)*0.9;
+                    // The first static resistance uses Cd, as the loop and the stored result do.
+                    dWTan = WallStructureRef.Reinforcing[i].Rc*dF1*Math.Tan(WallStructureRef.InternalSoil.Phi)*
+                            WallStructureRef.Reinforcing[i].Cd;
                     dWTan += (1 - WallStructureRef.Reinforcing[i].Rc)*dF1*Math.Tan(WallStructureRef.InternalSoil.Phi);
 
                     if (GlobalVar.Preferences.ExcludeFaceShear == false)
@@ -2645,10 +2644,9 @@ namespace CydaZo
             if ((dLe - triggerDist) < minimumLength)
             {
                 dLe = triggerDist + minimumLength;
-                // For example, a needed 2.34 with Increment 0.15 rounds to 16 steps, or 2.40.
-                // Rounding can also fall slightly short.
+                // For example, a needed 2.34 with Increment 0.15 rounds up to 16 steps, or 2.40.
                 WallStructureRef.Reinforcing[idx].Lngth = WallStructureRef.Geometry.Increment *
-                                                          Math.Round(
+                                                          Math.Ceiling(
                                                               (dLe -
                                                                WallStructureRef.Reinforcing[idx].ReinOrigin.Y*
                                                                Math.Tan(WallStructureRef.Geometry.Batter))/
