@@ -698,12 +698,12 @@ namespace CydaZo
                 }
                 // End Seismic
                 Section.WallStructure.TotalPullout += Section.WallStructure.Reinforcing[k].Pullout;
-                // With this preference, the block shear is added once for each layer, not once for
-                // the wall.
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                // With this preference, the block shear is added once for the wall, with the first
+                // layer.
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && k == 0)
                     Section.WallStructure.TotalPullout += Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
                 Section.WallStructure.TotalPulloutS += Section.WallStructure.Reinforcing[k].SPullout;
-                if (GlobalVar.Preferences.BlockShearInTotalPullout)
+                if (GlobalVar.Preferences.BlockShearInTotalPullout && k == 0)
                     Section.WallStructure.TotalPulloutS += Section.WallStructure.GetBaseShear(WallStructureRef.ResultData.Vert[1]);
 
                 double vOFoS = WallStructureRef.Reinforcing[k].Conn * WallStructureRef.IFoS.ConnPeak / WallStructureRef.Reinforcing[k].Tmax;
