@@ -316,13 +316,6 @@ namespace devDept.CustomControls
                 this.PatternType = patternType;
             }
         }
-
-        private static double ParseNumber(string text)
-        {
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
-                ? value
-                : double.Parse(text);
-        }
         #endregion
     }
 }

@@ -227,7 +227,7 @@ namespace devDept.CustomControls
         }
 
         // Reads invariant-culture values; files written earlier with the current culture still load.
-        private static double ParseNumber(string text)
+        protected static double ParseNumber(string text)
         {
             return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
                 ? value

@@ -98,7 +98,7 @@ namespace devDept.CustomControls
 			// then returns an empty string.
 			_edgeIndex = int.Parse(element.GetAttribute(EDGE_ATTRIBUTE));
 			string radText = element.GetAttribute(RADIUS_ATTIRBUTE);
-			Radius = double.TryParse(radText, NumberStyles.Float, CultureInfo.InvariantCulture, out double rad) ? rad : double.Parse(radText);
+			Radius = ParseNumber(radText);
 		}
 	}
 

@@ -77,14 +77,6 @@ namespace devDept.CustomControls
 			return true;
 		}
 
-		// Reads invariant-culture values; files written earlier with the current culture still load.
-		protected static double ParseNumber(string text)
-		{
-			return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
-				? value
-				: double.Parse(text);
-		}
-
 		/// <summary>
 		/// Gets the XY <see cref="Plane"/> out of the face <paramref name="faceIndex"/> from Brep <paramref name="currentBody"/>.
 		/// </summary>

@@ -176,8 +176,8 @@ namespace devDept.CustomControls {
             // The base reader gets only the first Sketch child, not the whole Revolve element.
             base.FromXmlElementInternal((XmlElement)element.GetElementsByTagName(SKETCH_ELEMENT)[0], inputFolder,
                                         rootSketchEntityById, featureById, sketchByFeature, sketchEntities);
-            this.StartAngle = ParseAngle(element.GetAttribute(START_ANGLE_ATTRIBUTE));
-            this.Angle = ParseAngle(element.GetAttribute(ANGLE_ATTRIBUTE));
+            this.StartAngle = ParseNumber(element.GetAttribute(START_ANGLE_ATTRIBUTE));
+            this.Angle = ParseNumber(element.GetAttribute(ANGLE_ATTRIBUTE));
 
             var axis = (XmlElement)element.GetElementsByTagName(AXIS_ELEMENT)[0];
             // A missing Axis child means the axis was saved as a SketchAxis reference.
@@ -192,15 +192,6 @@ namespace devDept.CustomControls {
                 this.AxisSketchEntity = axisSketch;
                 this.AxisSketchIndex = int.Parse(sketchElem.GetAttribute(INDEX_ATTRIBUTE));
             }
-        }
-
-        // Reads invariant-culture values; files written earlier with the current culture still load.
-        private static double ParseAngle(string text) {
-            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value))
-                return value;
-            return double.Parse(text);
-
-            
         }
     }
 }

@@ -51,7 +51,7 @@ namespace devDept.CustomControls {
 
             // Read after the base reader so the offset loads with the revolve settings.
             string amountText = element.GetAttribute(AMOUNT_ATTRIBUTE);
-            this.offsetAmount = double.TryParse(amountText, NumberStyles.Float, CultureInfo.InvariantCulture, out var amount) ? amount : double.Parse(amountText);
+            this.offsetAmount = ParseNumber(amountText);
         }
 
     }

@@ -121,11 +121,5 @@ namespace devDept.CustomControls {
             this.Tolerance = ParseNumber(element.GetAttribute(TOL_ATTRIBUTE));
             this.CurveGap = ParseNumber(element.GetAttribute(GAP_ATTRIBUTE));
         }
-
-        private static double ParseNumber(string text) {
-            return double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var value)
-                ? value
-                : double.Parse(text);
-        }
     }
 }
