@@ -297,10 +297,9 @@ namespace CydaZo {
                 }
             }
             else {
-                // The target MinLh times Ht is rounded to the nearest number of increments. One
-                // more increment is added when there is any remainder, even if the rounding
-                // already went up.
-                double increments = (int)Math.Round(wallStructure.Geometry.MinLh * wallStructure.Geometry.Ht / wallStructure.Geometry.Increment);
+                // The target MinLh times Ht is counted in whole increments. One more increment is
+                // added when there is any remainder.
+                double increments = (int)Math.Floor(wallStructure.Geometry.MinLh * wallStructure.Geometry.Ht / wallStructure.Geometry.Increment);
                 double temp;
                 if (GlobalVar.Preferences.O7HDepth) {
                     if ((wallStructure.Geometry.MinLh * wallStructure.Geometry.Ht % wallStructure.Geometry.Increment) > 0) {
