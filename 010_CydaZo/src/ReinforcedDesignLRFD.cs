@@ -320,7 +320,7 @@ namespace CydaZo
             }
             else
             {
-                double tmpU = (int)Math.Round(wallStructure.Geometry.MinLh * wallStructure.Geometry.Ht / wallStructure.Geometry.Increment);
+                double tmpU = (int)Math.Floor(wallStructure.Geometry.MinLh * wallStructure.Geometry.Ht / wallStructure.Geometry.Increment);
                 double len;
                 double hDep;
                 if (GlobalVar.Preferences.O7HDepth)
