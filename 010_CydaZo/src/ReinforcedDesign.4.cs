@@ -59,7 +59,7 @@ namespace CydaZo
                 CalcReactions(Section.WallStructure.Reinforcing[Idx].VertCenter, Section.WallStructure.Reinforcing[0].Lngth);
                 CalcGridPressure(Section.WallStructure.Reinforcing[Idx].VertCenter, false, Section.WallStructure.Reinforcing[Idx]);
                 Section.WallStructure.Reinforcing[Idx].Tmax += Pressure;
-                Section.WallStructure.Reinforcing[Idx].Srt_po += Pressure;
+                Section.WallStructure.Reinforcing[Idx].Tmax_po += Pressure;
                 // Loads so far are per unit height of wall. Scaling by VertSection / Rc gives the
                 // load per grid. For example, a 0.6 m tributary height with Rc = 1 scales by 0.6.
                 // The water pressure added just above is scaled here too, so it must be added
@@ -267,7 +267,8 @@ namespace CydaZo
                     // Builds a new record from the next stronger grid. Position and length are
                     // copied over, so only the grid type changes before the loop checks the layer
                     // again.
-                    Reinforcing termGrid = new Reinforcing(GetNextGrid(Section.WallStructure.Reinforcing[Idx]));
+                    Reinforcing nextGrid = GetNextGrid(Section.WallStructure.Reinforcing[Idx]);
+                    Reinforcing termGrid = nextGrid == null ? null : new Reinforcing(nextGrid);
                     if (termGrid != null)
                     {
                         termGrid.ReinOrigin = Section.WallStructure.Reinforcing[Idx].ReinOrigin;
@@ -281,10 +282,7 @@ namespace CydaZo
                     }
                     else
                     {
-                        if (Section.WallStructure.Reinforcing[Idx].Reintype == TReinTypes.rfprimary)
-                        {
-                            throw new System.Exception("no stronger grid available");
-                        }
+                        throw new System.Exception("no stronger grid available");
                     }
                 }
                 else
