@@ -229,7 +229,8 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                 {
                     // The next stronger grid is built before the tension check so it is ready if
                     // the check fails.
-                    Reinforcing geogridNext = new Reinforcing(GetNextGrid(this.WallStructureRef.Reinforcing[Idx]));
+                    Reinforcing nextGrid = GetNextGrid(this.WallStructureRef.Reinforcing[Idx]);
+                    Reinforcing geogridNext = nextGrid == null ? null : new Reinforcing(nextGrid);
 
                     if (TensionOk(this.WallStructureRef.Reinforcing[Idx].Tmax))
                     {
@@ -269,14 +270,8 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                             }
                             else 
                             {
-                                // This branch is never reached for a primary grid, because
-                                // primaries are handled above, so a missing stronger secondary
-                                // grid just loops again.
-                                if (WallStructureRef.Reinforcing[Idx].Reintype == TReinTypes.rfprimary)
-                                {
-                                    MessageBox.Show("no stronger grid available");
-                                    return false;
-                                }
+                                MessageBox.Show("no stronger grid available");
+                                return false;
                             }
                         }
                     }
