@@ -560,7 +560,7 @@ namespace CydaZo
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
-                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Insert(0, new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].BlockName                          = GlobalVar.FaceBlocks[nextBlock].BlockName;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
@@ -570,7 +570,7 @@ namespace CydaZo
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M - SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Remove(SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0]);
-                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Add(new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
+                            SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks.Insert(0, new WallBlocks(GlobalVar.FaceBlocks[nextBlock]));
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length                        = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Length + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Depth_M;
                             SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M                     = SectionStiffness.WallStructuresStiffness[i].WallRows[i].Density_M + SectionStiffness.WallStructuresStiffness[i].WallRows[i].Blocks[0].Density_M;
                         }
@@ -656,11 +656,8 @@ namespace CydaZo
                         // weighted one.
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
-                        // Remove takes the first block and Add appends the new one at the end. In
-                        // a multi-block row, Blocks[0] afterwards is the former second block, not
-                        // the new one.
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
-                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Add(
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Insert(0,
                             new WallBlocks(GlobalVar.FaceBlocks[blocki]));
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].BlockName = GlobalVar.FaceBlocks[blocki].BlockName;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
@@ -671,13 +668,13 @@ namespace CydaZo
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M - SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Remove(SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0]);
-                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Add(
+                        SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks.Insert(0,
                             new WallBlocks(GlobalVar.FaceBlocks[blocki]));
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Length + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Depth_M;
                         SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M = SectionStiffness.WallStructuresStiffness[k].WallRows[k].Density_M + SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].Density_M;
                     }
                     // The newly built block carries no position, so the saved origin of the old
-                    // first block is put back on whatever now sits at index 0.
+                    // first block is put back on it.
                     SectionStiffness.WallStructuresStiffness[k].WallRows[k].Blocks[0].BlockOrigin = saveBlockOrigin;
                     // A single-block row takes all its properties from that block. A multi-block
                     // row instead gets its centre of gravity at half its total length and the
