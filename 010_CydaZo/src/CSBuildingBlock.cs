@@ -119,24 +119,16 @@ namespace CydaZo
 
 		public void SaveObjectData(cSaveItems items)
 		{
-			try
+			if(items != null)
 			{
-				if(items != null)
-				{
-					items.AddValue("Modified", RevisionDate);
-					items.AddValue("ShearID", ShearID);
-					items.AddValue("Slope", Slope);
-					items.AddValue("Intercept_M", intercept_m);
-					items.AddValue("MaxNormal_M", maxNormal_m);
-					items.AddValue("PeakShearCapacity_M", peakShearCapacity_m);
-					BlkRec.SaveObjectData(items.AddObject("BlkRec"));
-					GridRec.SaveObjectData(items.AddObject("GridRec"));
-				}
-			}
-			catch( Exception ex)
-			{
-				_ = ex.ToString();
-				throw;
+				items.AddValue("Modified", RevisionDate);
+				items.AddValue("ShearID", ShearID);
+				items.AddValue("Slope", Slope);
+				items.AddValue("Intercept_M", intercept_m);
+				items.AddValue("MaxNormal_M", maxNormal_m);
+				items.AddValue("PeakShearCapacity_M", peakShearCapacity_m);
+				BlkRec.SaveObjectData(items.AddObject("BlkRec"));
+				GridRec.SaveObjectData(items.AddObject("GridRec"));
 			}
 		}
 	}
