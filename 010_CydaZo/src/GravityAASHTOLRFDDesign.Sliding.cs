@@ -253,14 +253,10 @@ namespace CydaZo
 
             rz.SumForcesReLRFD_Service -= rz.Horiz[23];
 
-            if (WallStructureRef.Seismic.SeismicOn == false)
-            {
-                retVal = rz.SumForcesReLRFD_S1a / rz.SumForcesDrLRFD_S1a > 1 ? true : false;
-            }
-            else
-            {
-                retVal = rz.SumForcesReLRFD_S1a / rz.SumForcesDrLRFD_S1a > 1 ? true : false;
+            retVal = rz.SumForcesReLRFD_S1a / rz.SumForcesDrLRFD_S1a > 1 ? true : false;
 
+            if (WallStructureRef.Seismic.SeismicOn)
+            {
                 // The seismic resistances are not factored; the multiplier is 1.
                 rz.SumForcesReSLRFD_S1a = (rz.SumVsLRFD_S1a * 0.6 + reinf_capacity) * 1;
                 rz.SumForcesReSLRFD_Service = (rz.SumVsLRFD_Service * 0.6 + reinf_capacity) * 1;

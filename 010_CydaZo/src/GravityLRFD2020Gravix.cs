@@ -48,15 +48,12 @@ namespace CydaZo
 
 			result.SumForcesReLRFD_Service -= result.Horiz[23];
 
-			if (WallStructureRef.Seismic.SeismicOn == false)
+			// The test is strict and unrounded. A ratio of exactly 1.0 fails here, but it
+			// passes the base-unit check.
+			temp = result.SumForcesReLRFD_S1a/result.SumForcesDrLRFD_S1a > 1; //minimum required is 1.0
+
+			if (WallStructureRef.Seismic.SeismicOn)
 			{
-				// The test is strict and unrounded. A ratio of exactly 1.0 fails here, but it
-				// passes the base-unit check.
-				temp = result.SumForcesReLRFD_S1a/result.SumForcesDrLRFD_S1a > 1; //minimum required is 1.0
-			}
-			else
-			{
-				temp = result.SumForcesReLRFD_S1a/result.SumForcesDrLRFD_S1a > 1;
 				result.SumForcesReSLRFD_S1a = (result.SumVsLRFD_S1a * TanPhiFactor + Intercept_M) * 1.0;
 				result.SumForcesReSLRFD_Service = (result.SumVsLRFD_Service * TanPhiFactor + Intercept_M) * 1.0;
 				result.SumForcesReSLRFD_S1a -= result.Horiz[23];
