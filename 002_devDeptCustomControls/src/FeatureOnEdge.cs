@@ -97,8 +97,7 @@ namespace devDept.CustomControls
 			// int.Parse and double.Parse throw if the attribute is missing, because GetAttribute
 			// then returns an empty string.
 			_edgeIndex = int.Parse(element.GetAttribute(EDGE_ATTRIBUTE));
-			string radText = element.GetAttribute(RADIUS_ATTIRBUTE);
-			Radius = ParseNumber(radText);
+			Radius = ParseNumber(element.GetAttribute(RADIUS_ATTIRBUTE));
 		}
 	}
 

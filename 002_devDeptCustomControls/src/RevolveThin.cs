@@ -50,8 +50,7 @@ namespace devDept.CustomControls {
                         featureById, sketchByFeature, sketchEntities);
 
             // Read after the base reader so the offset loads with the revolve settings.
-            string amountText = element.GetAttribute(AMOUNT_ATTRIBUTE);
-            this.offsetAmount = ParseNumber(amountText);
+            this.offsetAmount = ParseNumber(element.GetAttribute(AMOUNT_ATTRIBUTE));
         }
 
     }
