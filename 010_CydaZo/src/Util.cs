@@ -119,7 +119,7 @@ namespace CydaZo
         /// US result is psf (times 144), not a metric value; only the SI branch scales toward
         /// kN/m2.
         /// </summary>
-        public static double psi_kNm2(double x) { if (EngUnits) return x * Util.psitopsf; else return x * Util.psitopsf * 0.04788025947; }
+        public static double psi_kNm2(double x) { return psf_kNm2(x * Util.psitopsf); }
 
         public static double psi_GPa(double x) { if (EngUnits) return (x); else return (x / 145037.7); }
 
