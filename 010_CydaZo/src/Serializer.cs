@@ -27,7 +27,7 @@ namespace CydaZo
       try
       {
         stream = File.Open( filename, FileMode.Open );
-        BinaryFormatter bFormatter = new BinaryFormatter { SurrogateSelector = SaveItemsSurrogate.Selector() };
+        BinaryFormatter bFormatter = new BinaryFormatter { SurrogateSelector = SaveItemsSurrogate.Selector(), Binder = new ProjectTypesBinder() };
         objectToSerialize = ( ObjectToSerialize )
             bFormatter.Deserialize( stream );
       }
@@ -43,6 +43,21 @@ namespace CydaZo
       }
 
       return objectToSerialize;
+    }
+  }
+
+  /// <summary>
+  /// Binds only this program's own types, so a project file cannot make the formatter build any
+  /// other type.
+  /// </summary>
+  class ProjectTypesBinder : SerializationBinder
+  {
+    public override Type BindToType(string assemblyName, string typeName)
+    {
+      Type type = typeof(ObjectToSerialize).Assembly.GetType(typeName);
+      if (type == null || new System.Reflection.AssemblyName(assemblyName).Name != type.Assembly.GetName().Name)
+        throw new SerializationException("A project file cannot hold " + typeName + ".");
+      return type;
     }
   }
 
