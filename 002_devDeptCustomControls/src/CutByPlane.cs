@@ -110,9 +110,9 @@ namespace devDept.CustomControls
 
         protected override void FromXmlElementInternal(XmlElement element, string inputFolder, Dictionary<string, SketchEntity> rootSketchEntityById, Dictionary<string, Feature<T>> featureById, Dictionary<Feature<T>, SketchEntity> sketchByFeature, List<SketchEntity> sketchEntities)
         {
-            // The referenced plane feature must already be in featureById when this element is
-            // read, or the lookup throws.
-            PlaneFeature = (PlaneFeature<T>)featureById[element.GetAttribute(PLANE_FEATURE_ATTRIBUTE)];
+            // The referenced plane feature's id is on the child element AsXmlElementInternal wrote;
+            // that feature must already be in featureById when this element is read.
+            PlaneFeature = (PlaneFeature<T>)featureById[((XmlElement)element.GetElementsByTagName(PLANE_FEATURE_ATTRIBUTE)[0]).GetAttribute(ID_ATTRIBUTE)];
             Flip = element.GetAttribute(FLIP_ATTRIBUTE) == TRUE;
         }
 
