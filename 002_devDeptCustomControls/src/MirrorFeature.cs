@@ -52,10 +52,9 @@ namespace devDept.CustomControls {
             if (typeof(T) != typeof(Brep))
                 return Array.Empty<Entity>();
 
-            Brep sourceBody = GetPreviousResult() as Brep;
+            Brep sourceBody = (GetPreviousResult() as Brep)?.Clone() as Brep;
             if (sourceBody != null) {
-                // The preview transforms the previous result itself, so that body is changed in
-                // place rather than a copy.
+                // The preview transforms a copy, so the previous feature's body stays as it is.
                 Transformation mt = new Mirror(this.Plane);
                 sourceBody.TransformBy(mt);
                 // The arrow starts 90 units behind the plane along its normal and points along
