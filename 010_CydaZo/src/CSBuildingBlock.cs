@@ -86,9 +86,9 @@ namespace CydaZo
 			this.MaxNormal_M = source.MaxNormal_M;
 			this.PeakShearCapacity_M = source.PeakShearCapacity_M;
 			this.GridRec = source.GridRec;
-			this.BlkRec = source.BlkRec;
-			// This sets Vendor on the shared BlockRec, so every record that refers to that block
-			// sees the new vendor.
+			this.BlkRec = new BlockRec();
+			this.BlkRec.Copy(source.BlkRec);
+			// This sets Vendor on the copied BlockRec, so the source's block keeps its vendor.
 			BlkRec.Vendor = vvendor;
 		}
 
@@ -365,9 +365,9 @@ namespace CydaZo
 			else
 			{
 				// CopyOldFiles takes this branch when the first source block is 0.2 or less in
-				// height; the course values are then read from GlobalVar.AllBlocksAvailable at the
-				// index held in row, so that index must point at a valid entry before these reads.
-				int row = -1;
+				// height; the course values are then read from the catalogue entry of that block,
+				// found in GlobalVar.AllBlocksAvailable by vendor and long name.
+				int row = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, source.Blocks[0].LongName, GlobalVar.AllBlocksAvailable);
 
 				this.Height_M = GlobalVar.AllBlocksAvailable[row].Height_M;
 				this.Density_M = GlobalVar.AllBlocksAvailable[row].Density_M;

@@ -163,8 +163,9 @@ namespace CydaZo {
          RuptureConn = source.RuptureConn;
          ConnCreep = source.ConnCreep;
          GridRec = source.GridRec;
-         // BlkRec is shared with source, so setting its Vendor also changes the source's block.
-         BlkRec = source.BlkRec;
+         // BlkRec is a copy, so setting its Vendor leaves the source's block as it is.
+         BlkRec = new BlockRec();
+         BlkRec.Copy(source.BlkRec);
          BlkRec.Vendor = vvendor;
          TLot = source.TLot;
       }
