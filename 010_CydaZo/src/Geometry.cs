@@ -1069,6 +1069,7 @@ namespace CydaZo
             items.AddValue("LL2Offset", LiveLoad2Offset);
             items.AddValue("LL2Width", LiveLoad2Width);
             items.AddValue("LPThickness", LpThickness);
+            items.AddValue("LPWidth", LpWidth);
             items.AddValue("LPWidthFront", LpWidthFront);
             items.AddValue("LPWidthRear", LpWidthRear);
             items.AddValue("MinLH", MinLh);
