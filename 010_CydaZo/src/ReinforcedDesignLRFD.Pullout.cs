@@ -117,7 +117,7 @@ namespace CydaZo
                     reinforcing.Tmax = +vEquivPaAdl + vEquvPaLl + vEquivPaLl2 + vEquivPaDl + vPasUniformDl + vEquivPaDl2;
                     reinforcing.Tmax_po = vEquivPaAdl + vEquivPaDl + vPasUniformDl;
 
-                    if (CheckForWaterAboveBase(WallStructureRef))
+                    if (!CheckForWaterAboveBase(WallStructureRef))
                     {
                         reinforcing.Tmax_Pa = vEquivPaAdl;
                         reinforcing.Tmax_Paw1 = 0;
@@ -643,10 +643,10 @@ namespace CydaZo
                     // ' move here for prestability at outset
                     if (wallStructure.CalcMode == TCalcMode.cmNewCalc && wallStructure.Geometry.FixedLen == 0)
                     {
-                        // The layer is lengthened until the pullout to Tmax_Pa ratio reaches the
-                        // pullout factor of safety, or until pullout reaches Ltds. Tmax_Pa is not
-                        // floored, so a zero value makes the ratio infinite and skips the loop.
-                        while ((wallStructure.Reinforcing[i].Pullout / wallStructure.Reinforcing[i].Tmax_Pa < wallStructure.IFoS.Pullout) && (wallStructure.Reinforcing[i].Pullout < wallStructure.Reinforcing[i].Ltds))
+                        // The layer is lengthened until the pullout to earth tension ratio reaches
+                        // the pullout factor of safety, or until pullout reaches Ltds. With water,
+                        // Tmax_Paw1 and Tmax_Paw3 carry the earth tension in place of Tmax_Pa.
+                        while ((wallStructure.Reinforcing[i].Pullout / (wallStructure.Reinforcing[i].Tmax_Pa + wallStructure.Reinforcing[i].Tmax_Paw1 + wallStructure.Reinforcing[i].Tmax_Paw3) < wallStructure.IFoS.Pullout) && (wallStructure.Reinforcing[i].Pullout < wallStructure.Reinforcing[i].Ltds))
                         {
                             //lengthen and recompute until above allow
                             wallStructure.Reinforcing[i].Lngth += wallStructure.Geometry.Increment;
