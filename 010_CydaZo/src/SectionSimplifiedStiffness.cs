@@ -117,11 +117,11 @@ namespace CydaZo
             WallStructureStiffness = new WallStructureSStiffness(items.GetObjectItems("TheWall"));
         }
         /// <summary>
-        /// Writes the base WallStructure under "TheWall", the key LoadObjectData reads back.
+        /// Writes WallStructureStiffness under "TheWall", the key LoadObjectData reads back.
         /// </summary>
         public override void SaveObjectData(cSaveItems items)
         {
-            WallStructure.SaveObjectData(items.AddObject("TheWall"));
+            WallStructureStiffness.SaveObjectData(items.AddObject("TheWall"));
         }
         public override void SaveDefaults(Section section)
         { 
