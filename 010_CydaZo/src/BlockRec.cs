@@ -181,13 +181,12 @@ namespace CydaZo
 
         private double _modulus;
         /// <summary>
-        /// Stored in psi, unconverted on set, but the getter returns the psi_GPa conversion. Reads
-        /// and writes therefore use different units.
+        /// Stored in psi; read and written in psi in US units and in GPa in SI units.
         /// </summary>
         public double Modulus
         {
             get { return Util.psi_GPa(_modulus); }
-            set { _modulus = value; }    //  Save in psi
+            set { _modulus = Util.GPa_psi(value); }    //  Save in psi
         }
 
         /// <summary>

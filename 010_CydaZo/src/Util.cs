@@ -123,6 +123,8 @@ namespace CydaZo
 
         public static double psi_GPa(double x) { if (EngUnits) return (x); else return (x / 145037.7); }
 
+        public static double GPa_psi(double x) { if (EngUnits) return (x); else return (x * 145037.7); }
+
         public static double in2xm2(double x) { if (EngUnits) return x * 0.000645000021904707; else return x; }
 
         public static double m2xin2(double x) { if (EngUnits) return (x / 0.000645000021904707); else return x; }
