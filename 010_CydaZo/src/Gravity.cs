@@ -556,9 +556,7 @@ namespace CydaZo {
             if (CydaZo.Routines.Routines.GetCalcLevelingPad(WallStructureRef)) {
                 a1 = Math.Atan(0.8);
                 if (CydaZo.Routines.Routines.GetCalcLevelingPad(WallStructureRef)) {
-                    // FPp is added here and CalcPp again below, so passive pressure enters this
-                    // sum twice.
-                    WallStructureRef.ResultData_LvlPd.SumForcesRe1 = (WallStructureRef.ResultData_LvlPd.SumVs1 - num1) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.FoundationSoil.Coh * WallStructureRef.GeoPts.BottomBack.X + earthPressureExternal.FPp;
+                    WallStructureRef.ResultData_LvlPd.SumForcesRe1 = (WallStructureRef.ResultData_LvlPd.SumVs1 - num1) * Math.Tan(WallStructureRef.FoundationSoil.Phi) + WallStructureRef.FoundationSoil.Coh * WallStructureRef.GeoPts.BottomBack.X;
                     resultsData.SumForcesRe += earthPressureExternal.CalcPpWall(WallStructureRef, false);
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 -= WallStructureRef.ResultData_LvlPd.Horiz[23];
                     WallStructureRef.ResultData_LvlPd.SumForcesRe1 += earthPressureExternal.CalcPp(WallStructureRef);
