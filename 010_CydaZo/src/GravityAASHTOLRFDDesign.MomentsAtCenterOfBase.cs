@@ -342,7 +342,7 @@ namespace CydaZo
                  ResistingMoment(rd.MomYC[10]) * WallStructureRef.Factors.GdLl[2] +
                  ResistingMoment(rd.MomYC[25]) * WallStructureRef.Factors.GdLl[2] +
                  ResistingMoment(rd.MomYC[11]) * WallStructureRef.Factors.GdEs[2] +
-                 SumMomDrCLRFD_Pae_S1a_EQ +
+                 SumMomReCLRFD_EQ_Dbl +
                  ResistingMoment(rd.MomYC[18]) * WallStructureRef.Factors.GdDc[2] +
                  ResistingMoment(rd.MomYC[19]) * WallStructureRef.Factors.GdEv[2] +
                  ResistingMoment(rd.MomYC[21]) * WallStructureRef.Factors.GdDc[2] +
@@ -359,7 +359,7 @@ namespace CydaZo
                    ResistingMoment(rd.MomYC[10]) * WallStructureRef.Factors.GdLl[2] +
                    ResistingMoment(rd.MomYC[25]) * WallStructureRef.Factors.GdLl[2] +
                    ResistingMoment(rd.MomYC[11]) * WallStructureRef.Factors.GdEs[2] +
-                   SumMomDrCLRFD_Pir_S1a_EQ +
+                   SumMomReCLRFD_EQ_Pir_Dbl +
                    ResistingMoment(rd.MomYC[18]) * WallStructureRef.Factors.GdDc[2] +
                    ResistingMoment(rd.MomYC[19]) * WallStructureRef.Factors.GdEv[2] +
                    ResistingMoment(rd.MomYC[21]) * WallStructureRef.Factors.GdDc[2] +
