@@ -350,7 +350,7 @@ namespace CydaZo
       }//end calc leveling pad false
       if (Routines.Routines.GetCalcLevelingPad(WallStructureRef) == true)
       {
-        if(EP.FFaceAngle <= 0)
+        if(EP.FFaceAngle < 0)
         {
           if(GlobalVar.Preferences.ForcesToBaseOfConcretePad)
           {
