@@ -47,13 +47,13 @@ namespace CydaZo
           int index;
           // Lookup is by block type when one is set, otherwise by long name. A unit that is not
           // found is only reported and keeps its current data.
-          if ((object)block.Blktype != null) index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.BlocksAvailable, true);
-          else index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.BlocksAvailable, false);
+          if ((object)block.Blktype != null) index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.AllBlocksAvailable, true);
+          else index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.AllBlocksAvailable, false);
           if (index < 0)
           {
             MessageBox.Show("Unit " + block.LongName + " not found.");
           }
-          else block.Copy(GlobalVar.BlocksAvailable[index]);
+          else block.Copy(GlobalVar.AllBlocksAvailable[index]);
         }
       }
 

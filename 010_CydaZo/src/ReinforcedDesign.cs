@@ -41,12 +41,12 @@ namespace CydaZo {
                 if(WallStructureRef.WallRows[0].Height_M < 0.2) {
                     foreach(var block in GlobalVar.BlocksAvailable) {
                         int index;
-                        if(block.Blktype != null) index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.BlocksAvailable, true);
-                        else index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.BlocksAvailable, false);
+                        if(block.Blktype != null) index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.AllBlocksAvailable, true);
+                        else index = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.AllBlocksAvailable, false);
                         if(index < 0) {
                             MessageBox.Show("Unit " + block.LongName + " not found.");
                         }
-                        else block.Copy(GlobalVar.BlocksAvailable[index]);
+                        else block.Copy(GlobalVar.AllBlocksAvailable[index]);
                     }
                 }
                 double blockDepth = Routines.Routines.GetBlockDepth();

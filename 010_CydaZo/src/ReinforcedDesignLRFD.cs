@@ -36,9 +36,9 @@ namespace CydaZo
             // that block unchanged.
             if (WallStructureRef.WallRows[0].Height_M < 0.2)
             {
-                foreach (WallBlocks thisBlock in GlobalVar.AllBlocksAvailable)
+                foreach (WallBlocks thisBlock in GlobalVar.BlocksAvailable)
                 {
-                    int iLev = Routines.Routines.FindBlock( GlobalVar.BlockVendor.CompanyName, thisBlock.LongName);
+                    int iLev = Routines.Routines.FindBlock( GlobalVar.BlockVendor.CompanyName, thisBlock.LongName, GlobalVar.AllBlocksAvailable);
                     if (iLev < 0)
                     {
                         MessageBox.Show("Unit " + thisBlock.LongName + " not found.");

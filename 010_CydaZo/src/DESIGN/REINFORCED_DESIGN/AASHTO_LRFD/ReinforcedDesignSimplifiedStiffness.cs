@@ -819,16 +819,16 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
             // skipped.
             if (WallStructureRef.WallRows[0].Height_M < 0.2)  //re-initialize the blocks to correct heights.
             {
-                foreach (WallBlocks block in GlobalVar.AllBlocksAvailable)
+                foreach (WallBlocks block in GlobalVar.BlocksAvailable)
                 {
                     int idx;
                     if (block.Blktype != null)
                     {
-                        idx = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.BlocksAvailable, true);
+                        idx = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.Blktype, GlobalVar.AllBlocksAvailable, true);
                     }
                     else
                     {
-                        idx = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.BlocksAvailable, false);
+                        idx = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, block.LongName, GlobalVar.AllBlocksAvailable, false);
                     }
                     if (idx < 0)
                     {
@@ -836,7 +836,7 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
                         continue;
                     }
 
-                    block.Copy(GlobalVar.BlocksAvailable[idx]);
+                    block.Copy(GlobalVar.AllBlocksAvailable[idx]);
                 }
             }
 
