@@ -127,6 +127,26 @@ namespace CydaZo.Tests
             AssertSameProject(project, Program.Run(file));
         }
 
+        [Serializable]
+        public class NotAProject : System.Runtime.Serialization.IDeserializationCallback
+        {
+            public static bool Built;
+            public void OnDeserialization(object sender) { Built = true; }
+        }
+
+        [Fact]
+        public void OldFormReadsOnlyTheProgramsOwnTypes()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".old");
+            using (FileStream stream = File.Create(file))
+                new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Serialize(stream, new NotAProject());
+
+            string error = "";
+            Assert.Null(new Serializer().DeSerializeObject(file, ref error));
+            Assert.False(NotAProject.Built);
+            Assert.Contains("NotAProject", error);
+        }
+
         static void AssertSameProject(ProjectObjectToSerialize saved, ProjectObjectToSerialize loaded)
         {
             WallStructure a = saved.Sections[0].WallStructure, b = loaded.Sections[0].WallStructure;
