@@ -6,6 +6,11 @@ using devDept.Eyeshot.Entities;
 using devDept.Geometry;
 using Xunit;
 
+// DesignHistory.Save keeps the ids of the sketches it writes in the static SketchesBySaveId, so two
+// saves at once (this class's and JobTests' HistorySavedAsXmlLoadsTheSameSteps) clear each other's
+// ids; the test classes run one after the other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CustomControls.Tests
 {
     public class HistoryXmlTests
@@ -32,6 +37,27 @@ namespace CustomControls.Tests
             var loaded = DesignHistory.Load<Brep>(file, new Design(), out _);
 
             Assert.Equal(new[] { "Imported", "Sketch", "RevolveIntersect", "SweepRemove" }, loaded.Features.Select(f => f.GetLabel()));
+        }
+
+        /// <summary>A cut by plane loads back cutting by the loaded plane feature it was saved with.</summary>
+        [Fact]
+        public void CutByPlaneLoadsBackWithItsPlaneFeature()
+        {
+            var folder = CustomControlsExample.Jobs.NewFolder("CustomControls.Tests.CutByPlane");
+            var history = new DesignHistory(new Design());
+            var imported = new Imported<Brep>(Region.CreateRectangle(Plane.XY, 0, 0, 40, 20).ExtrudeAsBrep(new Interval(0, 10)));
+            var plane = new PlaneParallel<Brep>(imported, Plane.XY, 5);
+            history.AddFeature(imported);
+            history.AddFeature(plane);
+            history.AddFeature(new CutByPlane<Brep>(plane, plane, true));
+            var file = Path.Combine(folder, "cut.xml");
+            history.Save(file);
+
+            var loaded = DesignHistory.Load<Brep>(file, new Design(), out _);
+
+            var cut = (CutByPlane<Brep>)loaded.Features[2];
+            Assert.Same(loaded.Features[1], cut.PlaneFeature);
+            Assert.True(cut.Flip);
         }
     }
 }
