@@ -52,9 +52,10 @@ namespace devDept.CustomControls {
             if (typeof(T) != typeof(Brep))
                 return Array.Empty<Entity>();
 
-            Brep sourceBody = (GetPreviousResult() as Brep)?.Clone() as Brep;
+            Brep sourceBody = GetPreviousResult() as Brep;
             if (sourceBody != null) {
-                // The preview transforms a copy, so the previous feature's body stays as it is.
+                // GetPreviousResult returns a copy, so transforming it leaves the previous
+                // feature's body as it is.
                 Transformation mt = new Mirror(this.Plane);
                 sourceBody.TransformBy(mt);
                 // The arrow starts 90 units behind the plane along its normal and points along
