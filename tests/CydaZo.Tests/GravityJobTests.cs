@@ -162,5 +162,33 @@ namespace CydaZo.Tests
             double drive = 1.5 * (ep.FPa + ep.FPqDL) * Cos(ep.ResultAngle) + ep.FPif;
             Assert.Equal(drive, s.WallStructure.ResultData.SumForcesDrS_Pir_LRFD_S1a, 2);
         }
+
+        [Fact]
+        public void LrfdSeismicBearingResistingMomentsAtTheBaseCentreAddTheResistingSeismicParts()
+        {
+            // With the extreme event DC and EV factors alike for max and min, the S1b seismic
+            // resisting sums (the Pae and Pir bearing eccentricities) hold the same terms as the
+            // S1a ones: their seismic parts resist, none of the Pae or Pir driving parts enter.
+            var factors = LrfdFactors.Where(f => f.Item1 != "GD_dc" && f.Item1 != "GD_ev")
+                .Concat(new[] { ("GD_dc", "1.25 0.9 1 1 1"), ("GD_ev", "1.35 1 1 1 1") });
+            Section s = ProjectRun.Run(factors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2014"), ("Height", "4"), ("SeismicOn", "True"), ("FKhext", "0.1") }).ToArray()).Sections[0];
+            Results rd = s.WallStructure.ResultData;
+            Assert.Equal(rd.SumMomReCSLRFD_Pae_S1a, rd.SumMomReCSLRFD_Pae_S1b, 6);
+            Assert.Equal(rd.SumMomReCSLRFD_Pir_S1a, rd.SumMomReCSLRFD_Pir_S1b, 6);
+        }
+
+        [Fact]
+        public void InGroundWallOnAConcretePadTakesItsThrustOnTheVerticalPlaneThroughThePadHeel()
+        {
+            // A vertical interface gives the pad's earth pressure face angle 0: the thrust acts on
+            // the vertical plane through the pad's heel, so its vertical part bears at the heel,
+            // half the pad width behind the pad's centre (no tilt).
+            WallStructure ws = ProjectRun.Run(("DesignMethod", "NCMA_09_3rd_Ed"), ("Height", "4"), ("LevelingPad", "lpConcrete"), ("VertInterface", "True")).Sections[0].WallStructure;
+            Results rd = ws.ResultData;
+            Assert.Equal(0, ws.ExternalEP_lvlpad.FFaceAngle);
+            double halfPad = (ws.GeoPts.BottomBackLvlPd.X - ws.GeoPts.BottomFrontLvlPd.X) / 2;
+            Assert.True(rd.Vert[9] > 0);
+            Assert.Equal(-rd.Vert[9] * halfPad, rd.MomYC[9], 3);
+        }
     }
 }
