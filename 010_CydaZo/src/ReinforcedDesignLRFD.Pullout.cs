@@ -646,7 +646,7 @@ namespace CydaZo
                         // The layer is lengthened until the pullout to earth tension ratio reaches
                         // the pullout factor of safety, or until pullout reaches Ltds. With water,
                         // Tmax_Paw1 and Tmax_Paw3 carry the earth tension in place of Tmax_Pa.
-                        while ((wallStructure.Reinforcing[i].Pullout / (wallStructure.Reinforcing[i].Tmax_Pa + wallStructure.Reinforcing[i].Tmax_Paw1 + wallStructure.Reinforcing[i].Tmax_Paw3) < wallStructure.IFoS.Pullout) && (wallStructure.Reinforcing[i].Pullout < wallStructure.Reinforcing[i].Ltds))
+                        while ((wallStructure.Reinforcing[i].Pullout / (CheckForWaterAboveBase(wallStructure) ? wallStructure.Reinforcing[i].Tmax_Paw1 + wallStructure.Reinforcing[i].Tmax_Paw3 : wallStructure.Reinforcing[i].Tmax_Pa) < wallStructure.IFoS.Pullout) && (wallStructure.Reinforcing[i].Pullout < wallStructure.Reinforcing[i].Ltds))
                         {
                             //lengthen and recompute until above allow
                             wallStructure.Reinforcing[i].Lngth += wallStructure.Geometry.Increment;
