@@ -768,7 +768,7 @@ namespace CydaZo
                                     else
                                     {
                                         resisting += (t1.LayerInfo[0].SoilLayer.Coh * sliceWidth +
-                                            (1 - t1.ru) * (weight + t1.QLiveWeight + t1.QLl2Weight + t1.QDeadWeight) * tanPhi) / FS;
+                                            (1 - t1.ru) * (weight + t1.QLiveWeight + t1.QLl2Weight + t1.QDeadWeight + t1.QUniformWeight) * tanPhi) / FS;
                                         driving = driving + (weight + t1.QLiveWeight + t1.QLl2Weight + t1.QDeadWeight + t1.QUniformWeight) * Math.Sin(t1.Alpha) + reinforceHorizontal * distArmSoilLoad / distArmReinf;
                                     }
                                     rotateResist = rotateResist + (t1.LayerInfo[0].SoilLayer.Coh * sliceWidth / FS) * distArmReinf;

@@ -60,6 +60,31 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void GlobalStabilityCountsAUniformSurchargeInTheSoilsFrictionAsInTheDrivingForce()
+        {
+            ProjectRun.Run(("DesignForSlopes", "True"), ("UniformLoad", "250"));
+            SlopeStructure slope = GlobalVar.SlopeDesign.SlopeStructure;
+            FailurePointData arc = slope.GlobalData.OrderBy(a => a.MinBishopFs).First();
+            List<Slices> slices = slope.Slices[arc.SliceData];
+            Row row = slope.WallRows[1];
+            Assert.Contains(slices, t => t.QUniformWeight > 0);
+
+            // Bishop's equation as above, the slice's surcharge q added to its weight W.
+            Func<Slices, double> q = t => t.QLiveWeight + t.QLl2Weight + t.QDeadWeight + t.QUniformWeight;
+            Func<double, double> resisting = f => slices.Sum(t =>
+            {
+                Soils s = t.LayerInfo[0].SoilLayer;
+                if (s.SoilZone == "Face")
+                    return t.SliceWidth * row.Intercept_M + t.Weight * Math.Tan(row.Slope);
+                return (s.Coh * t.SliceWidth + (t.Weight + q(t)) * Math.Tan(s.Phi)) / (Math.Cos(t.Alpha) + Math.Sin(t.Alpha) * Math.Tan(s.Phi) / f);
+            });
+            double driving = slices.Sum(t => (t.Weight + q(t)) * Math.Sin(t.Alpha)), fs = 1.0;
+            for (int i = 0; i < 100; i++)
+                fs = resisting(fs) / driving;
+            Assert.InRange(arc.MinBishopFs, fs - 0.02, fs + 0.02);
+        }
+
+        [Fact]
         public void TrialWedgeOnAPlaneBackfillGivesCoulombsThrust()
         {
             ProjectObjectToSerialize project = ProjectRun.Run(("TrialWedge", "True"));
