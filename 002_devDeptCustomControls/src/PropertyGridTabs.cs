@@ -214,11 +214,10 @@ namespace devDept.CustomControls
                                 if (ifcObjectProperties.Length > 0)
                                 {
                                     // A tab stays while the object's type still declares a
-                                    // property of that type name, even when that property's value
-                                    // is now null.
+                                    // property of that type name and its value is not null.
                                     PropertyInfo prop = ifcObjectProperties.Where(p => p.PropertyType.Name == tabName).FirstOrDefault();
 
-                                    if (prop == null)
+                                    if (prop == null || prop.GetValue(this.ifcObject) == null)
                                         this.tabControl.Controls.RemoveAt(i);
                                 }
                             }
@@ -229,7 +228,7 @@ namespace devDept.CustomControls
                                 string nameProperty = control.Name.Replace("tpPset_", "");
 
                                 if (this.ifcObject.PropertySets == null || this.ifcObject.PropertySets.Count == 0 ||
-                                    !this.ifcObject.PropertySets.ContainsKey(nameProperty))
+                                    !(this.ifcObject.PropertySets.ContainsKey(nameProperty) && this.ifcObject.PropertySets[nameProperty]?.Properties?.Count > 0))
                                     this.tabControl.Controls.RemoveAt(i);
                             }
                         }
@@ -244,7 +243,7 @@ namespace devDept.CustomControls
         /// <param name="prop"></param>
         private void AddTabProperty(System.Reflection.PropertyInfo prop, IfcObject obj)
         {
-            // Null property values create no tab and leave an existing one unchanged.
+            // Null property values create no tab; RemoveTabProperties drops an existing one.
             if (prop != null && prop.GetValue(obj) != null)
             {
                 var locationObject = prop.GetValue(obj);

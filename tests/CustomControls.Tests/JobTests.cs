@@ -16,6 +16,20 @@ namespace CustomControls.Tests
         }
 
         [Fact]
+        public void APartWithoutTheLastPartsMaterialOrSetShowsNoneOfItsTabs()
+        {
+            var tabs = new devDept.CustomControls.PropertyGridTabs();
+            tabs.IfcObject = Jobs.SampleIfc();
+            Assert.Single(tabs.Controls.Find("tp_IfcPartMaterial", true));
+            // The next beam has no material, and its set of the same name no properties.
+            var beam = new devDept.CustomControls.IfcBeam { Material = null };
+            beam.PropertySets["Pset_BeamCommon"] = new devDept.CustomControls.IfcObjectPropertySet { Name = "Pset_BeamCommon" };
+            tabs.IfcObject = beam;
+            Assert.Empty(tabs.Controls.Find("tp_IfcPartMaterial", true));
+            Assert.Empty(tabs.Controls.Find("tpPset_Pset_BeamCommon", true));
+        }
+
+        [Fact]
         public void SketchDrawsJoinedLinesRectangleAndCircleThenSelectsDeletesConstrainsAndDimensions()
         {
             // 400 x 300 pixels, world origin at the centre: pixel (x, y) is world (x - 200, 150 - y).
