@@ -181,36 +181,52 @@ namespace CydaZo
             }
         }
         //B I N A R Y     F U N C T I O N S
-        private void AddString(byte[] bytes, string s, ref byte index)
+        /// <summary>
+        /// A length byte, then the ASCII characters; a string of 255 characters or more has the
+        /// length byte 255 and then its length in four bytes (GetString reads both forms).
+        /// </summary>
+        private void AddString(byte[] bytes, string s, ref int index)
         {
             if (s == null) s = "";
-            byte length = (byte)s.Length;
-            bytes[index++] = length;
+            int length = s.Length;
+            bytes[index++] = (byte)Math.Min(length, 255);
+            if (length >= 255)
+            {
+                Array.Copy(BitConverter.GetBytes(length), 0, bytes, index, 4);
+                index += 4;
+            }
             if (length > 0)
             {
-                if (length <= 255)
+                try
                 {
-                    try
-                    {
-                        Array.Copy(System.Text.Encoding.ASCII.GetBytes(s), 0, bytes, index, length);
-                    }
-                    catch (Exception ex)
-                    {
-                        MessageBox.Show("Error, string length + " + s + " " + ex);
-                    }
-                    index += length;
+                    Array.Copy(System.Text.Encoding.ASCII.GetBytes(s), 0, bytes, index, length);
                 }
-                
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Error, string length + " + s + " " + ex);
+                }
+                index += length;
             }
+        }
+        /// <summary>Reads a string written by AddString at x and moves x past it.</summary>
+        private static string GetString(byte[] bytes, ref int x)
+        {
+            int l = bytes[x++];
+            if (l == 255) { l = BitConverter.ToInt32(bytes, x); x += 4; }
+            string s = System.Text.Encoding.ASCII.GetString(bytes, x, l);
+            x += l;
+            return s;
         }
         /// <summary>
         /// Record layout: a length byte equal to payload length + 1, the payload, then a checksum
         /// byte making length + payload + checksum sum to 0 mod 256. Example: payload 3 bytes
-        /// summing 10 gives length 4, sum 14, checksum 242.
+        /// summing 10 gives length 4, sum 14, checksum 242. A record of 255 bytes or more has the
+        /// length byte 0 and then the length in four bytes, and the checksum takes that length.
         /// </summary>
-        private void WriteLine(BinaryWriter file, byte[] bytes, byte index)
+        private void WriteLine(BinaryWriter file, byte[] bytes, int index)
         {
-            file.Write((byte)(index + 1));
+            if (index < 255) file.Write((byte)(index + 1));
+            else { file.Write((byte)0); file.Write(index + 1); }
             file.Write(bytes, 0, index);
             int sum = index + 1;
             for (int i = 0; i < index; i++) sum += bytes[i];
@@ -224,12 +240,11 @@ namespace CydaZo
             {
                 cSaveItem si = SaveItems[i];
                 //Setup the bytes
-                byte index = 0;
+                int index = 0;
                 byte bytesInValue;
                 int valueCount;
-                // The record buffer is 1000 bytes but the index is a byte, so only the first 255
-                // can be used.
-                byte[] bytes = new byte[1000];
+                // The record buffer holds the longest fixed-size value and the name and text value.
+                byte[] bytes = new byte[1000 + (si.Name + (si.Value as string)).Length];
                 byte[] b = new byte[32];
                 bytes[0] = (byte)level;
                 // Only two type characters are stored, so "DA2" is saved as "DA" and has no case
@@ -534,7 +549,9 @@ namespace CydaZo
             while (br.BaseStream.Position < br.BaseStream.Length)
             {
                 byte[] bytesGross = br.ReadBytes(1);
-                byte index = bytesGross[0];   
+                int index = bytesGross[0];
+                // A zero length byte is followed by the length in four bytes (see WriteLine).
+                if (index == 0) index = br.ReadInt32();
                 byte[] bytes = br.ReadBytes(index);
                 // A truncated file gives fewer bytes than asked for; this test catches that before
                 // the checksum.
@@ -546,16 +563,17 @@ namespace CydaZo
                 int level = bytes[0];
                 if(level != lvl)                     // If we aren't at the correct looping level, return
                 {                                    // the stream position backwards so can re-read later.
-                    // Rewinds past the length byte and payload so the parent level reads this
+                    // Rewinds past the length and payload so the parent level reads this
                     // record again.
-                    br.BaseStream.Position -= (index + 1);
+                    br.BaseStream.Position -= index + (bytesGross[0] == 0 ? 5 : 1);
                     return true;
                 }
                 string type = System.Text.Encoding.ASCII.GetString(bytes, 1, 2);
                 byte ls = bytes[3];
                 // Checks that the name fits inside the record before decoding it.
                 if (ls > bytes.Length - 3) return false;
-                string name = System.Text.Encoding.ASCII.GetString(bytes, 4, (int)ls);
+                int x = 3;
+                string name = GetString(bytes, ref x);
                 if (type == "OB")
                 {
                     cSaveItems items = new cSaveItems();
@@ -564,10 +582,9 @@ namespace CydaZo
                 }
                 else
                 {
-                    int x = ls + 4;
                     if (type == "BL") this.AddValue(name, bytes[x] > 0 ? true : false);
                     if (type == "CH") this.AddValue(name, (char)bytes[x]);
-                    if (type == "TX") { byte l = bytes[x]; string v = System.Text.Encoding.ASCII.GetString(bytes, x + 1, (int)l); this.AddValue(name, v); }
+                    if (type == "TX") this.AddValue(name, GetString(bytes, ref x));
                     if (type == "I2") this.AddValue(name, BitConverter.ToInt16(bytes, x));
                     if (type == "I4") this.AddValue(name, BitConverter.ToInt32(bytes, x));
                     if (type == "I8") this.AddValue(name, BitConverter.ToInt64(bytes, x));
@@ -631,8 +648,8 @@ namespace CydaZo
                     }
                     // Versions come back as text, stored under "TX" by AddValue(string), so a
                     // later lookup with type "VS" will not find them.
-                    if (type == "VS") { byte l = bytes[x]; string v = System.Text.Encoding.ASCII.GetString(bytes, x + 1, (int)l); this.AddValue(name, v); }
-                    if (type == "EN") { byte l = bytes[x]; string v = System.Text.Encoding.ASCII.GetString(bytes, x + 1, (int)l); this.AddEnumValue(name, v); }
+                    if (type == "VS") this.AddValue(name, GetString(bytes, ref x));
+                    if (type == "EN") this.AddEnumValue(name, GetString(bytes, ref x));
                 }
 
             }
