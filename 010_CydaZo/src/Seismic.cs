@@ -98,8 +98,13 @@ namespace CydaZo
             PGV = items.GetValue("PGV", 0d);
             ky = items.GetValue("ky", 0d);
             FKhint = items.GetValue("FKhint", 0d);
+            FKvint = items.GetValue("FKvint", 0d);
             SeismicAm = items.GetValue("SeismicAm", 0d);
             FKhext = items.GetValue("FKhext", 0d);
+            FKvext = items.GetValue("FKvext", 0d);
+            FKh_global = items.GetValue("FKh_global", 0d);
+            FKh_d = items.GetValue("FKh_d", 0d);
+            DisplacementFull = items.GetValue("DisplacementFull", 0d);
             kmax = items.GetValue("kmax", 0d);
             Beta = items.GetValue("Beta", 0d);
             Alpha = items.GetValue("Alpha", 0d);
@@ -131,8 +136,13 @@ namespace CydaZo
             items.AddValue("PGV", PGV);
             items.AddValue("kmax", kmax);
             items.AddValue("FKhint", FKhint);
+            items.AddValue("FKvint", FKvint);
             items.AddValue("SeismicAm", SeismicAm);
             items.AddValue("FKhext", FKhext);
+            items.AddValue("FKvext", FKvext);
+            items.AddValue("FKh_global", FKh_global);
+            items.AddValue("FKh_d", FKh_d);
+            items.AddValue("DisplacementFull", DisplacementFull);
             items.AddValue("ky", ky);
             items.AddValue("Beta", Beta);
             items.AddValue("Alpha", Alpha);
