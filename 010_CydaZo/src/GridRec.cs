@@ -321,6 +321,7 @@ namespace CydaZo
             this.Alpha = items.GetValue("Alpha", 0.0);
             this._ltds = items.GetValue("LTDS", 1.0);
             this._tAllow = items.GetValue("TAllow", 1.0);
+            this._stAllow = items.GetValue("STAllow", 0.0);
             this.Vendor = new Vendor(items.GetObjectItems("Vendor"));
             this.TLot = items.GetValue("TLot", 1.0);
             this.TStrain_2prcnt = items.GetValue("TStrain_2prcnt", 1.0);
@@ -351,6 +352,7 @@ namespace CydaZo
             items.AddValue("ConnCr", this.ConnCreep);
             items.AddValue("LTDS", this._ltds);
             items.AddValue("TAllow", this._tAllow);
+            items.AddValue("STAllow", this._stAllow);
             items.AddValue("Alpha", this.Alpha);
             // A null Vendor throws here.
             this.Vendor.SaveObjectData(items.AddObject("Vendor"));
