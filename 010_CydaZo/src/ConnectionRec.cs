@@ -212,13 +212,14 @@ namespace CydaZo {
                items.AddValue("TLot", TLot);
 
                // A null BlkRec or GridRec throws here; the catch shows the message only once per
-               // session through GlobalVar.ConnectionNotSaved, and values added before the failure
-               // stay in items.
+               // project save (GlobalVar.ConnectionNotSaved) and passes the exception on to the
+               // caller, as the other records' saves do.
                BlkRec.SaveObjectData(items.AddObject("BlkRec"));
                GridRec.SaveObjectData(items.AddObject("GridRec"));
             } catch {
                if (!GlobalVar.ConnectionNotSaved) MessageBox.Show("Connection Not saved");
                GlobalVar.ConnectionNotSaved = true;
+               throw;
             }
          }
       }
