@@ -48,9 +48,8 @@ namespace CydaZo
         public void Copy(WallStructureSStiffness wallStructureStiffness)
         {
             base.Copy(wallStructureStiffness);
-            // Copies from the source's Factors rather than its FactorsStiffness; the
-            // earth-pressure fields are not copied.
-            this.FactorsStiffness.Copy(wallStructureStiffness.Factors);
+            // The earth-pressure fields are not copied.
+            this.FactorsStiffness = new FactorsStiffness(wallStructureStiffness.FactorsStiffness);
         }
         ~WallStructureSStiffness()
         {
