@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using CydaZo;
 using Xunit;
 using R = CydaZo.Routines.Routines;
@@ -230,6 +232,58 @@ namespace CydaZo.Tests
             Assert.Equal(800, design.GetPeakConnection(2000), 3);
             Assert.Equal(1000, design.GetConnection(5000), 3);
             Assert.Equal(5000, layer.Normal, 3);
+        }
+
+        [Fact]
+        public void ConnectionWithoutItsBlockAndGridFailsItsSave()
+        {
+            // The notice was shown for an earlier connection of this save.
+            GlobalVar.ConnectionNotSaved = true;
+            Assert.Throws<NullReferenceException>(() => new ConnectionRec(1, 0.5, 100, 1000, 0.2, 400, 3000, 1).SaveObjectData(new cSaveItems()));
+        }
+
+        private static ProjectObjectToSerialize SavedInBinaryForm(ProjectObjectToSerialize project)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".bin");
+            new P1_Serializer().SerializeObject(file, project);
+            ProjectObjectToSerialize loaded = new ProjectObjectToSerialize();
+            Assert.True(new P1_Serializer().DeSerializeObject(file, loaded));
+            return loaded;
+        }
+
+        [Fact]
+        public void GridLayerKeepsItsSeismicAllowableTensionWhenSaved()
+        {
+            ProjectObjectToSerialize project = ProjectRun.Run(("DesignMethod", "AASHTO_LRFD_2012"), ("PrimaryGrid", "GG-50"), ("ForceReinforcing", "True"), ("SeismicOn", "True"), ("FKhext", "0.1"));
+            Reinforcing layer = project.Sections[0].WallStructure.Reinforcing[0];
+            Assert.True(layer.STAllow > 0);
+            Assert.Equal(layer.STAllow, SavedInBinaryForm(project).Sections[0].WallStructure.Reinforcing[0].STAllow, 6);
+        }
+
+        [Fact]
+        public void LongTextComesBackWholeFromTheBinaryForm()
+        {
+            string site = string.Concat(Enumerable.Repeat("Lot 12, 400 North Ridge Road, ", 10));
+            Assert.Equal(site, SavedInBinaryForm(ProjectRun.Run(("SiteLocation", site))).Project.SiteLocation);
+        }
+
+        [Fact]
+        public void StiffnessWallCopiesTheSourcesStiffnessFactors()
+        {
+            WallStructureSStiffness source = new WallStructureSStiffness { FactorsStiffness = new FactorsStiffness() }, copy = new WallStructureSStiffness();
+            source.FactorsStiffness.GdSf[0] = 1.1f;
+            source.FactorsStiffness.GdDc[0] = 1.3f;
+            copy.Copy(source);
+            Assert.Equal(1.1f, copy.FactorsStiffness.GdSf[0]);
+            Assert.Equal(1.3f, copy.FactorsStiffness.GdDc[0]);
+        }
+
+        [Fact]
+        public void VerticalSeismicCoefficientsAreKeptInTheProjectFile()
+        {
+            Seismic seismic = ProjectRun.Run(("SeismicOn", "True"), ("FKhext", "0.1"), ("FKvext", "0.05"), ("FKvint", "0.04")).Sections[0].WallStructure.Seismic;
+            Assert.Equal(0.05, seismic.FKvext);
+            Assert.Equal(0.04, seismic.FKvint);
         }
     }
 }
