@@ -456,9 +456,7 @@ namespace CydaZo
                         else if (WallStructureRef.Geometry.DesignHt > waterDepth)
                         {
                             WallStructureRef.Reinforcing[Idx].Tmax_Paw1 = psad * WallStructureRef.InternalEP.FKa;
-                            // In the seismic case Tmax_Paw3 stores paw2 + paw3, whereas the static
-                            // case stores paw3 alone.
-                            WallStructureRef.Reinforcing[Idx].Tmax_Paw3 = (paw2 + paw3) * WallStructureRef.InternalEP.FKa;
+                            WallStructureRef.Reinforcing[Idx].Tmax_Paw3 = paw3 * WallStructureRef.InternalEP.FKa;
                         }
                     }
                     WallStructureRef.Reinforcing[Idx].Tmax_Pqll = pauflat * WallStructureRef.InternalEP.FKa;

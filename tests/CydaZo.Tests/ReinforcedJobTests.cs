@@ -197,5 +197,21 @@ namespace CydaZo.Tests
             AssertLayers(ws, 1.0);
             Assert.All(ws.Reinforcing, r => Assert.Equal(r.Ltds * ws.Factors.RfTen[0], r.TAllow, 1));
         }
+
+        /// <summary>
+        /// LRFD seismic with water behind the wall up to 6 ft: a grid below the water takes the
+        /// soil above the water once, Ka * (gamma * (H - water level) + (gammaSat - gamma_w) *
+        /// (water level - centre of its section)), over its tributary height.
+        /// </summary>
+        [Fact]
+        public void LrfdSeismicGridBelowTheWaterTakesTheSoilAboveTheWaterOnce()
+        {
+            WallStructure ws = Design("AASHTO_LRFD_2020", ("water", "True"), ("ElevFront", "1"), ("ElevDrain", "6"), ("ElevBack", "6"), ("SeismicOn", "True"), ("FKhext", "0.15"));
+            double wet = ws.GeoPts.W_ElevBack.Y, buoyant = ws.InternalSoil.GammaSat - GlobalVar.GammaWater;
+            Assert.Contains(ws.Reinforcing, r => r.VertCenter < wet);
+            foreach (Reinforcing r in ws.Reinforcing.Where(r => r.VertCenter < wet))
+                Assert.Equal(ws.InternalEP.FKa * (ws.InternalSoil.Gamma * (ws.Geometry.Ht - wet) + buoyant * (wet - r.VertCenter))
+                    * ws.Factors.GdEh[(int)TLFTypes.lfService] * r.VertSection / r.Rc, r.Tmax_Paw3, 1);
+        }
     }
 }
