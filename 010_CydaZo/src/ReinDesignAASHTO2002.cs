@@ -674,6 +674,7 @@ namespace CydaZo
             // 1000 serves as a start value for the minimum, so any real factor of safety replaces
             // it.
             Section.WallStructure.OFoS.SlidingRein = 1000;
+            Section.WallStructure.OFoS.ConnPeak = 1000;
             Section.WallStructure.seisOFoS.SlidingRein = 1000;
             Section.WallStructure.seisOFoS.SlidingReinPae = 1000;
             Section.WallStructure.seisOFoS.SlidingReinPir = 1000;
@@ -717,9 +718,7 @@ namespace CydaZo
                 {
                     vOFoS = WallStructureRef.Reinforcing[k].Conn / WallStructureRef.Reinforcing[k].Tmax;
                 }
-                // The connection factor is compared against the sliding minimum, not against the
-                // current connection value.
-                if (vOFoS < Section.WallStructure.OFoS.SlidingRein)
+                if (vOFoS < Section.WallStructure.OFoS.ConnPeak)
                     Section.WallStructure.OFoS.ConnPeak = vOFoS;
             }
         }
