@@ -144,7 +144,7 @@ namespace CydaZo
             // 1000 stands in as "no limit" when the list is empty, and then the method returns
             // true.
             double slidingFoS = 1000.0;
-            if (!result) return false;
+            if (!result || !WallStructureRef.Seismic.SeismicOn) return result;
             foreach (Reinforcing tReinPtr in WallStructureRef.Reinforcing) if (tReinPtr.SeisOFoS.SlidingRein < slidingFoS) slidingFoS = tReinPtr.SeisOFoS.SlidingRein;
             return slidingFoS >= 1.0;
         }

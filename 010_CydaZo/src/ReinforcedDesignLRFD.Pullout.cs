@@ -21,7 +21,7 @@ namespace CydaZo
                 // These divide by DesignHt as it stands on entry, before it is reset below for
                 // this layer, so they use the previous design height.
                 double vEquvPaLl = WallStructureRef.InternalEP.FPqLL / WallStructureRef.Geometry.DesignHt;  // live
-                double vEquivPaLl2 = WallStructureRef.InternalEP.FPqLL / WallStructureRef.Geometry.DesignHt;// live2
+                double vEquivPaLl2 = WallStructureRef.InternalEP.FPqLL2 / WallStructureRef.Geometry.DesignHt;// live2
                 double vEquivPaDl = WallStructureRef.InternalEP.FPqDL / WallStructureRef.Geometry.DesignHt; // dead
                 double vPasUniformDl = WallStructureRef.InternalEP.FPaSUniform / WallStructureRef.Geometry.DesignHt; // dead uniform
 
@@ -678,6 +678,7 @@ namespace CydaZo
                                     // lengthened.
                                     rein.Lngth = wallStructure.Reinforcing[i].Lngth;
                                 }// End for
+                                vLongest = wallStructure.Reinforcing[i].Lngth;
                             }// End if CalcMode==cmNewCalc
                         } // End While
                     }
@@ -710,8 +711,7 @@ namespace CydaZo
 
             if (wallStructure.CalcMode == TCalcMode.cmNewCalc && GlobalVar.Preferences.MakeGridsEqualLength)
             {
-                // With equal-length grids, FreinLength is the longest length seen before
-                // lengthening, not after.
+                // With equal-length grids, FreinLength is the longest length, after lengthening.
                 wallStructure.ResultData.FreinLength = vLongest;
             }
             else
@@ -815,7 +815,7 @@ namespace CydaZo
             // now update overallfos to reflect sliding reinforcing factors
             vMinOFoS = 1000;
             
-            if (CalcSlidingRein)
+            if (CalcSlidingRein && WallStructureRef.Seismic.SeismicOn)
             {
                 foreach (Reinforcing rein in WallStructureRef.Reinforcing)
                 {
@@ -824,8 +824,8 @@ namespace CydaZo
                         vMinOFoS = rein.SeisOFoS.SlidingRein;
                     }
                 }
-                // The static result is replaced by whether every layer's seismic sliding factor is
-                // at least 1.
+                // In a seismic run the static result is replaced by whether every layer's seismic
+                // sliding factor is at least 1.
                 return vMinOFoS >= 1;
             } // End if rein special check
             return CalcSlidingRein;
