@@ -1216,8 +1216,8 @@ namespace CydaZo.DESIGN.REINFORCED_DESIGN.AASHTO_LRFD
         private double GetPHIc()
         {
             double Pc = 0;
-            // Cohesion factor exp(λ·c/γ·H). Zero cohesion gives exactly 1.
-            Pc = Math.Exp(((this.WallStructureRef.InternalEP as EarthPressureSStiffness)).lamda * (this.WallStructureRef.InternalSoil.Coh / this.WallStructureRef.InternalSoil.Gamma * this.WallStructureRef.Geometry.Ht));
+            // Cohesion factor exp(λ·c/(γ·H)). Zero cohesion gives exactly 1.
+            Pc = Math.Exp(((this.WallStructureRef.InternalEP as EarthPressureSStiffness)).lamda * (this.WallStructureRef.InternalSoil.Coh / (this.WallStructureRef.InternalSoil.Gamma * this.WallStructureRef.Geometry.Ht)));
             return Pc;
         }
 
