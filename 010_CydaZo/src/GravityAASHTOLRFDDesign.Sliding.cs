@@ -293,7 +293,7 @@ namespace CydaZo
             EarthPressure Ep = Routines.Routines.GetEarthPressureExternal(WallStructureRef);
 
             // These defaults give a plain friction coefficient of 0.6 with no friction angle or
-            // cohesion, and they are used unless the pad is gravel.
+            // cohesion; a gravel pad, or a pad no thicker than 0.25 ft, takes a friction angle below.
             double fricCoef = 0.6;
             double phiBase = 0;
             double cohBase = 0;
@@ -305,12 +305,12 @@ namespace CydaZo
                 phiBase = WallStructureRef.LevelingPadSoil.Phi;
                 cohBase = 0;
                 resistFactor = 0.8;
-
-                // For a gravel pad no thicker than 0.25 ft (converted to metres), the foundation
-                // soil's friction angle is used instead of the pad's.
-                if (WallStructureRef.Geometry.LpThickness <= Util.ft_mt(0.25))
-                    phiBase = WallStructureRef.FoundationSoil.Phi;
             }
+
+            // For a pad of any type no thicker than 0.25 ft (converted to metres), the foundation
+            // soil's friction angle is used instead of the pad's.
+            if (WallStructureRef.Geometry.LpThickness <= Util.ft_mt(0.25))
+                phiBase = WallStructureRef.FoundationSoil.Phi;
 
             if (WallStructureRef.WallRows[this.WallStructureRef.WallRows.Count - 1].HollowUnit)
             {

@@ -192,7 +192,9 @@ namespace CydaZo
                
               
                 //Case: Base on Compressible Lvl Pad and Foundation
-               
+                // With friction factors the reference result above, passive included, stands.
+                if (!WallStructureRef.FoundationSoil.UseFrictionFactors)
+                {
                     double SlidingOnLevelingPad;
 
                     // With NoCohesionOnSliding set, only the friction term is kept.
@@ -219,6 +221,7 @@ namespace CydaZo
                     {
                         row0.SumForcesReFndnLRFD_S1a += externalEP.CalcPp(WallStructureRef) * WallStructureRef.Factors.RfPs[0];
                     }
+                }
                     WallStructureRef.OFoS.SlidingBase = row0.SumForcesReLRFD_S1a / row0.SumForcesDrLRFD_S1a;
                     // The test reduces to: pad thinner than the converted 0.3 ft, or pad is
                     // concrete, or SlidingOnFoundation is on. Only then is a foundation sliding

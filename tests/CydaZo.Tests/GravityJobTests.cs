@@ -178,6 +178,27 @@ namespace CydaZo.Tests
         }
 
         [Fact]
+        public void LrfdThinConcretePadSlidesOnTheFoundationSoil()
+        {
+            // The same wall on a 0.25 ft and on a 0.5 ft concrete pad: the base unit slides on the
+            // foundation soil's friction angle on the thin pad, at the coefficient 0.6 on the other.
+            WallStructure thin = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2020"), ("Height", "4"), ("LevelingPad", "lpConcrete"), ("LPThickness", "0.25") }).ToArray()).Sections[0].WallStructure;
+            WallStructure thick = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2020"), ("Height", "4"), ("LevelingPad", "lpConcrete"), ("LPThickness", "0.5") }).ToArray()).Sections[0].WallStructure;
+            Assert.Equal(thick.OFoS.SlidingBase * Tan(thin.FoundationSoil.Phi) / 0.6, thin.OFoS.SlidingBase, 4);
+        }
+
+        [Fact]
+        public void LrfdGravelPadFoundationSlidingTakesTheFrictionFactor()
+        {
+            // Sliding on the foundation with friction factors (no passive): the foundation's
+            // friction factor on the factored vertical load, not the weaker soil interface.
+            WallStructure ws = ProjectRun.Run(LrfdFactors.Concat(new[] { ("DesignMethod", "AASHTO_LRFD_2014"), ("Height", "4"), ("SlidingOnFoundation", "True"), ("UseFrictionFactors", "True"), ("Passive", "False") }).ToArray()).Sections[0].WallStructure;
+            Results rd = ws.ResultData;
+            Assert.True(rd.SumVFndnLRFD_S1aSLDG > 0);
+            Assert.Equal(rd.SumVFndnLRFD_S1aSLDG * ws.FoundationSoil.FrictionFactors, rd.SumForcesReFndnLRFD_S1a, 3);
+        }
+
+        [Fact]
         public void InGroundWallOnAConcretePadTakesItsThrustOnTheVerticalPlaneThroughThePadHeel()
         {
             // A vertical interface gives the pad's earth pressure face angle 0: the thrust acts on
