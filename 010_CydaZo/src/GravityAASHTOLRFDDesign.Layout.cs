@@ -288,8 +288,7 @@ public partial class GravityAASHTOLRFDDesign : GravityAASHTO96
             WallStructureRef.OFoS.Eccentricity_S1aF = WallStructureRef.OFoS.EccLRFD_S1aF / WallStructureRef.WallRows[iloc].Length;
             WallStructureRef.OFoS.EccLRFD_S1bF = CalcEcc(rslts.SumMomReCLRFD_S1b, rslts.SumMomDrCLRFD_S1b, rslts.SumVFndnLRFD_S1b);
             WallStructureRef.OFoS.Eccentricity_S1bF = WallStructureRef.OFoS.EccLRFD_S1bF / WallStructureRef.WallRows[iloc].Length;
-            // In this branch the service eccentricity uses the S1b moments.
-            WallStructureRef.OFoS.EccLRFD_ServiceF = CalcEcc(rslts.SumMomReCLRFD_S1b, rslts.SumMomDrCLRFD_S1b, rslts.SumVFndnLRFD_Service);
+            WallStructureRef.OFoS.EccLRFD_ServiceF = CalcEcc(rslts.SumMomReCLRFD_Service, rslts.SumMomDrCLRFD_Service, rslts.SumVFndnLRFD_Service);
             WallStructureRef.OFoS.Eccentricity_ServiceF = WallStructureRef.OFoS.EccLRFD_ServiceF / WallStructureRef.WallRows[iloc].Length;
             WallStructureRef.OFoS.EccentricityNoSurcharge = (rslts.SumMomReCLRFD_S1a - rslts.SumMomDrCLRFD_S1a) / rslts.SumVLRFD_S1aEcc;
         }
