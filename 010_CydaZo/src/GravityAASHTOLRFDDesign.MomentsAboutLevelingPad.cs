@@ -404,8 +404,6 @@ namespace CydaZo
                     localEh = ((DrivingMoment(r.MomXC[9]) * WallStructureRef.Factors.GdEh[2])
                                          + ((DrivingMoment(r.MomXC[16]) * WallStructureRef.Factors.GdEh[2]) * 0.5));
                 }
-                // Unlike every other surcharge line, only MomXC[22] goes through DrivingMoment
-                // here. MomXC[23] is added to the total as it stands.
                 r.SumMomDrCSLRFD_Pir_S1b = (DrivingMoment(r.MomXC[10]) * WallStructureRef.Factors.GdLl[2])
                                             + (DrivingMoment(r.MomXC[25]) * WallStructureRef.Factors.GdLl[2])
                                             + (DrivingMoment(r.MomXC[11]) * WallStructureRef.Factors.GdEs[2])
@@ -414,7 +412,7 @@ namespace CydaZo
                                             + (DrivingMoment(r.MomXC[18]) * WallStructureRef.Factors.GdDc[2])
                                             + (DrivingMoment(r.MomXC[19]) * WallStructureRef.Factors.GdEv[2])
                                             + (DrivingMoment(r.MomXC[21]) * WallStructureRef.Factors.GdDc[2])
-                                            + (DrivingMoment(r.MomXC[22])) + r.MomXC[23];
+                                            + (DrivingMoment(r.MomXC[22] + r.MomXC[23]));
             }
         }
     }
