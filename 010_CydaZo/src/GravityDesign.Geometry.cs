@@ -246,9 +246,9 @@ namespace CydaZo
                                                    - WallStructureRef.Geometry.DeadLoadEmbedment);
                     }
 
-                    // Y minus diffX times tan is exactly SlopeToe.Y. So whenever the toe is above
-                    // zero, the offset-edge height replaces the midpoint height chosen just above.
-                    if (Y > (diffX * Math.Tan(WallStructureRef.Geometry.SlopeAngle)))
+                    // The offset-edge height replaces the midpoint height chosen just above only
+                    // where the edge stands higher than the midpoint.
+                    if (Y > Yend)
                     {
                         WallStructureRef.GeoPts.DLOffset.Y = (float)(diffX * Math.Tan(WallStructureRef.Geometry.SlopeAngle) + WallStructureRef.GeoPts.SlopeToe.Y
                                                    - WallStructureRef.Geometry.DeadLoadEmbedment);
@@ -317,8 +317,8 @@ namespace CydaZo
                         WallStructureRef.GeoPts.DL2Offset.Y = (float)(diffXend * Math.Tan(WallStructureRef.Geometry.SlopeAngle) + WallStructureRef.GeoPts.SlopeToe.Y - WallStructureRef.Geometry.DeadLoad2Embedment);
                     }
 
-                    // As with the first dead load, this holds whenever SlopeToe.Y is above zero.
-                    if (Y > (diffX * Math.Tan(WallStructureRef.Geometry.SlopeAngle)))
+                    // As with the first dead load, only where the edge stands higher than the midpoint.
+                    if (Y > Yend)
                     {
                         WallStructureRef.GeoPts.DL2Offset.Y = (float)(diffX * Math.Tan(WallStructureRef.Geometry.SlopeAngle) + WallStructureRef.GeoPts.SlopeToe.Y - WallStructureRef.Geometry.DeadLoad2Embedment);
                     }

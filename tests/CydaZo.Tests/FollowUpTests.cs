@@ -36,5 +36,31 @@ namespace CydaZo.Tests
                 }) + face) / driving;
             Assert.InRange(arc.MinBishopFs, fs - 0.02, fs + 0.02);
         }
+
+        [Fact]
+        public void SeismicDrivingMomentCountsTheWaterThrustOnce()
+        {
+            // Water 5 ft high behind (up to the drain) and 1 ft in front of an NCMA gravity wall,
+            // seismic 0.15: the seismic driving moment takes the static one's items less the live
+            // load (item 10), plus the seismic thrusts 12 to 16; the water (item 22) stays in once.
+            Results r = ProjectRun.Run(("water", "True"), ("ElevFront", "1"), ("ElevBack", "5"), ("ElevDrain", "5"), ("DepthDrain", "2"), ("SeismicOn", "True"), ("FKhext", "0.15")).Sections[0].WallStructure.ResultData;
+            Assert.True(r.MomX[22] > 0);
+            Assert.Equal(r.SumMomDr - r.MomX[10] + Enumerable.Range(12, 5).Sum(i => r.MomX[i]), r.SumMomDrS, 6);
+            // So do the moments about the centre of the base, the driving parts only.
+            Assert.Equal(r.SumMomDrC - Math.Max(r.MomXC[10], 0) + Enumerable.Range(12, 5).Sum(i => Math.Max(r.MomXC[i], 0)), r.SumMomDrSC, 6);
+        }
+
+        [Fact]
+        public void EmbeddedDeadLoadOnTheBackslopeSitsBelowTheGradeAtItsMiddle()
+        {
+            // A 4 ft footing 2 ft behind the face, 1 ft into a 0.3 rad backslope 10 ft long: its
+            // base lies 1 ft below the slope at its middle, for each of the two dead loads.
+            WallStructure ws = ProjectRun.Run(("SlopeAngle", "0.3"), ("SlopeLength", "10"), ("DeadLoad", "500"), ("DeadOffset", "2"), ("DeadWidth", "4"), ("DeadLoadEmbedment", "1"),
+                ("DeadLoad2", "400"), ("Dead2Offset", "2"), ("Dead2Width", "4"), ("DeadLoad2Embedment", "1")).Sections[0].WallStructure;
+            GeometryPoints p = ws.GeoPts;
+            double y = p.SlopeToe.Y + (p.DLOffset.X + 2 - p.SlopeToe.X) * Math.Tan(0.3) - 1;
+            Assert.Equal(y, p.DLOffset.Y, 3);
+            Assert.Equal(y, p.DL2Offset.Y, 3);
+        }
     }
 }
