@@ -1,4 +1,7 @@
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using CydaZo.Systems;
 using Xunit;
 
 namespace CydaZo.Tests
@@ -152,6 +155,41 @@ namespace CydaZo.Tests
             // (5 / 15 < 0.35), so they keep F01; only the bottom course is the base unit B00.
             Section s = ProjectRun.Run(("BlockFile", "Blocks_MagnumStone.txt"), ("Height", "18")).Sections[0];
             Assert.Equal(new[] { "F01", "F01", "B00" }, s.WallStructure.WallRows.Skip(s.WallStructure.WallRows.Count - 3).Select(r => r.BlockName));
+        }
+
+        [Fact]
+        public void GravixLevelingCourseTakesTheConcreteOfItsOwnUnit()
+        {
+            // The Gravix catalogue with its top unit made a barrier cap and the face units F00
+            // (30 in deep) and F02 (60 in) made leveling units: under the cap comes a leveling
+            // course of L00, with the concrete that L00 has at that course's height.
+            string l = "\n0002 TX Custom1 576,12,12,27,27", catalogue = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".txt");
+            File.WriteAllText(catalogue, File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "data", "Blocks_Gravix.txt"))
+                .Replace("0002 TX Name T00", "0002 TX Name TB36").Replace("0002 TX Blktype T00", "0002 TX Blktype TB0")
+                .Replace("0002 TX Name F00", "0002 TX Name L00").Replace("0002 TX Blktype F00", "0002 TX Blktype L00" + l)
+                .Replace("0002 TX Name F02", "0002 TX Name L01").Replace("0002 TX Blktype F02", "0002 TX Blktype L01" + l));
+            Row row = ProjectRun.Run(("BlockFile", catalogue)).Sections[0].WallStructure.WallRows[1];
+            Assert.Equal("L00", row.BlockName);
+            Assert.Equal(GlobalVar.BlocksAvailable.Single(b => b.Blktype == "L00").Concrete_Vol, row.Blocks[0].Concrete_Vol, 6);
+        }
+
+        [Fact]
+        public void SrwStackedOffersTheHalfClosedCapWithItsHalfHighCapAndAHalfCap()
+        {
+            // The SRW C00 is as wide as the face units and half as high (4 in to 8 in): ticked with
+            // a half cap CH0, the block screen offers the double cap and the half closed cap, which
+            // stacks a half cap on a C00 as the double cap stacks two C00.
+            ProjectRun.Run(("BlockFile", "Blocks_SRW.txt"));
+            GlobalVar.AllBlocksAvailable.Add(new WallBlocks(GlobalVar.AllBlocksAvailable[0]) { Blktype = "CH0" });
+            var caps = new GroupBox();
+            foreach (string name in new[] { "None", "Double", "HalfOpen", "HalfClosed", "PMBStepped", "DualStepped" })
+                caps.Controls.Add(new RadioButton { Name = "rbn" + name + "Cap" });
+            SRWStackedRoutines.PopulateBlockList(new GroupBox(), caps, GlobalVar.AllBlocksAvailable);
+            foreach (CheckBox box in SRWStackedRoutines.ButtonBox1.Controls)
+                box.Checked = GlobalVar.AllBlocksAvailable[(int)box.Tag].Blktype.StartsWith("C");
+            SRWStackedRoutines.UpdateCapOptions(true);
+            Assert.True(SRWStackedRoutines.rbDoubleCap.Enabled);
+            Assert.True(SRWStackedRoutines.rbHalfClosedCap.Enabled);
         }
     }
 }

@@ -847,8 +847,9 @@ namespace CydaZo.Systems
                             newRow.StoneSlope = newRow.Blocks[0].StoneSlope;
                             newRow.StoneIntercept_M = newRow.Blocks[0].StoneIntercept_M;
                             // The top block's concrete volume is refreshed for this exact course
-                            // height before it is copied to the row.
-                            var j = UpdateAvailableTBlocks(blockheight);
+                            // height before it is copied to the row, from the row's own block.
+                            UpdateAvailableTBlocks(blockheight);
+                            var j = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, newRow.Blocks[0].Blktype, GlobalVar.BlocksAvailable, true);
                             if (j >= 0) newRow.Blocks[0].Concrete_Vol = GlobalVar.BlocksAvailable[j].Concrete_Vol;
                             newRow.Concrete_Vol = newRow.Blocks[0].Concrete_Vol;
                             newRow.Concrete_Density = newRow.Blocks[0].Concrete_Density;
@@ -889,7 +890,8 @@ namespace CydaZo.Systems
                                 // Holds mass per unit width (density × depth × height). Dividing
                                 // by length × height afterwards gives the row's average density.
                                 area = newRow.Blocks[0].Density_M * newRow.Blocks[0].Depth_M * newRow.Blocks[0].Height_M;
-                                var j = UpdateAvailableLBlocks(blockheight);
+                                UpdateAvailableLBlocks(blockheight);
+                                var j = Routines.Routines.FindBlock(GlobalVar.BlockVendor.CompanyName, newRow.Blocks[0].Blktype, GlobalVar.BlocksAvailable, true);
                                 if (j >= 0) newRow.Blocks[0].Concrete_Vol = GlobalVar.BlocksAvailable[j].Concrete_Vol;
                                 newRow.Concrete_Vol = newRow.Blocks[0].Concrete_Vol;
                                 newRow.Concrete_Density = newRow.Blocks[0].Concrete_Density;

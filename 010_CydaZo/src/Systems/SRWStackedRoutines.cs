@@ -96,14 +96,15 @@ namespace CydaZo.Systems
             {
                 // The double cap is offered only when C00 has exactly the face block width and
                 // half its height; with a face block height of 0.2, C00 must be 0.1 high. Other
-                // C00 sizes fall through to the half-cap options.
+                // C00 sizes fall through to the half open cap. The half closed cap stacks like the
+                // double cap, so it needs that C00 as well as CH0.
                 if (C00Width == GlobalVar.FaceBlockWidth && C00Height == GlobalVar.FaceBlockHeight/2)
                     rbDoubleCap.Enabled = true;
                 else
                 {
                     rbHalfOpenCap.Enabled = CH0Checked;
-                    rbHalfClosedCap.Enabled = CH0Checked && rbDoubleCap.Enabled;
                 }
+                rbHalfClosedCap.Enabled = CH0Checked && rbDoubleCap.Enabled;
 
             }
             // Stepped caps need C0D. The dual stepped cap also needs C00 to be checked.
