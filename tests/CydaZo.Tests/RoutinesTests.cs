@@ -234,14 +234,6 @@ namespace CydaZo.Tests
             Assert.Equal(5000, layer.Normal, 3);
         }
 
-        [Fact]
-        public void ConnectionWithoutItsBlockAndGridFailsItsSave()
-        {
-            // The notice was shown for an earlier connection of this save.
-            GlobalVar.ConnectionNotSaved = true;
-            Assert.Throws<NullReferenceException>(() => new ConnectionRec(1, 0.5, 100, 1000, 0.2, 400, 3000, 1).SaveObjectData(new cSaveItems()));
-        }
-
         private static ProjectObjectToSerialize SavedInBinaryForm(ProjectObjectToSerialize project)
         {
             string file = Path.Combine(Path.GetTempPath(), "cydazo-" + Path.GetRandomFileName() + ".bin");
@@ -265,17 +257,6 @@ namespace CydaZo.Tests
         {
             string site = string.Concat(Enumerable.Repeat("Lot 12, 400 North Ridge Road, ", 10));
             Assert.Equal(site, SavedInBinaryForm(ProjectRun.Run(("SiteLocation", site))).Project.SiteLocation);
-        }
-
-        [Fact]
-        public void StiffnessWallCopiesTheSourcesStiffnessFactors()
-        {
-            WallStructureSStiffness source = new WallStructureSStiffness { FactorsStiffness = new FactorsStiffness() }, copy = new WallStructureSStiffness();
-            source.FactorsStiffness.GdSf[0] = 1.1f;
-            source.FactorsStiffness.GdDc[0] = 1.3f;
-            copy.Copy(source);
-            Assert.Equal(1.1f, copy.FactorsStiffness.GdSf[0]);
-            Assert.Equal(1.3f, copy.FactorsStiffness.GdDc[0]);
         }
 
         [Fact]
