@@ -32,44 +32,13 @@ namespace CydaZo.Tests
             Assert.InRange(arc.MinBishopFs - arc.SResisting / arc.SDriving, -0.02, 0.02);
         }
 
-        [Fact]
-        public void GlobalStabilityFactorSolvesBishopsEquationOnTheCriticalArcsSlices()
+        /// <summary>
+        /// F = [sum (c b + (W + q) tan phi) / (cos a + sin a tan phi / F) + face shear] / sum (W + q) sin a,
+        /// q the slice's surcharges, where slices under the block face shear through the units
+        /// (row's c_u and s_u): b c_u + W tan(s_u).
+        /// </summary>
+        static double GlobalBishopFs(List<Slices> slices, Row row)
         {
-            ProjectRun.Run(("DesignForSlopes", "True"));
-            SlopeStructure slope = GlobalVar.SlopeDesign.SlopeStructure;
-            FailurePointData arc = slope.GlobalData.OrderBy(a => a.MinBishopFs).First();
-            List<Slices> slices = slope.Slices[arc.SliceData];
-            Row row = slope.WallRows[1];
-
-            // Slice bases lie on the arc.
-            foreach (Slices t in slices)
-                Assert.Equal(arc.Radius, Math.Sqrt(Util.Square(t.Slice_pts[0].X - arc.CenterPt.X) + Util.Square(t.Slice_pts[0].Y - arc.CenterPt.Y)), 2);
-            // F = [sum (c b + W tan phi) / (cos a + sin a tan phi / F) + face shear] / sum W sin a,
-            // where slices under the block face shear through the units: b c_u + W tan(s_u).
-            Func<double, double> resisting = f => slices.Sum(t =>
-            {
-                Soils s = t.LayerInfo[0].SoilLayer;
-                if (s.SoilZone == "Face")
-                    return t.SliceWidth * row.Intercept_M + t.Weight * Math.Tan(row.Slope);
-                return (s.Coh * t.SliceWidth + t.Weight * Math.Tan(s.Phi)) / (Math.Cos(t.Alpha) + Math.Sin(t.Alpha) * Math.Tan(s.Phi) / f);
-            });
-            double driving = slices.Sum(t => t.Weight * Math.Sin(t.Alpha)), fs = 1.0;
-            for (int i = 0; i < 100; i++)
-                fs = resisting(fs) / driving;
-            Assert.InRange(arc.MinBishopFs, fs - 0.02, fs + 0.02);
-        }
-
-        [Fact]
-        public void GlobalStabilityCountsAUniformSurchargeInTheSoilsFrictionAsInTheDrivingForce()
-        {
-            ProjectRun.Run(("DesignForSlopes", "True"), ("UniformLoad", "250"));
-            SlopeStructure slope = GlobalVar.SlopeDesign.SlopeStructure;
-            FailurePointData arc = slope.GlobalData.OrderBy(a => a.MinBishopFs).First();
-            List<Slices> slices = slope.Slices[arc.SliceData];
-            Row row = slope.WallRows[1];
-            Assert.Contains(slices, t => t.QUniformWeight > 0);
-
-            // Bishop's equation as above, the slice's surcharge q added to its weight W.
             Func<Slices, double> q = t => t.QLiveWeight + t.QLl2Weight + t.QDeadWeight + t.QUniformWeight;
             Func<double, double> resisting = f => slices.Sum(t =>
             {
@@ -81,6 +50,33 @@ namespace CydaZo.Tests
             double driving = slices.Sum(t => (t.Weight + q(t)) * Math.Sin(t.Alpha)), fs = 1.0;
             for (int i = 0; i < 100; i++)
                 fs = resisting(fs) / driving;
+            return fs;
+        }
+
+        [Fact]
+        public void GlobalStabilityFactorSolvesBishopsEquationOnTheCriticalArcsSlices()
+        {
+            ProjectRun.Run(("DesignForSlopes", "True"));
+            SlopeStructure slope = GlobalVar.SlopeDesign.SlopeStructure;
+            FailurePointData arc = slope.GlobalData.OrderBy(a => a.MinBishopFs).First();
+            List<Slices> slices = slope.Slices[arc.SliceData];
+
+            // Slice bases lie on the arc.
+            foreach (Slices t in slices)
+                Assert.Equal(arc.Radius, Math.Sqrt(Util.Square(t.Slice_pts[0].X - arc.CenterPt.X) + Util.Square(t.Slice_pts[0].Y - arc.CenterPt.Y)), 2);
+            double fs = GlobalBishopFs(slices, slope.WallRows[1]);
+            Assert.InRange(arc.MinBishopFs, fs - 0.02, fs + 0.02);
+        }
+
+        [Fact]
+        public void GlobalStabilityCountsAUniformSurchargeInTheSoilsFrictionAsInTheDrivingForce()
+        {
+            ProjectRun.Run(("DesignForSlopes", "True"), ("UniformLoad", "250"));
+            SlopeStructure slope = GlobalVar.SlopeDesign.SlopeStructure;
+            FailurePointData arc = slope.GlobalData.OrderBy(a => a.MinBishopFs).First();
+            List<Slices> slices = slope.Slices[arc.SliceData];
+            Assert.Contains(slices, t => t.QUniformWeight > 0);
+            double fs = GlobalBishopFs(slices, slope.WallRows[1]);
             Assert.InRange(arc.MinBishopFs, fs - 0.02, fs + 0.02);
         }
 
