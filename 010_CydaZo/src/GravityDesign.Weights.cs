@@ -660,9 +660,9 @@ namespace CydaZo
 					bkWT = WallStructureRef.WallRows[index].Height_M * WallStructureRef.WallRows[index].Length * Routines.Routines.GetBlockBouyantWeight(WallStructureRef, WallStructureRef.WallRows[index]);
 				}
 
-				// Gravel moment is added through bkTUB. Its weight enters the divisor only through
-				// bkWT2, which is set only for unit-mass blocks.
-				dblWeightedSum = dblWeightedSum + (WallStructureRef.WallRows[index].Blocks[0].BlockOrigin.X - WallStructureRef.WallRows[baseIndex].Blocks[0].BlockOrigin.X + distance) * bkWT + WallStructureRef.WallRows[index].Granular_V * WallStructureRef.WallRows[index].Granular_M * bkTUB;
+				// The gravel moment about bkTUB goes with its weight bkWT2, which is set only for
+				// unit-mass blocks; other blocks' row weight already covers their fill.
+				dblWeightedSum = dblWeightedSum + (WallStructureRef.WallRows[index].Blocks[0].BlockOrigin.X - WallStructureRef.WallRows[baseIndex].Blocks[0].BlockOrigin.X + distance) * bkWT + bkWT2 * bkTUB;
 				dblSumWeight = dblSumWeight + bkWT + bkWT2;
 				if (dblSumWeight > 0)
 				{

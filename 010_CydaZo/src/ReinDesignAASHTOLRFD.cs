@@ -841,31 +841,31 @@ namespace CydaZo
 
             // Seismic driving moment for "a". Terms 12 through 17 are added unfactored.
             WallStructureRef.ResultData.SumMomDrCSLRFD_S1a = DrivingMoment(
-                WallStructureRef.ResultData.MomYC[0])*WallStructureRef.Factors.GdEv[2] +
+                WallStructureRef.ResultData.MomYC[0])*WallStructureRef.Factors.GdEv[3] +
                                                              DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[1])*
-                                                             WallStructureRef.Factors.GdDc[2]
+                                                             WallStructureRef.Factors.GdDc[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[2])*
-                                                             WallStructureRef.Factors.GdEv[2]
+                                                             WallStructureRef.Factors.GdEv[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[3])*
-                                                             WallStructureRef.Factors.GdEv[2]
+                                                             WallStructureRef.Factors.GdEv[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[4])*
-                                                             WallStructureRef.Factors.GdEv[2]
+                                                             WallStructureRef.Factors.GdEv[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[5])*
-                                                             WallStructureRef.Factors.GdEv[2]
+                                                             WallStructureRef.Factors.GdEv[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[6])*
-                                                             WallStructureRef.Factors.GdEv[2]
+                                                             WallStructureRef.Factors.GdEv[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[7])*
                                                              WallStructureRef.Factors.GdLl[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomYC[8])*
-                                                             WallStructureRef.Factors.GdEs[2]
+                                                             WallStructureRef.Factors.GdEs[3]
                                                              + DrivingMoment(
                                                                  WallStructureRef.ResultData.MomXC[9])*
                                                              WallStructureRef.Factors.GdEh[2]

@@ -261,23 +261,23 @@ namespace CydaZo
             // change the sum.
             WallStructureRef.ResultData.SumMomDrCSLRFD_S1a =
                 DrivingMoment(WallStructureRef.ResultData.MomYC[0]) *             //IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[0] Item 1
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[0] Item 1
                 DrivingMoment(WallStructureRef.ResultData.MomYC[1]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdDc[2] +                                //MomYC[1] Item 2
+                WallStructureRef.Factors.GdDc[3] +                                //MomYC[1] Item 2
                 DrivingMoment(WallStructureRef.ResultData.MomYC[2]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[2] Item 3
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[2] Item 3
                 DrivingMoment(WallStructureRef.ResultData.MomYC[3]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[3] Item 4
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[3] Item 4
                 DrivingMoment(WallStructureRef.ResultData.MomYC[4]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[4] Item 7
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[4] Item 7
                 DrivingMoment(WallStructureRef.ResultData.MomYC[5]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[5] Item 8 and Actual Reduction Length
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[5] Item 8 and Actual Reduction Length
                 DrivingMoment(WallStructureRef.ResultData.MomYC[6]) *             //1.0 * IncludeDeadLoad
-                WallStructureRef.Factors.GdEv[2] +                                //MomYC[6] Item 14
+                WallStructureRef.Factors.GdEv[3] +                                //MomYC[6] Item 14
                 DrivingMoment(WallStructureRef.ResultData.MomYC[7]) *             //IncludeLiveLoad
                 WallStructureRef.Factors.GdLl[3] +                                //MomYC[7] Item 15
                 DrivingMoment(WallStructureRef.ResultData.MomYC[8]) *             //IncludeSurcharge
-                WallStructureRef.Factors.GdEs[2] +                                //MomYC[8] Item 16
+                WallStructureRef.Factors.GdEs[3] +                                //MomYC[8] Item 16
                 DrivingMoment(WallStructureRef.ResultData.MomXC[9]) *             //IncludeHorizontalEarthPressure
                 WallStructureRef.Factors.GdEh[2] +                                //MomYC[9] Item 17
                 DrivingMoment(WallStructureRef.ResultData.MomXC[10]) *            //IncludeLiveLoad

@@ -336,9 +336,7 @@ namespace CydaZo
                         }
                         else
                         {
-                            // Both arms use the zone edge, so a dead strip that ends inside the
-                            // zone is still spread as if it reached vLimitBase.
-                            vWhipDl = vDeadLoadFactor * (vLimitBase - vLimitB) / vLimitBase;
+                            vWhipDl = vDeadLoadFactor * (WallStructureRef.GeoPts.DLOffset.X + WallStructureRef.Geometry.DeadWidth - vLimitB) / vLimitBase;
                         }
                     }
 
@@ -356,7 +354,7 @@ namespace CydaZo
                         }
                         else
                         {
-                            vWhipUniformDl = vUniformLoadFactor * (vLimitBase - vLimitB) / vLimitBase;
+                            vWhipUniformDl = vUniformLoadFactor * vLimitB / vLimitBase;
                         }
                     }
 
@@ -664,11 +662,12 @@ namespace CydaZo
                                 // length used by later reactions.
                                 WallStructureRef.ResultData.FreinLength = wallStructure.Reinforcing[i].Lngth;
                             }
-                            // Beyond 4 × Ht the method returns at once. Later layers are not
-                            // processed, and the final FreinLength and Alpha scaling are skipped.
+                            // Beyond 4 × Ht the lengthening stops with a notice; the later
+                            // layers, FreinLength and Alpha scaling still follow.
                             if (wallStructure.Reinforcing[i].Lngth > 4 * wallStructure.Geometry.Ht)
                             {
-                                return;
+                                MessageBox.Show("Geogrid lengths > 4x wall height, design manually.");
+                                break;
                             }
                             if (wallStructure.CalcMode == TCalcMode.cmNewCalc && GlobalVar.Preferences.MakeGridsEqualLength)
                             {

@@ -126,11 +126,10 @@ namespace CydaZo
                         for(int x = 0;x < da.Length;x++) str += da[x].ToString() + " ";
                         file.WriteLine(str);
                         break;
-                    // Written flat in row-major order with no dimensions, and the text loader has
-                    // no "DA2" branch, so this item is not restored from text.
+                    // The row and column counts, then the values in row-major order.
                     case "DA2":
                         double[,] da2 = (double[,])si.Value;
-                        str = "";
+                        str = da2.GetLength(0) + " " + da2.GetLength(1) + " ";
                         foreach (double d in da2)
                             str = str + d.ToString() + " ";
                         file.WriteLine(str);
@@ -247,8 +246,7 @@ namespace CydaZo
                 byte[] bytes = new byte[1000 + (si.Name + (si.Value as string)).Length];
                 byte[] b = new byte[32];
                 bytes[0] = (byte)level;
-                // Only two type characters are stored, so "DA2" is saved as "DA" and has no case
-                // of its own here; such an item writes no record.
+                // Only two type characters are stored; "DA2" is stored as "D2" (see its case).
                 bytes[1] = (byte)si.Type[0];
                 bytes[2] = (byte)si.Type[1];
                 index = 3;
@@ -260,6 +258,7 @@ namespace CydaZo
                     char ch;
                     float[] fa;
                     double[] da;
+                    double[,] da2;
                     PointF pf;
                     PointD dPt;
                     long dv;
@@ -357,6 +356,25 @@ namespace CydaZo
                                 }
                             }
                             break;
+                        case "DA2":
+                            da2 = (double[,])si.Value;
+                            bytes[2] = (byte)'2';
+                            Array.Copy(BitConverter.GetBytes(da2.GetLength(0)), 0, bytes, index, 4);
+                            Array.Copy(BitConverter.GetBytes(da2.GetLength(1)), 0, bytes, index + 4, 4);
+                            index += 8;
+                            WriteLine(file, bytes, index);
+                            if (da2.Length > 0)
+                            {
+                                int checkSum = 0;
+                                foreach (double v in da2)
+                                {
+                                    file.Write(v);
+                                    b = BitConverter.GetBytes(v);
+                                    for (int j = 0; j < b.Length; j++) checkSum += b[j];
+                                }
+                                file.Write((byte)((256 - checkSum) & 0xFF));
+                            }
+                            break;
                         case "PT":
                             bytesInValue = 4;
                             pf = (PointF)si.Value;
@@ -445,7 +463,16 @@ namespace CydaZo
                         // from being lost.
                         if(level != lvl) return line;
                         string type = line.Substring(5,2);
-                        if (line.Substring(5,3) == "DA2") { line = ""; continue; }
+                        if (line.Substring(5,3) == "DA2")
+                        {
+                            int x2 = line.IndexOf(' ', 9);
+                            string[] w = line.Substring(x2 + 1).Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
+                            double[,] da2 = new double[int.Parse(w[0]), int.Parse(w[1])];
+                            for (i = 0; i < da2.Length; i++) da2[i / da2.GetLength(1), i % da2.GetLength(1)] = double.Parse(w[i + 2]);
+                            this.AddValue(line.Substring(9, x2 - 9), da2);
+                            line = "";
+                            continue;
+                        }
                         int x = line.IndexOf(' ',8);
                         string name = line.Substring(8,x - 8);
                         // An item with an empty value has no text after the name's space, so the
@@ -627,6 +654,25 @@ namespace CydaZo
                             for (int j = 0; j < b.Length; j++) checkSum += b[j];
                         }
                         if (cnt > 0)
+                            checkSum += br.ReadByte();
+                        if ((checkSum & 0xFF) != 0)
+                            return false;
+                        this.AddValue(name, d);
+                    }
+                    if (type == "D2")
+                    {
+                        int checkSum = 0;
+                        int rows = BitConverter.ToInt32(bytes, x), cols = BitConverter.ToInt32(bytes, x + 4);
+                        if (rows < 0 || cols < 0 || (long)rows * cols * 8 > br.BaseStream.Length - br.BaseStream.Position)
+                            return false;
+                        double[,] d = new double[rows, cols];
+                        for (int i = 0; i < d.Length; i++)
+                        {
+                            d[i / cols, i % cols] = br.ReadDouble();
+                            byte[] b = BitConverter.GetBytes(d[i / cols, i % cols]);
+                            for (int j = 0; j < b.Length; j++) checkSum += b[j];
+                        }
+                        if (d.Length > 0)
                             checkSum += br.ReadByte();
                         if ((checkSum & 0xFF) != 0)
                             return false;

@@ -211,5 +211,16 @@ namespace CydaZo.Tests
             Assert.True(rd.Vert[9] > 0);
             Assert.Equal(-rd.Vert[9] * halfPad, rd.MomYC[9], 3);
         }
+
+        [Fact]
+        public void TiltedWallOfFilledUnitsKeepsItsCentreOfMassOverTheBase()
+        {
+            // Batter and tilt over 8 degrees start the hinge search. A PMB unit's fill is in its
+            // row weight, so the stack's centre of mass stays over the base row and every course
+            // bears on the base.
+            WallStructure ws = ProjectRun.Run(("BlockFile", "Blocks_PMB.txt"), ("Tilt", "0.1")).Sections[0].WallStructure;
+            Assert.InRange(ws.CenterOfMass.X, 0, ws.WallRows[ws.WallRows.Count - 1].Length);
+            Assert.InRange(ws.OFoS.Sliding, 1.5, 100);
+        }
     }
 }

@@ -190,6 +190,20 @@ namespace CydaZo.Tests
             Assert.InRange(ws.seisOFoS.SlidingPir, 0.5 * ws.OFoS.Sliding, 2.0 * ws.OFoS.Sliding);
         }
 
+        /// <summary>
+        /// The seismic case "a" factors every gravity term by its extreme-event minimum, driving as
+        /// well as resisting, so raising the extreme maxima leaves its eccentricity as it was.
+        /// </summary>
+        [Fact]
+        public void LrfdSeismicCaseAEccentricityTakesOnlyTheMinimumGravityFactors()
+        {
+            var seismic = new[] { ("SeismicOn", "True"), ("FKhext", "0.15") };
+            WallStructure ws = Design("AASHTO_LRFD_2020", seismic);
+            WallStructure raised = Design("AASHTO_LRFD_2020", seismic.Concat(new[] { ("GD_dc", "1.25 0.9 3 0.9 1"), ("GD_ev", "1.35 1 3 1 1"), ("GD_es", "1.5 0.75 3 0.75 1") }).ToArray());
+            Assert.True(ws.seisOFoS.EccLRFD_S1a > 0);
+            Assert.Equal(ws.seisOFoS.EccLRFD_S1a, raised.seisOFoS.EccLRFD_S1a, 6);
+        }
+
         [Fact]
         public void CsaLaysOutGridsWithTheirTension()
         {
